@@ -1,0 +1,14 @@
+namespace MelnoRia.Services.Models
+{
+    /// <summary>
+    /// Seasonal visual effects for the app; None turns them off.
+    /// </summary>
+    public enum FestiveEffects
+    {
+        Dusshera,
+        Diwali,
+        Christmas,
+        Anniversary,
+        None
+    }
+}

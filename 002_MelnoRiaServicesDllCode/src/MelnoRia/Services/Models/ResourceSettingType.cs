@@ -1,0 +1,11 @@
+namespace MelnoRia.Services.Models
+{
+    /// <summary>
+    /// Kinds of resource settings the app reads.
+    /// </summary>
+    public enum ResourceSettingType
+    {
+        FestivalEffects
+    }
+
+}

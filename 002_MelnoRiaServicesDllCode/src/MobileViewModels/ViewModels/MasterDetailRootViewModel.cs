@@ -1,0 +1,19 @@
+namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
+{
+    public class MasterDetailRootViewModel : BaseViewModel
+    {
+        #region Constructor
+
+        /// <summary>
+        /// Root page hides both the main layout and the menu icon.
+        /// </summary>
+        public MasterDetailRootViewModel() : base(showMainLayout:false,showMenuIcon:false)
+        {
+           
+        }
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,12 @@
+using MelnoRia.Services.DllCode.MobileServices.Utilities;
+
+namespace Quabevik.MelnoRia.Services.Helpers
+{
+    /// <summary>
+    /// Navigation targets; None means no navigation.
+    /// </summary>
+    public enum PageNavigation
+    {
+        Home,None
+    }
+}

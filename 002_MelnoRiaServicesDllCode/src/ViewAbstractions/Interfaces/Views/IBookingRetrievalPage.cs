@@ -1,0 +1,7 @@
+namespace MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views
+{
+    public interface IBookingRetrievalPage : IBaseContentPage
+    {
+        void Init(string manage_Booking);
+    }
+}

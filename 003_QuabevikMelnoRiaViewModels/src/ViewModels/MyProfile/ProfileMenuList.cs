@@ -1,0 +1,22 @@
+using MelnoRia.Services.DllCode.DataAccess.Entities;
+using MelnoRia.Services.DllCode.DataAccess.Entities.ConfigEntities;
+using MelnoRia.Services.DllCode.MobileServices.Managers;
+using MelnoRia.Services.DllCode.MobileServices.Models;
+using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
+using MelnoRia.Services.DllCode.MobileServices.ServiceContracts.ConfigurationService;
+using MelnoRia.Services.DllCode.MobileViewModels.Helpers;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.ServiceAccess;
+using Quabevik.MelnoRia.Services.Helpers;
+using Xamarin.Forms;
+
+namespace Quabevik.MelnoRia.ViewModels.ViewModels.MyProfile
+{
+    /// <summary>
+    /// One entry of the profile menu, pairing what it shows with whether that entry is displayed.
+    /// </summary>
+    public class ProfileMenuList
+    {
+        public string Source { get; set; }
+        public bool IsVisible { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Quabevik.MelnoRia.ViewModels.ViewModels.TaxesAndFees
+{
+    /// <summary>
+    /// Check-in uses the manage-booking fee rules unchanged.
+    /// </summary>
+    public class GoCheckInTaxesAndFeesViewModel : GoManageTaxesAndFeesViewModel
+    {
+    }
+}

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using MelnoRia.Services.DllCode.ViewAbstractions.Components;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using System;
+using System.CodeDom.Compiler;
+
+namespace Quabevik.MelnoRia.Views.Components
+{
+    [XamlFilePath("Components/CreditCardExpirationComponent.xaml")]
+    public class CreditCardExpirationComponent : ContentView, ICreditCardExpirationComponent
+    {
+        public CreditCardExpirationComponent()
+        {
+            InitializeComponent();
+
+            PopulateList();
+        }
+
+        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private Grid CreditCardGrid;
+        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private CustomPicker MonthPicker;
+
+        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private CustomPicker YearPicker;
+
+        public static BindableProperty YearsListProperty =
+        BindableProperty.Create(propertyName: nameof(YearsList),
+            returnType: typeof(List<int>),
+            declaringType: typeof(CreditCardExpirationComponent),
+            defaultValue: new List<int>(),
+            defaultBindingMode: BindingMode.OneWayToSource);
+
+        public List<int> YearsList
+        {
+            get { return (List<int>)GetValue(YearsListProperty); }
+            set { SetValue(YearsListProperty, value); }
+        }
+
+        private void PopulateList()
+        {
+            YearsList = new List<int>();
+
+            for (int i = 0; i < Constants.MaxCreditCardYearGap; i++)
+            {
+                YearPicker.Items.Add((DateTime.Today.Year + i).ToString());
+                YearsList.Add(DateTime.Today.Year + i);
+            }
+
+            foreach (string _item in Constants.MonthsData)
+            {
+                if (!string.IsNullOrEmpty(_item))
+                {
+                    MonthPicker.Items.Add(_item.ToUpper());
+                }
+            }
+        }
+
+        public void SetYearsListBinding(string _bindingPropertyName)
+        {
+            SetBinding(YearsListProperty, _bindingPropertyName);
+        }
+
+        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private void InitializeComponent()
+        {
+            this.LoadFromXaml(typeof(CreditCardExpirationComponent));
+            CreditCardGrid = this.FindByName<Grid>("CreditCardGrid");
+            MonthPicker = this.FindByName<CustomPicker>("MonthPicker");
+            YearPicker = this.FindByName<CustomPicker>("YearPicker");
+        }
+    }
+}

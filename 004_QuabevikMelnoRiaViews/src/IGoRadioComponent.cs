@@ -1,0 +1,13 @@
+using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
+using Quabevik.MelnoRia.Models;
+
+namespace Quabevik.MelnoRia.Views
+{
+    /// <summary>
+    /// Radio option that also carries a card image source.
+    /// </summary>
+    public interface IGoRadioComponent : IRadioComponent
+    {
+        string CardImageSource { get; set; }
+    }
+}

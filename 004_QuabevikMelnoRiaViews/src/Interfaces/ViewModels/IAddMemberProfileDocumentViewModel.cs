@@ -1,0 +1,53 @@
+using Quabevik.MelnoRia.Services;
+using MelnoRia.Services.DllCode.MobileServices.Models;
+using MelnoRia.Services.DllCode.Abstractions.Settings;
+using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
+using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Events;
+using MelnoRia.Services.DllCode.MobileViewModels.Pages;
+using Quabevik.MelnoRia.Services.Services;
+using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Events;
+using Xamarin.Forms;
+using Quabevik.MelnoRia.Services.Helpers;
+using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using MelnoRia.Services.DllCode.ViewAbstractions.Components;
+using MelnoRia.Services.DllCode.ViewAbstractions.Pages.Member;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Events;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.CommunityToolkit.Extensions;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Data.CacheData;
+using MelnoRia.Services.DllCode.MobileServices.Resources;
+using Quabevik.MelnoRia.Views.Behaviours;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Messages;
+
+namespace Quabevik.MelnoRia.Views.Interfaces.ViewModels
+{
+    /// <summary>
+    /// Adds or edits a member's travel document. PageInit receives the pickers, the date pickers
+    /// and the number entry, so the view model can fill and check them.
+    /// </summary>
+    public interface IAddMemberProfileDocumentViewModel
+    {
+        IAddMemberProfileDocumentPage View { get; set; }
+        GoMemberDocument Document { get; set; }
+
+        void Init();
+
+        void PageInit(
+            ICustomPicker DocPicker,
+            ICustomPicker IssueCountryPicker,
+            ICustomPicker CountryPicker,
+            Xamarin.Forms.StackLayout BindDocumentListStack,
+            Xamarin.Forms.Grid MainGrid,
+            ICustomDatePicker ValidFrom,
+            ICustomDatePicker ValidTill,
+            ICustomEntry number);
+
+        /// <summary>
+        /// AddDocument saves the current Document; CancelDocument throws the edit away.
+        /// </summary>
+        void AddDocument();
+        void CancelDocument();
+    }
+}

@@ -1,0 +1,40 @@
+using System.Runtime.CompilerServices;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+namespace  Quabevik.MelnoRia.Views.Pages {
+    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Pages/OptionsPage.xaml")]
+    public class OptionsPage : 
+            global::MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPage, 
+            global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IOptionsPage {
+        global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IOptionsViewModel _vm;
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private Quabevik.MelnoRia.Views.Components.RadioGroupComponent RadioGroupView;
+
+        public OptionsPage(global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IOptionsViewModel vm) : base (false) {
+            this.InitializeComponent();
+            _vm = vm;
+            _vm.View = (global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IOptionsPage)this;
+            BindingContext = _vm;
+        }
+
+        public OptionsPage() : base (false) {
+            this.InitializeComponent();
+        }
+
+        protected override void OnBindingContextChanged() {
+            base.OnBindingContextChanged();
+            _vm = BindingContext as global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IOptionsViewModel;
+            if (_vm != null)
+                _vm.View = (global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IOptionsPage)this;
+        }
+
+        public global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IRadioGroupComponent RadioGroupComponent => RadioGroupView ;
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private void InitializeComponent() {
+            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(Quabevik.MelnoRia.Views.Pages.OptionsPage));
+            RadioGroupView = this.FindByName<Quabevik.MelnoRia.Views.Components.RadioGroupComponent>("RadioGroupView");
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+namespace  Quabevik.MelnoRia.Views.Pages {
+    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Pages/PassengerPage.xaml")]
+    public class PassengerPage : 
+            global::MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPage, 
+            global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IPassengerPage {
+        Quabevik.MelnoRia.Views.Interfaces.ViewModels.IGoPassengersViewModel _vm;
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private global::Xamarin.Forms.StackLayout StoredDetailsStack;
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private global::Xamarin.Forms.Grid PassengersGrid;
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private global::Xamarin.Forms.Image ArrowIcon;
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private global::Xamarin.Forms.ListView PassengerListView;
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private global::Xamarin.Forms.StackLayout passengerPanelRoot;
+
+        public global::Xamarin.Forms.StackLayout PassengerPanelRoot => passengerPanelRoot ;
+        
+        public PassengerPage() : base(true) {
+            this.InitializeComponent();
+            _vm = Xamarin.Forms.DependencyService.Get<Quabevik.MelnoRia.Views.Interfaces.ViewModels.IGoPassengersViewModel>(Xamarin.Forms.DependencyFetchTarget.NewInstance);
+            _vm.View = (global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IPassengerPage)this;
+            BindingContext = _vm;
+            ArrowIcon.RelRotateTo(90, 250);
+            PassengerListView.IsVisible = false;
+            _vm.BuildPassengerList();
+            _vm.PageInit();
+            PassengerListView.ItemTapped += (sender,e) =>
+                                                        {
+                                                            var index = (PassengerListView.ItemsSource as System.Collections.Generic.List<System.Tuple<Quabevik.MelnoRia.Services.GoPassenger,string,string>>).IndexOf(e.Item as System.Tuple<Quabevik.MelnoRia.Services.GoPassenger,string,string>);
+                                                            _vm.SetPassengerDetails(index);
+                                                        };
+            var gestureRecognizer = new TapGestureRecognizer();
+            gestureRecognizer.NumberOfTapsRequired = 1;
+            gestureRecognizer.TappedCallback = (sender,args) =>
+                                                            {
+                                                                ArrowIcon.RelRotateTo(180, 250);
+                                                                PassengerListView.IsVisible = !PassengerListView.IsVisible;
+                                                            };
+            PassengersGrid.GestureRecognizers.Add(gestureRecognizer);
+        }
+
+        protected override void OnAppearing() {
+            base.OnAppearing();
+            _vm.SubscribeToNavigationEvents(Navigation);
+            _vm.Appearing(Navigation,StoredDetailsStack);
+        }
+
+        protected override void OnDisappearing() {
+            base.OnDisappearing();
+            _vm.UnSubscribeToNavigationEvents();
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private void InitializeComponent() {
+            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(Quabevik.MelnoRia.Views.Pages.PassengerPage));
+            StoredDetailsStack = this.FindByName<global::Xamarin.Forms.StackLayout>("StoredDetailsStack");
+            PassengersGrid = this.FindByName<global::Xamarin.Forms.Grid>("PassengersGrid");
+            ArrowIcon = this.FindByName<global::Xamarin.Forms.Image>("ArrowIcon");
+            PassengerListView = this.FindByName<global::Xamarin.Forms.ListView>("PassengerListView");
+            passengerPanelRoot = this.FindByName<global::Xamarin.Forms.StackLayout>("passengerPanelRoot");
+        }
+    }
+}
