@@ -67,9 +67,6 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
         }
         #endregion
 
-        public const string PriorityBaggageCode = "PRIOBOBG";
-        public const string CabinUpgradeCode = "UPG";
-        public const string CancelProtectionCode = "ASVC";
         public const string StirrupCode = "STRUP";
 
         public async Task SetUpBaggage(CabinLayout cl)
@@ -288,12 +285,6 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                     parentViewModel: MealsFromArrivalStationViewModel);
             }
         }
-
-        /// <summary>
-        /// These are all the SSR codes treated as meals by the lookups, sums and replacements
-        /// above.
-        /// </summary>
-        public static List<string> MealsSsrList = new List<string> { MealsSegmentCode, MealsLargeKidCode, MealsSmallKidCode, "MLPR", "BABYMEAL" };
 
         #endregion
 

@@ -40,7 +40,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public async void AddStoredFOP()
         {
             IsBusy = true;
-            // Validation checks the UPI VPA field even though this path saves a stored card.
             if (!ValidateViewModel())
             {
                 ToastManager.Instance.ShowToast(new Toast
@@ -219,24 +218,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         #endregion
 
         #region Helpers
-        /// <summary>
-        /// Stored as a string and parsed on read. An empty value reads as false, and any text other
-        /// than "True" or "False" makes bool.Parse throw.
-        /// </summary>
-        bool IsUPICompleted
-        {
-            get
-            {
-                // Only the values written by the setter, "True" or "False", and the initial
-                // "false" parse here.
-                return !string.IsNullOrEmpty(_isUPICompleted) && bool.Parse(_isUPICompleted);
-            }
-            set
-            {
-                _isUPICompleted = value.ToString();
-            }
-        }
-
         async Task<UPIPaymentApiStatus> UPIPaymentInitial()
         {
             try
@@ -340,23 +321,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
         }
 
-        bool ValidateViewModel()
-        {
-            if (string.IsNullOrEmpty(UPIPayment))
-            {
-                ErrorMessage = "Please enter VPA Address";
-                return false;
-            }
-
-            // The only format check is that an '@' appears somewhere, so "@" alone passes.
-            int pos = UPIPayment.IndexOf('@');
-            if (pos == -1)
-            {
-                ErrorMessage = "Enter Valid VPA Address, eg. 123456xxx@ybl";
-                return false;
-            }
-            return true;
-        }
         #endregion
         #endregion
 
@@ -367,9 +331,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             set { isNightTrain = value; OnPropertyChanged(); }
         }
 
-        // UPI Properties
-
-        string _isUPICompleted = "false";
 
     }
 }

@@ -9,7 +9,7 @@ using Quabevik.MelnoRia.Services.Services;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
-    public class GoPaymentViewModel : PaymentViewModel
+    public partial class GoPaymentViewModel : PaymentViewModel
     {
         /// <summary>
         /// Works out the trip's origin and destination countries, then sets the wallet, net
