@@ -4,6 +4,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
     using System.Threading;
     using System.Threading.Tasks;
     using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
+    using CancellationToken = System.Threading.CancellationToken;
 
     /// <summary>
     /// Extension methods for ApiService.

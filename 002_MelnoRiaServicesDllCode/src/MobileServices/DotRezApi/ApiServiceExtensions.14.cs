@@ -8,6 +8,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
     using System.Threading;
     using System.Threading.Tasks;
     using System;
+    using CancellationToken = System.Threading.CancellationToken;
 
     /// <summary>
     /// Extension methods for ApiService.

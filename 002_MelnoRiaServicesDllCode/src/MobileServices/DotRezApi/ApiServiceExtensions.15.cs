@@ -6,6 +6,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
+    using CancellationToken = System.Threading.CancellationToken;
 
     /// <summary>
     /// Extension methods for ApiService.

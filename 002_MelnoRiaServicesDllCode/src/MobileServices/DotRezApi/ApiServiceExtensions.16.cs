@@ -2,6 +2,7 @@ using Microsoft.Rest;
 using System.Threading;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
+using CancellationToken = System.Threading.CancellationToken;
 
 namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
 {

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Rest;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
+using CancellationToken = System.Threading.CancellationToken;
 
 namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
 {

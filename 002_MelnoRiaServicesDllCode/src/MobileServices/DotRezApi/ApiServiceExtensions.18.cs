@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using Microsoft.Rest;
+using CancellationToken = System.Threading.CancellationToken;
 
 namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi {
     /// <summary>

@@ -2,6 +2,7 @@ using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using CancellationToken = System.Threading.CancellationToken;
 
 namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
 {

@@ -11,6 +11,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
     using Microsoft.Rest.Serialization;
     using Newtonsoft.Json;
     using Models;
+    using CancellationToken = System.Threading.CancellationToken;
 
     /// <summary>
     /// Booking

@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Rest;
+using CancellationToken = System.Threading.CancellationToken;
 
 namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi
 {
