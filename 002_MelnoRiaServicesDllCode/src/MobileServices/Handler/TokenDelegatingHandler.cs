@@ -9,6 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileViewModels;
+using CancellationToken = System.Threading.CancellationToken;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Handler
 {
