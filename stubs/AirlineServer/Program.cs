@@ -1,0 +1,964 @@
+// Stands in for the airline's servers (reservation system REST and GraphQL, the airline web API, the payment gateway) on 127.0.0.1: start with --urls http://127.0.0.1:5080
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using AirlineServer;
+
+var builder = WebApplication.CreateBuilder(args);
+builder.Logging.SetMinimumLevel(LogLevel.Warning);
+var app = builder.Build();
+var st = new State(Path.Combine(AppContext.BaseDirectory, "data.json"));
+
+// Paths such as "api//custom/x" or "api/v1/booking//comment" come from the app's URL joins: one slash is meant.
+app.Use(async (ctx, next) =>
+{
+    var p = ctx.Request.Path.Value ?? "/";
+    if (p.Contains("//")) ctx.Request.Path = Regex.Replace(p, "/{2,}", "/");
+    await next();
+});
+app.UseRouting();
+
+IResult Ok(object data, int status = 200) => Results.Json(new { data }, J.Web, statusCode: status);
+IResult Err(int status, string code, string message) => Results.Json(new { data = (object)null, errors = new[] { new { code, message, type = "Error", rawMessage = message } } }, J.Web, statusCode: status);
+async Task<JsonNode> Body(HttpRequest r) { try { return JsonNode.Parse(await new StreamReader(r.Body).ReadToEndAsync()); } catch { return null; } }
+string Q(HttpRequest r, string name) { foreach (var kv in r.Query) if (string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase)) return kv.Value.ToString(); return null; }
+Session Need(HttpRequest r) => st.SessionOf(r);
+string Xns = "http://schemas.datacontract.org/2004/07/Quabevik.MelnoRia.Client.Settings";
+
+// ---------------------------------------------------------------- (1) start: token, reference data, versions, currency
+
+IResult Token(HttpRequest r, JsonNode body)
+{
+    var user = body.S("credentials", "username");
+    var pass = body.S("credentials", "password");
+    lock (st.Gate)
+    {
+        var s = st.SessionOf(r);
+        if (!string.IsNullOrEmpty(user))
+        {
+            if (!st.Members.TryGetValue(user, out var m) || m.Disabled)
+                return Err(401, "nsk:Credentials:Failed", "The username or password is incorrect.");
+            if (m.Locked) return Err(401, "nsk:Credentials:Locked", "The account is locked.");
+            if (m.Password != pass)
+            {
+                if (++m.FailedLogons >= 5) m.Locked = true;
+                return Err(401, "nsk:Credentials:Failed", "The username or password is incorrect.");
+            }
+            m.FailedLogons = 0;
+            s ??= new Session { Token = Guid.NewGuid().ToString("N") };
+            s.Member = m.Username;
+            st.Sessions[s.Token] = s;
+            return Ok(new { token = s.Token, idleTimeoutInMinutes = 20 }, 201);
+        }
+        var n = new Session { Token = Guid.NewGuid().ToString("N") };
+        st.Sessions[n.Token] = n;
+        return Ok(new { token = n.Token, idleTimeoutInMinutes = 20 }, 201);
+    }
+}
+foreach (var t in new[] { "/api/v1/token", "/api/nsk/{ver}/token" })
+{
+    app.MapPost(t, async (HttpRequest r) => Token(r, await Body(r)));
+    app.MapPut(t, (HttpRequest r) => Need(r) is { } s ? Ok(new { token = s.Token, idleTimeoutInMinutes = 20 }) : Err(401, "nsk:Token:Invalid", "The session token is not valid."));
+    app.MapGet(t, (HttpRequest r) => Need(r) is { } s ? Ok(new { token = s.Token, idleTimeoutInMinutes = 20, user = s.Member }) : Err(401, "nsk:Token:Invalid", "The session token is not valid."));
+    app.MapDelete(t, (HttpRequest r) => { var s = Need(r); if (s == null) return Err(401, "nsk:Token:Invalid", "The session token is not valid."); lock (st.Gate) st.Sessions.Remove(s.Token); return Results.Json(new { data = (object)null }, J.Web); });
+}
+
+object Resource(string name, string code)
+{
+    var d = st.Data;
+    switch (name.ToLowerInvariant())
+    {
+        case "stations":
+            return d["stations"].AsArray().Select(s => new
+            {
+                stationCode = s.S("code"), fullName = s.S("name"), shortName = s.S("shortName"), currencyCode = s.S("currency"), cultureCode = d.S("cultureCode"), inActive = false, allowed = true,
+                macCode = s.S("city"), class_ = "A", weightType = 0,
+                locationDetails = new { countryCode = s.S("country"), cityCode = s.S("city"), timeZoneCode = s.S("timeZone"), provinceStateCode = "", coordinates = new { latitude = s.S("lat"), longitude = s.S("lon") } }
+            });
+        case "markets":
+            return st.Markets().Select(m => new
+            {
+                locationCode = m.o, travelLocationCode = m.d, iataCode = m.o, origin = m.o, destination = m.d, stationCode = m.o, destinationCode = m.d,
+                inActive = false, international = st.International(m.o, m.d), includesTaxesAndFees = true, maxConnectingFlights = 0, allowed = true
+            });
+        case "countries":
+            return d["countries"].AsArray().Select(c => new { countryCode = c.S("code"), countryCode3C = c.S("code3"), code = c.S("code"), name = c.S("name"), defaultCurrencyCode = c.S("currency"), hasProvinceStates = c["states"].AsArray().Count > 0, inActive = false });
+        case "cities":
+            return d["stations"].AsArray().Select(s => new { cityCode = s.S("city"), countryCode = s.S("country"), name = s.S("shortName"), shortName = s.S("shortName"), inActive = false, provinceStateCode = "" });
+        case "currencies":
+            return d["currencies"].AsArray().Select(c => new { currencyCode = c.S("code"), description = c.S("name"), name = c.S("name"), symbol = c.S("symbol"), decimalPlaces = (int)c["decimals"], roundFactor = (int)c["decimals"] == 0 ? 1 : 0.01, inActive = false });
+        case "timezones":
+            return d["timeZones"].AsArray().Select(z => new { timeZoneCode = z.S("code"), code = z.S("code"), name = z.S("name"), utcOffset = (int)z["utcOffsetMinutes"], standardVariation = (int)z["utcOffsetMinutes"], inActive = false });
+        case "passengertypes":
+            return d["passengerTypes"].AsArray().Select(p => new { passengerTypeCode = (string)p[0], code = (string)p[0], name = (string)p[1], description = (string)p[1], minimumAge = (int)p[2], maximumAge = (int)p[3], inActive = false });
+        case "titles":
+            return d["titles"].AsArray().Select(p => new { titleKey = (string)p[0], code = (string)p[0], description = (string)p[1], name = (string)p[1], gender = (string)p[2], weightCategory = (string)p[2], inActive = false });
+        case "suffixes": return new object[0];
+        case "fees":
+            return d["fees"].AsArray().Concat(d["ssrs"].AsArray()).Select(f => new { feeCode = f.S("code"), code = f.S("code"), name = f.S("name"), description = f.S("name"), displayCode = f.S("code"), type = f["group"] != null ? "SsrFee" : "ServiceFee", inActive = false });
+        case "ssrgroups":
+            return d["ssrs"].AsArray().GroupBy(x => x.S("group")).Select(g => new { ssrGroupCode = g.Key, code = g.Key, name = g.Key, ssrCodes = g.Select(x => x.S("code")).ToArray(), inActive = false });
+        case "ssrs":
+            return d["ssrs"].AsArray().Select(x => new { ssrCode = x.S("code"), name = x.S("name"), ssrType = x.S("group"), inActive = false });
+        case "productclasses":
+            return d["productClasses"].AsArray().Select(p => new { productClassCode = p.S("code"), code = p.S("code"), name = p.S("name"), description = p.S("name"), inActive = false });
+        case "provincestates":
+            return d["countries"].AsArray().SelectMany(c => c["states"].AsArray().Select(s => new { provinceStateCode = (string)s[0], countryCode = c.S("code"), name = (string)s[1], inActive = false }));
+        case "documenttypes":
+            return d["documentTypes"].AsArray().Select(x => new { documentTypeCode = (string)x[0], code = (string)x[0], name = (string)x[1], inActive = false });
+        case "macs":
+            return d["macs"].AsArray().Select(m => new { macCode = m.S("code"), code = m.S("code"), macStations = m["stations"].AsArray().Select(s => (string)s).ToList() });
+        case "paymentmethods":
+            return d["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => new { paymentMethodCode = (string)m, code = (string)m, name = g.S("name"), paymentMethodType = g.S("code") == "CC" || g.S("code") == "DC" ? "ExternalAccount" : "PrePaid", allowed = true }));
+        case "domains":
+            return new
+            {
+                domainCode = code ?? d.S("domainCode"), maximumFaliedLogons = 5,
+                usernamePolicy = new { description = "A username is an email address or a ten digit phone number.", policy = "^([^@\\s]+@[^@\\s]+\\.[^@\\s]+|[0-9]{10})$" },
+                passwordPolicy = new { description = "At least 8 characters with a letter and a digit.", policy = "^(?=.*[A-Za-z])(?=.*[0-9]).{8,}$" }
+            };
+        case "constants":
+            return new { carrierCode = st.Carrier, defaultCurrency = d.S("defaultCurrency"), cultureCode = d.S("cultureCode") };
+    }
+    return null;
+}
+app.MapGet("/api/nsk/{ver}/resources/{name}", (string name) => Resource(name, null) is { } o ? Ok(o) : Err(404, "nsk:Resource:NotFound", "No such resource: " + name));
+app.MapGet("/api/nsk/{ver}/resources/{name}/{code}", (string name, string code) =>
+{
+    if (name.Equals("fees", StringComparison.OrdinalIgnoreCase) || name.Equals("feeDetails", StringComparison.OrdinalIgnoreCase))
+    {
+        var f = st.Data["fees"].AsArray().Concat(st.Data["ssrs"].AsArray()).FirstOrDefault(x => x.S("code").Equals(code, StringComparison.OrdinalIgnoreCase));
+        return f == null ? Err(404, "nsk:Fee:NotFound", "No such fee.") : Ok(new[] { new { feeCode = f.S("code"), description = f.S("name"), amount = (decimal)(double)f["amount"], currencyCode = "INR" } });
+    }
+    if (name.StartsWith("CurrenciesController", StringComparison.OrdinalIgnoreCase) || name.Equals("currencies", StringComparison.OrdinalIgnoreCase))
+    {
+        var c = st.Data["currencies"].AsArray().FirstOrDefault(x => x.S("code") == code?.ToUpperInvariant());
+        return c == null ? Err(404, "nsk:Currency:NotFound", "No such currency.") : Ok(new { currencyCode = c.S("code"), description = c.S("name"), roundFactor = (int)c["decimals"] == 0 ? 1 : 0.01, decimalPlaces = (int)c["decimals"] });
+    }
+    return Resource(name, code) is { } o ? Ok(o) : Err(404, "nsk:Resource:NotFound", "No such resource: " + name);
+});
+
+/// Settings the app reads as XML under data.data, keyed by the category path it posts.
+string SettingsXml(string path)
+{
+    var name = path?.Split('\\', '/').Last() ?? "Settings";
+    string el(string n, string v) => $"<{n}>{System.Security.SecurityElement.Escape(v)}</{n}>";
+    string inner = name switch
+    {
+        "MelnoRiaBookingSettings" => "<MelnoRiaBookingSetting>" + el("GroupCode", "WWW") + "<RoleCodes>" + el("RoleCode", "WWWA") + "</RoleCodes>"
+            + "<ChangeTimeRestriction><Domestic>" + el("Hour", "2") + el("Minute", "0") + "</Domestic><International>" + el("Hour", "4") + el("Minute", "0") + "</International></ChangeTimeRestriction>"
+            + "<CancelTimeRestriction><Domestic>" + el("Hour", "2") + el("Minute", "0") + "</Domestic><International>" + el("Hour", "4") + el("Minute", "0") + "</International></CancelTimeRestriction></MelnoRiaBookingSetting>",
+        "MelnoRiaBaggageSettings" => "<Ssrs>" + string.Concat(st.Data["ssrs"].AsArray().Where(x => x.S("group") == "BAGGAGE").Select(x => el("SsrCode", x.S("code")))) + "</Ssrs><InternationalSsrs>"
+            + string.Concat(st.Data["ssrs"].AsArray().Where(x => x.S("group") == "BAGGAGE").Select(x => el("SsrCode", x.S("code")))) + "</InternationalSsrs>" + el("Enabled", "true"),
+        "MelnoRiaSectorsCFEESettings" => "<Sectors></Sectors>",
+        _ => ""
+    };
+    return $"<{name} xmlns=\"{Xns}\">{inner}</{name}>";
+}
+app.MapPost("/api/{**rest}", async (HttpRequest r, string rest) =>
+{
+    var body = await Body(r);
+    if (rest.EndsWith("settings", StringComparison.OrdinalIgnoreCase) && body.S("path") is string path)
+    {
+        if (path.EndsWith("PassengerSettings"))
+        {
+            var ps = st.Data["passengerSettings"];
+            return Ok(new { adultMustAccompanyChild = "true", passengerMaxCount = ps.S("maxPassengers"), infantPerAdultMaxCount = "1", CHDMaxCount = ps.S("maxChildren"), INFTMaxCount = ps.S("maxInfants") });
+        }
+        return Ok(new { path, data = SettingsXml(path) });
+    }
+    return await Fallback(r, rest, body);
+});
+app.MapGet("/api/nsk/{ver}/settings/{**rest}", (string rest) =>
+{
+    var ps = st.Data["passengerSettings"];
+    if (rest.Contains("checkin", StringComparison.OrdinalIgnoreCase))
+        return Ok(new { checkInOpenMinutes = 48 * 60, checkInCloseMinutes = 60, allowedSsrCodes = new string[0], requiredSsrCodes = new string[0], restrictedSsrCodes = new[] { "WCHR" }, allowCheckInWithInfant = true });
+    return Ok(new
+    {
+        id = 1, bookingMaxPassengers = (int)ps["maxPassengers"], allowOpenJaw = false, allowPrivateFares = false, showExpiredFareDateRanges = 0, maxNumberConnectingFlights = 0,
+        maxAvailableDateRange = 7, maxLowFareDateRange = 31, maxDaysOut = 330, defaultPassengerType = "ADT", fareTypes = st.Data["fareTypes"].AsArray().Select(x => (string)x).ToArray()
+    });
+});
+
+app.MapGet("/api/custom/AppVersion", () => Ok(new { data = new { versions = st.Data["appVersion"] } }));
+app.MapGet("/MobileUtilities/RefreshSqlLite_DBVersion", () => Results.Text(st.Data.S("dbSectorVersion")));
+
+object GeoCurrency(HttpRequest r)
+{
+    double.TryParse(Q(r, "lat"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var lat);
+    double.TryParse(Q(r, "lon"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var lon);
+    // The nearest station decides the country; with no position the home country's currency answers.
+    var near = (lat == 0 && lon == 0) ? null : st.Data["stations"].AsArray().OrderBy(s => Math.Pow((double)s["lat"] - lat, 2) + Math.Pow((double)s["lon"] - lon, 2)).First();
+    var country = st.Country(near?.S("country") ?? "IN");
+    return new { country_name = country.S("name"), country_code = country.S("code"), currencyCode = country.S("currency"), defaultCurrency = st.Data.S("defaultCurrency"), latitude = lat, longitude = lon, ip = Q(r, "ip") ?? "", isCountryRequestSuccess = near != null, isCurrencyRequestSuccess = true };
+}
+app.MapMethods("/api/v1/currency/GeoCurrency", new[] { "GET", "POST" }, (HttpRequest r) => Ok(GeoCurrency(r)));
+app.MapGet("/api/v1/currency/CurrenciesWithPreference", (HttpRequest r) =>
+{
+    dynamic g = GeoCurrency(r);
+    string pref = g.currencyCode;
+    return Ok(new { allowCurrencySelection = true, currencyList = st.Data["currencies"].AsArray().Select(c => new { code = c.S("code"), value = c.S("name"), selected = c.S("code") == pref }) });
+});
+app.MapGet("/api/v1/currency/list", () => Ok(st.Data["currencies"].AsArray().Select(c => new { currencyCode = c.S("code"), code = c.S("code"), description = c.S("name"), symbol = c.S("symbol") })));
+app.MapGet("/api/nsk/{ver}/currency/converter", (HttpRequest r) =>
+{
+    decimal.TryParse(Q(r, "Amount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var amount);
+    decimal rate(string c) => (decimal)(double)(st.Data["currencies"].AsArray().FirstOrDefault(x => x.S("code") == c)?["perINR"] ?? 1.0);
+    var from = Q(r, "FromCurrencyCode"); var to = Q(r, "ToCurrencyCode");
+    return Ok(new { fromCurrencyCode = from, toCurrencyCode = to, amount, convertedAmount = Math.Round(amount / rate(from) * rate(to), 2), conversionRate = rate(to) / rate(from) });
+});
+app.MapGet("/api/v1/ISDCodes", () => Ok(st.Data["countries"].AsArray().Select(c => new { name = c.S("name"), dial_code = "+" + c.S("isd"), code = c.S("code") })));
+app.MapGet("/api/v1/Payment/NetBankingList", () => Ok(st.Data["banks"].AsArray().Select(b => new { bankName = b.S("name"), additionalCharges = b.S("charges"), bankCode = b.S("code"), logo = "" })));
+app.MapGet("/api/v1/Payment/{gateways}", (string gateways) =>
+{
+    if (!gateways.StartsWith("SupportedGateways", StringComparison.OrdinalIgnoreCase)) return Err(404, "NotFound", "Not found");
+    var cur = gateways["SupportedGateways".Length..];
+    return Ok(st.Data["paymentGateways"].AsArray().Select(g => new
+    {
+        code = g.S("code"), name = g.S("name"), allowed = true, supportedCurrencies = new[] { "ANY" }, UPITimeOut = 300,
+        paymentTypes = g["methods"].AsArray().Select(m => new { code = (string)m, allowedPayments = new[] { (string)m } }).ToArray(),
+        currency = cur
+    }));
+});
+app.MapGet("/G8Common/MelnoriaServiceNumbers", () => Ok(st.Data["customerCareNumbers"].AsArray().Select(x => new { region = (string)x[0], number = (string)x[1] })));
+app.MapGet("/G8Common/GetStationAlias", () => Ok(st.Data["stations"].AsArray().Select(s => new { stationCode = s.S("code"), alias = s.S("shortName") })));
+app.MapGet("/G8Common/GetLocation", (HttpRequest r) => Ok(new { ip = Q(r, "IPAddress"), country_code = "IN", country_name = "India" }));
+
+// ---------------------------------------------------------------- (2) book a flight: availability, sell, passengers, contacts, seats, ssrs, payment, commit
+
+(string o, string d, DateTime begin, DateTime end) Criteria(JsonNode c, JsonNode root)
+{
+    string first(JsonNode n) => n is JsonArray a && a.Count > 0 ? (string)a[0] : n?.GetValue<string>();
+    var o = first(c.P("stations", "originStationCodes")) ?? first(c.G("originStationCodes")) ?? c.S("origin") ?? root.S("origin");
+    var d = first(c.P("stations", "destinationStationCodes")) ?? first(c.G("destinationStationCodes")) ?? c.S("destination") ?? root.S("destination");
+    DateTime.TryParse(c.S("dates", "beginDate") ?? c.S("beginDate") ?? root.S("beginDate"), out var b);
+    if (!DateTime.TryParse(c.S("dates", "endDate") ?? c.S("endDate") ?? root.S("endDate"), out var e)) e = b;
+    return (o, d, b.Date, e.Date < b.Date ? b.Date : e.Date);
+}
+List<(string type, int count)> PaxTypes(JsonNode body)
+{
+    var list = body.P("passengers", "types").Items().Select(t => (t.S("type") ?? "ADT", t.I("count", 1))).Where(x => x.Item2 > 0).ToList();
+    return list.Count == 0 ? new() { ("ADT", 1) } : list;
+}
+string CurrencyOf(JsonNode body, string origin) => body.S("codes", "currency") ?? body.S("codes", "currencyCode") ?? body.S("currencyCode") ?? st.Station(origin)?.S("currency") ?? "INR";
+
+app.MapPost("/api/nsk/{ver}/availability/lowfare", async (HttpRequest r) => LowFare(await Body(r)));
+app.MapPost("/api/nsk/{ver}/availability/lowfare/{**x}", async (HttpRequest r) => LowFare(await Body(r)));
+IResult LowFare(JsonNode body)
+{
+    var crits = body.G("criteria")?.Items().ToList() ?? new List<JsonNode> { body };
+    var markets = new List<object>();
+    string cur = null;
+    var types = PaxTypes(body);
+    foreach (var c in crits)
+    {
+        var (o, d, b, e) = Criteria(c, body);
+        if (e == b) { b = b.AddDays(-body.I("daysToLeft", 3)); e = e.AddDays(body.I("daysToRight", 3)); }
+        cur ??= CurrencyOf(body, o);
+        for (var day = b; day <= e && (e - b).TotalDays < 370; day = day.AddDays(1))
+        {
+            var flights = day < DateTime.UtcNow.Date ? new List<Flight>() : st.Schedule(o, d, day);
+            var fares = flights.SelectMany(f => st.Data["productClasses"].AsArray().Select(p => p.S("code")).Where(pc => st.SeatsLeft(f, pc) > 0).Select(pc => (f, pc))).ToList();
+            (Flight f, string pc)? low = fares.Count == 0 ? null : fares.MinBy(x => st.FareAmount(x.f, x.pc));
+            decimal fareAmt = low == null ? 0 : types.Sum(t => st.Convert(st.FareAmount(low.Value.f, low.Value.pc, t.type), cur) * t.count);
+            decimal taxAmt = low == null ? 0 : types.Where(t => t.type != "INFT").Sum(t => st.Convert(st.Tax(st.FareAmount(low.Value.f, low.Value.pc, t.type), low.Value.f), cur) * t.count);
+            markets.Add(new
+            {
+                origin = o, destination = d, departureDate = day.ToString("yyyy-MM-ddT00:00:00"), noFlights = flights.Count == 0, soldOut = flights.Count > 0 && fares.Count == 0,
+                lowestFareAmount = low == null ? null : new { fareAmount = fareAmt, taxesAndFeesAmount = taxAmt, farePointAmount = 0 },
+                fareAmount = fareAmt, taxesAndFeesAmount = taxAmt, totalAmount = fareAmt + taxAmt, productClass = low?.pc,
+                lowFares = low == null ? new object[0] : new object[] { new { passengers = types.ToDictionary(t => t.type, t => new { fareAmount = st.Convert(st.FareAmount(low.Value.f, low.Value.pc, t.type), cur), taxesAndFeesAmount = 0 }), legs = new[] { new { origin = o, destination = d, departureDate = low.Value.f.Departure.ToString("s"), flightNumber = low.Value.f.Number, carrierCode = st.Carrier } }, productClass = low.Value.pc } }
+            });
+        }
+    }
+    return Ok(new { currencyCode = cur ?? "INR", includeTaxesAndFees = true, lowFareDateMarkets = markets });
+}
+
+IResult Search(JsonNode body)
+{
+    var crits = body.G("criteria")?.Items().ToList() ?? new List<JsonNode> { body };
+    var types = PaxTypes(body);
+    var faresAvailable = new Dictionary<string, object>();
+    var trips = new List<object>();
+    string cur = null;
+    foreach (var c in crits)
+    {
+        var (o, d, b, e) = Criteria(c, body);
+        cur ??= CurrencyOf(body, o);
+        var journeys = new List<object>();
+        for (var day = b; day <= e && (e - b).TotalDays < 14; day = day.AddDays(1))
+            foreach (var f in day < DateTime.UtcNow.Date ? new List<Flight>() : st.Schedule(o, d, day))
+            {
+                if (st.ToUtc(f.Origin, f.Departure) < DateTime.UtcNow.AddHours(2)) continue;
+                var fares = new Dictionary<string, object>();
+                foreach (var pc in st.Data["productClasses"].AsArray().Select(p => p.S("code")))
+                {
+                    int left = st.SeatsLeft(f, pc);
+                    if (left <= 0) continue;
+                    var key = Shapes.FareKey(f, pc);
+                    fares[key] = new { fareAvailabilityKey = key, key, availableCount = left, isSumOfSector = false, details = new[] { new { availableCount = left, status = "Default", reference = key } } };
+                    decimal total = types.Sum(t => st.Convert(st.FareAmount(f, pc, t.type), cur) * t.count);
+                    decimal tax = types.Where(t => t.type != "INFT").Sum(t => st.Convert(st.Tax(st.FareAmount(f, pc, t.type), f), cur) * t.count);
+                    faresAvailable[key] = new
+                    {
+                        fareAvailabilityKey = key, isSumOfSector = false, productClass = pc, classOfService = pc[..1], fareBasisCode = pc + "SAVE",
+                        totals = new { fareTotal = total, revenueTotal = total, publishedTotal = total, loyaltyTotal = 0, discountedTotal = total, taxTotal = tax },
+                        fares = new[] { Shapes.Fare(st, f, pc, types.Select(t => t.type), cur) }
+                    };
+                }
+                journeys.Add(new
+                {
+                    journeyKey = f.Key, flightType = "NonStop", stops = 0, designator = Shapes.Designator(f), fares,
+                    segments = new[] { new { segmentKey = f.SegmentKey, isChangeOfGauge = false, isBlocked = false, isHosted = true, designator = Shapes.Designator(f), identifier = Shapes.Identifier(f), cabinOfService = "Y", international = st.International(f.Origin, f.Destination), legs = new[] { Shapes.Leg(st, f) } } },
+                    notForGeneralUser = false
+                });
+            }
+        if (journeys.Count == 0) return Err(404, "nsk:Availability:NoFlights", $"No flights from {o} to {d} on the dates asked.");
+        trips.Add(new { origin = o, destination = d, date = b.ToString("yyyy-MM-ddT00:00:00"), journeysAvailable = journeys });
+    }
+    return Ok(new { currencyCode = cur ?? "INR", includeTaxesAndFees = true, trips, faresAvailable });
+}
+app.MapPost("/api/nsk/{ver}/availability/search", async (HttpRequest r) => Search(await Body(r)));
+app.MapPost("/api/nsk/{ver}/availability/search/{**x}", async (HttpRequest r) => Search(await Body(r)));
+
+Booking Cart(HttpRequest r) { var s = Need(r); return s?.Booking; }
+IResult NoSession() => Err(401, "nsk:Token:Invalid", "The session token is not valid.");
+IResult NoBooking() => Err(404, "nsk:Booking:NotInState", "There is no booking in the session.");
+IResult BookingOk(Booking b) { lock (st.Gate) return Ok(Shapes.Booking(st, b)); }
+
+app.MapPost("/api/nsk/{ver}/trip/sell", async (HttpRequest r) =>
+{
+    var s = Need(r); if (s == null) return NoSession();
+    var body = await Body(r);
+    lock (st.Gate)
+    {
+        var b = s.Booking ??= new Booking { Owner = s.Member };
+        var keys = body.G("keys")?.Items().ToList() ?? new();
+        foreach (var k in keys)
+        {
+            var (f, pc) = Shapes.ParseFareKey(k.S("fareAvailabilityKey") ?? k.S("fareKey"));
+            f ??= Flight.FromKey(k.S("journeyKey"));
+            if (f == null || !st.Serves(f.Origin, f.Destination)) return Err(400, "nsk:Trip:InvalidKey", "The journey key is not valid.");
+            pc ??= "EC";
+            if (st.SeatsLeft(f, pc) <= 0) return Err(409, "nsk:Trip:SoldOut", "The fare is sold out.");
+            b.Journeys.RemoveAll(j => j.Flight.Key == f.Key);
+            b.Journeys.Add(new BookedJourney { Flight = f, ProductClass = pc, FareKey = Shapes.FareKey(f, pc) });
+        }
+        b.Journeys.Sort((x, y) => x.Flight.Departure.CompareTo(y.Flight.Departure));
+        b.Currency = body.S("currencyCode") ?? CurrencyOf(body, b.Journeys.FirstOrDefault()?.Flight.Origin);
+        b.PromoCode = body.S("promotionCode") ?? b.PromoCode;
+        if (b.Passengers.Count == 0)
+            foreach (var (type, count) in PaxTypes(body).Where(t => t.type != "INFT"))
+                for (int i = 0; i < count; i++) b.Passengers.Add(new Pax { Key = "P" + b.Passengers.Count + State.NewKey(4), Type = type });
+        foreach (var (type, count) in PaxTypes(body).Where(t => t.type == "INFT"))
+            foreach (var p in b.Passengers.Where(p => p.Type == "ADT" && p.Infant == null).Take(count)) p.Infant = new JsonObject { ["name"] = new JsonObject() };
+        return Ok(Shapes.Booking(st, b), 201);
+    }
+});
+app.MapDelete("/api/nsk/{ver}/booking/journeys/{key}", (HttpRequest r, string key) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    lock (st.Gate) { b.Journeys.RemoveAll(j => j.Flight.Key == key); b.Ssrs.RemoveAll(x => x.SegmentKey.StartsWith(key)); foreach (var k in b.Seats.Keys.Where(k => k.Contains(key)).ToList()) b.Seats.Remove(k); }
+    return BookingOk(b);
+});
+app.MapGet("/api/nsk/{ver}/booking", (HttpRequest r) => Cart(r) is { } b ? BookingOk(b) : NoBooking());
+app.MapDelete("/api/nsk/{ver}/booking", (HttpRequest r) => { var s = Need(r); if (s == null) return NoSession(); lock (st.Gate) s.Booking = null; return Ok(null); });
+
+// Commit: a new booking gets its record locator; a retrieved one is saved again under its own.
+IResult Commit(HttpRequest r, JsonNode body)
+{
+    var s = Need(r); if (s == null) return NoSession();
+    var b = s.Booking; if (b == null) return NoBooking();
+    lock (st.Gate)
+    {
+        if (b.Journeys.Count == 0) return Err(400, "nsk:Booking:NoJourneys", "The booking has no journeys.");
+        if (b.Passengers.Any(p => string.IsNullOrEmpty(p.Last))) return Err(400, "nsk:Booking:PassengerNames", "Every passenger needs a name.");
+        if (b.RecordLocator == null) { b.RecordLocator = st.NewRecordLocator(); b.Status = "Hold"; b.Owner ??= s.Member; }
+        var total = Shapes.Totals(st, b).total;
+        var paid = b.Payments.Where(p => p.Status == "Approved").Sum(p => p.Amount);
+        b.Status = total > 0 && paid >= total ? "Confirmed" : "Hold";
+        st.Bookings[b.RecordLocator] = b;
+        if (body.S("receivedBy") is { } rb) b.Comments.Add(new JsonObject { ["text"] = "Received by " + rb, ["type"] = "Default", ["createdDate"] = DateTime.UtcNow.ToString("s") });
+        return Ok(new { recordLocator = b.RecordLocator, bookingKey = b.Key, status = b.Status }, 201);
+    }
+}
+app.MapPost("/api/nsk/{ver}/booking", async (HttpRequest r) => Commit(r, await Body(r)));
+app.MapPut("/api/nsk/{ver}/booking", async (HttpRequest r) => Commit(r, await Body(r)));
+app.MapGet("/api/nsk/{ver}/booking/status", (HttpRequest r) => Cart(r) is { } b ? Ok(new { status = b.Status, recordLocator = b.RecordLocator, balanceDue = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status == "Approved").Sum(p => p.Amount) }) : NoBooking());
+
+void ApplyPassenger(Pax p, JsonNode n)
+{
+    if (n == null) return;
+    var name = n.G("name");
+    p.First = name.S("first") ?? name.S("firstName") ?? p.First; p.Last = name.S("last") ?? name.S("lastName") ?? p.Last;
+    p.Middle = name.S("middle") ?? p.Middle; p.Title = name.S("title") ?? p.Title;
+    var info = n.G("info") ?? n.G("details");
+    p.Gender = info.S("gender") ?? p.Gender; p.Nationality = info.S("nationality") ?? p.Nationality; p.Residence = info.S("residentCountry") ?? p.Residence;
+    if (DateTime.TryParse(info.S("dateOfBirth"), out var dob)) p.Dob = dob;
+    p.Type = n.S("passengerTypeCode") ?? p.Type;
+}
+app.MapGet("/api/nsk/{ver}/booking/passengers", (HttpRequest r) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["passengers"]) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/passengers/{key}", (HttpRequest r, string key) => Cart(r) is { } b && Shapes.Booking(st, b)["passengers"][key] is { } p ? Ok(p) : NoBooking());
+app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}", new[] { "PUT", "PATCH", "POST" }, async (HttpRequest r, string key) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var body = await Body(r);
+    lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return Err(404, "nsk:Passenger:NotFound", "No such passenger."); ApplyPassenger(p, body); }
+    return BookingOk(b);
+});
+app.MapMethods("/api/nsk/{ver}/booking/passengers", new[] { "PUT", "PATCH", "POST" }, async (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var body = await Body(r);
+    lock (st.Gate)
+    {
+        var items = body.G("passengers") ?? body;
+        if (items is JsonObject o && o.Any(kv => b.Passengers.Any(p => p.Key == kv.Key)))
+            foreach (var kv in o) { var p = b.Passengers.FirstOrDefault(x => x.Key == kv.Key); if (p != null) ApplyPassenger(p, kv.Value); }
+        else
+        {
+            var list = items.Items().ToList();
+            for (int i = 0; i < list.Count && i < b.Passengers.Count; i++)
+            {
+                var p = b.Passengers.FirstOrDefault(x => x.Key == list[i].S("passengerKey")) ?? b.Passengers[i];
+                ApplyPassenger(p, list[i].G("passenger") ?? list[i]);
+            }
+        }
+    }
+    return BookingOk(b);
+});
+app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/infant", new[] { "POST", "PUT", "PATCH" }, async (HttpRequest r, string key) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var body = await Body(r);
+    lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return Err(404, "nsk:Passenger:NotFound", "No such passenger."); p.Infant = body as JsonObject ?? new JsonObject(); }
+    return BookingOk(b);
+});
+app.MapDelete("/api/nsk/{ver}/booking/passengers/{key}/infant", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p != null) p.Infant = null; } return BookingOk(b); });
+app.MapGet("/api/nsk/{ver}/booking/passengers/{key}/{kind}/documents", (HttpRequest r, string key) => Cart(r)?.Passengers.FirstOrDefault(x => x.Key == key) is { } p ? Ok(p.Documents) : NoBooking());
+app.MapPost("/api/nsk/{ver}/booking/passengers/{key}/{kind}", async (HttpRequest r, string key, string kind) =>
+{
+    var b = Cart(r); var p = b?.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return NoBooking();
+    var doc = await Body(r) as JsonObject ?? new JsonObject();
+    lock (st.Gate)
+    {
+        if (kind.Equals("addresses", StringComparison.OrdinalIgnoreCase)) { doc["passengerAddressKey"] = State.NewKey(8); p.Addresses.Add(doc); }
+        else if (kind.Equals("documents", StringComparison.OrdinalIgnoreCase)) { doc["passengerTravelDocumentKey"] = State.NewKey(8); p.Documents.Add(doc); }
+        else return Err(404, "NotFound", "Not found");
+    }
+    return BookingOk(b);
+});
+app.MapPost("/api/nsk/{ver}/booking/passengers/{key}/infant/documents", async (HttpRequest r, string key) =>
+{
+    var b = Cart(r); var p = b?.Passengers.FirstOrDefault(x => x.Key == key); if (p?.Infant == null) return NoBooking();
+    var doc = await Body(r) as JsonObject ?? new JsonObject();
+    lock (st.Gate) { doc["passengerTravelDocumentKey"] = State.NewKey(8); var docs = p.Infant["travelDocuments"] as JsonArray ?? new JsonArray(); docs.Add(doc); p.Infant["travelDocuments"] = docs; }
+    return BookingOk(b);
+});
+
+// Contacts: "P" is the primary contact.
+void PutContact(Booking b, string type, JsonNode n)
+{
+    var c = (n as JsonObject)?.DeepClone() as JsonObject ?? new JsonObject();
+    c["contactTypeCode"] = type;
+    b.Contacts[type] = c;
+}
+app.MapGet("/api/nsk/{ver}/booking/contacts", (HttpRequest r) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["contacts"]) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/contacts/{type}", (HttpRequest r, string type) => Cart(r) is { } b ? Ok(b.Contacts.GetValueOrDefault(type.Equals("primary", StringComparison.OrdinalIgnoreCase) ? "P" : type)) : NoBooking());
+app.MapPost("/api/nsk/{ver}/booking/contacts", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) PutContact(b, body.S("contactTypeCode") ?? "P", body); return BookingOk(b); });
+app.MapMethods("/api/nsk/{ver}/booking/contacts/{type}", new[] { "PUT", "PATCH", "POST" }, async (HttpRequest r, string type) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var body = await Body(r);
+    lock (st.Gate)
+    {
+        type = type.Equals("primary", StringComparison.OrdinalIgnoreCase) ? "P" : type;
+        if (b.Contacts.TryGetValue(type, out var old) && r.Method != "PUT") { foreach (var kv in (body as JsonObject) ?? new JsonObject()) old[kv.Key] = kv.Value?.DeepClone(); }
+        else PutContact(b, type, body);
+    }
+    return BookingOk(b);
+});
+
+// SSRs (bags, meals, services): available per segment and passenger, priced from the data file.
+app.MapPost("/api/nsk/{ver}/booking/ssrs/availability", (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    lock (st.Gate)
+        return Ok(new
+        {
+            segmentSsrs = b.Journeys.Select(j => new
+            {
+                segmentKey = j.Flight.SegmentKey, market = Shapes.Designator(j.Flight),
+                ssrs = st.Data["ssrs"].AsArray().Select(x => new
+                {
+                    ssrCode = x.S("code"), name = x.S("name"), ssrType = x.S("group"), limitPerPassenger = 1, available = 50,
+                    passengersAvailability = b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, ssrKey = x.S("code") + "|" + p.Key + "|" + j.Flight.SegmentKey, price = st.Convert((decimal)(double)x["amount"], b.Currency) })
+                })
+            }),
+            journeySsrs = new object[0], legSsrs = new object[0]
+        });
+});
+IResult SellSsrs(Booking b, JsonNode body)
+{
+    var keys = body.G("keys")?.Items().ToList() ?? new List<JsonNode> { body };
+    foreach (var k in keys)
+    {
+        var key = k.S("ssrKey") ?? k.S("key") ?? k.GetValue<string>();
+        var parts = key?.Split('|');
+        if (parts == null || parts.Length < 3) return Err(400, "nsk:Ssr:InvalidKey", "The ssr key is not valid.");
+        var ssr = st.Ssr(parts[0]); if (ssr == null) return Err(400, "nsk:Ssr:Unknown", "No such ssr.");
+        int count = Math.Max(1, k.I("count", 1));
+        for (int i = 0; i < count; i++)
+            b.Ssrs.Add(new SsrItem { Key = key + "|" + State.NewKey(4), Code = parts[0], PaxKey = parts[1], SegmentKey = parts[2], Amount = (decimal)(double)ssr["amount"] });
+    }
+    return Ok(Shapes.Booking(st, b));
+}
+app.MapPost("/api/nsk/{ver}/booking/ssrs", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return SellSsrs(b, body); });
+app.MapPost("/api/nsk/{ver}/booking/ssrs/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return SellSsrs(b, new JsonObject { ["keys"] = new JsonArray(new JsonObject { ["ssrKey"] = key, ["count"] = body.I("count", 1) }) }); });
+app.MapDelete("/api/nsk/{ver}/booking/ssrs/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.Ssrs.RemoveAll(x => x.Key == key || x.Key.StartsWith(key + "|")); return BookingOk(b); });
+app.MapDelete("/api/nsk/{ver}/booking/ssrs", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); var keys = body.G("keys").Items().Select(k => k.S("ssrKey") ?? k.GetValue<string>()).ToList(); lock (st.Gate) b.Ssrs.RemoveAll(x => keys.Any(k => x.Key == k || x.Key.StartsWith(k + "|"))); return BookingOk(b); });
+
+// Seats.
+Flight FlightFor(Booking b, string key) => b?.Journeys.Select(j => j.Flight).FirstOrDefault(f => key.StartsWith(f.Key)) ?? Flight.FromKey(key);
+app.MapGet("/api/nsk/{ver}/booking/seatmaps/{kind}/{key}", (HttpRequest r, string key) =>
+{
+    var b = Cart(r); var f = FlightFor(b, key); if (f == null) return Err(404, "nsk:SeatMap:NotFound", "No such journey or segment.");
+    lock (st.Gate) return Ok(new[] { Shapes.SeatMap(st, f, b) });
+});
+app.MapGet("/api/nsk/{ver}/seatmaps/{key}", (HttpRequest r, string key) => { var f = FlightFor(Cart(r), key); if (f == null) return Err(404, "nsk:SeatMap:NotFound", "No such leg."); lock (st.Gate) return Ok(new[] { Shapes.SeatMap(st, f, Cart(r)) }); });
+IResult AssignSeat(Booking b, string paxKey, string unitKey)
+{
+    var i = unitKey.LastIndexOf('~'); if (i < 0) return Err(400, "nsk:Seat:InvalidKey", "The unit key is not valid.");
+    var des = unitKey[(i + 1)..]; var f = FlightFor(b, unitKey[..i]);
+    if (f == null || b.Passengers.All(p => p.Key != paxKey)) return Err(400, "nsk:Seat:InvalidKey", "The unit or passenger key is not valid.");
+    if (st.SeatTaken(f.SegmentKey, des, b) || b.Seats.Any(kv => kv.Key != paxKey + "|" + f.SegmentKey && kv.Key.EndsWith("|" + f.SegmentKey) && kv.Value == des)) return Err(409, "nsk:Seat:Taken", "The seat is taken.");
+    b.Seats[paxKey + "|" + f.SegmentKey] = des;
+    return Ok(Shapes.Booking(st, b));
+}
+app.MapMethods("/api/nsk/{ver}/booking/passengers/{paxKey}/seats/{unitKey}", new[] { "POST", "PUT" }, (HttpRequest r, string paxKey, string unitKey) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AssignSeat(b, paxKey, unitKey); });
+app.MapDelete("/api/nsk/{ver}/booking/passengers/{paxKey}/seats/{unitKey}", (HttpRequest r, string paxKey, string unitKey) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    lock (st.Gate) foreach (var k in b.Seats.Where(kv => kv.Key.StartsWith(paxKey + "|") && unitKey.StartsWith(kv.Key[(paxKey.Length + 1)..^2])).Select(kv => kv.Key).ToList()) b.Seats.Remove(k);
+    return BookingOk(b);
+});
+/// Auto-assign: the first free seats from the back, one per passenger without one, on the given journey or segment (or all).
+IResult AutoAssign(Booking b, string key)
+{
+    foreach (var j in b.Journeys.Where(j => key == null || key.StartsWith(j.Flight.Key) || j.Flight.SegmentKey == key))
+        foreach (var p in b.Passengers.Where(p => !b.Seats.ContainsKey(p.Key + "|" + j.Flight.SegmentKey)))
+            for (int row = 30; row >= 3; row--)
+            {
+                var col = State.Columns.FirstOrDefault(c => !st.SeatTaken(j.Flight.SegmentKey, row + c.ToString(), b) && !b.Seats.Any(kv => kv.Key.EndsWith("|" + j.Flight.SegmentKey) && kv.Value == row + c.ToString()));
+                if (col != default) { b.Seats[p.Key + "|" + j.Flight.SegmentKey] = row + col.ToString(); break; }
+            }
+    return Ok(Shapes.Booking(st, b));
+}
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, key); });
+app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
+
+// Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
+app.MapGet("/api/nsk/{ver}/booking/payments", (HttpRequest r) => Cart(r) is { } b ? Ok(b.Payments.Select(Shapes.Payment)) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/payments/available", (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    return Ok(new { paymentMethods = st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => new { paymentMethodCode = (string)m, name = g.S("name"), paymentMethodType = "ExternalAccount", allowedCurrencies = new[] { b.Currency }, paymentFields = new object[0] })) });
+});
+app.MapGet("/api/nsk/{ver}/booking/payments/refunds", (HttpRequest r) => Cart(r) is { } b ? Ok(new { refundsAllowed = false, paymentMethods = new object[0] }) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/payments/{method}/dcc", (HttpRequest r, string method) => Cart(r) is { } b ? Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered for " + method + ".") : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/payments/fees/{feeCode}", (HttpRequest r, string feeCode) =>
+{
+    var f = st.Data["fees"].AsArray().FirstOrDefault(x => x.S("code").Equals(feeCode, StringComparison.OrdinalIgnoreCase));
+    return f == null ? Err(404, "nsk:Fee:NotFound", "No such fee.") : Ok(new { feeCode, amount = st.Convert((decimal)(double)f["amount"], Cart(r)?.Currency ?? "INR"), currencyCode = Cart(r)?.Currency ?? "INR" });
+});
+app.MapGet("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
+app.MapPost("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
+IResult AddPayment(Booking b, JsonNode body, string gateway)
+{
+    var due = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status is "Approved" or "Pending").Sum(p => p.Amount);
+    decimal.TryParse(body.S("amount") ?? body.S("paymentAmount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var amount);
+    if (amount <= 0) amount = due;
+    if (amount <= 0) return Err(400, "nsk:Payment:NothingDue", "Nothing is due on the booking.");
+    var pay = new Payment { Key = State.NewKey(12), Method = body.S("paymentMethodCode") ?? body.S("code") ?? "EXT", Currency = body.S("currencyCode") ?? b.Currency, Amount = amount, Status = "Pending", Created = DateTime.UtcNow, Fields = body.G("paymentFields") ?? new JsonObject(), Gateway = gateway };
+    if (st.GatewayStatus.TryGetValue(pay.Key, out var set) || (b.RecordLocator != null && st.GatewayStatus.TryGetValue(b.RecordLocator, out set))) pay.Status = set;
+    b.Payments.Add(pay);
+    return Ok(new { paymentKey = pay.Key, status = pay.Status, amount = pay.Amount, currencyCode = pay.Currency, redirectUrl = (string)null, booking = Shapes.Booking(st, b) }, 201);
+}
+app.MapPost("/api/nsk/{ver}/booking/payments", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(b, body, "nsk"); });
+app.MapPost("/api/nsk/{ver}/booking/payments/{kind}", async (HttpRequest r, string kind) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(b, body, kind); });
+app.MapDelete("/api/nsk/{ver}/booking/payments/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.Payments.RemoveAll(p => p.Key == key && p.Status != "Approved"); return BookingOk(b); });
+
+// Test-only: a test sets what the gateway says about a payment (by payment key or record locator): Approved, Declined or Pending.
+app.MapPost("/test/gateway/{key}", (string key, HttpRequest r) =>
+{
+    var status = Q(r, "status") ?? "Approved";
+    lock (st.Gate)
+    {
+        st.GatewayStatus[key] = status;
+        foreach (var b in st.Bookings.Values.Concat(st.Sessions.Values.Select(s => s.Booking)).Where(b => b != null).Distinct())
+            foreach (var p in b.Payments.Where(p => p.Key == key || b.RecordLocator == key)) p.Status = status;
+        foreach (var b in st.Bookings.Values.Where(b => b.RecordLocator == key || b.Payments.Any(p => p.Key == key)))
+            b.Status = Shapes.Totals(st, b).total <= b.Payments.Where(p => p.Status == "Approved").Sum(p => p.Amount) ? "Confirmed" : "Hold";
+    }
+    return Ok(new { key, status });
+});
+
+// Promotion.
+app.MapPost("/api/nsk/{ver}/booking/promotion", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) b.PromoCode = body.S("promotionCode"); return BookingOk(b); });
+app.MapDelete("/api/nsk/{ver}/booking/promotion", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.PromoCode = null; return BookingOk(b); });
+
+// Add-ons (insurance and the like): kept on the booking as sent.
+app.MapGet("/api/nsk/{ver}/booking/addOns/{kind}", (HttpRequest r, string kind) => Cart(r) is { } b ? Ok(b.AddOns.Values.Where(a => a.S("type") == kind)) : NoBooking());
+app.MapPost("/api/nsk/{ver}/booking/addOns/{kind}", async (HttpRequest r, string kind) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var a = await Body(r) as JsonObject ?? new JsonObject();
+    lock (st.Gate) { var key = State.NewKey(10); a["addOnKey"] = key; a["type"] = kind; b.AddOns[key] = a; }
+    return BookingOk(b);
+});
+app.MapDelete("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.AddOns.Remove(key); return BookingOk(b); });
+
+// Comments.
+app.MapPost("/api/nsk/{ver}/bookings/{rl}/comments", async (string rl, HttpRequest r) =>
+{
+    var body = await Body(r);
+    lock (st.Gate)
+    {
+        if (!st.Bookings.TryGetValue(rl, out var b)) return Err(404, "nsk:Booking:NotFound", "No such booking.");
+        foreach (var c in body.G("comments")?.Items() ?? new[] { body }) b.Comments.Add(new JsonObject { ["text"] = c.S("text"), ["type"] = c.S("type") ?? "Default", ["createdDate"] = DateTime.UtcNow.ToString("s") });
+        return Ok(null, 201);
+    }
+});
+
+// ---------------------------------------------------------------- (3) retrieve, check in, boarding passes, flight status and schedule
+
+Booking Find(string rl, string last, string email)
+{
+    if (string.IsNullOrEmpty(rl) || !st.Bookings.TryGetValue(rl.Trim(), out var b)) return null;
+    bool nameOk = !string.IsNullOrEmpty(last) && b.Passengers.Any(p => string.Equals(p.Last, last.Trim(), StringComparison.OrdinalIgnoreCase));
+    bool mailOk = !string.IsNullOrEmpty(email) && b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), email.Trim(), StringComparison.OrdinalIgnoreCase));
+    return nameOk || mailOk ? b : null;
+}
+IResult Retrieve(HttpRequest r, bool intoSession)
+{
+    var rl = Q(r, "RecordLocator"); var last = Q(r, "LastName"); var email = Q(r, "EmailAddress") ?? Q(r, "Email");
+    lock (st.Gate)
+    {
+        var b = Find(rl, last, email);
+        var m = st.MemberOf(r);
+        if (b == null && m != null && rl != null && st.Bookings.TryGetValue(rl, out var own) && own.Owner == m.Username) b = own;
+        if (b == null) return Err(404, "nsk:Booking:NotFound", "No booking matches the record locator and name or email.");
+        if (intoSession && st.SessionOf(r) is { } s) s.Booking = b;
+        return Ok(intoSession ? Shapes.Booking(st, b) : new JsonArray(Shapes.Booking(st, b)));
+    }
+}
+app.MapGet("/api/nsk/{ver}/booking/retrieve", (HttpRequest r) => Retrieve(r, true));
+app.MapGet("/api/nsk/{ver}/booking/retrieve/byRecordLocator/{rl}", (HttpRequest r, string rl) =>
+{
+    lock (st.Gate)
+    {
+        var s = st.SessionOf(r); var m = st.MemberOf(r);
+        if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking != b) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
+        s.Booking = b; return Ok(Shapes.Booking(st, b));
+    }
+});
+app.MapGet("/api/nsk/{ver}/bookings", (HttpRequest r) => Retrieve(r, false));
+app.MapGet("/api/nsk/{ver}/bookings/{rl}", (HttpRequest r, string rl) => { lock (st.Gate) { var b = Find(rl, Q(r, "LastName"), Q(r, "EmailAddress")); return b == null ? Err(404, "nsk:Booking:NotFound", "No such booking.") : Ok(Shapes.Booking(st, b)); } });
+
+bool CheckInOpen(Flight f, out string why)
+{
+    var toGo = st.ToUtc(f.Origin, f.Departure) - DateTime.UtcNow;
+    why = toGo > TimeSpan.FromHours(48) ? "Check-in opens 48 hours before departure." : toGo < TimeSpan.FromMinutes(60) ? "Check-in closed 60 minutes before departure." : null;
+    return why == null;
+}
+object CheckInStatus(Booking b, BookedJourney j)
+{
+    CheckInOpen(j.Flight, out var why);
+    return new
+    {
+        isValid = why == null && b.Status == "Confirmed", journeyKey = j.Flight.Key, segmentKey = j.Flight.SegmentKey, reason = b.Status != "Confirmed" ? "The booking is not paid." : why,
+        passengers = b.Passengers.ToDictionary(p => p.Key, p => new
+        {
+            passengerKey = p.Key, isValid = why == null && b.Status == "Confirmed", checkedIn = b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey),
+            documentRequirements = new { isValid = true, missingDocuments = new object[0] }, addressRequirements = new { isValid = true }, restrictions = new object[0], missingSsrs = new object[0]
+        }),
+        governmentProgramRequirements = new { }
+    };
+}
+BookedJourney JourneyOf(Booking b, string key) => b?.Journeys.FirstOrDefault(j => j.Flight.Key == key || j.Flight.SegmentKey == key || key.StartsWith(j.Flight.Key));
+app.MapGet("/api/nsk/{ver}/booking/checkin/{kind}/{key}/status", (HttpRequest r, string key) => { var b = Cart(r); var j = JourneyOf(b, key); if (j == null) return NoBooking(); lock (st.Gate) return Ok(CheckInStatus(b, j)); });
+app.MapGet("/api/nsk/{ver}/booking/checkin/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); var j = JourneyOf(b, key); if (j == null) return NoBooking(); lock (st.Gate) return Ok(CheckInStatus(b, j)); });
+app.MapGet("/api/nsk/{ver}/bookings/checkin/{rl}/{kind}/{key}/status", (HttpRequest r, string rl, string key) => { lock (st.Gate) { st.Bookings.TryGetValue(rl, out var b); var j = JourneyOf(b, key); return j == null ? Err(404, "nsk:Booking:NotFound", "No such booking.") : Ok(CheckInStatus(b, j)); } });
+IResult CheckIn(Booking b, string key, JsonNode body)
+{
+    var js = key == null ? b.Journeys : b.Journeys.Where(j => j.Flight.Key == key || j.Flight.SegmentKey == key).ToList();
+    if (js.Count == 0) return Err(404, "nsk:CheckIn:NotFound", "No such journey.");
+    if (b.Status != "Confirmed") return Err(400, "nsk:CheckIn:NotPaid", "The booking is not paid.");
+    var keys = body.G("passengers")?.Items().Select(p => p.S("passengerKey") ?? p.GetValue<string>()).Where(k => k != null).ToList();
+    foreach (var j in js)
+    {
+        if (!CheckInOpen(j.Flight, out var why)) return Err(400, "nsk:CheckIn:Closed", why);
+        AutoAssign(b, j.Flight.Key);
+        foreach (var p in b.Passengers.Where(p => keys == null || keys.Count == 0 || keys.Contains(p.Key))) b.CheckedIn.Add(p.Key + "|" + j.Flight.SegmentKey);
+    }
+    return Ok(Shapes.Booking(st, b), 201);
+}
+app.MapPost("/api/nsk/{ver}/booking/checkin/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return CheckIn(b, key, body); });
+app.MapPost("/api/nsk/{ver}/booking/checkin", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return CheckIn(b, null, body); });
+app.MapDelete("/api/nsk/{ver}/booking/checkin/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.CheckedIn.RemoveWhere(k => k.EndsWith("|" + key) || k.Contains("|" + key)); return BookingOk(b); });
+
+object BoardingPasses(Booking b, string key, IEnumerable<string> paxKeys)
+{
+    var js = b.Journeys.Where(j => key == null || j.Flight.Key == key || j.Flight.SegmentKey == key).ToList();
+    var list = js.SelectMany(j => b.Passengers.Where(p => (paxKeys == null || !paxKeys.Any() || paxKeys.Contains(p.Key)) && b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey)).Select(p => Shapes.BoardingPass(st, b, j, p))).ToList();
+    return new { boardingPasses = list, recordLocator = b.RecordLocator };
+}
+app.MapMethods("/api/nsk/{ver}/booking/boardingpasses/{kind}/{key}", new[] { "GET", "POST" }, async (HttpRequest r, string key) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var body = r.Method == "POST" ? await Body(r) : null;
+    lock (st.Gate)
+    {
+        var bp = BoardingPasses(b, key, body.G("passengerKeys")?.Items().Select(x => x.GetValue<string>()));
+        return ((dynamic)bp).boardingPasses.Count == 0 ? Err(404, "nsk:BoardingPass:NotCheckedIn", "No passenger is checked in on this journey.") : Ok(bp);
+    }
+});
+
+// Flight status and schedule come from the same generated schedule.
+app.MapGet("/api/v1/flightstatus", (HttpRequest r) =>
+{
+    DateTime.TryParse(Q(r, "departureDate") ?? Q(r, "date") ?? Q(r, "flightDate"), out var date); if (date == default) date = DateTime.UtcNow.Date;
+    var o = Q(r, "origin") ?? Q(r, "departureStation"); var d = Q(r, "destination") ?? Q(r, "arrivalStation"); var num = Q(r, "flightNumber")?.Trim();
+    var flights = (o != null && d != null ? st.Schedule(o, d, date) : st.Markets().SelectMany(m => st.Schedule(m.o, m.d, date)))
+        .Where(f => string.IsNullOrEmpty(num) || f.Number == num.TrimStart(st.Carrier.ToCharArray()).Trim()).ToList();
+    if (flights.Count == 0) return Err(404, "FlightStatus:NotFound", "No flight matches.");
+    return Ok(flights.Select(f => new { journeyKey = f.Key, designator = Shapes.Designator(f), identifier = Shapes.Identifier(f), flightNumber = f.Number, carrierCode = f.Carrier, legs = new[] { Shapes.Leg(st, f) }, operationsInfo = Shapes.FlightOps(st, f) }));
+});
+app.MapGet("/api/v1/GetflightSchedules", (HttpRequest r) =>
+{
+    var o = Q(r, "origin"); var d = Q(r, "destination");
+    if (o == null || d == null || !st.Serves(o, d)) return Err(404, "Schedule:NotFound", "The route is not flown.");
+    var today = DateTime.UtcNow.Date;
+    int id = 0;
+    return Ok(st.Schedule(o, d, today).Select(f => new
+    {
+        Id = ++id, Origin = f.Origin, Destination = f.Destination, FlightNumber = f.Carrier + " " + f.Number, DepartureTime = f.Departure.ToString("HH:mm"), ArrivalTime = f.Arrival.ToString("HH:mm"),
+        FlightTime = (st.ToUtc(f.Destination, f.Arrival) - st.ToUtc(f.Origin, f.Departure)).ToString(@"hh\:mm"), Routing = f.Origin + "-" + f.Destination, DaysOfOperations = "1234567",
+        ConnectionFlightNo = "", EffectiveFrom = today.ToString("yyyy-MM-dd"), EffectiveTo = today.AddDays(180).ToString("yyyy-MM-dd"), AirportCode = f.Origin
+    }));
+});
+app.MapMethods("/api/nsk/{ver}/trip/info/{**rest}", new[] { "GET", "POST" }, async (HttpRequest r, string rest) =>
+{
+    var body = r.Method == "POST" ? await Body(r) : null;
+    var key = rest.Split('/').FirstOrDefault(x => x.Contains('~'));
+    var f = Flight.FromKey(key);
+    if (f != null) return Ok(new { journeyKey = f.Key, designator = Shapes.Designator(f), identifier = Shapes.Identifier(f), legs = new[] { Shapes.Leg(st, f) }, operationsInfo = Shapes.FlightOps(st, f) });
+    DateTime.TryParse(Q(r, "BeginDate") ?? body.S("beginDate") ?? Q(r, "Date"), out var date); if (date == default) date = DateTime.UtcNow.Date;
+    var o = Q(r, "Origin") ?? body.S("origin"); var d = Q(r, "Destination") ?? body.S("destination"); var num = Q(r, "Identifier") ?? body.S("identifier");
+    var flights = (o != null && d != null ? st.Schedule(o, d, date) : st.Markets().SelectMany(m => st.Schedule(m.o, m.d, date))).Where(x => num == null || x.Number == num).ToList();
+    return flights.Count == 0 ? Err(404, "nsk:Trip:NotFound", "No flight matches.") : Ok(flights.Select(x => new { journeyKey = x.Key, designator = Shapes.Designator(x), identifier = Shapes.Identifier(x), legs = new[] { Shapes.Leg(st, x) }, operationsInfo = Shapes.FlightOps(st, x) }));
+});
+
+// ---------------------------------------------------------------- (4) member accounts
+
+object Person(Member m) => new
+{
+    personKey = m.PersonKey, customerNumber = m.CustomerNumber, type = "Customer", status = m.Disabled ? "Suspended" : "Active",
+    name = new { first = m.First, last = m.Last, title = m.Title, middle = "", suffix = "" },
+    details = new { gender = m.Gender, dateOfBirth = m.Dob?.ToString("yyyy-MM-ddT00:00:00"), nationality = m.Nationality, residentCountry = m.Nationality, preferredCultureCode = st.Data.S("cultureCode"), preferredCurrencyCode = st.Data.S("defaultCurrency") },
+    emailAddresses = new[] { new { emailAddressKey = m.PersonKey + "E", email = m.Email, @default = true, type = "P" } },
+    phoneNumbers = m.Phones.Count > 0 ? m.Phones.Cast<object>().ToArray() : new object[] { new { phoneNumberKey = m.PersonKey + "H", type = "Home", number = m.Phone, @default = true } },
+    addresses = m.Addresses, travelDocuments = m.Documents, storedPayments = m.StoredPayments, programs = new object[0], preferences = m.Preferences
+};
+object User(Member m) => new { userKey = m.PersonKey + "U", personKey = m.PersonKey, username = m.Username, roles = new[] { "WWWM" }, isLocked = m.Locked, status = m.Disabled ? "Suspended" : "Active", cultureCode = st.Data.S("cultureCode") };
+IResult NotMember() => Err(401, "nsk:User:NotLoggedIn", "No member is signed in.");
+
+app.MapPost("/api/nsk/{ver}/user", async (HttpRequest r) =>
+{
+    var body = await Body(r);
+    var person = body.G("person") ?? body;
+    var user = body.S("username") ?? body.S("credentials", "username") ?? person.S("emailAddresses", "0", "email") ?? body.S("email");
+    var email = person.G("emailAddresses")?.Items().FirstOrDefault()?.S("email") ?? body.S("email") ?? user;
+    var phone = person.G("phoneNumbers")?.Items().FirstOrDefault()?.S("number") ?? body.S("phone");
+    var pass = body.S("password") ?? body.S("credentials", "password");
+    if (string.IsNullOrEmpty(user) || string.IsNullOrEmpty(pass)) return Err(400, "nsk:User:Invalid", "A username and a password are needed.");
+    if (pass.Length < 8 || !pass.Any(char.IsDigit) || !pass.Any(char.IsLetter)) return Err(400, "nsk:User:PasswordPolicy", "At least 8 characters with a letter and a digit.");
+    lock (st.Gate)
+    {
+        if (st.Members.ContainsKey(user) || st.Members.Values.Any(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase))) return Err(409, "nsk:User:Exists", "An account with this username already exists.");
+        var m = new Member { Username = user, Password = pass, Email = email, Phone = phone, PersonKey = State.NewKey(10), CustomerNumber = State.NewKey(9, "0123456789") };
+        m.First = person.S("name", "first"); m.Last = person.S("name", "last"); m.Title = person.S("name", "title");
+        var det = person.G("details"); m.Gender = det.S("gender"); m.Nationality = det.S("nationality");
+        if (DateTime.TryParse(det.S("dateOfBirth"), out var dob)) m.Dob = dob;
+        st.Members[user] = m;
+        if (!string.IsNullOrEmpty(phone) && !st.Members.ContainsKey(phone)) { } // a phone number signs in through users/FindUser, which answers the email
+        return Ok(User(m), 201);
+    }
+});
+app.MapGet("/api/nsk/{ver}/user", (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(User(m)) : NotMember());
+app.MapGet("/api/nsk/{ver}/user/person", (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(Person(m)) : NotMember());
+app.MapMethods("/api/nsk/{ver}/user/person", new[] { "PATCH", "PUT", "POST" }, async (HttpRequest r) =>
+{
+    var m = st.MemberOf(r); if (m == null) return NotMember();
+    var body = await Body(r);
+    lock (st.Gate)
+    {
+        m.First = body.S("name", "first") ?? m.First; m.Last = body.S("name", "last") ?? m.Last; m.Title = body.S("name", "title") ?? m.Title;
+        m.Gender = body.S("details", "gender") ?? m.Gender; m.Nationality = body.S("details", "nationality") ?? m.Nationality;
+        if (DateTime.TryParse(body.S("details", "dateOfBirth"), out var dob)) m.Dob = dob;
+        return Ok(Person(m));
+    }
+});
+IResult Password(Member m, string current, string next)
+{
+    if (m.Password != current) return Err(400, "nsk:User:PasswordIncorrect", "The current password is not right.");
+    if (string.IsNullOrEmpty(next) || next.Length < 8) return Err(400, "nsk:User:PasswordPolicy", "At least 8 characters with a letter and a digit.");
+    m.Password = next; return Ok(null);
+}
+app.MapPost("/api/nsk/{ver}/user/password/change", async (HttpRequest r) =>
+{
+    var body = await Body(r);
+    lock (st.Gate)
+    {
+        var m = st.MemberOf(r);
+        var user = body.S("credentials", "username") ?? m?.Username;
+        if (user == null || !st.Members.TryGetValue(user, out m)) return Err(404, "nsk:User:NotFound", "No such account.");
+        return Password(m, body.S("credentials", "password") ?? body.S("currentPassword"), body.S("newPassword"));
+    }
+});
+app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) { var user = body.S("credentials", "username"); if (user == null || !st.Members.TryGetValue(user, out var m)) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
+app.MapPost("/api/nsk/{ver}/account/password/forgot", async (HttpRequest r) =>
+{
+    var body = await Body(r);
+    lock (st.Gate)
+    {
+        var user = body.S("username") ?? body.S("credentials", "username");
+        if (user == null || !st.Members.TryGetValue(user, out var m)) return Err(404, "nsk:User:NotFound", "No such account.");
+        var code = State.NewOtp(); st.Otps[m.Email] = code;
+        Console.WriteLine($"[mail] password reset code for {m.Email}: {code}");
+        return Ok(null);
+    }
+});
+
+// Stored travel documents, payments, phone numbers, addresses of the signed-in member.
+void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
+{
+    app.MapGet(path, (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(list(m)) : NotMember());
+    app.MapPost(path, async (HttpRequest r) =>
+    {
+        var m = st.MemberOf(r); if (m == null) return NotMember();
+        var o = await Body(r) as JsonObject ?? new JsonObject();
+        lock (st.Gate) { o[keyName] = State.NewKey(10); if (o["accountNumber"] is JsonValue a && a.ToString().Length > 4) o["accountNumberMasked"] = "XXXX" + a.ToString()[^4..]; list(m).Add(o); }
+        return Ok(o, 201);
+    });
+    app.MapMethods(path + "/{key}", new[] { "PUT", "PATCH", "POST" }, async (HttpRequest r, string key) =>
+    {
+        var m = st.MemberOf(r); if (m == null) return NotMember();
+        var body = await Body(r) as JsonObject ?? new JsonObject();
+        lock (st.Gate)
+        {
+            var o = list(m).FirstOrDefault(x => x.S(keyName) == key); if (o == null) return Err(404, "nsk:Item:NotFound", "No such item.");
+            foreach (var kv in body.ToList()) o[kv.Key] = kv.Value?.DeepClone();
+            o[keyName] = key; return Ok(o);
+        }
+    });
+    app.MapDelete(path + "/{key}", (HttpRequest r, string key) => { var m = st.MemberOf(r); if (m == null) return NotMember(); lock (st.Gate) return list(m).RemoveAll(x => x.S(keyName) == key) > 0 ? Ok(null) : Err(404, "nsk:Item:NotFound", "No such item."); });
+}
+MapList("/api/nsk/{ver}/user/person/travelDocuments", m => m.Documents, "personTravelDocumentKey");
+MapList("/api/nsk/{ver}/user/person/storedPayments", m => m.StoredPayments, "storedPaymentKey");
+MapList("/api/nsk/{ver}/Test/storedPayments", m => m.StoredPayments, "storedPaymentKey");
+MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey");
+MapList("/api/nsk/{ver}/user/person/addresses", m => m.Addresses, "personAddressKey");
+app.MapMethods("/api/nsk/{ver}/user/person/emails/{key}", new[] { "PUT", "PATCH" }, async (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); var body = await Body(r); lock (st.Gate) m.Email = body.S("email") ?? m.Email; return Ok(Person(m)); });
+app.MapGet("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("storedPaymentKey") == key); var acct = sp.S("accountNumber"); return Ok(new { isDuplicate = acct != null && m.StoredPayments.Count(x => x.S("accountNumber") == acct) > 1 }); } });
+
+// Member bookings and trips (future and past), from the bookings the member made or is a passenger on.
+IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b.Owner == m.Username || b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), m.Email, StringComparison.OrdinalIgnoreCase)));
+object TripRow(Booking b, BookedJourney j) => new
+{
+    recordLocator = b.RecordLocator, bookingKey = b.Key, origin = j.Flight.Origin, destination = j.Flight.Destination, flightDate = j.Flight.Departure.ToString("s"), expiredDate = j.Flight.Arrival.ToString("s"),
+    journeyKey = j.Flight.Key, flightNumber = j.Flight.Carrier + " " + j.Flight.Number, arrivalDate = j.Flight.Arrival.ToString("s"), status = b.Status,
+    name = new { first = b.Passengers.FirstOrDefault()?.First, last = b.Passengers.FirstOrDefault()?.Last }, LastName = b.Passengers.FirstOrDefault()?.Last, emailaddress = b.Contacts.GetValueOrDefault("P").S("emailAddress"),
+    passengers = b.Passengers.Select(p => new { p.Key, firstName = p.First, lastName = p.Last, type = p.Type })
+};
+IResult Trips(HttpRequest r, bool future)
+{
+    var m = st.MemberOf(r); if (m == null) return NotMember();
+    lock (st.Gate)
+        return Ok(MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (x.j.Flight.Arrival >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList());
+}
+app.MapGet("/api/nsk/{ver}/user/bookings", (HttpRequest r) => Trips(r, true));
+app.MapGet("/api/nsk/{ver}/user/bookingsbyPassenger", (HttpRequest r) => Trips(r, true));
+app.MapGet("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
+app.MapGet("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));
+foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) app.MapGet("/api/custom/" + p, (HttpRequest r) => Trips(r, true));
+foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) app.MapGet("/api/custom/" + p, (HttpRequest r) => Trips(r, false));
+app.MapGet("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(Shapes.Booking(st, b)); } });
+
+// The airline web API's account calls: one-time codes, validation, reset and unlock, stored passengers.
+Member ByContact(string v) => v == null ? null : st.Members.Values.FirstOrDefault(m => string.Equals(m.Username, v, StringComparison.OrdinalIgnoreCase) || string.Equals(m.Email, v, StringComparison.OrdinalIgnoreCase) || (m.Phone != null && v.EndsWith(m.Phone)) || (m.Phone != null && m.Phone.EndsWith(v)));
+IResult SendOtp(string to, string flow)
+{
+    if (string.IsNullOrEmpty(to)) return Err(400, "Otp:NoTarget", "A phone number or email is needed.");
+    var code = State.NewOtp();
+    lock (st.Gate) st.Otps[to] = code;
+    Console.WriteLine($"[sms] one-time code for {to} ({flow}): {code}");
+    return Ok(new { sent = true, to, flow });
+}
+bool TakeOtp(string to, string code) { lock (st.Gate) { if (to != null && st.Otps.TryGetValue(to, out var c) && c == code) { st.Otps.Remove(to); return true; } return false; } }
+app.MapMethods("/api/user/SendOTP", new[] { "GET", "POST" }, (HttpRequest r) => SendOtp(Q(r, "To"), Q(r, "RegisterFlow") == "True" ? "Register" : "Login"));
+app.MapMethods("/api/custom/CustomSendOTP", new[] { "GET", "POST" }, (HttpRequest r) => SendOtp(Q(r, "Mobile"), Q(r, "OTPFlow")));
+app.MapMethods("/api/user/validateOTP", new[] { "GET", "POST" }, (HttpRequest r) => TakeOtp(Q(r, "Mobile"), Q(r, "OTP")) ? Ok(new { isValid = true, status = true }) : Err(400, "Otp:Invalid", "The code is not right."));
+app.MapGet("/api/user/ForgotPasswordEmail", (HttpRequest r) => ByContact(Q(r, "emailId")) is { } m ? SendOtp(m.Email, "ForgotPassword") : Err(404, "User:NotFound", "No account uses this email."));
+app.MapGet("/api/user/ValidatePasswordEmail", (HttpRequest r) => TakeOtp(Q(r, "emailId"), Q(r, "uid")) ? Ok(new { isValid = true, status = true }) : Err(400, "Otp:Invalid", "The code is not right."));
+app.MapMethods("/api/user/resetpassword", new[] { "GET", "POST" }, (HttpRequest r) =>
+{
+    lock (st.Gate)
+    {
+        var m = ByContact(Q(r, "agentName")); if (m == null) return Err(404, "User:NotFound", "No such account.");
+        var next = Q(r, "newPassword"); if (string.IsNullOrEmpty(next) || next.Length < 8) return Err(400, "User:PasswordPolicy", "At least 8 characters with a letter and a digit.");
+        m.Password = next; m.Locked = false; m.FailedLogons = 0; return Ok(new { status = true });
+    }
+});
+app.MapGet("/api/custom/Unlockuser", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "mobileNumber")); if (m == null) return Err(404, "User:NotFound", "No such account."); m.Locked = false; m.FailedLogons = 0; return Ok(new { status = true }); } });
+app.MapMethods("/api/users/emailvalidation", new[] { "GET", "POST" }, (HttpRequest r) => { lock (st.Gate) return Ok(new { isExist = ByContact(Q(r, "Email")) != null }); });
+app.MapMethods("/api/users/mobilenumbervalidation", new[] { "GET", "POST" }, (HttpRequest r) => { lock (st.Gate) return Ok(new { isExist = ByContact(Q(r, "PhoneNumber")) != null }); });
+app.MapMethods("/api/users/FindUser", new[] { "GET", "POST" }, (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "username")); return m == null ? Err(404, "User:NotFound", "No such account.") : Ok(new { email = m.Email, username = m.Username }); } });
+app.MapGet("/api/user/getfailedlogonattempts", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "username")); return Ok(new { failedLogonAttempts = m?.FailedLogons ?? 0, isLocked = m?.Locked ?? false }); } });
+app.MapGet("/api/user/accountconfirmation", (HttpRequest r) => Ok(new { confirmed = true, firstName = Q(r, "FirstName"), lastName = Q(r, "LastName") }));
+app.MapMethods("/G8Common/ChangeAgentStatus", new[] { "GET", "POST" }, (HttpRequest r) =>
+{
+    lock (st.Gate) { var m = ByContact(Q(r, "AgentName")); if (m == null) return Err(404, "User:NotFound", "No such account."); m.Disabled = Q(r, "Disable") == "true"; return Ok(new { status = m.Disabled ? "Disabled" : "Active" }); }
+});
+app.MapGet("/G8Common/GetAgentStatus", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "AgentName")); return m == null ? Err(404, "User:NotFound", "No such account.") : Ok(new { status = m.Disabled ? "Disabled" : "Active" }); } });
+app.MapGet("/api/user/passengerslist", (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(m.Passengers) : NotMember());
+app.MapMethods("/api/user/addorupdatepassenger", new[] { "GET", "POST" }, (HttpRequest r) =>
+{
+    var m = st.MemberOf(r); if (m == null) return NotMember();
+    lock (st.Gate)
+    {
+        var o = new JsonObject(); foreach (var kv in r.Query) o[kv.Key] = kv.Value.ToString();
+        var id = o.S("PassengerId");
+        var old = m.Passengers.FirstOrDefault(x => id != null && x.S("PassengerId") == id && id != "0");
+        if (old != null) m.Passengers.Remove(old); else o["PassengerId"] = (m.Passengers.Count + 1).ToString();
+        m.Passengers.Add(o); return Ok(o);
+    }
+});
+app.MapMethods("/api/user/deletepassenger", new[] { "GET", "POST" }, (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); lock (st.Gate) return m.Passengers.RemoveAll(x => x.S("PassengerId") == Q(r, "PassengerId")) > 0 ? Ok(null) : Err(404, "Passenger:NotFound", "No such passenger."); });
+app.MapGet("/api/user/setseatpreference", (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); lock (st.Gate) { m.SeatLocation = Q(r, "seatlocation"); m.SeatPreference = Q(r, "seatpreference"); } return Ok(new { seatLocation = m.SeatLocation, seatPreference = m.SeatPreference }); });
+app.MapGet("/api/user/getseatpreference", (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(new { seatLocation = m.SeatLocation, seatPreference = m.SeatPreference }) : NotMember());
+
+// ---------------------------------------------------------------- fallback: log what is not served yet
+
+async Task<IResult> Fallback(HttpRequest r, string rest, JsonNode body)
+{
+    Console.WriteLine($"[not served] {r.Method} {r.Path}{r.QueryString}");
+    return Err(404, "stub:NotServed", "This call is not served by the stand-in: " + r.Method + " /api/" + rest);
+}
+app.MapFallback(async (HttpContext ctx) =>
+{
+    Console.WriteLine($"[not served] {ctx.Request.Method} {ctx.Request.Path}{ctx.Request.QueryString}");
+    return Err(404, "stub:NotServed", "This call is not served by the stand-in: " + ctx.Request.Method + " " + ctx.Request.Path);
+});
+
+app.Run();

@@ -1,0 +1,248 @@
+// Stands in for the reservation system's answer shapes: bookings, journeys, availability, seat maps and boarding passes built from the State.
+using System.Text.Json.Nodes;
+
+namespace AirlineServer;
+
+public static class Shapes
+{
+    static string D(DateTime t) => t.ToString("yyyy-MM-ddTHH:mm:ss");
+
+    public static object Designator(Flight f) => new { origin = f.Origin, destination = f.Destination, departure = D(f.Departure), arrival = D(f.Arrival) };
+    public static object Identifier(Flight f) => new { identifier = f.Number, carrierCode = f.Carrier, opSuffix = "" };
+
+    public static object Leg(State st, Flight f) => new
+    {
+        legKey = f.LegKey,
+        designator = Designator(f),
+        legInfo = new
+        {
+            departureTimeUtc = D(st.ToUtc(f.Origin, f.Departure)), arrivalTimeUtc = D(st.ToUtc(f.Destination, f.Arrival)),
+            departureTerminal = st.Station(f.Origin)?.S("terminal"), arrivalTerminal = st.Station(f.Destination)?.S("terminal"),
+            equipmentType = "320", equipmentTypeSuffix = "", capacity = 180, lid = 180, sold = 0, status = 0, onTime = "", eTicket = true, irop = false, codeShareIndicator = 0
+        },
+        operationsInfo = FlightOps(st, f),
+        nests = new object[0], ssrs = new object[0], seatmapReference = f.LegKey, flightReference = $"{f.Departure:yyyyMMdd} {f.Carrier}{f.Number} {f.Origin}{f.Destination}"
+    };
+
+    /// <summary>Status from the clock against the schedule; a flight whose number and day hash to a multiple of 4 runs 25 minutes late.</summary>
+    public static object FlightOps(State st, Flight f)
+    {
+        int delay = Math.Abs((f.Number + f.Departure.ToString("yyyyMMdd")).GetHashCode()) % 4 == 0 ? 25 : 0;
+        var nowAtOrigin = DateTime.UtcNow + (f.Departure - st.ToUtc(f.Origin, f.Departure));
+        var nowAtDest = DateTime.UtcNow + (f.Arrival - st.ToUtc(f.Destination, f.Arrival));
+        var etd = f.Departure.AddMinutes(delay); var eta = f.Arrival.AddMinutes(delay);
+        string status = nowAtDest >= eta ? "Arrived" : nowAtOrigin >= etd ? "Departed" : delay > 0 ? "Delayed" : "OnTime";
+        return new
+        {
+            status, departureStatus = nowAtOrigin >= etd ? "Departed" : delay > 0 ? "Delayed" : "Default", arrivalStatus = nowAtDest >= eta ? "Arrived" : "Default",
+            departureGate = new { estimatedGate = "" + (1 + f.Number.Sum(c => c) % 30), actualGate = "" },
+            departureTimes = new { scheduled = D(f.Departure), estimated = D(etd) }, arrivalTimes = new { scheduled = D(f.Arrival), estimated = D(eta) },
+            actualOffBlockTime = nowAtOrigin >= etd ? D(etd) : null, actualOnBlockTime = nowAtDest >= eta ? D(eta) : null, delayMinutes = delay, tailNumber = "VT-M" + f.Number
+        };
+    }
+
+    public static object ServiceCharge(string type, string code, decimal amount, string currency, string detail = "")
+        => new { amount, code, detail, type, collectType = 0, currencyCode = currency, foreignCurrencyCode = currency, foreignAmount = amount, ticketCode = code };
+
+    /// <summary>The fare of one journey for one passenger type, with its tax, in the booking's currency.</summary>
+    public static object PassengerFare(State st, Flight f, string pc, string paxType, string currency)
+    {
+        var fare = st.Convert(st.FareAmount(f, pc, paxType), currency);
+        var tax = paxType == "INFT" ? 0 : st.Convert(st.Tax(st.FareAmount(f, pc, paxType), f), currency);
+        return new
+        {
+            passengerType = paxType, discountCode = "", fareDiscountCode = "",
+            serviceCharges = new[] { ServiceCharge("FarePrice", "", fare, currency), ServiceCharge("Tax", "YQ", tax, currency, "Taxes and fees") }
+        };
+    }
+
+    public static string FareKey(Flight f, string pc) => f.Key + "!" + pc;
+    public static (Flight f, string pc) ParseFareKey(string key)
+    {
+        var i = key?.LastIndexOf('!') ?? -1;
+        return i < 0 ? (Flight.FromKey(key), null) : (Flight.FromKey(key[..i]), key[(i + 1)..]);
+    }
+
+    public static object Fare(State st, Flight f, string pc, IEnumerable<string> paxTypes, string currency) => new
+    {
+        isGoverning = true, downgradeAvailable = false, carrierCode = f.Carrier, fareKey = FareKey(f, pc), classOfService = pc[..1], classType = "", fareApplicationType = "Route",
+        fareClassOfService = pc[..1], fareBasisCode = pc + "SAVE", fareSequence = 1, inboundOutBound = "", fareStatus = "Default", isAllotmentMarketFare = false,
+        originalClassOfService = pc[..1], ruleNumber = "", productClass = pc, ruleTariff = "", travelClassCode = pc == "BU" ? "J" : "Y",
+        passengerFares = paxTypes.Distinct().Select(t => PassengerFare(st, f, pc, t, currency)).ToArray()
+    };
+
+    public static JsonObject Booking(State st, Booking b)
+    {
+        var cur = b.Currency;
+        var paxTypes = b.Passengers.Select(p => p.Type).DefaultIfEmpty("ADT").ToList();
+        var journeys = new JsonArray();
+        foreach (var j in b.Journeys)
+        {
+            var f = j.Flight;
+            var paxSeg = new JsonObject();
+            foreach (var p in b.Passengers)
+            {
+                var k = p.Key + "|" + f.SegmentKey;
+                var seat = b.Seats.TryGetValue(k, out var s) ? s : null;
+                var checkedIn = b.CheckedIn.Contains(k);
+                paxSeg[p.Key] = J.Node(new
+                {
+                    passengerKey = p.Key, liftStatus = checkedIn ? "CheckedIn" : "Default", boardingSequence = checkedIn ? (b.Passengers.IndexOf(p) + 1).ToString() : "",
+                    hasInfant = p.Infant != null, verifiedTravelDocs = "", timeChanged = false,
+                    seats = seat == null ? new object[0] : new object[] { new { compartmentDesignator = "Y", penalty = 0, unitDesignator = seat, unitKey = f.LegKey + "~" + seat, passengerKey = p.Key, arrivalStation = f.Destination, departureStation = f.Origin, seatInformation = new { deck = 1, seatSet = 1, propertyList = new { } } } },
+                    ssrs = b.Ssrs.Where(x => x.PaxKey == p.Key && x.SegmentKey == f.SegmentKey).Select(x => new { ssrKey = x.Key, ssrCode = x.Code, passengerKey = p.Key, count = 1, ssrNumber = 0, note = "", isConfirmed = true, isConfirmingUnheld = false, ssrDetail = st.Ssr(x.Code)?.S("name"), market = Designator(f) }).ToArray(),
+                    boardingPassDetail = checkedIn ? new { gateInformation = "", priorityNumber = "", sequenceNumber = (b.Passengers.IndexOf(p) + 1).ToString(), boardingZone = seat == null ? "" : (int.Parse(new string(seat.Where(char.IsDigit).ToArray())) <= 10 ? "1" : "2") } : null,
+                    bags = new object[0], tickets = new object[0], scores = new object[0]
+                });
+            }
+            var segment = new JsonObject
+            {
+                ["isStandby"] = false, ["isConfirming"] = false, ["isBlocked"] = false, ["isHosted"] = true, ["isChangeOfGauge"] = false, ["isSeatmapViewable"] = true,
+                ["designator"] = J.Node(Designator(f)), ["segmentKey"] = f.SegmentKey, ["identifier"] = J.Node(Identifier(f)),
+                ["fares"] = new JsonArray(J.Node(Fare(st, f, j.ProductClass, paxTypes, cur))),
+                ["passengerSegment"] = paxSeg, ["channelType"] = "Web", ["cabinOfService"] = j.ProductClass == "BU" ? "C" : "Y", ["externalIdentifier"] = null,
+                ["priorityCode"] = "", ["changeReasonCode"] = 0, ["segmentType"] = "Normal", ["salesDate"] = D(b.Created), ["international"] = st.International(f.Origin, f.Destination),
+                ["flightReference"] = $"{f.Departure:yyyyMMdd} {f.Carrier}{f.Number} {f.Origin}{f.Destination}",
+                ["legs"] = new JsonArray(J.Node(Leg(st, f)))
+            };
+            journeys.Add(new JsonObject
+            {
+                ["flightType"] = "NonStop", ["stops"] = 0, ["designator"] = J.Node(Designator(f)), ["journeyKey"] = f.Key, ["notForGeneralUser"] = false,
+                ["move"] = J.Node(new { maxMoveBackDays = 0, maxMoveOutDays = 0 }), ["segments"] = new JsonArray(segment)
+            });
+        }
+
+        var passengers = new JsonObject();
+        foreach (var p in b.Passengers)
+        {
+            passengers[p.Key] = J.Node(new
+            {
+                passengerKey = p.Key, passengerAlternateKey = p.Key, customerNumber = "", passengerTypeCode = p.Type, discountCode = "",
+                name = new { first = p.First, last = p.Last, middle = p.Middle, title = p.Title, suffix = "" },
+                info = new { nationality = p.Nationality, residentCountry = p.Residence, gender = p.Gender, dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), familyNumber = 0 },
+                fees = b.Ssrs.Where(x => x.PaxKey == p.Key).Select(x => new { feeKey = x.Key, code = x.Code, ssrCode = x.Code, flightReference = x.SegmentKey, isConfirmed = true, type = "SsrFee", serviceCharges = new[] { ServiceCharge("ServiceCharge", x.Code, st.Convert(x.Amount, cur), cur) } }).ToArray(),
+                travelDocuments = p.Documents, addresses = p.Addresses, bags = new object[0], emdCoupons = new object[0], program = (object)null,
+                infant = p.Infant
+            });
+        }
+
+        var (total, fareTotal, taxTotal, seatTotal, ssrTotal, infantTotal) = Totals(st, b);
+        var paid = b.Payments.Where(x => x.Status == "Approved").Sum(x => x.Amount);
+        var authorized = b.Payments.Where(x => x.Status is "Approved" or "Pending").Sum(x => x.Amount);
+        var paxBreakdown = new JsonObject();
+        foreach (var p in b.Passengers)
+        {
+            var pf = b.Journeys.Sum(j => st.Convert(st.FareAmount(j.Flight, j.ProductClass, p.Type), cur));
+            var pt = b.Journeys.Sum(j => st.Convert(st.Tax(st.FareAmount(j.Flight, j.ProductClass, p.Type), j.Flight), cur));
+            paxBreakdown[p.Key] = J.Node(new { passengerKey = p.Key, services = new { total = pf, taxes = pt, adjustments = 0 } });
+        }
+        var recordLocator = b.RecordLocator;
+        return new JsonObject
+        {
+            ["bookingKey"] = b.Key, ["recordLocator"] = recordLocator, ["currencyCode"] = cur, ["systemCode"] = "", ["groupName"] = "",
+            ["locators"] = J.Node(new { numericRecordLocator = "", parentRecordLocator = "", recordLocators = new object[0] }),
+            ["info"] = J.Node(new
+            {
+                status = b.Status, paidStatus = paid >= total && total > 0 ? "PaidInFull" : "UnderPaid", priceStatus = "Valid", profileStatus = "Default",
+                bookedDate = D(b.Created), createdDate = D(b.Created), expirationDate = (string)null, modifiedDate = D(DateTime.UtcNow), owningCarrierCode = st.Carrier, channelType = "Web"
+            }),
+            ["sales"] = J.Node(new { created = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier } }),
+            ["typeOfSale"] = J.Node(new { promotionCode = b.PromoCode, fareTypes = new[] { "R" } }),
+            ["hold"] = null,
+            ["breakdown"] = J.Node(new
+            {
+                balanceDue = total - paid, pointsBalanceDue = 0, authorizedBalanceDue = total - authorized, totalAmount = total, totalPoints = 0, totalToCollect = total - paid, totalCharged = total,
+                passengerTotals = new
+                {
+                    services = new { total = fareTotal + taxTotal, taxes = taxTotal, adjustments = 0 },
+                    specialServices = new { total = ssrTotal, taxes = 0, adjustments = 0 },
+                    seats = new { total = seatTotal, taxes = 0, adjustments = 0 },
+                    infant = new { total = infantTotal, taxes = 0, adjustments = 0 }
+                },
+                passengers = paxBreakdown,
+                journeyTotals = new { totalAmount = fareTotal, totalTax = taxTotal, totalPoints = 0, totalDiscount = 0 },
+                journeys = b.Journeys.ToDictionary(j => j.Flight.Key, j => new { journeyKey = j.Flight.Key, totalAmount = b.Passengers.Sum(p => st.Convert(st.FareAmount(j.Flight, j.ProductClass, p.Type), cur)), totalTax = b.Passengers.Sum(p => st.Convert(st.Tax(st.FareAmount(j.Flight, j.ProductClass, p.Type), j.Flight), cur)) })
+            }),
+            ["receivedBy"] = J.Node(new { receivedBy = b.Owner ?? "", receivedReference = "" }),
+            ["contacts"] = new JsonObject(b.Contacts.Select(kv => KeyValuePair.Create(kv.Key, (JsonNode)kv.Value.DeepClone()))),
+            ["passengers"] = passengers,
+            ["journeys"] = journeys,
+            ["comments"] = new JsonArray(b.Comments.Select(c => (JsonNode)c.DeepClone()).ToArray()),
+            ["queues"] = new JsonArray(), ["history"] = new JsonArray(),
+            ["payments"] = new JsonArray(b.Payments.Select(Payment).ToArray()),
+            ["addOns"] = new JsonObject(b.AddOns.Select(kv => KeyValuePair.Create(kv.Key, (JsonNode)kv.Value.DeepClone())))
+        };
+    }
+
+    public static JsonNode Payment(Payment x) => J.Node(new
+    {
+        paymentKey = x.Key, code = x.Method, approvalDate = x.Status == "Approved" ? D(x.Created) : null, details = new { accountNumber = x.Fields.S("AccountNumber") is string a && a.Length > 4 ? "XXXX" + a[^4..] : "", fields = new { } },
+        amounts = new { amount = x.Amount, currencyCode = x.Currency, collected = x.Status == "Approved" ? x.Amount : 0, collectedCurrencyCode = x.Currency },
+        authorizationCode = x.Status == "Approved" ? "A" + x.Key[..4] : "", authorizationStatus = x.Status, status = x.Status, type = "ExternalAccount", transferred = false, channelType = "Web", createdDate = D(x.Created), isDeposit = false, deposit = false
+    });
+
+    public static (decimal total, decimal fare, decimal tax, decimal seats, decimal ssrs, decimal infants) Totals(State st, Booking b)
+    {
+        var cur = b.Currency;
+        decimal fare = 0, tax = 0;
+        foreach (var j in b.Journeys)
+            foreach (var p in b.Passengers)
+            {
+                var amount = st.FareAmount(j.Flight, j.ProductClass, p.Type);
+                fare += st.Convert(amount, cur); tax += st.Convert(st.Tax(amount, j.Flight), cur);
+            }
+        decimal seats = b.Seats.Sum(kv => { var d = kv.Value; int row = int.Parse(new string(d.Where(char.IsDigit).ToArray())); return st.Convert(st.SeatPrice(row, d.Last()), cur); });
+        decimal ssrs = b.Ssrs.Sum(x => st.Convert(x.Amount, cur));
+        var infantFee = (decimal)(double)st.Data["fees"].AsArray().First(f => f.S("code") == "INFT")["amount"];
+        decimal infants = b.Passengers.Count(p => p.Infant != null) * b.Journeys.Count * st.Convert(infantFee, cur);
+        return (fare + tax + seats + ssrs + infants, fare, tax, seats, ssrs, infants);
+    }
+
+    /// <summary>One leg's seat map: 30 rows of A-F, the seats other bookings hold are taken.</summary>
+    public static object SeatMap(State st, Flight f, Booking b)
+    {
+        var units = new JsonObject();
+        var cur = b?.Currency ?? "INR";
+        for (int row = 1; row <= 30; row++)
+            foreach (var col in State.Columns)
+            {
+                var des = row + col.ToString();
+                bool taken = st.SeatTaken(f.SegmentKey, des, b);
+                units[f.LegKey + "~" + des] = J.Node(new
+                {
+                    unitKey = f.LegKey + "~" + des, unitDesignator = des, assignable = !taken, availability = taken ? "Occupied" : "Open", allowedPssTypes = new[] { "ADT", "CHD" },
+                    compartmentDesignator = row <= 2 ? "C" : "Y", type = "NormalSeat", x = State.Columns.IndexOf(col) * 10, y = row * 10, width = 10, height = 10, zone = row <= 10 ? 1 : 2,
+                    group = row <= 5 || row is 12 or 13 ? 1 : 2, price = st.Convert(st.SeatPrice(row, col), cur), travelClassCode = row <= 2 ? "J" : "Y",
+                    properties = new[] { new { code = col is 'A' or 'F' ? "WINDOW" : col is 'C' or 'D' ? "AISLE" : "CENTER", value = "True" } }.Concat(row is 12 or 13 ? new[] { new { code = "EXITROW", value = "True" } } : new object[0].Select(_ => new { code = "", value = "" })).ToArray()
+                });
+            }
+        return new
+        {
+            seatMap = new
+            {
+                name = "A320", arrivalStation = f.Destination, departureStation = f.Origin, marketingCode = f.Carrier + f.Number, equipmentType = "320", equipmentTypeSuffix = "",
+                availableUnits = units.Count(u => (bool)u.Value["assignable"]), seatmapReference = f.LegKey,
+                decks = new Dictionary<string, object> { ["1"] = new { number = 1, compartments = new Dictionary<string, object> { ["Y"] = new { availableUnits = units.Count, designator = "Y", length = 300, width = 60, sequence = 1, orientation = "North", units = units.Select(u => u.Value).ToArray() } } } }
+            },
+            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { serviceCharges = new[] { ServiceCharge("ServiceCharge", "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
+        };
+    }
+
+    public static object BoardingPass(State st, Booking b, BookedJourney j, Pax p)
+    {
+        var f = j.Flight;
+        var seat = b.Seats.TryGetValue(p.Key + "|" + f.SegmentKey, out var s) ? s : "";
+        var seq = (b.Passengers.IndexOf(p) + 1).ToString("000");
+        var bar = $"M1{(p.Last + "/" + p.First).ToUpperInvariant(),-20}E{b.RecordLocator,-7}{f.Origin}{f.Destination}{f.Carrier} {f.Number.PadLeft(4, '0')} {f.Departure.DayOfYear:000}Y{seat.PadLeft(4, '0')}{seq} 100";
+        return new
+        {
+            recordLocator = b.RecordLocator, passengerKey = p.Key, journeyKey = f.Key, segmentKey = f.SegmentKey,
+            name = new { first = p.First, last = p.Last, title = p.Title }, passengerTypeCode = p.Type, infant = p.Infant,
+            barCode = new { barCodeData = bar, barCodeType = "PDF417" }, barCodeData = bar,
+            seat = new { unitDesignator = seat, compartmentDesignator = "Y" }, sequenceNumber = seq,
+            boardingTime = f.Departure.AddMinutes(-45).ToString("yyyy-MM-ddTHH:mm:ss"), gate = "" + (1 + f.Number.Sum(c => c) % 30), boardingZone = seat.Length > 0 && int.Parse(new string(seat.Where(char.IsDigit).ToArray())) <= 10 ? "1" : "2",
+            designator = Designator(f), identifier = Identifier(f), departureTerminal = st.Station(f.Origin)?.S("terminal"),
+            ssrs = b.Ssrs.Where(x => x.PaxKey == p.Key && x.SegmentKey == f.SegmentKey).Select(x => x.Code).ToArray(), productClass = j.ProductClass
+        };
+    }
+}
