@@ -83,7 +83,8 @@ namespace Plugin.Geolocator
         public Task<bool> StartListeningAsync(int minimumTime, double minimumDistance)
         {
             IsListening = true;
-            Fix = fix;
+            if (fix != null)
+                PositionChanged?.Invoke(this, new PositionEventArgs(fix));
             return Task.FromResult(true);
         }
 
