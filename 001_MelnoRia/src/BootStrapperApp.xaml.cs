@@ -4,13 +4,18 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
+using MelnoRia.Views;
+using NavigationListPage = MelnoRia.Views.PageViews.NavigationListPage;
 using Quabevik.MelnoRia.Services.Services;
+using Quabevik.MelnoRia.Services.GoConstants;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Views;
 using Quabevik.MelnoRia.Views.Pages;
 using Quabevik.MelnoRia.ViewModels.Utilities;
 using Plugin.Geolocator;
+using Plugin.Geolocator.Abstractions;
 using Prism;
+using Prism.Ioc;
 using Prism.Unity;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -28,6 +33,8 @@ using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using Rg.Plugins.Popup.Extensions;
+using GAResourceType = MelnoRia.Services.Models.ResourceSettingType;
+using TaskExtensions = MelnoRia.Services.DllCode.MobileViewModels.Extensions.TaskExtensions;
 
 
 namespace MelnoRia
@@ -81,6 +88,13 @@ namespace MelnoRia
                 typeof(PastTripsPage),
         };
 
+        /*
+        * The Xamarin Forms XAML Previewer in Visual Studio uses System.Activator.CreateInstance.
+        * This imposes a limitation in which the App class must have a default constructor.
+        * App(IPlatformInitializer initializer = null) cannot be handled by the Activator.
+        */
+        public BootStrapperApp() : this(null) { }
+
         /// <summary>
         /// The initializer is optional and goes straight to PrismApplication.
         /// </summary>
@@ -97,6 +111,7 @@ namespace MelnoRia
         {
             base.OnStart();
 
+            Startup();
             checkLaunchFlag();
         }
 
@@ -242,9 +257,84 @@ namespace MelnoRia
         }
 
         //In this method all views are register for navigation purpose. View cant get access from container without register.
-        protected override void RegisterTypes()
+        protected override void RegisterTypes(IContainerRegistry container)
         {
+            // The geolocator and dialog plugins are registered as their existing instances, so
+            // every resolve gets the same object. The app's services, resources and pages are
+            // registered by ViewLocator.Init below and by Init before the app is created.
+            container
+                .RegisterForNavigation<NavigationPage>()
+                .RegisterForNavigation<NavigationPageView>()
+                .RegisterForNavigation<NavigationListPage>()
+
+                .RegisterPopupNavigationService()
+
+                .RegisterInstance(typeof(IGeolocator), CrossGeolocator.Current)
+                .RegisterInstance(typeof(IUserDialogs), UserDialogs.Instance)
+                ;
             ViewLocator.Init(Container);
+        }
+
+        /// <summary>
+        /// Uses the Sector level of the NaturalCategoryResources to determine if the
+        /// Categorydata and SubCategory Data are current and download new images
+        /// </summary>
+        private async void CheckUpdateSectors()
+        {
+            try
+            {
+                var _goResourceService = DependencyService.Get<IGoResourceService>();
+                // listOfUrls for Current Resources
+                var urls = GoUrls.GetSectorResourceUrls;
+
+                // Sector URLs stay ahead of the resource URLs in the list passed to UpdateSectors.
+                urls.AddRange(GoUrls.GetResourceUrls);
+                // Runs the sector update off the UI thread and is not awaited, so startup
+                // continues at once; failures inside the update are not seen by this catch.
+                TaskExtensions.Forget(Task.Run(() => _goResourceService.UpdateSectors(urls)));
+            }
+            catch (Exception ex)
+            {
+                // This is an async void method with no caller awaiting it, so errors must be
+                // caught and reported here.
+                GoAppCenter.Instance.SendException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Loads the retail settings, which carry the gray-app option that the home page and the
+        /// update popup read.
+        /// </summary>
+        private async void CheckGrayOption()
+        {
+            try
+            {
+                await DependencyService.Get<IGoResourceService>().GetGoResourceSettings(GAResourceType.RetailSettings);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+        }
+
+        private async void Startup()
+        {
+            try
+            {
+                var _goResourceService = DependencyService.Get<IGoResourceService>();
+                var geoSettingResult = await _goResourceService.GetGoResourceSettings(GAResourceType.GeolocationItemData);
+                // A null result and a failed result both skip the log.
+                if (geoSettingResult?.DidSucceed == true)
+                {
+                    MobileCenterLog.Info(GoConstants.AppCenterTag, "GeoLocationDatas Found At Runtime 1 of 2");
+                }
+
+                MobileCenterLog.TrackEvent("Started the Application Version ", VersionTracking.CurrentVersion);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
         }
 
         public async Task RetrieveLocation()

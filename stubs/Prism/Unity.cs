@@ -35,7 +35,6 @@ namespace Prism.Unity
 
             initializer?.RegisterTypes(registry);
             RegisterTypes(registry);
-            RegisterTypes();
             NavigationService = CreateNavigationService();
             OnInitialized();
         }
@@ -46,13 +45,6 @@ namespace Prism.Unity
         }
 
         protected abstract void RegisterTypes(IContainerRegistry containerRegistry);
-
-        /// <summary>
-        /// Registrations made straight on <see cref="Container"/>.
-        /// </summary>
-        protected virtual void RegisterTypes()
-        {
-        }
 
         protected abstract void OnInitialized();
     }
