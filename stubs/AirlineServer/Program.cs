@@ -122,8 +122,14 @@ object Resource(string name, string code)
     return null;
 }
 app.MapGet("/api/nsk/{ver}/resources/{name}", (string name) => Resource(name, null) is { } o ? Ok(o) : Err(404, "nsk:Resource:NotFound", "No such resource: " + name));
+app.MapGet("/api/nsk/{ver}/resources/{name}/{code}/details", (string code) =>
+{
+    var f = st.Data["fees"].AsArray().Concat(st.Data["ssrs"].AsArray()).FirstOrDefault(x => x.S("code").Equals(code, StringComparison.OrdinalIgnoreCase));
+    return f == null ? Err(404, "nsk:Fee:NotFound", "No such fee.") : Ok(new[] { new { feeCode = f.S("code"), description = f.S("name"), amount = (decimal)(double)f["amount"], currencyCode = "INR" } });
+});
 app.MapGet("/api/nsk/{ver}/resources/{name}/{code}", (string name, string code) =>
 {
+    if (name.Equals("payment", StringComparison.OrdinalIgnoreCase)) return Ok(Resource("paymentmethods", null));
     if (name.Equals("fees", StringComparison.OrdinalIgnoreCase) || name.Equals("feeDetails", StringComparison.OrdinalIgnoreCase))
     {
         var f = st.Data["fees"].AsArray().Concat(st.Data["ssrs"].AsArray()).FirstOrDefault(x => x.S("code").Equals(code, StringComparison.OrdinalIgnoreCase));
@@ -362,6 +368,15 @@ app.MapDelete("/api/nsk/{ver}/booking/journeys/{key}", (HttpRequest r, string ke
     return BookingOk(b);
 });
 app.MapGet("/api/nsk/{ver}/booking", (HttpRequest r) => Cart(r) is { } b ? BookingOk(b) : NoBooking());
+app.MapMethods("/api/nsk/{ver}/booking/reset", new[] { "DELETE", "POST" }, (HttpRequest r) => { var s = Need(r); if (s == null) return NoSession(); lock (st.Gate) s.Booking = null; return Ok(null); });
+app.MapGet("/api/nsk/{ver}/booking/journeys", (HttpRequest r) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["journeys"]) : NoBooking());
+app.MapGet("/api/nsk/{ver}/fare/rules/{fareKey}", (string fareKey) =>
+{
+    var (f, pc) = Shapes.ParseFareKey(fareKey);
+    if (f == null) return Err(404, "nsk:Fare:NotFound", "No such fare.");
+    var cls = st.ProductClass(pc ?? "EC");
+    return Ok(new { fareKey, productClass = cls.S("code"), name = cls.S("name"), changeFee = pc == "FL" || pc == "BU" ? 0 : 2500, cancellationFee = pc == "BU" ? 0 : 3500, refundable = pc == "BU", text = $"{cls.S("name")} fare {f.Origin}-{f.Destination}: changes {(pc == "EC" ? "2500" : "free")}, cancellation {(pc == "BU" ? "free" : "3500")}." });
+});
 app.MapDelete("/api/nsk/{ver}/booking", (HttpRequest r) => { var s = Need(r); if (s == null) return NoSession(); lock (st.Gate) s.Booking = null; return Ok(null); });
 
 // Commit: a new booking gets its record locator; a retrieved one is saved again under its own.
@@ -435,6 +450,7 @@ app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/infant", new[] { "POST",
     return BookingOk(b);
 });
 app.MapDelete("/api/nsk/{ver}/booking/passengers/{key}/infant", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p != null) p.Infant = null; } return BookingOk(b); });
+app.MapGet("/api/nsk/{ver}/booking/passengers/{key}/seats", (HttpRequest r, string key) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["journeys"].AsArray().SelectMany(j => j["segments"].AsArray()).SelectMany(sg => sg["passengerSegment"][key]?["seats"]?.AsArray() ?? new JsonArray()).Select(x => x.DeepClone()).ToList()) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/passengers/{key}/{kind}/documents", (HttpRequest r, string key) => Cart(r)?.Passengers.FirstOrDefault(x => x.Key == key) is { } p ? Ok(p.Documents) : NoBooking());
 app.MapPost("/api/nsk/{ver}/booking/passengers/{key}/{kind}", async (HttpRequest r, string key, string kind) =>
 {
@@ -585,7 +601,7 @@ IResult AddPayment(Booking b, JsonNode body, string gateway)
     return Ok(new { paymentKey = pay.Key, status = pay.Status, amount = pay.Amount, currencyCode = pay.Currency, redirectUrl = (string)null, booking = Shapes.Booking(st, b) }, 201);
 }
 app.MapPost("/api/nsk/{ver}/booking/payments", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(b, body, "nsk"); });
-app.MapPost("/api/nsk/{ver}/booking/payments/{kind}", async (HttpRequest r, string kind) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(b, body, kind); });
+app.MapPost("/api/nsk/{ver}/booking/payments/{**kind}", async (HttpRequest r, string kind) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(b, body, kind); });
 app.MapDelete("/api/nsk/{ver}/booking/payments/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.Payments.RemoveAll(p => p.Key == key && p.Status != "Approved"); return BookingOk(b); });
 
 // Test-only: a test sets what the gateway says about a payment (by payment key or record locator): Approved, Declined or Pending.
@@ -686,7 +702,7 @@ object CheckInStatus(Booking b, BookedJourney j)
     };
 }
 BookedJourney JourneyOf(Booking b, string key) => b?.Journeys.FirstOrDefault(j => j.Flight.Key == key || j.Flight.SegmentKey == key || key.StartsWith(j.Flight.Key));
-app.MapGet("/api/nsk/{ver}/booking/checkin/{kind}/{key}/status", (HttpRequest r, string key) => { var b = Cart(r); var j = JourneyOf(b, key); if (j == null) return NoBooking(); lock (st.Gate) return Ok(CheckInStatus(b, j)); });
+app.MapGet("/api/nsk/{ver}/booking/checkin/{kind}/{key}/{what}", (HttpRequest r, string key) => { var b = Cart(r); var j = JourneyOf(b, key); if (j == null) return NoBooking(); lock (st.Gate) return Ok(CheckInStatus(b, j)); });
 app.MapGet("/api/nsk/{ver}/booking/checkin/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); var j = JourneyOf(b, key); if (j == null) return NoBooking(); lock (st.Gate) return Ok(CheckInStatus(b, j)); });
 app.MapGet("/api/nsk/{ver}/bookings/checkin/{rl}/{kind}/{key}/status", (HttpRequest r, string rl, string key) => { lock (st.Gate) { st.Bookings.TryGetValue(rl, out var b); var j = JourneyOf(b, key); return j == null ? Err(404, "nsk:Booking:NotFound", "No such booking.") : Ok(CheckInStatus(b, j)); } });
 IResult CheckIn(Booking b, string key, JsonNode body)
@@ -711,7 +727,7 @@ object BoardingPasses(Booking b, string key, IEnumerable<string> paxKeys)
 {
     var js = b.Journeys.Where(j => key == null || j.Flight.Key == key || j.Flight.SegmentKey == key).ToList();
     var list = js.SelectMany(j => b.Passengers.Where(p => (paxKeys == null || !paxKeys.Any() || paxKeys.Contains(p.Key)) && b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey)).Select(p => Shapes.BoardingPass(st, b, j, p))).ToList();
-    return new { boardingPasses = list, recordLocator = b.RecordLocator };
+    return new { recordLocator = b.RecordLocator, currencyCode = b.Currency, contactPhoneNumber = b.Contacts.GetValueOrDefault("P")?.G("phoneNumbers")?.Items().FirstOrDefault().S("number"), boardingPasses = list };
 }
 app.MapMethods("/api/nsk/{ver}/booking/boardingpasses/{kind}/{key}", new[] { "GET", "POST" }, async (HttpRequest r, string key) =>
 {
@@ -719,7 +735,7 @@ app.MapMethods("/api/nsk/{ver}/booking/boardingpasses/{kind}/{key}", new[] { "GE
     var body = r.Method == "POST" ? await Body(r) : null;
     lock (st.Gate)
     {
-        var bp = BoardingPasses(b, key, body.G("passengerKeys")?.Items().Select(x => x.GetValue<string>()));
+        var bp = BoardingPasses(b, key, body.G("passengerKeys")?.Items().Select(x => x.GetValue<string>()).ToList());
         return ((dynamic)bp).boardingPasses.Count == 0 ? Err(404, "nsk:BoardingPass:NotCheckedIn", "No passenger is checked in on this journey.") : Ok(bp);
     }
 });
@@ -758,6 +774,70 @@ app.MapMethods("/api/nsk/{ver}/trip/info/{**rest}", new[] { "GET", "POST" }, asy
     var flights = (o != null && d != null ? st.Schedule(o, d, date) : st.Markets().SelectMany(m => st.Schedule(m.o, m.d, date))).Where(x => num == null || x.Number == num).ToList();
     return flights.Count == 0 ? Err(404, "nsk:Trip:NotFound", "No flight matches.") : Ok(flights.Select(x => new { journeyKey = x.Key, designator = Shapes.Designator(x), identifier = Shapes.Identifier(x), legs = new[] { Shapes.Leg(st, x) }, operationsInfo = Shapes.FlightOps(st, x) }));
 });
+
+// GraphQL: each operation of the posted document ("query|mutation name { field(args) ... }") is run on the session's booking;
+// the answer holds data.<field> and data.<operation name>.<field>, as the services read one or the other.
+JsonNode KeyValues(JsonNode n) => n is JsonObject o ? new JsonArray(o.Select(kv => (JsonNode)new JsonObject { ["key"] = kv.Key, ["value"] = kv.Value?.DeepClone() }).ToArray()) : n?.DeepClone();
+JsonNode GraphBooking(Booking b)
+{
+    var o = Shapes.Booking(st, b);
+    foreach (var j in o["journeys"].AsArray()) foreach (var sg in j["segments"].AsArray()) sg["passengerSegment"] = KeyValues(sg["passengerSegment"]);
+    o["passengers"] = KeyValues(o["passengers"]); o["contacts"] = KeyValues(o["contacts"]);
+    return o;
+}
+string Arg(string args, string name) => Regex.Match(args ?? "", name + @"\s*:\s*""((?:[^""\\]|\\.)*)""").Groups[1].Value;
+List<string> ArgList(string args, string name) => Regex.Matches(Regex.Match(args ?? "", name + @"\s*:\s*\[([^\]]*)\]").Groups[1].Value, @"""((?:[^""\\]|\\.)*)""").Select(m => m.Groups[1].Value).ToList();
+async Task<IResult> Graph(HttpRequest r)
+{
+    var body = await Body(r);
+    var text = body.S("query") ?? "";
+    var s = Need(r); if (s == null) return NoSession();
+    var data = new JsonObject(); var errors = new JsonArray();
+    lock (st.Gate)
+        foreach (Match m in Regex.Matches(text, @"(query|mutation)\s*(\w*)\s*\{\s*(\w+)\s*(\((?:[^()]|\([^()]*\))*\))?"))
+        {
+            var op = m.Groups[2].Value; var field = m.Groups[3].Value; var args = m.Groups[4].Value;
+            JsonNode result = null; string error = null;
+            var b = s.Booking;
+            switch (field)
+            {
+                case "booking": result = b == null ? null : GraphBooking(b); error = b == null ? "There is no booking in the session." : null; break;
+                case "bookingCommitStatus": result = b?.RecordLocator != null ? "Committed" : "NotCommitted"; break;
+                case "bookingRetrieve":
+                    var found = st.Bookings.TryGetValue(Arg(args, "recordLocator"), out var rb) && (rb.Passengers.Any(p => string.Equals(p.Last, Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)) || rb.Contacts.Values.Any(c => string.Equals(c.S("name", "last"), Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)));
+                    if (found) { s.Booking = rb; result = GraphBooking(rb); } else error = "No booking matches.";
+                    break;
+                case "checkinBySegmentAdd": case "checkinBySegmentAddv3":
+                    if (b == null) { error = "There is no booking in the session."; break; }
+                    var seg = Arg(args, "segmentKey");
+                    var res = CheckIn(b, b.Journeys.FirstOrDefault(j => j.Flight.SegmentKey == seg || j.Flight.Key == seg)?.Flight.Key ?? seg, new JsonObject { ["passengers"] = new JsonArray(ArgList(args, "passengers").Select(k => (JsonNode)k).ToArray()) });
+                    if (res is Microsoft.AspNetCore.Http.HttpResults.JsonHttpResult<object> jr && jr.StatusCode >= 400) error = "Check-in was refused."; else result = true;
+                    if (!b.Journeys.Any(j => j.Flight.SegmentKey == seg || j.Flight.Key == seg)) { error = "No such segment."; result = null; }
+                    break;
+                case "boardingPassByJourney":
+                    if (b == null) { error = "There is no booking in the session."; break; }
+                    var keys = ArgList(args, "passengerKeys");
+                    result = J.Node(BoardingPasses(b, b.Journeys.FirstOrDefault(j => j.Flight.Key == Arg(args, "journeyKey"))?.Flight.Key ?? Arg(args, "journeyKey"), keys));
+                    break;
+                case "seatAutoAssignSegment":
+                    if (b == null) { error = "There is no booking in the session."; break; }
+                    AutoAssign(b, Arg(args, "segmentKey")); result = true; break;
+                case "ssrsDelete": case "ssrDelete":
+                    if (b == null) { error = "There is no booking in the session."; break; }
+                    var key = Arg(args, "ssrKey"); result = b.Ssrs.RemoveAll(x => x.Key == key || x.Key.StartsWith(key + "|")) > 0; break;
+                default:
+                    Console.WriteLine($"[not served] graphql field {field} ({op})"); error = "Not served by the stand-in: " + field; break;
+            }
+            if (error != null) errors.Add(new JsonObject { ["message"] = error, ["path"] = new JsonArray(field) });
+            data[field] = result?.DeepClone();
+            if (!string.IsNullOrEmpty(op) && op != field) data[op] = new JsonObject { [field] = result?.DeepClone() };
+        }
+    var answer = new JsonObject { ["data"] = data };
+    if (errors.Count > 0) answer["errors"] = errors;
+    return Results.Json(answer, J.Web, statusCode: errors.Count > 0 && data.All(kv => kv.Value == null || kv.Value is JsonObject jo && jo.All(x => x.Value == null)) ? 400 : 200);
+}
+app.MapPost("/api/nsk/{ver}/graph", Graph);
+app.MapPost("/api/v2/graph/QueryName", Graph);
 
 // ---------------------------------------------------------------- (4) member accounts
 
@@ -827,7 +907,7 @@ app.MapPost("/api/nsk/{ver}/user/password/change", async (HttpRequest r) =>
     }
 });
 app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) { var user = body.S("credentials", "username"); if (user == null || !st.Members.TryGetValue(user, out var m)) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
-app.MapPost("/api/nsk/{ver}/account/password/forgot", async (HttpRequest r) =>
+app.MapPost("/api/nsk/{ver}/account/password/reset", async (HttpRequest r) =>
 {
     var body = await Body(r);
     lock (st.Gate)

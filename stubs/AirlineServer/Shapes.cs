@@ -228,21 +228,29 @@ public static class Shapes
         };
     }
 
+    /// <summary>One passenger's boarding pass on one journey, in the BoardingPass model's shape; the bar code carries the usual boarding pass fields.</summary>
     public static object BoardingPass(State st, Booking b, BookedJourney j, Pax p)
     {
         var f = j.Flight;
         var seat = b.Seats.TryGetValue(p.Key + "|" + f.SegmentKey, out var s) ? s : "";
-        var seq = (b.Passengers.IndexOf(p) + 1).ToString("000");
-        var bar = $"M1{(p.Last + "/" + p.First).ToUpperInvariant(),-20}E{b.RecordLocator,-7}{f.Origin}{f.Destination}{f.Carrier} {f.Number.PadLeft(4, '0')} {f.Departure.DayOfYear:000}Y{seat.PadLeft(4, '0')}{seq} 100";
+        int row = seat.Length > 0 ? int.Parse(new string(seat.Where(char.IsDigit).ToArray())) : 0;
+        var seq = b.Passengers.IndexOf(p) + 1;
+        var bar = $"M1{(p.Last + "/" + p.First).ToUpperInvariant(),-20}E{b.RecordLocator,-7}{f.Origin}{f.Destination}{f.Carrier} {f.Number.PadLeft(4, '0')} {f.Departure.DayOfYear:000}Y{seat.PadLeft(4, '0')}{seq:00000} 100";
+        var name = new { first = p.First, last = p.Last, title = p.Title, middle = p.Middle };
+        var fare = st.Convert(st.FareAmount(f, j.ProductClass, p.Type), b.Currency); var tax = st.Convert(st.Tax(st.FareAmount(f, j.ProductClass, p.Type), f), b.Currency);
         return new
         {
-            recordLocator = b.RecordLocator, passengerKey = p.Key, journeyKey = f.Key, segmentKey = f.SegmentKey,
-            name = new { first = p.First, last = p.Last, title = p.Title }, passengerTypeCode = p.Type, infant = p.Infant,
-            barCode = new { barCodeData = bar, barCodeType = "PDF417" }, barCodeData = bar,
-            seat = new { unitDesignator = seat, compartmentDesignator = "Y" }, sequenceNumber = seq,
-            boardingTime = f.Departure.AddMinutes(-45).ToString("yyyy-MM-ddTHH:mm:ss"), gate = "" + (1 + f.Number.Sum(c => c) % 30), boardingZone = seat.Length > 0 && int.Parse(new string(seat.Where(char.IsDigit).ToArray())) <= 10 ? "1" : "2",
-            designator = Designator(f), identifier = Identifier(f), departureTerminal = st.Station(f.Origin)?.S("terminal"),
-            ssrs = b.Ssrs.Where(x => x.PaxKey == p.Key && x.SegmentKey == f.SegmentKey).Select(x => x.Code).ToArray(), productClass = j.ProductClass
+            userName = b.Owner ?? "", iataCode = f.Origin, fareBasisCode = j.ProductClass + "SAVE", fareClass = j.ProductClass[..1], baseFare = fare, totalFare = fare + tax, totalCost = fare + tax, discountedFare = fare, totalTax = tax, receiptNumber = b.RecordLocator,
+            serviceCharges = new object[0],
+            passenger = new { type = p.Type, name, isoName = name, customerNumber = "", dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), gender = p.Gender, infant = p.Infant == null ? null : new { name = p.Infant["name"], isoName = p.Infant["name"] }, documents = p.Documents, barCode = new { data = bar, hmac = "" } },
+            segments = new[] { new
+            {
+                designator = new { origin = f.Origin, destination = f.Destination, originStationName = st.Station(f.Origin)?.S("shortName"), destinationStationName = st.Station(f.Destination)?.S("shortName"), departure = f.Departure.ToString("s"), arrival = f.Arrival.ToString("s") },
+                departureGate = "" + (1 + f.Number.Sum(c => c) % 30), boardingTime = f.Departure.AddMinutes(-45).ToString("s"), international = st.International(f.Origin, f.Destination),
+                ticketNumber = b.RecordLocator + seq, cabinOfService = j.ProductClass == "BU" ? "C" : "Y", classOfService = j.ProductClass[..1], productClassName = st.ProductClass(j.ProductClass).S("name"), hasInfant = p.Infant != null,
+                identifier = Identifier(f),
+                legs = new[] { new { seat = new { column = seat.Length > 0 ? seat[^1..] : "", row, designator = seat }, boarding = new { boardingSequence = seq, boardingZone = row > 0 && row <= 10 ? 1 : 2 }, designator = Designator(f), liftStatus = "CheckedIn", identifier = new { carrierCode = f.Carrier, identifier = f.Number, opSuffix = "" }, ssrs = b.Ssrs.Where(x => x.PaxKey == p.Key && x.SegmentKey == f.SegmentKey).Select(x => new { ssrCode = x.Code }).ToArray() } }
+            } }
         };
     }
 }
