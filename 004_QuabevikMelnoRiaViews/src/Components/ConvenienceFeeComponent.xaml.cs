@@ -9,21 +9,11 @@ using Xamarin.Forms.Xaml;
 namespace Quabevik.MelnoRia.Views.Components
 {
     [XamlFilePath("Components/ConvenienceFeeComponent.xaml")]
-    public class ConvenienceFeeComponent : ContentView, Interfaces.Components.IGoConvenienceFeeComponent
+    public partial class ConvenienceFeeComponent : ContentView, Interfaces.Components.IGoConvenienceFeeComponent
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Quabevik.MelnoRia.Views.Pages.CustomLabel ConvenienceFeeLabel;
-
         public ConvenienceFeeComponent()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            this.LoadFromXaml(typeof(ConvenienceFeeComponent));
-            ConvenienceFeeLabel = this.FindByName<global::Quabevik.MelnoRia.Views.Pages.CustomLabel>("ConvenienceFeeLabel");
         }
 
         public static BindableProperty FeeCostProperty = BindableProperty.Create(propertyName: nameof(FeeCost), returnType: typeof(string), declaringType: typeof(ConvenienceFeeComponent), defaultBindingMode: BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) =>

@@ -9,22 +9,8 @@ using System;
 namespace Quabevik.MelnoRia.Views.Components
 {
     [XamlFilePath("Components/CreditCardComponent.xaml")]
-    public class CreditCardComponent : ContentView
+    public partial class CreditCardComponent : ContentView
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private CustomEntry CreditCardEntry;
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private EventToCommandBehavior CreditCardNumberBehavior;
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        Image CameraIcon;
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private CreditCardExpirationComponent CardExpirationComponent;
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private CustomEntry CvvEntry;
         public CreditCardComponent()
         {
            
@@ -37,15 +23,5 @@ namespace Quabevik.MelnoRia.Views.Components
             CreditCardNumberBehavior.BindingContext = BindingContext;
         }
 
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            this.LoadFromXaml(typeof(CreditCardComponent));
-            CreditCardEntry = this.FindByName<CustomEntry>("CreditCardEntry");
-            CreditCardNumberBehavior = this.FindByName<EventToCommandBehavior>("CreditCardNumberBehavior");
-            CameraIcon = this.FindByName<Image>("CameraIcon");
-            CardExpirationComponent = this.FindByName<CreditCardExpirationComponent>("CardExpirationComponent");
-            CvvEntry = this.FindByName<CustomEntry>("CvvEntry");
-        }
     }
 }

@@ -9,7 +9,7 @@ using System.CodeDom.Compiler;
 namespace Quabevik.MelnoRia.Views.Components
 {
     [XamlFilePath("Components/CreditCardExpirationComponent.xaml")]
-    public class CreditCardExpirationComponent : ContentView, ICreditCardExpirationComponent
+    public partial class CreditCardExpirationComponent : ContentView, ICreditCardExpirationComponent
     {
         public CreditCardExpirationComponent()
         {
@@ -17,14 +17,6 @@ namespace Quabevik.MelnoRia.Views.Components
 
             PopulateList();
         }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private Grid CreditCardGrid;
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private CustomPicker MonthPicker;
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private CustomPicker YearPicker;
 
         public static BindableProperty YearsListProperty =
         BindableProperty.Create(propertyName: nameof(YearsList),
@@ -63,13 +55,5 @@ namespace Quabevik.MelnoRia.Views.Components
             SetBinding(YearsListProperty, _bindingPropertyName);
         }
 
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            this.LoadFromXaml(typeof(CreditCardExpirationComponent));
-            CreditCardGrid = this.FindByName<Grid>("CreditCardGrid");
-            MonthPicker = this.FindByName<CustomPicker>("MonthPicker");
-            YearPicker = this.FindByName<CustomPicker>("YearPicker");
-        }
     }
 }

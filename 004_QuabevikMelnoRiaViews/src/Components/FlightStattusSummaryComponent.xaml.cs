@@ -20,6 +20,12 @@ namespace Quabevik.MelnoRia.Views.Components
 {
     public partial class FlightStatusSummaryComponent : ContentView, IFlightStatusSummaryComponent
     {
+        ColumnDefinition DateColumn;
+        Grid DurationTypeGrid;
+        Label OriginLabel, OriginDepartLabel, OriginDateLabel, OriginDateLabel1, UpdatedOriginDateLabel, UpdatedOriginDateLabel1;
+        Label DestinationLabel, DestinationArrivalLabel, DestinationDateLabel, DestinationDateLabel1, UpdatedDestinationDateLabel, UpdatedDestinationDateLabel1;
+        Label LblDurationName, SplitterLabel, JourneyTypeLabel, ViewFlightStatus;
+
         /// <summary>
         /// Builds the card in code. Each time slot has two stacks toggled by
         /// IsDdChanged/NoIsDdChanged; the scheduled time is struck through by an overlaid bar only
@@ -43,7 +49,7 @@ namespace Quabevik.MelnoRia.Views.Components
             rootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
 
             var tapGestureRecognizer = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            tapGestureRecognizer.Tapped += TapGestureRecognizer_Tapped;
+            tapGestureRecognizer.Tapped += ViewFlightStatusClicked;
             rootGrid.GestureRecognizers.Add(tapGestureRecognizer);
 
             // Origin, duration / flight type, destination

@@ -3,14 +3,11 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace  Quabevik.MelnoRia.Views.Pages {
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Pages/OptionsPage.xaml")]
-    public class OptionsPage : 
+    public partial class OptionsPage : 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPage, 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IOptionsPage {
         global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IOptionsViewModel _vm;
         
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private Quabevik.MelnoRia.Views.Components.RadioGroupComponent RadioGroupView;
-
         public OptionsPage(global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IOptionsViewModel vm) : base (false) {
             this.InitializeComponent();
             _vm = vm;
@@ -31,10 +28,5 @@ namespace  Quabevik.MelnoRia.Views.Pages {
 
         public global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IRadioGroupComponent RadioGroupComponent => RadioGroupView ;
         
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent() {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(Quabevik.MelnoRia.Views.Pages.OptionsPage));
-            RadioGroupView = this.FindByName<Quabevik.MelnoRia.Views.Components.RadioGroupComponent>("RadioGroupView");
-        }
     }
 }

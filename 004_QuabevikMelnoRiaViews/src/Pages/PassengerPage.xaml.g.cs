@@ -5,26 +5,11 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace  Quabevik.MelnoRia.Views.Pages {
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Pages/PassengerPage.xaml")]
-    public class PassengerPage : 
+    public partial class PassengerPage : 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPage, 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IPassengerPage {
         Quabevik.MelnoRia.Views.Interfaces.ViewModels.IGoPassengersViewModel _vm;
         
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.StackLayout StoredDetailsStack;
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.Grid PassengersGrid;
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.Image ArrowIcon;
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.ListView PassengerListView;
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.StackLayout passengerPanelRoot;
-
         public global::Xamarin.Forms.StackLayout PassengerPanelRoot => passengerPanelRoot ;
         
         public PassengerPage() : base(true) {
@@ -62,14 +47,5 @@ namespace  Quabevik.MelnoRia.Views.Pages {
             _vm.UnSubscribeToNavigationEvents();
         }
         
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent() {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(Quabevik.MelnoRia.Views.Pages.PassengerPage));
-            StoredDetailsStack = this.FindByName<global::Xamarin.Forms.StackLayout>("StoredDetailsStack");
-            PassengersGrid = this.FindByName<global::Xamarin.Forms.Grid>("PassengersGrid");
-            ArrowIcon = this.FindByName<global::Xamarin.Forms.Image>("ArrowIcon");
-            PassengerListView = this.FindByName<global::Xamarin.Forms.ListView>("PassengerListView");
-            passengerPanelRoot = this.FindByName<global::Xamarin.Forms.StackLayout>("passengerPanelRoot");
-        }
     }
 }
