@@ -1,6 +1,7 @@
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk
 {

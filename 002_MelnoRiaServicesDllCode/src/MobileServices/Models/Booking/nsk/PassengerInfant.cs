@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk
 {
