@@ -1,4 +1,3 @@
-using Quabevik.MelnoRia.ViewModels.Helpers;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 
 namespace Quabevik.MelnoRia.ViewModels

@@ -2,7 +2,6 @@ using System.Linq;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using Quabevik.MelnoRia.ViewModels.Helpers;
 using Quabevik.MelnoRia.ViewModels.Managers;
 using Quabevik.MelnoRia.ViewModels.Models;
 

@@ -5,7 +5,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Models;
-using Quabevik.MelnoRia.ViewModels.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

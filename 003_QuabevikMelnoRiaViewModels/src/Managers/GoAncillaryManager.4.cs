@@ -3,14 +3,11 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
-using Quabevik.MelnoRia.ViewModels.Views.ViewModels.Ancillaries;
 using Quabevik.MelnoRia.Services.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking;
-using Quabevik.MelnoRia.ViewModels.Views.ViewModels;
-using Quabevik.MelnoRia.ViewModels.Views.ViewModels.Reschedule;
 
 namespace Quabevik.MelnoRia.ViewModels.Managers
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
-using Quabevik.MelnoRia.ViewModels.ViewModels.AfterBookingPurchase;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Helpers.AfterBookingPurchase;

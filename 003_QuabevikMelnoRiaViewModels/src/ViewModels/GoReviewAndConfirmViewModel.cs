@@ -13,7 +13,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.ViewModels.Interfaces;
-using Quabevik.MelnoRia.ViewModels.Services.GoAppManager;
 using Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Xamarin.Forms;

@@ -18,8 +18,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.StringLiterals;
-using Quabevik.MelnoRia.ViewModels.Abstractions;
-using Quabevik.MelnoRia.ViewModels.Helpers;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using Xamarin.Forms;
 using RegionFee = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.RegionFee;

@@ -33,7 +33,6 @@ using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Views.Pages;
 using Quabevik.MelnoRia.Views.Pages.Web.Payment;
 using Quabevik.MelnoRia.Services.Interfaces;
-using Quabevik.MelnoRia.ViewModels.ViewModels.Flights;
 using Plugin.Toasts;
 using Quabevik.MelnoRia.Services.Converter;
 using Rg.Plugins.Popup.Pages;

@@ -29,7 +29,6 @@ using Newtonsoft.Json;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.ShoppingCart;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.WebSalesService;
 using DotRezFare = MelnoRia.Services.DllCode.MobileServices.Models.DotRezApi.Fare;
-using AppResources = Quabevik.MelnoRia.ViewModels.LangResources.AppResources;
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart

@@ -11,7 +11,6 @@ using Quabevik.MelnoRia.Resource;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Services.Interfaces;
 using Quabevik.MelnoRia.ViewModels.Models;
-using Quabevik.MelnoRia.ViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.PlaceOrder;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Constants;

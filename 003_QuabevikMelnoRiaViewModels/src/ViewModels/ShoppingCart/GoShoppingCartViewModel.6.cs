@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Quabevik.MelnoRia.ViewModels.Helpers;
 using Quabevik.MelnoRia.ViewModels.Managers;
 using Prism.Mvvm;
 using Prism.Navigation;
@@ -27,9 +26,6 @@ using ServiceCharge = MelnoRia.Services.DllCode.MobileServices.Models.ServiceCha
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Services;
-using Quabevik.MelnoRia.ViewModels.ViewModels.CancellationProtect;
-using Quabevik.MelnoRia.ViewModels.ViewModels.GoPriorityBoarding;
-using Quabevik.MelnoRia.ViewModels.ViewModels.GoXtras;
 using Plugin.Toasts;
 using Rg.Plugins.Popup.Contracts;
 
