@@ -229,6 +229,12 @@ namespace MelnoRia
             // member profile is fetched only when offline credentials already exist.
             var shouldAttemptRestore = shouldRestoreLogin();
             InitializeComponent();
+            // The web pages the app opens are on the server that Urls.ServerAddress names.
+            var webServer = new Uri(Urls.ServerAddress);
+            Resources["ResponsiveWebScheme"] = Resources["ResponsiveWebSchemeRelease"] = webServer.Scheme + "://";
+            Resources["ResponsiveWebHost"] = Resources["ResponsiveWebHostRelease"] = webServer.Authority;
+            foreach (var page in new[] { "InFlightUrl", "AirSewaUrl", "PrivacyPolicy", "TermsAndConditionsUrlRegister" })
+                Resources[page] = new Uri(webServer, (string)Resources[page]).ToString();
             try
             {
                 // Not awaited, so startup goes on without a token. The catch below only sees
