@@ -1,4 +1,4 @@
-namespace MelnoRia.Services.DllCode.MobileServiceAbstractions.Enumerations
+namespace MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations
 {
     /// <summary>
     /// Zero is None, the value an uninitialised field takes.
