@@ -22,6 +22,7 @@ IResult Err(int status, string code, string message) => Results.Json(new { data 
 async Task<JsonNode> Body(HttpRequest r) { try { return JsonNode.Parse(await new StreamReader(r.Body).ReadToEndAsync()); } catch { return null; } }
 string Q(HttpRequest r, string name) { foreach (var kv in r.Query) if (string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase)) return kv.Value.ToString(); return null; }
 Session Need(HttpRequest r) => st.SessionOf(r);
+void Web(string path, Delegate handler) => app.MapMethods(path, new[] { "GET", "POST", "PUT", "DELETE" }, handler);
 string Xns = "http://schemas.datacontract.org/2004/07/Quabevik.MelnoRia.Client.Settings";
 
 // ---------------------------------------------------------------- (1) start: token, reference data, versions, currency
@@ -35,7 +36,8 @@ IResult Token(HttpRequest r, JsonNode body)
         var s = st.SessionOf(r);
         if (!string.IsNullOrEmpty(user))
         {
-            if (!st.Members.TryGetValue(user, out var m) || m.Disabled)
+            var m = ByContact(user);
+            if (m == null || m.Disabled)
                 return Err(401, "nsk:Credentials:Failed", "The username or password is incorrect.");
             if (m.Locked) return Err(401, "nsk:Credentials:Locked", "The account is locked.");
             if (m.Password != pass)
@@ -71,7 +73,7 @@ object Resource(string name, string code)
             return d["stations"].AsArray().Select(s => new
             {
                 stationCode = s.S("code"), fullName = s.S("name"), shortName = s.S("shortName"), currencyCode = s.S("currency"), cultureCode = d.S("cultureCode"), inActive = false, allowed = true,
-                macCode = s.S("city"), class_ = "A", weightType = 0,
+                macCode = s.S("city"), weightType = 0,
                 locationDetails = new { countryCode = s.S("country"), cityCode = s.S("city"), timeZoneCode = s.S("timeZone"), provinceStateCode = "", coordinates = new { latitude = s.S("lat"), longitude = s.S("lon") } }
             });
         case "markets":
@@ -186,8 +188,8 @@ app.MapGet("/api/nsk/{ver}/settings/{**rest}", (string rest) =>
     });
 });
 
-app.MapGet("/api/custom/AppVersion", () => Ok(new { data = new { versions = st.Data["appVersion"] } }));
-app.MapGet("/MobileUtilities/RefreshSqlLite_DBVersion", () => Results.Text(st.Data.S("dbSectorVersion")));
+Web("/api/custom/AppVersion", () => Ok(new { data = new { versions = st.Data["appVersion"] } }));
+Web("/MobileUtilities/RefreshSqlLite_DBVersion", () => Results.Text(st.Data.S("dbSectorVersion")));
 
 object GeoCurrency(HttpRequest r)
 {
@@ -199,13 +201,13 @@ object GeoCurrency(HttpRequest r)
     return new { country_name = country.S("name"), country_code = country.S("code"), currencyCode = country.S("currency"), defaultCurrency = st.Data.S("defaultCurrency"), latitude = lat, longitude = lon, ip = Q(r, "ip") ?? "", isCountryRequestSuccess = near != null, isCurrencyRequestSuccess = true };
 }
 app.MapMethods("/api/v1/currency/GeoCurrency", new[] { "GET", "POST" }, (HttpRequest r) => Ok(GeoCurrency(r)));
-app.MapGet("/api/v1/currency/CurrenciesWithPreference", (HttpRequest r) =>
+Web("/api/v1/currency/CurrenciesWithPreference", (HttpRequest r) =>
 {
     dynamic g = GeoCurrency(r);
     string pref = g.currencyCode;
     return Ok(new { allowCurrencySelection = true, currencyList = st.Data["currencies"].AsArray().Select(c => new { code = c.S("code"), value = c.S("name"), selected = c.S("code") == pref }) });
 });
-app.MapGet("/api/v1/currency/list", () => Ok(st.Data["currencies"].AsArray().Select(c => new { currencyCode = c.S("code"), code = c.S("code"), description = c.S("name"), symbol = c.S("symbol") })));
+Web("/api/v1/currency/list", () => Ok(st.Data["currencies"].AsArray().Select(c => new { currencyCode = c.S("code"), code = c.S("code"), description = c.S("name"), symbol = c.S("symbol") })));
 app.MapGet("/api/nsk/{ver}/currency/converter", (HttpRequest r) =>
 {
     decimal.TryParse(Q(r, "Amount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var amount);
@@ -213,9 +215,9 @@ app.MapGet("/api/nsk/{ver}/currency/converter", (HttpRequest r) =>
     var from = Q(r, "FromCurrencyCode"); var to = Q(r, "ToCurrencyCode");
     return Ok(new { fromCurrencyCode = from, toCurrencyCode = to, amount, convertedAmount = Math.Round(amount / rate(from) * rate(to), 2), conversionRate = rate(to) / rate(from) });
 });
-app.MapGet("/api/v1/ISDCodes", () => Ok(st.Data["countries"].AsArray().Select(c => new { name = c.S("name"), dial_code = "+" + c.S("isd"), code = c.S("code") })));
-app.MapGet("/api/v1/Payment/NetBankingList", () => Ok(st.Data["banks"].AsArray().Select(b => new { bankName = b.S("name"), additionalCharges = b.S("charges"), bankCode = b.S("code"), logo = "" })));
-app.MapGet("/api/v1/Payment/{gateways}", (string gateways) =>
+Web("/api/v1/ISDCodes", () => Ok(st.Data["countries"].AsArray().Select(c => new { name = c.S("name"), dial_code = "+" + c.S("isd"), code = c.S("code") })));
+Web("/api/v1/Payment/NetBankingList", () => Ok(st.Data["banks"].AsArray().Select(b => new { bankName = b.S("name"), additionalCharges = b.S("charges"), bankCode = b.S("code"), logo = "" })));
+Web("/api/v1/Payment/{gateways}", (string gateways) =>
 {
     if (!gateways.StartsWith("SupportedGateways", StringComparison.OrdinalIgnoreCase)) return Err(404, "NotFound", "Not found");
     var cur = gateways["SupportedGateways".Length..];
@@ -226,9 +228,9 @@ app.MapGet("/api/v1/Payment/{gateways}", (string gateways) =>
         currency = cur
     }));
 });
-app.MapGet("/G8Common/MelnoriaServiceNumbers", () => Ok(st.Data["customerCareNumbers"].AsArray().Select(x => new { region = (string)x[0], number = (string)x[1] })));
-app.MapGet("/G8Common/GetStationAlias", () => Ok(st.Data["stations"].AsArray().Select(s => new { stationCode = s.S("code"), alias = s.S("shortName") })));
-app.MapGet("/G8Common/GetLocation", (HttpRequest r) => Ok(new { ip = Q(r, "IPAddress"), country_code = "IN", country_name = "India" }));
+Web("/G8Common/MelnoriaServiceNumbers", () => Ok(st.Data["customerCareNumbers"].AsArray().Select(x => new { region = (string)x[0], number = (string)x[1] })));
+Web("/G8Common/GetStationAlias", () => Ok(st.Data["stations"].AsArray().Select(s => new { stationCode = s.S("code"), alias = s.S("shortName") })));
+Web("/G8Common/GetLocation", (HttpRequest r) => Ok(new { ip = Q(r, "IPAddress"), country_code = "IN", country_name = "India" }));
 
 // ---------------------------------------------------------------- (2) book a flight: availability, sell, passengers, contacts, seats, ssrs, payment, commit
 
@@ -389,8 +391,9 @@ IResult Commit(HttpRequest r, JsonNode body)
         if (b.Journeys.Count == 0) return Err(400, "nsk:Booking:NoJourneys", "The booking has no journeys.");
         if (b.Passengers.Any(p => string.IsNullOrEmpty(p.Last))) return Err(400, "nsk:Booking:PassengerNames", "Every passenger needs a name.");
         if (b.RecordLocator == null) { b.RecordLocator = st.NewRecordLocator(); b.Status = "Hold"; b.Owner ??= s.Member; }
+        foreach (var p in b.Payments.Where(p => p.Status == "Approved")) p.Status = "Received";
         var total = Shapes.Totals(st, b).total;
-        var paid = b.Payments.Where(p => p.Status == "Approved").Sum(p => p.Amount);
+        var paid = b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount);
         b.Status = total > 0 && paid >= total ? "Confirmed" : "Hold";
         st.Bookings[b.RecordLocator] = b;
         if (body.S("receivedBy") is { } rb) b.Comments.Add(new JsonObject { ["text"] = "Received by " + rb, ["type"] = "Default", ["createdDate"] = DateTime.UtcNow.ToString("s") });
@@ -399,7 +402,7 @@ IResult Commit(HttpRequest r, JsonNode body)
 }
 app.MapPost("/api/nsk/{ver}/booking", async (HttpRequest r) => Commit(r, await Body(r)));
 app.MapPut("/api/nsk/{ver}/booking", async (HttpRequest r) => Commit(r, await Body(r)));
-app.MapGet("/api/nsk/{ver}/booking/status", (HttpRequest r) => Cart(r) is { } b ? Ok(new { status = b.Status, recordLocator = b.RecordLocator, balanceDue = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status == "Approved").Sum(p => p.Amount) }) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/status", (HttpRequest r) => Cart(r) is { } b ? Ok(new { status = b.Status, recordLocator = b.RecordLocator, balanceDue = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount) }) : NoBooking());
 
 void ApplyPassenger(Pax p, JsonNode n)
 {
@@ -589,19 +592,20 @@ app.MapGet("/api/nsk/{ver}/booking/payments/fees/{feeCode}", (HttpRequest r, str
 });
 app.MapGet("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
 app.MapPost("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
-IResult AddPayment(Booking b, JsonNode body, string gateway)
+IResult AddPayment(HttpRequest r, Booking b, JsonNode body, string gateway)
 {
     var due = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status is "Approved" or "Pending").Sum(p => p.Amount);
     decimal.TryParse(body.S("amount") ?? body.S("paymentAmount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var amount);
     if (amount <= 0) amount = due;
     if (amount <= 0) return Err(400, "nsk:Payment:NothingDue", "Nothing is due on the booking.");
-    var pay = new Payment { Key = State.NewKey(12), Method = body.S("paymentMethodCode") ?? body.S("code") ?? "EXT", Currency = body.S("currencyCode") ?? b.Currency, Amount = amount, Status = "Pending", Created = DateTime.UtcNow, Fields = body.G("paymentFields") ?? new JsonObject(), Gateway = gateway };
+    var key = State.NewKey(12);
+    var pay = new Payment { Key = key, RedirectUrl = $"{r.Scheme}://{r.Host}/gateway/pay/{key}", Method = body.S("paymentMethodCode") ?? body.S("code") ?? "EXT", Currency = body.S("currencyCode") ?? b.Currency, Amount = amount, Status = "Pending", Created = DateTime.UtcNow, Fields = body.G("paymentFields") ?? new JsonObject(), Gateway = gateway };
     if (st.GatewayStatus.TryGetValue(pay.Key, out var set) || (b.RecordLocator != null && st.GatewayStatus.TryGetValue(b.RecordLocator, out set))) pay.Status = set;
     b.Payments.Add(pay);
     return Ok(new { paymentKey = pay.Key, status = pay.Status, amount = pay.Amount, currencyCode = pay.Currency, redirectUrl = (string)null, booking = Shapes.Booking(st, b) }, 201);
 }
-app.MapPost("/api/nsk/{ver}/booking/payments", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(b, body, "nsk"); });
-app.MapPost("/api/nsk/{ver}/booking/payments/{**kind}", async (HttpRequest r, string kind) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(b, body, kind); });
+app.MapPost("/api/nsk/{ver}/booking/payments", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(r, b, body, "nsk"); });
+app.MapPost("/api/nsk/{ver}/booking/payments/{**kind}", async (HttpRequest r, string kind) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(r, b, body, kind); });
 app.MapDelete("/api/nsk/{ver}/booking/payments/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.Payments.RemoveAll(p => p.Key == key && p.Status != "Approved"); return BookingOk(b); });
 
 // Test-only: a test sets what the gateway says about a payment (by payment key or record locator): Approved, Declined or Pending.
@@ -612,11 +616,23 @@ app.MapPost("/test/gateway/{key}", (string key, HttpRequest r) =>
     {
         st.GatewayStatus[key] = status;
         foreach (var b in st.Bookings.Values.Concat(st.Sessions.Values.Select(s => s.Booking)).Where(b => b != null).Distinct())
-            foreach (var p in b.Payments.Where(p => p.Key == key || b.RecordLocator == key)) p.Status = status;
+            foreach (var p in b.Payments.Where(p => p.Key == key || b.RecordLocator == key)) p.Status = status == "Approved" && b.RecordLocator != null ? "Received" : status;
         foreach (var b in st.Bookings.Values.Where(b => b.RecordLocator == key || b.Payments.Any(p => p.Key == key)))
-            b.Status = Shapes.Totals(st, b).total <= b.Payments.Where(p => p.Status == "Approved").Sum(p => p.Amount) ? "Confirmed" : "Hold";
+            b.Status = Shapes.Totals(st, b).total <= b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount) ? "Confirmed" : "Hold";
     }
     return Ok(new { key, status });
+});
+
+// The gateway's payment page the app opens: it shows the payment and takes no money; the payment stays as the gateway last said (Pending unless a test set it).
+app.MapMethods("/gateway/pay/{key}", new[] { "GET", "POST" }, (string key) =>
+{
+    lock (st.Gate)
+    {
+        var p = st.Bookings.Values.Concat(st.Sessions.Values.Select(s => s.Booking)).Where(b => b != null).SelectMany(b => b.Payments).FirstOrDefault(x => x.Key == key);
+        if (p == null) return Results.NotFound();
+        var paid = p.Status is "Approved" or "Received";
+        return Results.Content($"<html><body><h1>Payment {key}</h1><p>{p.Amount} {p.Currency}</p><p id=\"status\">{(paid ? "PAID" : "UNPAID")}</p></body></html>", "text/html");
+    }
 });
 
 // Promotion.
@@ -641,7 +657,7 @@ app.MapPost("/api/nsk/{ver}/bookings/{rl}/comments", async (string rl, HttpReque
     lock (st.Gate)
     {
         if (!st.Bookings.TryGetValue(rl, out var b)) return Err(404, "nsk:Booking:NotFound", "No such booking.");
-        foreach (var c in body.G("comments")?.Items() ?? new[] { body }) b.Comments.Add(new JsonObject { ["text"] = c.S("text"), ["type"] = c.S("type") ?? "Default", ["createdDate"] = DateTime.UtcNow.ToString("s") });
+        foreach (var c in body is JsonArray ? body.Items() : body.G("comments")?.Items() ?? new[] { body }) b.Comments.Add(new JsonObject { ["text"] = c.S("text"), ["type"] = c.S("type") ?? "Default", ["createdDate"] = DateTime.UtcNow.ToString("s") });
         return Ok(null, 201);
     }
 });
@@ -665,7 +681,7 @@ IResult Retrieve(HttpRequest r, bool intoSession)
         if (b == null && m != null && rl != null && st.Bookings.TryGetValue(rl, out var own) && own.Owner == m.Username) b = own;
         if (b == null) return Err(404, "nsk:Booking:NotFound", "No booking matches the record locator and name or email.");
         if (intoSession && st.SessionOf(r) is { } s) s.Booking = b;
-        return Ok(intoSession ? Shapes.Booking(st, b) : new JsonArray(Shapes.Booking(st, b)));
+        return Ok(Shapes.Booking(st, b));
     }
 }
 app.MapGet("/api/nsk/{ver}/booking/retrieve", (HttpRequest r) => Retrieve(r, true));
@@ -741,16 +757,25 @@ app.MapMethods("/api/nsk/{ver}/booking/boardingpasses/{kind}/{key}", new[] { "GE
 });
 
 // Flight status and schedule come from the same generated schedule.
-app.MapGet("/api/v1/flightstatus", (HttpRequest r) =>
+Web("/api/v1/flightstatus", (HttpRequest r) =>
 {
-    DateTime.TryParse(Q(r, "departureDate") ?? Q(r, "date") ?? Q(r, "flightDate"), out var date); if (date == default) date = DateTime.UtcNow.Date;
-    var o = Q(r, "origin") ?? Q(r, "departureStation"); var d = Q(r, "destination") ?? Q(r, "arrivalStation"); var num = Q(r, "flightNumber")?.Trim();
+    DateTime.TryParse(Q(r, "BeginDate") ?? Q(r, "departureDate"), out var date); if (date == default) date = DateTime.UtcNow.Date;
+    var o = Q(r, "OriginStations"); var d = Q(r, "DestinationStations"); var num = Q(r, "identifier")?.Trim();
     var flights = (o != null && d != null ? st.Schedule(o, d, date) : st.Markets().SelectMany(m => st.Schedule(m.o, m.d, date)))
-        .Where(f => string.IsNullOrEmpty(num) || f.Number == num.TrimStart(st.Carrier.ToCharArray()).Trim()).ToList();
+        .Where(f => string.IsNullOrEmpty(num) || f.Number == new string(num.Where(char.IsDigit).ToArray())).ToList();
     if (flights.Count == 0) return Err(404, "FlightStatus:NotFound", "No flight matches.");
-    return Ok(flights.Select(f => new { journeyKey = f.Key, designator = Shapes.Designator(f), identifier = Shapes.Identifier(f), flightNumber = f.Number, carrierCode = f.Carrier, legs = new[] { Shapes.Leg(st, f) }, operationsInfo = Shapes.FlightOps(st, f) }));
+    return Ok(flights.Select(f =>
+    {
+        dynamic ops = Shapes.FlightOps(st, f);
+        string status = ops.status switch { "Arrived" => "ARRIVED", "Departed" => "DEPARTED", "Delayed" => "DELAYED", _ => "ON TIME" };
+        var des = Shapes.Designator(f); var fd = f.Carrier + " " + f.Number;
+        DateTime etd = DateTime.Parse(ops.departureTimes.estimated), eta = DateTime.Parse(ops.arrivalTimes.estimated);
+        var leg = new { arrival = f.Arrival.ToString("s"), departure = f.Departure.ToString("s"), destination = f.Destination, origin = f.Origin, status, flightDesignator = fd,
+            STD = f.Departure.ToString("s"), ETD = etd.ToString("s"), ATD = ops.actualOffBlockTime, STA = f.Arrival.ToString("s"), ETA = eta.ToString("s"), ATA = ops.actualOnBlockTime };
+        return new { designator = des, flightDesignator = fd, stops = 0, flightType = 1, duration = (st.ToUtc(f.Destination, f.Arrival) - st.ToUtc(f.Origin, f.Departure)).ToString(@"h\:mm"), segments = new[] { new { designator = des, legs = new[] { leg } } } };
+    }).ToList());
 });
-app.MapGet("/api/v1/GetflightSchedules", (HttpRequest r) =>
+Web("/api/v1/GetflightSchedules", (HttpRequest r) =>
 {
     var o = Q(r, "origin"); var d = Q(r, "destination");
     if (o == null || d == null || !st.Serves(o, d)) return Err(404, "Schedule:NotFound", "The route is not flown.");
@@ -783,6 +808,7 @@ JsonNode GraphBooking(Booking b)
     var o = Shapes.Booking(st, b);
     foreach (var j in o["journeys"].AsArray()) foreach (var sg in j["segments"].AsArray()) sg["passengerSegment"] = KeyValues(sg["passengerSegment"]);
     o["passengers"] = KeyValues(o["passengers"]); o["contacts"] = KeyValues(o["contacts"]);
+    foreach (var p in o["payments"].AsArray()) p["details"]["fields"] = KeyValues(p["details"]["fields"]);
     return o;
 }
 string Arg(string args, string name) => Regex.Match(args ?? "", name + @"\s*:\s*""((?:[^""\\]|\\.)*)""").Groups[1].Value;
@@ -802,7 +828,7 @@ async Task<IResult> Graph(HttpRequest r)
             switch (field)
             {
                 case "booking": result = b == null ? null : GraphBooking(b); error = b == null ? "There is no booking in the session." : null; break;
-                case "bookingCommitStatus": result = b?.RecordLocator != null ? "Committed" : "NotCommitted"; break;
+                case "bookingCommitStatus": result = b?.RecordLocator != null; break;
                 case "bookingRetrieve":
                     var found = st.Bookings.TryGetValue(Arg(args, "recordLocator"), out var rb) && (rb.Passengers.Any(p => string.Equals(p.Last, Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)) || rb.Contacts.Values.Any(c => string.Equals(c.S("name", "last"), Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)));
                     if (found) { s.Booking = rb; result = GraphBooking(rb); } else error = "No booking matches.";
@@ -829,8 +855,8 @@ async Task<IResult> Graph(HttpRequest r)
                     Console.WriteLine($"[not served] graphql field {field} ({op})"); error = "Not served by the stand-in: " + field; break;
             }
             if (error != null) errors.Add(new JsonObject { ["message"] = error, ["path"] = new JsonArray(field) });
-            data[field] = result?.DeepClone();
-            if (!string.IsNullOrEmpty(op) && op != field) data[op] = new JsonObject { [field] = result?.DeepClone() };
+            if (op != field) data[field] = result?.DeepClone();
+            if (!string.IsNullOrEmpty(op)) data[op] = new JsonObject { [field] = result?.DeepClone() };
         }
     var answer = new JsonObject { ["data"] = data };
     if (errors.Count > 0) answer["errors"] = errors;
@@ -841,16 +867,19 @@ app.MapPost("/api/v2/graph/QueryName", Graph);
 
 // ---------------------------------------------------------------- (4) member accounts
 
+int PhoneType(string t) => int.TryParse(t, out var i) ? i : t?.ToLowerInvariant() switch { "home" => 1, "work" => 2, "mobile" => 3, "fax" => 4, _ => 0 };
 object Person(Member m) => new
 {
-    personKey = m.PersonKey, customerNumber = m.CustomerNumber, type = "Customer", status = m.Disabled ? "Suspended" : "Active",
-    name = new { first = m.First, last = m.Last, title = m.Title, middle = "", suffix = "" },
-    details = new { gender = m.Gender, dateOfBirth = m.Dob?.ToString("yyyy-MM-ddT00:00:00"), nationality = m.Nationality, residentCountry = m.Nationality, preferredCultureCode = st.Data.S("cultureCode"), preferredCurrencyCode = st.Data.S("defaultCurrency") },
-    emailAddresses = new[] { new { emailAddressKey = m.PersonKey + "E", email = m.Email, @default = true, type = "P" } },
-    phoneNumbers = m.Phones.Count > 0 ? m.Phones.Cast<object>().ToArray() : new object[] { new { phoneNumberKey = m.PersonKey + "H", type = "Home", number = m.Phone, @default = true } },
-    addresses = m.Addresses, travelDocuments = m.Documents, storedPayments = m.StoredPayments, programs = new object[0], preferences = m.Preferences
+    personKey = m.PersonKey, customerNumber = m.CustomerNumber, type = 1, status = m.Disabled ? 1 : 0, notificationPreference = 0,
+    name = new { personNameKey = m.PersonKey + "N", first = m.First, last = m.Last, title = m.Title, middle = (string)null, suffix = (string)null },
+    details = new { gender = Shapes.GenderCode(m.Gender), dateOfBirth = (m.Dob ?? DateTime.MinValue).ToString("yyyy-MM-ddT00:00:00"), nationality = m.Nationality, residentCountry = m.Nationality, passengerType = "ADT", preferredCultureCode = st.Data.S("cultureCode"), preferredCurrencyCode = st.Data.S("defaultCurrency"), nationalIdNumber = (string)null },
+    emailAddresses = new[] { new { personEmailKey = m.PersonKey + "E", emailAddressKey = m.PersonKey + "E", email = m.Email, @default = true, type = "P" } },
+    phoneNumbers = (m.Phones.Count > 0 ? m.Phones.Select(x => new { personPhoneNumberKey = x.S("phoneNumberKey"), phoneNumberKey = x.S("phoneNumberKey"), @default = x.S("default") == "true", type = PhoneType(x.S("type")), number = x.S("number") }).ToArray()
+        : new[] { new { personPhoneNumberKey = m.PersonKey + "H", phoneNumberKey = m.PersonKey + "H", @default = true, type = 3, number = m.Phone } }),
+    addresses = m.Addresses.Select(a => { var c = (JsonObject)a.DeepClone(); c["personAddressKey"] = a.S("personAddressKey"); c["default"] ??= false; return c; }).ToList(),
+    travelDocuments = m.Documents, storedPayments = m.StoredPayments, programs = new object[0], comments = new object[0], preferences = m.Preferences, aliases = new object[0]
 };
-object User(Member m) => new { userKey = m.PersonKey + "U", personKey = m.PersonKey, username = m.Username, roles = new[] { "WWWM" }, isLocked = m.Locked, status = m.Disabled ? "Suspended" : "Active", cultureCode = st.Data.S("cultureCode") };
+object User(Member m) => new { userKey = m.PersonKey + "U", personKey = m.PersonKey, username = m.Username, roles = new[] { "WWWM" }, isLocked = m.Locked, status = m.Disabled ? 1 : 0, cultureCode = st.Data.S("cultureCode") };
 IResult NotMember() => Err(401, "nsk:User:NotLoggedIn", "No member is signed in.");
 
 app.MapPost("/api/nsk/{ver}/user", async (HttpRequest r) =>
@@ -946,11 +975,11 @@ void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
 }
 MapList("/api/nsk/{ver}/user/person/travelDocuments", m => m.Documents, "personTravelDocumentKey");
 MapList("/api/nsk/{ver}/user/person/storedPayments", m => m.StoredPayments, "storedPaymentKey");
-MapList("/api/nsk/{ver}/Test/storedPayments", m => m.StoredPayments, "storedPaymentKey");
+app.MapGet("/api/nsk/{ver}/Test/storedPayments", (HttpRequest r) => st.MemberOf(r) is { } m ? Results.Json(m.StoredPayments, J.Web) : NotMember());
 MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey");
 MapList("/api/nsk/{ver}/user/person/addresses", m => m.Addresses, "personAddressKey");
 app.MapMethods("/api/nsk/{ver}/user/person/emails/{key}", new[] { "PUT", "PATCH" }, async (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); var body = await Body(r); lock (st.Gate) m.Email = body.S("email") ?? m.Email; return Ok(Person(m)); });
-app.MapGet("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("storedPaymentKey") == key); var acct = sp.S("accountNumber"); return Ok(new { isDuplicate = acct != null && m.StoredPayments.Count(x => x.S("accountNumber") == acct) > 1 }); } });
+Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("storedPaymentKey") == key); var acct = sp.S("accountNumber"); return Ok(new { isDuplicate = acct != null && m.StoredPayments.Count(x => x.S("accountNumber") == acct) > 1 }); } });
 
 // Member bookings and trips (future and past), from the bookings the member made or is a passenger on.
 IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b.Owner == m.Username || b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), m.Email, StringComparison.OrdinalIgnoreCase)));
@@ -969,64 +998,261 @@ IResult Trips(HttpRequest r, bool future)
 }
 app.MapGet("/api/nsk/{ver}/user/bookings", (HttpRequest r) => Trips(r, true));
 app.MapGet("/api/nsk/{ver}/user/bookingsbyPassenger", (HttpRequest r) => Trips(r, true));
-app.MapGet("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
-app.MapGet("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));
-foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) app.MapGet("/api/custom/" + p, (HttpRequest r) => Trips(r, true));
-foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) app.MapGet("/api/custom/" + p, (HttpRequest r) => Trips(r, false));
-app.MapGet("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(Shapes.Booking(st, b)); } });
+Web("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
+Web("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));
+foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, true));
+foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, false));
+Web("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(Shapes.Booking(st, b)); } });
 
 // The airline web API's account calls: one-time codes, validation, reset and unlock, stored passengers.
-Member ByContact(string v) => v == null ? null : st.Members.Values.FirstOrDefault(m => string.Equals(m.Username, v, StringComparison.OrdinalIgnoreCase) || string.Equals(m.Email, v, StringComparison.OrdinalIgnoreCase) || (m.Phone != null && v.EndsWith(m.Phone)) || (m.Phone != null && m.Phone.EndsWith(v)));
-IResult SendOtp(string to, string flow)
+// A phone number matches on its digits, so "91-98765 43210", "919876543210" and "9876543210" are one number.
+string Digits(string v) => new string((v ?? "").Where(char.IsDigit).ToArray());
+bool SamePhone(string a, string b) { var x = Digits(a); var y = Digits(b); return x.Length >= 6 && y.Length >= 6 && (x.EndsWith(y) || y.EndsWith(x)); }
+string OtpKey(string to) => to == null ? null : to.Contains('@') ? to.Trim().ToLowerInvariant() : Digits(to).Length > 10 ? Digits(to)[^10..] : Digits(to);
+Member ByContact(string v) => v == null ? null : st.Members.Values.FirstOrDefault(m => string.Equals(m.Username, v.Trim(), StringComparison.OrdinalIgnoreCase) || string.Equals(m.Email, v.Trim(), StringComparison.OrdinalIgnoreCase) || SamePhone(m.Phone, v) || (!v.Contains('@') && SamePhone(m.Username, v)));
+string SendOtp(string to, string flow)
 {
-    if (string.IsNullOrEmpty(to)) return Err(400, "Otp:NoTarget", "A phone number or email is needed.");
     var code = State.NewOtp();
-    lock (st.Gate) st.Otps[to] = code;
+    lock (st.Gate) st.Otps[OtpKey(to)] = code;
     Console.WriteLine($"[sms] one-time code for {to} ({flow}): {code}");
-    return Ok(new { sent = true, to, flow });
+    return code;
 }
-bool TakeOtp(string to, string code) { lock (st.Gate) { if (to != null && st.Otps.TryGetValue(to, out var c) && c == code) { st.Otps.Remove(to); return true; } return false; } }
-app.MapMethods("/api/user/SendOTP", new[] { "GET", "POST" }, (HttpRequest r) => SendOtp(Q(r, "To"), Q(r, "RegisterFlow") == "True" ? "Register" : "Login"));
-app.MapMethods("/api/custom/CustomSendOTP", new[] { "GET", "POST" }, (HttpRequest r) => SendOtp(Q(r, "Mobile"), Q(r, "OTPFlow")));
-app.MapMethods("/api/user/validateOTP", new[] { "GET", "POST" }, (HttpRequest r) => TakeOtp(Q(r, "Mobile"), Q(r, "OTP")) ? Ok(new { isValid = true, status = true }) : Err(400, "Otp:Invalid", "The code is not right."));
-app.MapGet("/api/user/ForgotPasswordEmail", (HttpRequest r) => ByContact(Q(r, "emailId")) is { } m ? SendOtp(m.Email, "ForgotPassword") : Err(404, "User:NotFound", "No account uses this email."));
-app.MapGet("/api/user/ValidatePasswordEmail", (HttpRequest r) => TakeOtp(Q(r, "emailId"), Q(r, "uid")) ? Ok(new { isValid = true, status = true }) : Err(400, "Otp:Invalid", "The code is not right."));
-app.MapMethods("/api/user/resetpassword", new[] { "GET", "POST" }, (HttpRequest r) =>
+bool TakeOtp(string to, string code) { lock (st.Gate) { var k = OtpKey(to); if (k != null && st.Otps.TryGetValue(k, out var c) && c == code?.Trim()) { st.Otps.Remove(k); return true; } return false; } }
+object OtpSent(string to) => new { ResponceCode = "200", ReqID = State.NewKey(10), TId = State.NewKey(8), SubmittedDate = DateTime.UtcNow.ToString("s"), Status = true, IsSuccess = true, Message = "Code sent to " + to };
+// Test-only: the last one-time code sent to a phone number, email or record locator (the stand-in has no SMS or mail).
+app.MapGet("/test/otp", (HttpRequest r) => { lock (st.Gate) return st.Otps.TryGetValue(OtpKey(Q(r, "to")) ?? "", out var c) ? Ok(new { to = Q(r, "to"), code = c }) : Err(404, "Otp:None", "No code was sent there."); });
+Web("/api/user/SendOTP", (HttpRequest r) => { var to = Q(r, "To"); if (string.IsNullOrEmpty(to)) return GoFail("A phone number is needed."); lock (st.Gate) if (Q(r, "RegisterFlow") == "True" && ByContact(to) != null) return GoOk(new { Status = false, IsSuccess = false, Message = "An account uses this number." }); SendOtp(to, Q(r, "RegisterFlow") == "True" ? "register" : "login"); return GoOk(OtpSent(to)); });
+Web("/api/custom/CustomSendOTP", (HttpRequest r) => { var to = Q(r, "Mobile"); lock (st.Gate) if (ByContact(to) == null) return GoOk(new { Status = false, IsSuccess = false, Message = "No account uses this number." }); SendOtp(to, Q(r, "OTPFlow")); return GoOk(OtpSent(to)); });
+Web("/api/user/validateOTP", (HttpRequest r) => GoOk(TakeOtp(Q(r, "Mobile"), Q(r, "OTP"))));
+Web("/api/user/ForgotPasswordEmail", (HttpRequest r) => { Member m; lock (st.Gate) m = ByContact(Q(r, "emailId")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No account uses this email." }); SendOtp(m.Email, "forgot password"); return GoOk(new { IsSuccess = true, Message = "Code sent." }); });
+Web("/api/user/ValidatePasswordEmail", (HttpRequest r) => GoOk(TakeOtp(Q(r, "emailId"), Q(r, "uid"))));
+Web("/api/user/resetpassword", (HttpRequest r) =>
 {
     lock (st.Gate)
     {
-        var m = ByContact(Q(r, "agentName")); if (m == null) return Err(404, "User:NotFound", "No such account.");
-        var next = Q(r, "newPassword"); if (string.IsNullOrEmpty(next) || next.Length < 8) return Err(400, "User:PasswordPolicy", "At least 8 characters with a letter and a digit.");
-        m.Password = next; m.Locked = false; m.FailedLogons = 0; return Ok(new { status = true });
+        var m = ByContact(Q(r, "agentName")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No such account." });
+        var next = Q(r, "newPassword"); if (string.IsNullOrEmpty(next) || next.Length < 8 || !next.Any(char.IsDigit) || !next.Any(char.IsLetter)) return GoOk(new { IsSuccess = false, Message = "At least 8 characters with a letter and a digit." });
+        m.Password = next; m.Locked = false; m.FailedLogons = 0; return GoOk(new { IsSuccess = true, Message = "Password changed.", newPassword = next });
     }
 });
-app.MapGet("/api/custom/Unlockuser", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "mobileNumber")); if (m == null) return Err(404, "User:NotFound", "No such account."); m.Locked = false; m.FailedLogons = 0; return Ok(new { status = true }); } });
-app.MapMethods("/api/users/emailvalidation", new[] { "GET", "POST" }, (HttpRequest r) => { lock (st.Gate) return Ok(new { isExist = ByContact(Q(r, "Email")) != null }); });
-app.MapMethods("/api/users/mobilenumbervalidation", new[] { "GET", "POST" }, (HttpRequest r) => { lock (st.Gate) return Ok(new { isExist = ByContact(Q(r, "PhoneNumber")) != null }); });
-app.MapMethods("/api/users/FindUser", new[] { "GET", "POST" }, (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "username")); return m == null ? Err(404, "User:NotFound", "No such account.") : Ok(new { email = m.Email, username = m.Username }); } });
-app.MapGet("/api/user/getfailedlogonattempts", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "username")); return Ok(new { failedLogonAttempts = m?.FailedLogons ?? 0, isLocked = m?.Locked ?? false }); } });
-app.MapGet("/api/user/accountconfirmation", (HttpRequest r) => Ok(new { confirmed = true, firstName = Q(r, "FirstName"), lastName = Q(r, "LastName") }));
+Web("/api/custom/Unlockuser", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "mobileNumber")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No such account." }); m.Locked = false; m.FailedLogons = 0; return GoOk(new { IsSuccess = true, Message = "Account unlocked." }); } });
+object Registered(Member m) => new { IsRegistered = m != null, Message = m == null ? "" : "An account already uses this.", AgentName = m?.Username };
+Web("/api/users/emailvalidation", (HttpRequest r) => { lock (st.Gate) return GoOk(Registered(ByContact(Q(r, "Email")))); });
+Web("/api/users/mobilenumbervalidation", (HttpRequest r) => { lock (st.Gate) return GoOk(Registered(ByContact(Q(r, "PhoneNumber")))); });
+Web("/api/users/FindUser", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "username")); return m == null ? GoOk("") : GoOk(new { FirstName = m.First, LastName = m.Last, LastPersonKey = m.PersonKey, PhoneNumber = m.Phone, EmailId = m.Email, Email = m.Email, UserName = m.Username }); } });
+Web("/api/user/getfailedlogonattempts", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "username")); return GoOk(new { IsSuccess = m != null && !m.Locked, Message = m == null ? "No such account." : m.Locked ? "The account is locked." : m.FailedLogons.ToString(), failedLogonAttempts = m?.FailedLogons ?? 0 }); } });
+Web("/api/user/accountconfirmation", (HttpRequest r) => { lock (st.Gate) { var m = st.Members.Values.FirstOrDefault(x => x.PersonKey == Q(r, "LastPersonKey")); bool ok = m != null && string.Equals(m.First, Q(r, "FirstName"), StringComparison.OrdinalIgnoreCase) && string.Equals(m.Last, Q(r, "LastName"), StringComparison.OrdinalIgnoreCase); return GoOk(new { IsSuccess = ok, Message = ok ? "Account confirmed." : "The details do not match the account." }); } });
 app.MapMethods("/G8Common/ChangeAgentStatus", new[] { "GET", "POST" }, (HttpRequest r) =>
 {
-    lock (st.Gate) { var m = ByContact(Q(r, "AgentName")); if (m == null) return Err(404, "User:NotFound", "No such account."); m.Disabled = Q(r, "Disable") == "true"; return Ok(new { status = m.Disabled ? "Disabled" : "Active" }); }
+    lock (st.Gate) { var m = ByContact(Q(r, "AgentName")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No such account." }); m.Disabled = Q(r, "Disable") == "true"; return GoOk(new { IsSuccess = true, Message = m.Disabled ? "Disabled" : "Active", status = m.Disabled ? "Disabled" : "Active" }); }
 });
-app.MapGet("/G8Common/GetAgentStatus", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "AgentName")); return m == null ? Err(404, "User:NotFound", "No such account.") : Ok(new { status = m.Disabled ? "Disabled" : "Active" }); } });
-app.MapGet("/api/user/passengerslist", (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(m.Passengers) : NotMember());
-app.MapMethods("/api/user/addorupdatepassenger", new[] { "GET", "POST" }, (HttpRequest r) =>
+app.MapMethods("/G8Common/GetAgentStatus", new[] { "GET", "POST" }, (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "AgentName")); return GoOk(new { IsSuccess = m != null, Message = m == null ? "No such account." : m.Disabled ? "Disabled" : "Active", status = m == null ? null : m.Disabled ? "Disabled" : "Active" }); } });
+object GoPassenger(Member m, JsonObject x) => new
 {
-    var m = st.MemberOf(r); if (m == null) return NotMember();
+    Title = x.S("Title"), FirstName = x.S("FirstName"), LastName = x.S("LastName"), MiddleName = x.S("MiddleName"), Gender = x.S("Gender"), DateOfBirth = DateTime.TryParse(x.S("DateOfBirth"), out var d) ? d.ToString("yyyy-MM-ddT00:00:00") : "0001-01-01T00:00:00",
+    Nationality = x.S("Nationality"), IsWheelChairRequired = x.S("IsWheelChairRequired")?.ToLowerInvariant() == "true", PersonId = 0, PersonKey = m.PersonKey, PassengerId = long.Parse(x.S("PassengerId"))
+};
+Web("/api/user/passengerslist", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) return GoOk(m.Passengers.Select(x => GoPassenger(m, x)).ToList()); });
+Web("/api/user/addorupdatepassenger", (HttpRequest r) =>
+{
+    var m = MemberByKey(r); if (m == null) return GoFail("No such member.");
     lock (st.Gate)
     {
         var o = new JsonObject(); foreach (var kv in r.Query) o[kv.Key] = kv.Value.ToString();
+        if (string.IsNullOrWhiteSpace(o.S("FirstName")) || string.IsNullOrWhiteSpace(o.S("LastName"))) return GoOk(new { IsSuccess = false, Message = "A first and last name are needed." });
         var id = o.S("PassengerId");
-        var old = m.Passengers.FirstOrDefault(x => id != null && x.S("PassengerId") == id && id != "0");
-        if (old != null) m.Passengers.Remove(old); else o["PassengerId"] = (m.Passengers.Count + 1).ToString();
-        m.Passengers.Add(o); return Ok(o);
+        var old = m.Passengers.FirstOrDefault(x => id != null && x.S("PassengerId") == id);
+        if (old != null) m.Passengers.Remove(old); else o["PassengerId"] = (m.Passengers.Select(x => long.Parse(x.S("PassengerId"))).DefaultIfEmpty(0).Max() + 1).ToString();
+        m.Passengers.Add(o); return GoOk(new { IsSuccess = true, Message = old != null ? "Passenger updated." : "Passenger added." });
     }
 });
-app.MapMethods("/api/user/deletepassenger", new[] { "GET", "POST" }, (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); lock (st.Gate) return m.Passengers.RemoveAll(x => x.S("PassengerId") == Q(r, "PassengerId")) > 0 ? Ok(null) : Err(404, "Passenger:NotFound", "No such passenger."); });
-app.MapGet("/api/user/setseatpreference", (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); lock (st.Gate) { m.SeatLocation = Q(r, "seatlocation"); m.SeatPreference = Q(r, "seatpreference"); } return Ok(new { seatLocation = m.SeatLocation, seatPreference = m.SeatPreference }); });
-app.MapGet("/api/user/getseatpreference", (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(new { seatLocation = m.SeatLocation, seatPreference = m.SeatPreference }) : NotMember());
+Web("/api/user/deletepassenger", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) { bool ok = m.Passengers.RemoveAll(x => x.S("PassengerId") == Q(r, "PassengerId")) > 0; return GoOk(new { IsSuccess = ok, Message = ok ? "Passenger removed." : "No such passenger." }); } });
+Web("/api/user/setseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) { m.SeatLocation = Q(r, "seatlocation"); m.SeatPreference = Q(r, "seatpreference"); } return GoOk(new { IsSuccess = true, Message = "Seat preference saved." }); });
+Web("/api/user/getseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); return GoOk(m.SeatLocation == null ? new object[0] : new object[] { new { SeatLocation = m.SeatLocation, SeatPreference = m.SeatPreference, LastPersonKey = m.PersonKey } }); });
+
+// ---------------------------------------------------------------- the airline web API (offers, preferences, recent searches, promotions, logs, OTP flows, UPI/pay-later, wallet passes)
+// Its answers carry the web API's envelope {data, responseType, isSuccess, error}; the method does not matter to it.
+
+IResult GoOk(object data) => Results.Json(new { data, responseType = "Success", isSuccess = true, error = (object)null }, J.Web);
+IResult GoFail(string message) => Results.Json(new { data = (object)null, responseType = "Error", isSuccess = false, error = message, message }, J.Web);
+Member MemberByKey(HttpRequest r) { lock (st.Gate) return st.MemberOf(r) ?? st.Members.Values.FirstOrDefault(m => m.PersonKey == (Q(r, "PersonKey") ?? Q(r, "personKey"))); }
+Booking BookingByRl(string rl) { lock (st.Gate) return rl != null && st.Bookings.TryGetValue(rl, out var b) ? b : null; }
+var logs = new List<JsonNode>();
+async Task<IResult> Log(HttpRequest r, string kind)
+{
+    var body = await Body(r);
+    lock (st.Gate) logs.Add(new JsonObject { ["kind"] = kind, ["at"] = DateTime.UtcNow.ToString("s"), ["query"] = r.QueryString.Value, ["body"] = body });
+    return GoOk(new { IsSuccess = true, Message = kind + " saved", id = logs.Count });
+}
+
+// Promotions from the data file: a code is allowed when listed, for the currency asked.
+JsonNode Promo(string code) => st.Data["promotions"]?.AsArray().FirstOrDefault(p => string.Equals(p.S("code"), code?.Trim(), StringComparison.OrdinalIgnoreCase));
+Web("/api/v1/Booking/Promotion/IsPromoCodeAllowed", (HttpRequest r) => GoOk(Promo(Q(r, "promocode")) is { } p && (p["currencies"] == null || p["currencies"].AsArray().Any(c => (string)c == Q(r, "currencyCode")))));
+Web("/api/v1/Booking/Promotion/IsApplyPromoAllowed", (HttpRequest r) => GoOk(Promo(Q(r, "promocode")) != null));
+Web("/api/v1/Booking/Promotion/ExitPromoAllowed", (HttpRequest r) => GoOk(Cart(r)?.PromoCode is { } c && Promo(c) != null));
+Web("/api/v1/Booking/Promotion/ApplyPromoAllowed", (HttpRequest r) => GoOk(Cart(r)?.PromoCode is { } c && Promo(c) != null));
+Web("/api/v1/Booking/Promotion/TrackPromoCode", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) logs.Add(new JsonObject { ["kind"] = "promo", ["body"] = body }); return GoOk("TP" + logs.Count); });
+Web("/api/v1/Booking/Promotion/IsPromoCodePaymentAllowed", (HttpRequest r) =>
+{
+    var promo = Promo(Cart(r)?.PromoCode);
+    var bins = promo?["cardBins"]?.AsArray().Select(x => (string)x).ToList();
+    bool ok = bins == null || bins.Count == 0 || bins.Any(bin => Q(r, "accountNumber")?.StartsWith(bin) == true);
+    return GoOk(new { IsSuccess = ok, Message = ok ? "" : "This promotion needs a card of the promoting bank." });
+});
+Web("/api/v1/Booking/Promotion/IsCardRestrictedPromoCode", (HttpRequest r) => { var promo = Promo(Q(r, "PromoCode")); bool restricted = promo?["cardBins"]?.AsArray().Count > 0; return GoOk(new { IsSuccess = restricted, Message = restricted ? "Pay with a card of the promoting bank to keep this promotion." : "" }); });
+Web("/api/v1/Booking/Promotion/GetAllowedPaymentTypes", () => GoOk(st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (string)m)).ToList()));
+Web("/G8Common/ValidateEmployee", async (HttpRequest r) =>
+{
+    var body = await Body(r);
+    var emp = st.Data["employees"]?.AsArray().FirstOrDefault(e => e.S("number") == body.S("EmployeeNo"));
+    return Results.Json(new { ValidateEmployeeResult = new { IsSuccess = emp != null, Promocode = emp?.S("promoCode"), Message = emp == null ? "Not an employee number." : "" } }, J.Web);
+});
+Web("/G8Common/SaveEmployeePromoInfo", (HttpRequest r) => Log(r, "employeePromo"));
+
+// Offers, meals, preferences, recent searches.
+Web("/api/custom/GetMelnoRiaOffers", () => GoOk(new { isSuccess = true, message = "", content = "", imgurl = "", offersdata = (st.Data["promotions"]?.AsArray() ?? new JsonArray()).Select(p => new { title = p.S("title"), description = p.S("title"), promoCode = p.S("code"), imageUrl = "" }).ToList() }));
+Web("/api/custom/SSR", () => Results.Json(new { Data = st.Data["ssrs"].AsArray().Where(x => x.S("group") == "MEAL").Select(x => new { ssrCode = x.S("code"), name = x.S("name"), description = x.S("name"), amount = (decimal)(double)x["amount"] }).ToList(), isSuccess = true }, J.Web));
+object Preferences(Member m) { var prefs = m?.Preferences.Select(x => x.DeepClone()).ToList() ?? new(); var d = new { loginPersonID = 0, preference = prefs }; return new { loginPersonID = 0, preference = prefs, data = d, responseType = "Success", isSuccess = true }; }
+Web("/api/custom/GetPreferences", (HttpRequest r) => { var m = MemberByKey(r); return m == null ? GoFail("No such member.") : GoOk(((dynamic)Preferences(m)).data); });
+Web("/api/custom/SavePreferences1", (HttpRequest r) =>
+{
+    var m = MemberByKey(r); if (m == null) return GoFail("No such member.");
+    lock (st.Gate)
+    {
+        var ssr = Q(r, "PreferedSSR");
+        m.Preferences.RemoveAll(x => x.S("preferenceTypeId") == Q(r, "PreferenceTypeId") && x.S("preferredSSR") == ssr);
+        m.Preferences.Add(new JsonObject { ["personId"] = 0, ["preferenceTypeId"] = Q(r, "PreferenceTypeId"), ["preferredSSR"] = ssr, ["preferredSSRFullName"] = st.Ssr(ssr)?.S("name") ?? ssr, ["quantity"] = int.TryParse(Q(r, "Quantity"), out var q) ? q : 1 });
+        return GoOk(Preferences(m));
+    }
+});
+Web("/api/custom/DeletePreference1", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) { m.Preferences.RemoveAll(x => x.S("preferenceTypeId") == Q(r, "PreferenceTypeId") && x.S("preferredSSR") == Q(r, "PreferredSSR")); return GoOk(Preferences(m)); } });
+Web("/G8Common/SaveGoStarRecentSearches", async (HttpRequest r) => { var body = await Body(r) as JsonObject ?? new JsonObject(); var m = MemberByKey(r) ?? ByContact(body.S("MobileNumber") ?? body.S("EmailId")); if (m == null) return GoFail("No such member."); lock (st.Gate) { body["id"] = m.RecentSearches.Count + 1; m.RecentSearches.Insert(0, body); } return GoOk(true); });
+Web("/G8Common/GetGoStarRecentSearches", (HttpRequest r) => { var m = MemberByKey(r) ?? ByContact(Q(r, "MobileNumber")) ?? ByContact(Q(r, "EmailId")); lock (st.Gate) return Results.Json(m?.RecentSearches.Take(5).Select(x => x.DeepClone()).ToList() ?? new List<JsonNode>(), J.Web); });
+Web("/G8Common/DeleteGoStarRecentSearch", async (HttpRequest r) => { var body = await Body(r); var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) m.RecentSearches.RemoveAll(x => body == null || x.S("id") == body.S("id")); return GoOk(true); });
+
+// Logs the app sends the airline (experience, check-in, bookings, health declarations): kept in memory.
+foreach (var (path, kind) in new[] { ("/G8Common/SaveExperienceLogs", "experience"), ("/G8Common/SaveInterNationalSimLogs", "sim"), ("/G8Common/SaveCheckinPassenger", "checkinPassenger"), ("/G8Common/UpdateCheckinDetails", "checkinUpdate"),
+    ("/G8Common/SaveCheckinException", "checkinException"), ("/G8Common/SaveAutoCheckInPassengerDetails", "autoCheckin"), ("/G8Common/SaveBookingToLocalDB", "booking"), ("/G8Common/SaveCovidTestDetails", "health") })
+    Web(path, (HttpRequest r) => Log(r, kind));
+Web("/G8Common/SaveCheckinDetails", async (HttpRequest r) => { await Log(r, "checkin"); lock (st.Gate) return Results.Text(logs.Count.ToString()); });
+Web("/G8Common/GetCheckinPassengerCount", async (HttpRequest r) => { var body = await Body(r); var b = BookingByRl(body.S("PNR") ?? body.S("RecordLocator") ?? Q(r, "PNR")); lock (st.Gate) return Results.Json(new { isSuccess = true, count = b?.CheckedIn.Count ?? 0, data = b?.CheckedIn.Count ?? 0 }, J.Web); });
+
+// Mails: itinerary and boarding passes go to the console (the stand-in has no mail server).
+Web("/G8Common/SendItinenary", (HttpRequest r) => { var b = BookingByRl(Q(r, "recordlocator")); if (b == null) return GoFail("No such booking."); Console.WriteLine($"[mail] itinerary {b.RecordLocator} to {Q(r, "Email")}"); return GoOk(true); });
+foreach (var path in new[] { "/api/v2/operation/SendEmailBordingPassUsingPNR", "/api/v2/operation/SendEmailBordingPassUsingPNRForMulticity" })
+    Web(path, async (HttpRequest r) =>
+    {
+        var body = await Body(r); var b = BookingByRl(body.S("RecordLocator") ?? body.S("PNR") ?? body.S("recordLocator"));
+        if (b == null || b.CheckedIn.Count == 0) return GoFail("No checked-in passenger on this booking.");
+        Console.WriteLine($"[mail] boarding passes {b.RecordLocator} to {body.S("EmailAddress") ?? body.S("Email") ?? b.Contacts.GetValueOrDefault("P").S("emailAddress")}");
+        return GoOk(true);
+    });
+Web("/api/v1/booking/comment/Addcomment", (HttpRequest r) => { var b = BookingByRl(Q(r, "RecordLocator")); if (b == null) return GoFail("No such booking."); lock (st.Gate) b.Comments.Add(new JsonObject { ["text"] = $"{Q(r, "TransactionFlow")} from {Q(r, "IpAddress")}", ["type"] = 0, ["createdDate"] = DateTime.UtcNow.ToString("s") }); return GoOk(true); });
+
+// Wallet pass of a boarding pass: the signed bar code is the boarding pass's own.
+IResult Wallet(string rl, string journeyKey, string name)
+{
+    lock (st.Gate)
+    {
+        var b = BookingByRl(rl); var j = b?.Journeys.FirstOrDefault(x => x.Flight.Key == journeyKey) ?? b?.Journeys.FirstOrDefault();
+        var p = b?.Passengers.FirstOrDefault(x => string.Equals((x.First + " " + x.Last).Trim(), name?.Trim(), StringComparison.OrdinalIgnoreCase) || string.Equals(x.Last, name?.Split(' ').Last(), StringComparison.OrdinalIgnoreCase));
+        if (j == null || p == null || !b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey)) return GoFail("No boarding pass for this passenger.");
+        dynamic bp = Shapes.BoardingPass(st, b, j, p);
+        string bar = bp.passenger.barCode.data;
+        return Results.Json(new { data = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(bar)), SignedBarcodeData = bar, isSuccess = true }, J.Web);
+    }
+}
+Web("/api/v1/boardingpass", (HttpRequest r) => Wallet(Q(r, "recordlocator"), Q(r, "journeykey"), Q(r, "passengername")));
+Web("/api/v1/boardingpass1", async (HttpRequest r) => { var body = await Body(r); return Wallet(body.S("recordLocator") ?? body.S("RecordLocator"), body.S("journeyKey") ?? body.S("JourneyKey"), body.S("passengerName") ?? body.S("PassengerName")); });
+
+// Fare rules of fare keys, bundles.
+app.MapPost("/api/nsk/{ver}/fareRules/details", async (HttpRequest r) =>
+{
+    var body = await Body(r);
+    var keys = (body.G("FareKeys") ?? body.G("fareKeys") ?? body).Items().Select(k => k.S("FareSellKey") ?? k.S("fareKey") ?? (k is JsonValue ? k.GetValue<string>() : null)).Where(k => k != null).ToList();
+    return Ok(keys.Select(k => { var (f, pc) = Shapes.ParseFareKey(k); var cls = st.ProductClass(pc ?? "EC"); return new { FareSellKey = k, Content = f == null ? "" : $"{cls.S("name")} fare {f.Origin}-{f.Destination}: change fee {(pc == "EC" ? "INR 2500" : "none")}, cancellation fee {(pc == "BU" ? "none" : "INR 3500")}." }; }).ToList());
+});
+app.MapPost("/api/nsk/{ver}/booking/bundle/availability", (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    lock (st.Gate) return Ok(new { bundleOffers = b.Journeys.Select(j => new { journeyKey = j.Flight.Key, bundles = st.Data["productClasses"].AsArray().Where(p => p.S("code") != j.ProductClass).Select(p => new { bundleCode = p.S("code"), name = p.S("name"), price = b.Passengers.Sum(x => st.Convert(st.FareAmount(j.Flight, p.S("code"), x.Type) - st.FareAmount(j.Flight, j.ProductClass, x.Type), b.Currency)) }) }) });
+});
+app.MapPost("/api/nsk/{ver}/booking/journeys/{key}/bundles", async (HttpRequest r, string key) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var body = await Body(r); var code = body.S("bundleCode") ?? body.S("BundleCode");
+    lock (st.Gate) { var j = b.Journeys.FirstOrDefault(x => x.Flight.Key == key); if (j == null || st.Data["productClasses"].AsArray().All(p => p.S("code") != code)) return Err(400, "nsk:Bundle:Invalid", "No such journey or bundle."); j.ProductClass = code; j.FareKey = Shapes.FareKey(j.Flight, code); }
+    return BookingOk(b);
+});
+
+// UPI, pay-later and manual authorisation: the gateway stand-in never collects; a payment stays pending unless a test set its status.
+string GatewayStatusOf(string key) { lock (st.Gate) return key != null && st.GatewayStatus.TryGetValue(key, out var s) ? s : "Pending"; }
+Web("/G8Common/ValidateVPA", (HttpRequest r) => { var vpa = Q(r, "UserVpa") ?? ""; var ok = Regex.IsMatch(vpa, @"^[\w.\-]{2,}@[A-Za-z]{2,}$"); return GoOk(new { isVPAValid = ok, status = ok ? "SUCCESS" : "FAILURE", payerAccountName = ok ? vpa.Split('@')[0] : null }); });
+Web("/G8Common/UPIPaymentInitiate", (HttpRequest r) => { var key = Q(r, "paymentKey") ?? State.NewKey(12); return Results.Json(new { isSuccess = true, data = new { transactionId = key, status = "pending" } }, J.Web); });
+Web("/G8Common/UPIPaymentStatus", (HttpRequest r) => { var st2 = GatewayStatusOf(Q(r, "TransactionId")); return Results.Json(new { status = st2 is "Approved" or "Received" ? "success" : st2 == "Declined" ? "failure" : "pending", mihpayid = Q(r, "TransactionId") }, J.Web); });
+Web("/G8Common/PaymentStatusUPIFinal", (HttpRequest r) => { var st2 = GatewayStatusOf(Q(r, "TransactionIdFinal")); return GoOk(new { status = st2 is "Approved" or "Received" ? "success" : "pending" }); });
+Web("/G8Common/GetLazyPayEligibility", (HttpRequest r) => Results.Json(new { txnEligibility = false, reason = "Pay later is not offered by the stand-in gateway.", eligibilityResponseId = (string)null }, J.Web));
+Web("/G8Common/LazyPayPaymentInitiate", () => Results.Json(new { txnRefNo = State.NewKey(10), otp = (string)null, status = "pending" }, J.Web));
+Web("/G8Common/LazyPayResendOTP", (HttpRequest r) => Results.Json(new { txnRefNo = Q(r, "TransacgtionID"), status = "pending" }, J.Web));
+Web("/G8Common/MakePayment", () => Results.Json(new { merchantOrderId = (string)null, status = "FAIL", message = "Pay later is not offered by the stand-in gateway." }, J.Web));
+Web("/G8Common/FinishPayment", () => GoOk(false));
+foreach (var path in new[] { "/G8Common/ManuallyAuthorizeWithValidation", "/G8Common/ManuallyDeclineWithValidation" })
+    Web(path, async (HttpRequest r) =>
+    {
+        var body = await Body(r); var key = body.S("PaymentKey") ?? body.S("paymentKey") ?? body.S("TransactionId");
+        var status = GatewayStatusOf(key);
+        if (path.Contains("Decline")) lock (st.Gate) foreach (var p in st.Bookings.Values.Concat(st.Sessions.Values.Select(s => s.Booking)).Where(b => b != null).SelectMany(b => b.Payments).Where(p => p.Key == key && p.Status == "Pending")) p.Status = "Declined";
+        return GoOk(new { isSuccess = status is "Approved" or "Received", status });
+    });
+
+// Booking credit (credit shell) and contact update: one-time codes to the booking's contact.
+string ContactPhone(Booking b) => b?.Contacts.GetValueOrDefault("P")?.G("phoneNumbers")?.Items().FirstOrDefault().S("number");
+string ContactEmail(Booking b) => b?.Contacts.GetValueOrDefault("P").S("emailAddress");
+IResult BookingOtp(string rl, string to, Func<Booking, string> expected)
+{
+    var b = BookingByRl(rl);
+    if (b == null) return Results.Json(new { isSuccess = false, status = false, message = "No such booking." }, J.Web);
+    var want = expected(b);
+    if (to != null && want != null && !want.EndsWith(to.Trim()) && !to.Trim().EndsWith(want)) return Results.Json(new { isSuccess = false, status = false, message = "This is not the booking's contact." }, J.Web);
+    SendOtp(rl.ToUpperInvariant(), "booking");
+    return Results.Json(new { isSuccess = true, status = true, message = "Code sent." }, J.Web);
+}
+IResult BookingOtpCheck(string rl, string otp) { var ok = rl != null && TakeOtp(rl.ToUpperInvariant(), otp); return Results.Json(new { isSuccess = ok, status = ok, message = ok ? "" : "The code is not right." }, J.Web); }
+Web("/G8Common/RetrieveBookingByRecordLocator", (HttpRequest r) => { var b = BookingByRl(Q(r, "RecordLocator")); return b == null ? Results.Json(new { isSuccess = false, message = "No such booking." }, J.Web) : Results.Json(new { isSuccess = true, email = ContactEmail(b), mobileNumber = ContactPhone(b), recordLocator = b.RecordLocator }, J.Web); });
+Web("/G8Common/CreditShellOtpEmail", (HttpRequest r) => BookingOtp(Q(r, "RecordLocator"), Q(r, "emailId"), ContactEmail));
+Web("/G8Common/CreditShellOtp", (HttpRequest r) => BookingOtp(Q(r, "RecordLocator"), Q(r, "MobileNumber"), ContactPhone));
+Web("/G8Common/ValidateCreditShellOTP", (HttpRequest r) => BookingOtpCheck(Q(r, "RecordLocator"), Q(r, "OTP")));
+Web("/G8Common/UpdateContactOtp", (HttpRequest r) => BookingOtp(Q(r, "RecordLocator"), null, ContactPhone));
+Web("/G8Common/SendUpdateContactOTPEmail", (HttpRequest r) => BookingOtp(Q(r, "RecordLocator"), null, ContactEmail));
+Web("/G8Common/ValidateContactUpdateOTP", (HttpRequest r) => BookingOtpCheck(Q(r, "RecordLocator"), Q(r, "OTP")));
+var contactChanges = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+Web("/G8Common/GetContactUpdateCount", (HttpRequest r) => { lock (st.Gate) return Results.Json(new { isSuccess = true, count = contactChanges.GetValueOrDefault(Q(r, "RecordLocator") ?? "") }, J.Web); });
+Web("/G8Common/UpdateContactChangeCount", (HttpRequest r) => { lock (st.Gate) { var rl = Q(r, "Recordlocator") ?? ""; contactChanges[rl] = contactChanges.GetValueOrDefault(rl) + 1; return Results.Json(new { isSuccess = true, count = contactChanges[rl] }, J.Web); } });
+
+// Passenger addresses the airline asks for on some routes.
+Web("/G8Common/AddPassengerAddress", async (HttpRequest r) =>
+{
+    var body = await Body(r); var b = BookingByRl(body.S("RecordLocator") ?? body.S("PNR")) ?? Cart(r);
+    var p = b?.Passengers.FirstOrDefault(x => x.Key == (body.S("PassengerKey") ?? body.S("passengerKey")));
+    if (p == null) return Results.Json(new { isSuccess = false, message = "No such passenger." }, J.Web);
+    lock (st.Gate) { var a = (JsonObject)body.DeepClone(); a["passengerAddressKey"] = State.NewKey(8); p.Addresses.Add(a); }
+    return Results.Json(new { isSuccess = true, message = "" }, J.Web);
+});
+app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/addresses/{akey}", new[] { "PUT", "PATCH" }, async (HttpRequest r, string key, string akey) =>
+{
+    var b = Cart(r); var p = b?.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return NoBooking();
+    var body = await Body(r) as JsonObject ?? new JsonObject();
+    lock (st.Gate) { var a = p.Addresses.FirstOrDefault(x => x.S("passengerAddressKey") == akey); if (a == null) return Err(404, "nsk:Address:NotFound", "No such address."); foreach (var kv in body.ToList()) a[kv.Key] = kv.Value?.DeepClone(); }
+    return BookingOk(b);
+});
+app.MapGet("/api/nsk/{ver}/booking/passengers/{key}/infant/documents", (HttpRequest r, string key) => Cart(r)?.Passengers.FirstOrDefault(x => x.Key == key) is { } p ? Ok(p.Infant?["travelDocuments"] ?? new JsonArray()) : NoBooking());
+app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/infant/documents/{dkey}", new[] { "PUT", "PATCH" }, async (HttpRequest r, string key, string dkey) =>
+{
+    var b = Cart(r); var p = b?.Passengers.FirstOrDefault(x => x.Key == key); if (p?.Infant == null) return NoBooking();
+    var body = await Body(r) as JsonObject ?? new JsonObject();
+    lock (st.Gate) { var d = p.Infant["travelDocuments"]?.AsArray().FirstOrDefault(x => x.S("passengerTravelDocumentKey") == dkey); if (d == null) return Err(404, "nsk:Document:NotFound", "No such document."); foreach (var kv in body.ToList()) d[kv.Key] = kv.Value?.DeepClone(); }
+    return BookingOk(b);
+});
 
 // ---------------------------------------------------------------- fallback: log what is not served yet
 

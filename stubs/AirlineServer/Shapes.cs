@@ -65,8 +65,8 @@ public static class Shapes
 
     public static object Fare(State st, Flight f, string pc, IEnumerable<string> paxTypes, string currency) => new
     {
-        isGoverning = true, downgradeAvailable = false, carrierCode = f.Carrier, fareKey = FareKey(f, pc), classOfService = pc[..1], classType = "", fareApplicationType = "Route",
-        fareClassOfService = pc[..1], fareBasisCode = pc + "SAVE", fareSequence = 1, inboundOutBound = "", fareStatus = "Default", isAllotmentMarketFare = false,
+        isGoverning = true, downgradeAvailable = false, carrierCode = f.Carrier, fareKey = FareKey(f, pc), classOfService = pc[..1], classType = "", fareApplicationType = 0,
+        fareClassOfService = pc[..1], fareBasisCode = pc + "SAVE", fareSequence = 1, inboundOutBound = "", fareStatus = 0, isAllotmentMarketFare = false,
         originalClassOfService = pc[..1], ruleNumber = "", productClass = pc, ruleTariff = "", travelClassCode = pc == "BU" ? "J" : "Y",
         passengerFares = paxTypes.Distinct().Select(t => PassengerFare(st, f, pc, t, currency)).ToArray()
     };
@@ -87,7 +87,7 @@ public static class Shapes
                 var checkedIn = b.CheckedIn.Contains(k);
                 paxSeg[p.Key] = J.Node(new
                 {
-                    passengerKey = p.Key, liftStatus = checkedIn ? "CheckedIn" : "Default", boardingSequence = checkedIn ? (b.Passengers.IndexOf(p) + 1).ToString() : "",
+                    passengerKey = p.Key, liftStatus = checkedIn ? 1 : 0, boardingSequence = checkedIn ? (b.Passengers.IndexOf(p) + 1).ToString() : "",
                     hasInfant = p.Infant != null, verifiedTravelDocs = "", timeChanged = false,
                     seats = seat == null ? new object[0] : new object[] { new { compartmentDesignator = "Y", penalty = 0, unitDesignator = seat, unitKey = f.LegKey + "~" + seat, passengerKey = p.Key, arrivalStation = f.Destination, departureStation = f.Origin, seatInformation = new { deck = 1, seatSet = 1, propertyList = new { } } } },
                     ssrs = b.Ssrs.Where(x => x.PaxKey == p.Key && x.SegmentKey == f.SegmentKey).Select(x => new { ssrKey = x.Key, ssrCode = x.Code, passengerKey = p.Key, count = 1, ssrNumber = 0, note = "", isConfirmed = true, isConfirmingUnheld = false, ssrDetail = st.Ssr(x.Code)?.S("name"), market = Designator(f) }).ToArray(),
@@ -100,14 +100,14 @@ public static class Shapes
                 ["isStandby"] = false, ["isConfirming"] = false, ["isBlocked"] = false, ["isHosted"] = true, ["isChangeOfGauge"] = false, ["isSeatmapViewable"] = true,
                 ["designator"] = J.Node(Designator(f)), ["segmentKey"] = f.SegmentKey, ["identifier"] = J.Node(Identifier(f)),
                 ["fares"] = new JsonArray(J.Node(Fare(st, f, j.ProductClass, paxTypes, cur))),
-                ["passengerSegment"] = paxSeg, ["channelType"] = "Web", ["cabinOfService"] = j.ProductClass == "BU" ? "C" : "Y", ["externalIdentifier"] = null,
-                ["priorityCode"] = "", ["changeReasonCode"] = 0, ["segmentType"] = "Normal", ["salesDate"] = D(b.Created), ["international"] = st.International(f.Origin, f.Destination),
+                ["passengerSegment"] = paxSeg, ["channelType"] = 2, ["cabinOfService"] = j.ProductClass == "BU" ? "C" : "Y", ["externalIdentifier"] = null,
+                ["priorityCode"] = "", ["changeReasonCode"] = 0, ["segmentType"] = 0, ["salesDate"] = D(b.Created), ["international"] = st.International(f.Origin, f.Destination),
                 ["flightReference"] = $"{f.Departure:yyyyMMdd} {f.Carrier}{f.Number} {f.Origin}{f.Destination}",
                 ["legs"] = new JsonArray(J.Node(Leg(st, f)))
             };
             journeys.Add(new JsonObject
             {
-                ["flightType"] = "NonStop", ["stops"] = 0, ["designator"] = J.Node(Designator(f)), ["journeyKey"] = f.Key, ["notForGeneralUser"] = false,
+                ["flightType"] = 1, ["stops"] = 0, ["designator"] = J.Node(Designator(f)), ["journeyKey"] = f.Key, ["notForGeneralUser"] = false,
                 ["move"] = J.Node(new { maxMoveBackDays = 0, maxMoveOutDays = 0 }), ["segments"] = new JsonArray(segment)
             });
         }
@@ -119,7 +119,7 @@ public static class Shapes
             {
                 passengerKey = p.Key, passengerAlternateKey = p.Key, customerNumber = "", passengerTypeCode = p.Type, discountCode = "",
                 name = new { first = p.First, last = p.Last, middle = p.Middle, title = p.Title, suffix = "" },
-                info = new { nationality = p.Nationality, residentCountry = p.Residence, gender = p.Gender, dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), familyNumber = 0 },
+                info = new { nationality = p.Nationality, residentCountry = p.Residence, gender = GenderCode(p.Gender), dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), familyNumber = 0 },
                 fees = b.Ssrs.Where(x => x.PaxKey == p.Key).Select(x => new { feeKey = x.Key, code = x.Code, ssrCode = x.Code, flightReference = x.SegmentKey, isConfirmed = true, type = "SsrFee", serviceCharges = new[] { ServiceCharge("ServiceCharge", x.Code, st.Convert(x.Amount, cur), cur) } }).ToArray(),
                 travelDocuments = p.Documents, addresses = p.Addresses, bags = new object[0], emdCoupons = new object[0], program = (object)null,
                 infant = p.Infant
@@ -127,7 +127,7 @@ public static class Shapes
         }
 
         var (total, fareTotal, taxTotal, seatTotal, ssrTotal, infantTotal) = Totals(st, b);
-        var paid = b.Payments.Where(x => x.Status == "Approved").Sum(x => x.Amount);
+        var paid = b.Payments.Where(x => x.Status is "Approved" or "Received").Sum(x => x.Amount);
         var authorized = b.Payments.Where(x => x.Status is "Approved" or "Pending").Sum(x => x.Amount);
         var paxBreakdown = new JsonObject();
         foreach (var p in b.Passengers)
@@ -143,8 +143,8 @@ public static class Shapes
             ["locators"] = J.Node(new { numericRecordLocator = "", parentRecordLocator = "", recordLocators = new object[0] }),
             ["info"] = J.Node(new
             {
-                status = b.Status, paidStatus = paid >= total && total > 0 ? "PaidInFull" : "UnderPaid", priceStatus = "Valid", profileStatus = "Default",
-                bookedDate = D(b.Created), createdDate = D(b.Created), expirationDate = (string)null, modifiedDate = D(DateTime.UtcNow), owningCarrierCode = st.Carrier, channelType = "Web"
+                status = b.Status switch { "Hold" => 1, "Confirmed" => 2, "Closed" => 3, _ => 0 }, paidStatus = paid >= total && total > 0 ? 1 : 0, priceStatus = 2, profileStatus = 0,
+                bookedDate = D(b.Created), createdDate = D(b.Created), expirationDate = (string)null, modifiedDate = D(DateTime.UtcNow), owningCarrierCode = st.Carrier, channelType = 2, changeAllowed = true
             }),
             ["sales"] = J.Node(new { created = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier } }),
             ["typeOfSale"] = J.Node(new { promotionCode = b.PromoCode, fareTypes = new[] { "R" } }),
@@ -174,12 +174,17 @@ public static class Shapes
         };
     }
 
+    /// <summary>A payment on a booking; the gateway's redirect and method ride in its fields, as the payment page reads them.</summary>
     public static JsonNode Payment(Payment x) => J.Node(new
     {
-        paymentKey = x.Key, code = x.Method, approvalDate = x.Status == "Approved" ? D(x.Created) : null, details = new { accountNumber = x.Fields.S("AccountNumber") is string a && a.Length > 4 ? "XXXX" + a[^4..] : "", fields = new { } },
-        amounts = new { amount = x.Amount, currencyCode = x.Currency, collected = x.Status == "Approved" ? x.Amount : 0, collectedCurrencyCode = x.Currency },
-        authorizationCode = x.Status == "Approved" ? "A" + x.Key[..4] : "", authorizationStatus = x.Status, status = x.Status, type = "ExternalAccount", transferred = false, channelType = "Web", createdDate = D(x.Created), isDeposit = false, deposit = false
+        paymentKey = x.Key, code = x.Method, createdDate = D(x.Created), approvalDate = x.Status is "Approved" or "Received" ? D(x.Created) : null, status = x.Status, authorizationStatus = x.Status,
+        details = new { accountNumber = Mask(x.Fields.S("ACCTNO") ?? x.Fields.S("AccountNumber")), fields = new Dictionary<string, string> { ["MISATRO$REDIRECTURL"] = x.RedirectUrl, ["MISATRO$HTTPMETHOD"] = "GET", ["MISATRO$ACTIONTYPE"] = x.Method, ["TRANSACTIONID"] = x.Key } },
+        amounts = new { amount = x.Amount, currencyCode = x.Currency, collected = x.Status is "Approved" or "Received" ? x.Amount : 0, collectedCurrencyCode = x.Currency, quoted = x.Amount, quotedCurrencyCode = x.Currency },
+        authorizationCode = x.Status is "Approved" or "Received" ? "A" + x.Key[..4] : "", type = 0, transferred = false, channelType = 2, isDeposit = false, deposit = false
     });
+
+    static string Mask(string a) => a != null && a.Length > 4 ? "XXXX" + a[^4..] : "";
+    public static int GenderCode(string g) => g?.Trim().ToUpperInvariant() switch { "1" or "M" or "MALE" => 1, "2" or "F" or "FEMALE" => 2, _ => 0 };
 
     public static (decimal total, decimal fare, decimal tax, decimal seats, decimal ssrs, decimal infants) Totals(State st, Booking b)
     {
@@ -191,6 +196,9 @@ public static class Shapes
                 var amount = st.FareAmount(j.Flight, j.ProductClass, p.Type);
                 fare += st.Convert(amount, cur); tax += st.Convert(st.Tax(amount, j.Flight), cur);
             }
+        var promo = st.Data["promotions"]?.AsArray().FirstOrDefault(x => string.Equals(x.S("code"), b.PromoCode, StringComparison.OrdinalIgnoreCase));
+        decimal discount = promo == null ? 0 : Math.Round(fare * (decimal)(double)promo["percent"] / 100);
+        fare -= discount;
         decimal seats = b.Seats.Sum(kv => { var d = kv.Value; int row = int.Parse(new string(d.Where(char.IsDigit).ToArray())); return st.Convert(st.SeatPrice(row, d.Last()), cur); });
         decimal ssrs = b.Ssrs.Sum(x => st.Convert(x.Amount, cur));
         var infantFee = (decimal)(double)st.Data["fees"].AsArray().First(f => f.S("code") == "INFT")["amount"];

@@ -24,7 +24,7 @@ public static class J
     }
     public static int I(this JsonNode n, string name, int d = 0) => int.TryParse(n.S(name), out var i) ? i : d;
     public static JsonNode Node(object o) => JsonSerializer.SerializeToNode(o, Web);
-    public static readonly JsonSerializerOptions Web = new(JsonSerializerDefaults.Web);
+    public static readonly JsonSerializerOptions Web = new(JsonSerializerDefaults.Web) { PropertyNamingPolicy = null };
     public static IEnumerable<JsonNode> Items(this JsonNode n) => n is JsonArray a ? a : n is JsonObject o ? o.Select(kv => kv.Value) : Enumerable.Empty<JsonNode>();
 }
 
@@ -56,7 +56,7 @@ public class Pax
 }
 
 public class SsrItem { public string Key, PaxKey, SegmentKey, Code; public decimal Amount; }
-public class Payment { public string Key, Method, Currency, Status, Gateway; public decimal Amount; public DateTime Created; public JsonNode Fields; }
+public class Payment { public string Key, Method, Currency, Status, Gateway, RedirectUrl; public decimal Amount; public DateTime Created; public JsonNode Fields; }
 public class BookedJourney { public Flight Flight; public string ProductClass; public string FareKey; }
 
 public class Booking
