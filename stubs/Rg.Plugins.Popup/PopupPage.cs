@@ -39,5 +39,10 @@ namespace Rg.Plugins.Popup.Pages
         public bool SendBackgroundClick() => OnBackgroundClicked();
 
         protected virtual bool OnBackgroundClicked() => CloseWhenBackgroundIsClicked;
+
+        /// <summary>
+        /// Back on a popup is the popup's own: unless it handles it, whoever shows the popup closes it.
+        /// </summary>
+        protected override bool OnBackButtonPressed() => false;
     }
 }
