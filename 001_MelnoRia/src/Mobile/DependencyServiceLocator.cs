@@ -182,6 +182,7 @@ namespace MelnoRia.Mobile
             DependencyService.Register<IResourceServiceHelper, GoResourceServiceHelper>();
             DependencyService.Register<IPassengerServiceHelper, GoPassengerServiceHelper>();
             DependencyService.Register<IPastTripsViewModel, PastTripsViewModel>();
+            DependencyService.Register<IPastTripsDetailsViewModel, PastTripsDetailsViewModel>();
             // This later mapping replaces the RecentSearchesViewModel mapping made above for the
             // same contract.
             DependencyService.Register<IRecentSearchesViewModel, GoRecentSearchViewModel>();

@@ -116,6 +116,7 @@ namespace MelnoRia.Mobile
             DependencyService.Register<IGOFareRulesComponent, FareRulesComponent>();
             DependencyService.Register<IMyProfilePage, MyProfilePage>();
             DependencyService.Register<IPastTripsPage, PastTripsPage>();
+            DependencyService.Register<IPaxBagComponent, PaxBagComponent>();
             DependencyService.Register<IFutureTripsPage, FutureTripsPage>();
             DependencyService.Register<IVerifyOTPUserUnlock, VerifyOTPUserUnlock>();
             DependencyService.Register<IPassengerListPage, PassengerListPage>();
