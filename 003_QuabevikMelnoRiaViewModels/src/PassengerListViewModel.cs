@@ -3,7 +3,7 @@ using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Services;
-using Quabevik.MelnoRia.Services.Services.GoResourceService;
+using static Quabevik.MelnoRia.Services.Services.GoResourceService;
 using Quabevik.MelnoRia.Services.Services.GoTravelService;
 using System;
 using System.Collections.Generic;

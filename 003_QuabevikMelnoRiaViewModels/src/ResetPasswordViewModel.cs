@@ -3,7 +3,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Quabevik.MelnoRia.Services.Interfaces;
-using Quabevik.MelnoRia.Services.Services.GoResourceService;
+using static Quabevik.MelnoRia.Services.Services.GoResourceService;
 using Quabevik.MelnoRia.Views;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Plugin.Toasts;

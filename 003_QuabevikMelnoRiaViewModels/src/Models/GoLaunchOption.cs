@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 
 namespace Quabevik.MelnoRia.ViewModels.Models
 {

@@ -10,7 +10,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using Xamarin.Forms;
     using System.Threading.Tasks;
     using global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
-    using global::MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+    using static global::MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 
     using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
     using global::MelnoRia.Services.DllCode.MobileAbstractions.Utilities;

@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
@@ -176,8 +175,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public ICommand ProceedToAddExperienceCommand { get; set; }
         public ICommand ProceedToAddPreCovid { get; set; }
         public ICommand ProceedToUpdateContact { get; set; }
-        public ICommand NavigateHomeCommand => Commands.NavigateHomeCommand;
-        public ICommand OpenURLCommand => Commands.OpenURLCommand;
 
         #endregion
 

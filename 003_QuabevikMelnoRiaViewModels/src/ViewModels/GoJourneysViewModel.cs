@@ -28,7 +28,6 @@ using Rg.Plugins.Popup.Services;
 using Quabevik.MelnoRia.AssetProvider;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 using MelnoRia.Services.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 

@@ -28,7 +28,7 @@ using Quabevik.MelnoRia.Services.Services;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Localization;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using Point = MelnoRia.Services.DllCode.MobileServices.Models.Point;
 using MelnoRia.Services.DllCode.BusinessLogicHandlersLibrary;
 using Quabevik.MelnoRia.Services.Services.ApiMangers;

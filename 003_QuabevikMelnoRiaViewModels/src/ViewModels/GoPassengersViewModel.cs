@@ -26,7 +26,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Quabevik.MelnoRia.ViewModels.Interfaces;
 using Quabevik.MelnoRia.Services.Services;
-using Quabevik.MelnoRia.Services.Services.GoResourceService;
+using static Quabevik.MelnoRia.Services.Services.GoResourceService;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Quabevik.MelnoRia.ViewModels.Managers;

@@ -13,7 +13,7 @@ using System.Text.RegularExpressions;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Quabevik.MelnoRia.Services.Interfaces;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
-using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Person;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.User;

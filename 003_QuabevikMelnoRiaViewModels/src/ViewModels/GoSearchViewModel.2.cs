@@ -3,7 +3,7 @@ using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions;

@@ -7,7 +7,6 @@ using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.MobileServices;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Component;
-using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Fare;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Lookups;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Markets;

@@ -10,7 +10,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.MobileViewModels.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Validators;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;

@@ -18,7 +18,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Interfaces;
-using Quabevik.MelnoRia.Services.Services.GoResourceService;
+using static Quabevik.MelnoRia.Services.Services.GoResourceService;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Views.Pages;
 using Xamarin.Forms;

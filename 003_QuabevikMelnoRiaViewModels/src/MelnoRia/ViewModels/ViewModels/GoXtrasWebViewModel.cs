@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Views.Interfaces.ViewModels;
 using MelnoRia.Views.Interfaces.Views;

@@ -1,6 +1,6 @@
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
