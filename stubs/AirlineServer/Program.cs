@@ -96,7 +96,7 @@ object Resource(string name, string code)
             return d["titles"].AsArray().Select(p => new { titleKey = (string)p[0], code = (string)p[0], description = (string)p[1], name = (string)p[1], gender = (string)p[2], weightCategory = (string)p[2], inActive = false });
         case "suffixes": return new object[0];
         case "fees":
-            return d["fees"].AsArray().Concat(d["ssrs"].AsArray()).Select(f => new { feeCode = f.S("code"), code = f.S("code"), name = f.S("name"), description = f.S("name"), displayCode = f.S("code"), type = f["group"] != null ? "SsrFee" : "ServiceFee", inActive = false });
+            return d["fees"].AsArray().Concat(d["ssrs"].AsArray()).Select(f => { var t = f.S("type") ?? (f["group"] != null ? "SsrFee" : "ServiceFee"); return new { feeCode = f.S("code"), code = f.S("code"), name = f.S("name"), description = f.S("name"), displayCode = f.S("code"), feeType = t, type = t, inActive = false }; });
         case "ssrgroups":
             return d["ssrs"].AsArray().GroupBy(x => x.S("group")).Select(g => new { ssrGroupCode = g.Key, code = g.Key, name = g.Key, ssrCodes = g.Select(x => x.S("code")).ToArray(), inActive = false });
         case "ssrs":
@@ -158,6 +158,7 @@ string SettingsXml(string path)
         "MelnoRiaBaggageSettings" => "<Ssrs>" + string.Concat(st.Data["ssrs"].AsArray().Where(x => x.S("group") == "BAGGAGE").Select(x => el("SsrCode", x.S("code")))) + "</Ssrs><InternationalSsrs>"
             + string.Concat(st.Data["ssrs"].AsArray().Where(x => x.S("group") == "BAGGAGE").Select(x => el("SsrCode", x.S("code")))) + "</InternationalSsrs>" + el("Enabled", "true"),
         "MelnoRiaSectorsCFEESettings" => "<Sectors></Sectors>",
+        "MelnoRiaCabinUpgradeSettings" => "<UpgradeClassOfServices>" + el("ClassOfService", "B") + "</UpgradeClassOfServices>" + el("Enabled", "true"),
         _ => ""
     };
     return $"<{name} xmlns=\"{Xns}\">{inner}</{name}>";
@@ -358,7 +359,7 @@ app.MapPost("/api/nsk/{ver}/trip/sell", async (HttpRequest r) =>
         if (b.Passengers.Count == 0)
             foreach (var (type, count) in PaxTypes(body).Where(t => t.type != "INFT"))
                 for (int i = 0; i < count; i++) b.Passengers.Add(new Pax { Key = "P" + b.Passengers.Count + State.NewKey(4), Type = type });
-        foreach (var (type, count) in PaxTypes(body).Where(t => t.type == "INFT"))
+        foreach (var (type, count) in PaxTypes(body).Where(t => t.type == "INFT").Append(("INFT", body.I("infantCount"))))
             foreach (var p in b.Passengers.Where(p => p.Type == "ADT" && p.Infant == null).Take(count)) p.Infant = new JsonObject { ["name"] = new JsonObject() };
         return Ok(Shapes.Booking(st, b), 201);
     }
@@ -407,7 +408,7 @@ app.MapGet("/api/nsk/{ver}/booking/status", (HttpRequest r) => Cart(r) is { } b 
 void ApplyPassenger(Pax p, JsonNode n)
 {
     if (n == null) return;
-    var name = n.G("name");
+    var name = n.G("name")?.G("name") ?? n.G("name") ?? n;
     p.First = name.S("first") ?? name.S("firstName") ?? p.First; p.Last = name.S("last") ?? name.S("lastName") ?? p.Last;
     p.Middle = name.S("middle") ?? p.Middle; p.Title = name.S("title") ?? p.Title;
     var info = n.G("info") ?? n.G("details");
@@ -454,6 +455,18 @@ app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/infant", new[] { "POST",
 });
 app.MapDelete("/api/nsk/{ver}/booking/passengers/{key}/infant", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p != null) p.Infant = null; } return BookingOk(b); });
 app.MapGet("/api/nsk/{ver}/booking/passengers/{key}/seats", (HttpRequest r, string key) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["journeys"].AsArray().SelectMany(j => j["segments"].AsArray()).SelectMany(sg => sg["passengerSegment"][key]?["seats"]?.AsArray() ?? new JsonArray()).Select(x => x.DeepClone()).ToList()) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/passengers/{key}/documents", (HttpRequest r, string key) => Cart(r)?.Passengers.FirstOrDefault(x => x.Key == key) is { } p ? Ok(p.Documents) : NoBooking());
+app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/documents/{dkey}", new[] { "PUT", "PATCH", "DELETE" }, async (HttpRequest r, string key, string dkey) =>
+{
+    var b = Cart(r); var p = b?.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return NoBooking();
+    var body = r.Method == "DELETE" ? null : await Body(r) as JsonObject;
+    lock (st.Gate)
+    {
+        var d = p.Documents.FirstOrDefault(x => x.S("passengerTravelDocumentKey") == dkey); if (d == null) return Err(404, "nsk:Document:NotFound", "No such document.");
+        if (body == null) p.Documents.Remove(d); else foreach (var kv in body.ToList()) d[kv.Key] = kv.Value?.DeepClone();
+    }
+    return BookingOk(b);
+});
 app.MapGet("/api/nsk/{ver}/booking/passengers/{key}/{kind}/documents", (HttpRequest r, string key) => Cart(r)?.Passengers.FirstOrDefault(x => x.Key == key) is { } p ? Ok(p.Documents) : NoBooking());
 app.MapPost("/api/nsk/{ver}/booking/passengers/{key}/{kind}", async (HttpRequest r, string key, string kind) =>
 {
@@ -476,14 +489,25 @@ app.MapPost("/api/nsk/{ver}/booking/passengers/{key}/infant/documents", async (H
 });
 
 // Contacts: "P" is the primary contact.
-void PutContact(Booking b, string type, JsonNode n)
+// Contacts are kept in the reservation system's own shape whatever casing the app sent.
+JsonObject Contact(string type, JsonNode n, JsonObject old = null)
 {
-    var c = (n as JsonObject)?.DeepClone() as JsonObject ?? new JsonObject();
-    c["contactTypeCode"] = type;
-    b.Contacts[type] = c;
+    string v(params string[] path) => n.S(path);
+    var name = n.G("name"); var addr = n.G("address");
+    var phones = n.G("phoneNumbers")?.Items().Select(x => (JsonNode)new JsonObject { ["type"] = PhoneType(x.S("type")), ["number"] = x.S("number") }).ToArray();
+    return new JsonObject
+    {
+        ["contactTypeCode"] = type,
+        ["emailAddress"] = v("emailAddress") ?? old.S("emailAddress"), ["customerNumber"] = v("customerNumber") ?? old.S("customerNumber"), ["cultureCode"] = v("cultureCode") ?? old.S("cultureCode"),
+        ["companyName"] = v("companyName") ?? old.S("companyName"), ["sourceOrganization"] = v("sourceOrganization") ?? old.S("sourceOrganization"), ["distributionOption"] = n.P("distributionOption")?.DeepClone() ?? 0, ["notificationPreference"] = n.P("notificationPreference")?.DeepClone() ?? 0,
+        ["name"] = name == null ? old?["name"]?.DeepClone() : new JsonObject { ["first"] = name.S("first"), ["middle"] = name.S("middle"), ["last"] = name.S("last"), ["title"] = name.S("title"), ["suffix"] = name.S("suffix") },
+        ["address"] = addr == null ? old?["address"]?.DeepClone() : new JsonObject { ["lineOne"] = addr.S("lineOne"), ["lineTwo"] = addr.S("lineTwo"), ["lineThree"] = addr.S("lineThree"), ["countryCode"] = addr.S("countryCode"), ["provinceState"] = addr.S("provinceState"), ["city"] = addr.S("city"), ["postalCode"] = addr.S("postalCode") },
+        ["phoneNumbers"] = phones == null ? old?["phoneNumbers"]?.DeepClone() ?? new JsonArray() : new JsonArray(phones)
+    };
 }
+void PutContact(Booking b, string type, JsonNode n) => b.Contacts[type] = Contact(type, n);
 app.MapGet("/api/nsk/{ver}/booking/contacts", (HttpRequest r) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["contacts"]) : NoBooking());
-app.MapGet("/api/nsk/{ver}/booking/contacts/{type}", (HttpRequest r, string type) => Cart(r) is { } b ? Ok(b.Contacts.GetValueOrDefault(type.Equals("primary", StringComparison.OrdinalIgnoreCase) ? "P" : type)) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/contacts/{type}", (HttpRequest r, string type) => Cart(r) is { } b ? b.Contacts.GetValueOrDefault(type.Equals("primary", StringComparison.OrdinalIgnoreCase) ? "P" : type) is { } c ? Ok(c) : Err(404, "nsk:Contact:NotFound", "The booking has no such contact.") : NoBooking());
 app.MapPost("/api/nsk/{ver}/booking/contacts", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) PutContact(b, body.S("contactTypeCode") ?? "P", body); return BookingOk(b); });
 app.MapMethods("/api/nsk/{ver}/booking/contacts/{type}", new[] { "PUT", "PATCH", "POST" }, async (HttpRequest r, string type) =>
 {
@@ -492,8 +516,7 @@ app.MapMethods("/api/nsk/{ver}/booking/contacts/{type}", new[] { "PUT", "PATCH",
     lock (st.Gate)
     {
         type = type.Equals("primary", StringComparison.OrdinalIgnoreCase) ? "P" : type;
-        if (b.Contacts.TryGetValue(type, out var old) && r.Method != "PUT") { foreach (var kv in (body as JsonObject) ?? new JsonObject()) old[kv.Key] = kv.Value?.DeepClone(); }
-        else PutContact(b, type, body);
+        b.Contacts[type] = Contact(type, body, r.Method == "PUT" ? null : b.Contacts.GetValueOrDefault(type));
     }
     return BookingOk(b);
 });
@@ -502,19 +525,18 @@ app.MapMethods("/api/nsk/{ver}/booking/contacts/{type}", new[] { "PUT", "PATCH",
 app.MapPost("/api/nsk/{ver}/booking/ssrs/availability", (HttpRequest r) =>
 {
     var b = Cart(r); if (b == null) return NoBooking();
+    object Ssrs(BookedJourney j) => st.Data["ssrs"].AsArray().Select(x => new
+    {
+        ssrCode = x.S("code"), name = x.S("name"), ssrType = x.S("group"), limitPerPassenger = 1, available = 50, feeCode = x.S("code"), inventoryControlled = false, seatDependent = false,
+        passengersAvailability = b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, ssrCode = x.S("code"), ssrKey = x.S("code") + "|" + p.Key + "|" + j.Flight.SegmentKey, price = st.Convert((decimal)(double)x["amount"], b.Currency) })
+    }).ToList();
+    object Details(Flight f) => new { origin = f.Origin, destination = f.Destination, departureDate = f.Departure.ToString("s"), identifier = f.Number, carrierCode = f.Carrier };
     lock (st.Gate)
         return Ok(new
         {
-            segmentSsrs = b.Journeys.Select(j => new
-            {
-                segmentKey = j.Flight.SegmentKey, market = Shapes.Designator(j.Flight),
-                ssrs = st.Data["ssrs"].AsArray().Select(x => new
-                {
-                    ssrCode = x.S("code"), name = x.S("name"), ssrType = x.S("group"), limitPerPassenger = 1, available = 50,
-                    passengersAvailability = b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, ssrKey = x.S("code") + "|" + p.Key + "|" + j.Flight.SegmentKey, price = st.Convert((decimal)(double)x["amount"], b.Currency) })
-                })
-            }),
-            journeySsrs = new object[0], legSsrs = new object[0]
+            journeySsrs = b.Journeys.Select(j => new { journeyKey = j.Flight.Key, journeyDetails = Details(j.Flight), ssrs = Ssrs(j) }).ToList(),
+            segmentSsrs = b.Journeys.Select(j => new { segmentKey = j.Flight.SegmentKey, segmentDetails = Details(j.Flight), ssrs = Ssrs(j) }).ToList(),
+            legSsrs = new object[0]
         });
 });
 IResult SellSsrs(Booking b, JsonNode body)
@@ -635,6 +657,39 @@ app.MapMethods("/gateway/pay/{key}", new[] { "GET", "POST" }, (string key) =>
     }
 });
 
+// Cabin upgrade: a Saver or Flexi journey can move to Business (class B) for the fare difference; a downgrade goes back to Saver.
+app.MapGet("/api/nsk/{ver}/trip/upgrade", (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    lock (st.Gate)
+        return Ok(b.Journeys.Where(j => j.ProductClass != "BU").Select(j => new
+        {
+            segmentKey = j.Flight.SegmentKey, journeyKey = j.Flight.Key, designator = Shapes.Designator(j.Flight), identifier = Shapes.Identifier(j.Flight), classOfService = j.ProductClass[..1],
+            upgrades = new[] { new { upgradeKey = j.Flight.SegmentKey + "!BU", classOfService = "B", productClass = "BU", available = st.SeatsLeft(j.Flight, "BU"),
+                price = b.Passengers.Sum(p => st.Convert(st.FareAmount(j.Flight, "BU", p.Type) - st.FareAmount(j.Flight, j.ProductClass, p.Type), b.Currency)), currencyCode = b.Currency } }
+        }).ToList());
+});
+app.MapPost("/api/nsk/{ver}/trip/upgrade", async (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var keys = (await Body(r)).G("upgradeKeys").Items().Select(k => k.GetValue<string>()).ToList();
+    lock (st.Gate)
+        foreach (var k in keys)
+        {
+            var j = b.Journeys.FirstOrDefault(x => k.StartsWith(x.Flight.SegmentKey + "!"));
+            if (j == null || st.SeatsLeft(j.Flight, "BU") <= 0) return Err(400, "nsk:Upgrade:NotAvailable", "The upgrade is not available.");
+            j.ProductClass = "BU"; j.FareKey = Shapes.FareKey(j.Flight, "BU");
+        }
+    return BookingOk(b);
+});
+app.MapPost("/api/nsk/{ver}/trip/downgrade", async (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    var keys = (await Body(r)).G("segmentKeys").Items().Select(k => k.GetValue<string>()).ToList();
+    lock (st.Gate) foreach (var j in b.Journeys.Where(x => keys.Contains(x.Flight.SegmentKey))) { j.ProductClass = "EC"; j.FareKey = Shapes.FareKey(j.Flight, "EC"); }
+    return BookingOk(b);
+});
+
 // Promotion.
 app.MapPost("/api/nsk/{ver}/booking/promotion", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) b.PromoCode = body.S("promotionCode"); return BookingOk(b); });
 app.MapDelete("/api/nsk/{ver}/booking/promotion", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.PromoCode = null; return BookingOk(b); });
@@ -677,6 +732,8 @@ IResult Retrieve(HttpRequest r, bool intoSession)
     lock (st.Gate)
     {
         var b = Find(rl, last, email);
+        var origin = Q(r, "origin");
+        if (b != null && !string.IsNullOrEmpty(origin) && !b.Journeys.Any(j => j.Flight.Origin.Equals(origin, StringComparison.OrdinalIgnoreCase))) b = null;
         var m = st.MemberOf(r);
         if (b == null && m != null && rl != null && st.Bookings.TryGetValue(rl, out var own) && own.Owner == m.Username) b = own;
         if (b == null) return Err(404, "nsk:Booking:NotFound", "No booking matches the record locator and name or email.");
@@ -685,11 +742,11 @@ IResult Retrieve(HttpRequest r, bool intoSession)
     }
 }
 app.MapGet("/api/nsk/{ver}/booking/retrieve", (HttpRequest r) => Retrieve(r, true));
-app.MapGet("/api/nsk/{ver}/booking/retrieve/byRecordLocator/{rl}", (HttpRequest r, string rl) =>
+app.MapGet("/api/nsk/{ver}/booking/retrieve/{**path}", (HttpRequest r, string path) =>
 {
     lock (st.Gate)
     {
-        var s = st.SessionOf(r); var m = st.MemberOf(r);
+        var s = st.SessionOf(r); var m = st.MemberOf(r); var rl = path.Split('/').Last();
         if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking != b) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
         s.Booking = b; return Ok(Shapes.Booking(st, b));
     }
@@ -714,7 +771,7 @@ object CheckInStatus(Booking b, BookedJourney j)
             passengerKey = p.Key, isValid = why == null && b.Status == "Confirmed", checkedIn = b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey),
             documentRequirements = new { isValid = true, missingDocuments = new object[0] }, addressRequirements = new { isValid = true }, restrictions = new object[0], missingSsrs = new object[0]
         }),
-        governmentProgramRequirements = new { }
+        governmentProgramRequirements = new { }, restrictions = why == null ? new string[0] : new[] { why }
     };
 }
 BookedJourney JourneyOf(Booking b, string key) => b?.Journeys.FirstOrDefault(j => j.Flight.Key == key || j.Flight.SegmentKey == key || key.StartsWith(j.Flight.Key));

@@ -41,7 +41,8 @@ public static class Shapes
         };
     }
 
-    public static object ServiceCharge(string type, string code, decimal amount, string currency, string detail = "")
+    /// <summary>A charge; the fare itself has no code (type 0 FarePrice), taxes and fees carry theirs (1 Tax, 6 SsrFee, 9 SeatFee, 3 ServiceFee).</summary>
+    public static object ServiceCharge(int type, string code, decimal amount, string currency, string detail = null)
         => new { amount, code, detail, type, collectType = 0, currencyCode = currency, foreignCurrencyCode = currency, foreignAmount = amount, ticketCode = code };
 
     /// <summary>The fare of one journey for one passenger type, with its tax, in the booking's currency.</summary>
@@ -51,8 +52,8 @@ public static class Shapes
         var tax = paxType == "INFT" ? 0 : st.Convert(st.Tax(st.FareAmount(f, pc, paxType), f), currency);
         return new
         {
-            passengerType = paxType, discountCode = "", fareDiscountCode = "",
-            serviceCharges = new[] { ServiceCharge("FarePrice", "", fare, currency), ServiceCharge("Tax", "YQ", tax, currency, "Taxes and fees") }
+            passengerType = paxType, discountCode = "", fareDiscountCode = "", currencyCode = currency,
+            serviceCharges = new[] { ServiceCharge(0, null, fare, currency), ServiceCharge(1, "YQ", tax, currency, "Taxes and fees") }
         };
     }
 
@@ -120,7 +121,7 @@ public static class Shapes
                 passengerKey = p.Key, passengerAlternateKey = p.Key, customerNumber = "", passengerTypeCode = p.Type, discountCode = "",
                 name = new { first = p.First, last = p.Last, middle = p.Middle, title = p.Title, suffix = "" },
                 info = new { nationality = p.Nationality, residentCountry = p.Residence, gender = GenderCode(p.Gender), dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), familyNumber = 0 },
-                fees = b.Ssrs.Where(x => x.PaxKey == p.Key).Select(x => new { feeKey = x.Key, code = x.Code, ssrCode = x.Code, flightReference = x.SegmentKey, isConfirmed = true, type = "SsrFee", serviceCharges = new[] { ServiceCharge("ServiceCharge", x.Code, st.Convert(x.Amount, cur), cur) } }).ToArray(),
+                fees = b.Ssrs.Where(x => x.PaxKey == p.Key).Select(x => new { feeKey = x.Key, code = x.Code, ssrCode = x.Code, flightReference = x.SegmentKey, isConfirmed = true, type = "SsrFee", serviceCharges = new[] { ServiceCharge(6, x.Code, st.Convert(x.Amount, cur), cur) } }).ToArray(),
                 travelDocuments = p.Documents, addresses = p.Addresses, bags = new object[0], emdCoupons = new object[0], program = (object)null,
                 infant = p.Infant
             });
@@ -216,10 +217,11 @@ public static class Shapes
             {
                 var des = row + col.ToString();
                 bool taken = st.SeatTaken(f.SegmentKey, des, b);
+                bool mine = b != null && b.Seats.Any(kv => kv.Key.EndsWith("|" + f.SegmentKey) && kv.Value == des);
                 units[f.LegKey + "~" + des] = J.Node(new
                 {
-                    unitKey = f.LegKey + "~" + des, unitDesignator = des, assignable = !taken, availability = taken ? "Occupied" : "Open", allowedPssTypes = new[] { "ADT", "CHD" },
-                    compartmentDesignator = row <= 2 ? "C" : "Y", type = "NormalSeat", x = State.Columns.IndexOf(col) * 10, y = row * 10, width = 10, height = 10, zone = row <= 10 ? 1 : 2,
+                    unitKey = f.LegKey + "~" + des, unitDesignator = des, assignable = !taken, availability = taken ? 1 : mine ? 4 : 5, allowedPssTypes = new[] { "ADT", "CHD" },
+                    compartmentDesignator = row <= 2 ? "C" : "Y", type = 1, x = State.Columns.IndexOf(col) * 10, y = row * 10, width = 10, height = 10, zone = row <= 10 ? 1 : 2,
                     group = row <= 5 || row is 12 or 13 ? 1 : 2, price = st.Convert(st.SeatPrice(row, col), cur), travelClassCode = row <= 2 ? "J" : "Y",
                     properties = new[] { new { code = col is 'A' or 'F' ? "WINDOW" : col is 'C' or 'D' ? "AISLE" : "CENTER", value = "True" } }.Concat(row is 12 or 13 ? new[] { new { code = "EXITROW", value = "True" } } : new object[0].Select(_ => new { code = "", value = "" })).ToArray()
                 });
@@ -232,7 +234,8 @@ public static class Shapes
                 availableUnits = units.Count(u => (bool)u.Value["assignable"]), seatmapReference = f.LegKey,
                 decks = new Dictionary<string, object> { ["1"] = new { number = 1, compartments = new Dictionary<string, object> { ["Y"] = new { availableUnits = units.Count, designator = "Y", length = 300, width = 60, sequence = 1, orientation = "North", units = units.Select(u => u.Value).ToArray() } } } }
             },
-            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { serviceCharges = new[] { ServiceCharge("ServiceCharge", "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
+            ssrLookup = new { },
+            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { serviceCharges = new[] { ServiceCharge(9, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
         };
     }
 
