@@ -110,7 +110,7 @@ object Resource(string name, string code)
         case "macs":
             return d["macs"].AsArray().Select(m => new { macCode = m.S("code"), code = m.S("code"), macStations = m["stations"].AsArray().Select(s => (string)s).ToList() });
         case "paymentmethods":
-            return d["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => new { paymentMethodCode = (string)m, code = (string)m, name = g.S("name"), paymentMethodType = g.S("code") == "CC" || g.S("code") == "DC" ? "ExternalAccount" : "PrePaid", allowed = true }));
+            return PaymentMethods();
         case "domains":
             return new
             {
@@ -225,7 +225,7 @@ Web("/api/v1/Payment/{gateways}", (string gateways) =>
     return Ok(st.Data["paymentGateways"].AsArray().Select(g => new
     {
         code = g.S("code"), name = g.S("name"), allowed = true, supportedCurrencies = new[] { "ANY" }, UPITimeOut = 300,
-        paymentTypes = g["methods"].AsArray().Select(m => new { code = (string)m, allowedPayments = new[] { (string)m } }).ToArray(),
+        paymentTypes = g["methods"].AsArray().Select(m => new { code = (string)m[0], name = (string)m[1], allowedPayments = new[] { (string)m[0] } }).ToArray(),
         currency = cur
     }));
 });
@@ -600,17 +600,16 @@ app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Ca
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
 app.MapGet("/api/nsk/{ver}/booking/payments", (HttpRequest r) => Cart(r) is { } b ? Ok(b.Payments.Select(Shapes.Payment)) : NoBooking());
-app.MapGet("/api/nsk/{ver}/booking/payments/available", (HttpRequest r) =>
-{
-    var b = Cart(r); if (b == null) return NoBooking();
-    return Ok(new { paymentMethods = st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => new { paymentMethodCode = (string)m, name = g.S("name"), paymentMethodType = "ExternalAccount", allowedCurrencies = new[] { b.Currency }, paymentFields = new object[0] })) });
-});
+app.MapGet("/api/nsk/{ver}/booking/payments/available", (HttpRequest r) => Cart(r) is { } b ? Ok(PaymentMethods()) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/refunds", (HttpRequest r) => Cart(r) is { } b ? Ok(new { refundsAllowed = false, paymentMethods = new object[0] }) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/{method}/dcc", (HttpRequest r, string method) => Cart(r) is { } b ? Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered for " + method + ".") : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/fees/{feeCode}", (HttpRequest r, string feeCode) =>
 {
+    var b = Cart(r); if (b == null) return NoBooking();
     var f = st.Data["fees"].AsArray().FirstOrDefault(x => x.S("code").Equals(feeCode, StringComparison.OrdinalIgnoreCase));
-    return f == null ? Err(404, "nsk:Fee:NotFound", "No such fee.") : Ok(new { feeCode, amount = st.Convert((decimal)(double)f["amount"], Cart(r)?.Currency ?? "INR"), currencyCode = Cart(r)?.Currency ?? "INR" });
+    if (f == null) return Err(404, "nsk:Fee:NotFound", "No such fee.");
+    var amount = st.Convert((decimal)(double)f["amount"], b.Currency);
+    return Ok(new { feeAmount = amount, passengerFees = new[] { new { key = "FEE" + feeCode.ToUpperInvariant(), code = feeCode.ToUpperInvariant(), type = 4, serviceCharges = new[] { Shapes.ServiceCharge(4, feeCode.ToUpperInvariant(), amount, b.Currency) } } } });
 });
 app.MapGet("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
 app.MapPost("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
@@ -629,6 +628,20 @@ IResult AddPayment(HttpRequest r, Booking b, JsonNode body, string gateway)
 app.MapPost("/api/nsk/{ver}/booking/payments", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(r, b, body, "nsk"); });
 app.MapPost("/api/nsk/{ver}/booking/payments/{**kind}", async (HttpRequest r, string kind) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(r, b, body, kind); });
 app.MapDelete("/api/nsk/{ver}/booking/payments/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.Payments.RemoveAll(p => p.Key == key && p.Status != "Approved"); return BookingOk(b); });
+
+/// Payment methods keyed by code, all external accounts (type 1) whose page the gateway stand-in serves.
+Dictionary<string, object> PaymentMethods()
+{
+    object Field(string code, string name, int min, int max, string type) => new { paymentMethodFieldCode = code, name, valueMinLength = min, valueMaxLength = max, valueType = type, requiredType = 1, persistData = false };
+    return st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (g, code: (string)m[0], name: (string)m[1])))
+        .ToDictionary(x => x.code, x => (object)new
+        {
+            paymentMethodCode = x.code, name = x.name, allowed = true, inActive = false, paymentMethodType = 1, feeCode = "CONV", maxInstallments = 1, allowZeroAmount = false, dccType = 0, paymentRefundType = 0, refundCurrencyControl = 0, restrictionHours = 0,
+            paymentMethodFields = x.g.S("code") == "PAYU"
+                ? new Dictionary<string, object> { ["ACCTNO"] = Field("ACCTNO", "Card number", 13, 19, "Numeric"), ["EXPDAT"] = Field("EXPDAT", "Expiry", 4, 7, "Date"), ["CC::VerificationCode"] = Field("CC::VerificationCode", "CVV", 3, 4, "Numeric"), ["CC::AccountHolderName"] = Field("CC::AccountHolderName", "Name on card", 1, 64, "Text") }
+                : new Dictionary<string, object>()
+        });
+}
 
 // Test-only: a test sets what the gateway says about a payment (by payment key or record locator): Approved, Declined or Pending.
 app.MapPost("/test/gateway/{key}", (string key, HttpRequest r) =>
@@ -1157,7 +1170,7 @@ Web("/api/v1/Booking/Promotion/IsPromoCodePaymentAllowed", (HttpRequest r) =>
     return GoOk(new { IsSuccess = ok, Message = ok ? "" : "This promotion needs a card of the promoting bank." });
 });
 Web("/api/v1/Booking/Promotion/IsCardRestrictedPromoCode", (HttpRequest r) => { var promo = Promo(Q(r, "PromoCode")); bool restricted = promo?["cardBins"]?.AsArray().Count > 0; return GoOk(new { IsSuccess = restricted, Message = restricted ? "Pay with a card of the promoting bank to keep this promotion." : "" }); });
-Web("/api/v1/Booking/Promotion/GetAllowedPaymentTypes", () => GoOk(st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (string)m)).ToList()));
+Web("/api/v1/Booking/Promotion/GetAllowedPaymentTypes", () => GoOk(st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (string)m[0])).ToList()));
 Web("/G8Common/ValidateEmployee", async (HttpRequest r) =>
 {
     var body = await Body(r);
