@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views
 {
-    [XamlFilePath("Pages/ChangePasswordPage.xaml")]
     public partial class ChangePasswordPage : BaseContentPage, IChangePasswordPage
     {
         /// <summary>

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views
 {
-    [XamlFilePath("Pages/ConfirmWithOTPPage.xaml")]
     public partial class ConfirmWithOTPPage : BaseContentPage, IConfirmWithOTPPage, IPaymentPages, IPaymentPage
     {
         /// <summary>

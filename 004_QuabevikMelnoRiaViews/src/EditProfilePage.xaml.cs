@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views
 {
-    [XamlFilePath("Pages/EditProfilePage.xaml")]
     public partial class EditProfilePage : BaseContentPage, IEditProfilePage
     {
         private IEditProfileViewModel _vm;

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views
 {
-    [XamlFilePath("Pages/FutureTripsPage.xaml")]
     public partial class FutureTripsPage : BaseContentPage, IFutureTripsPage
     {
         private IFutureTripsViewModel _vm;

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views
 {
-    [XamlFilePath("Pages/MyOffersPage.xaml")]
     public partial class MyOffersPage : BaseContentPage, IMyOffersPage
     {
         private IMyOffersViewModel vm;

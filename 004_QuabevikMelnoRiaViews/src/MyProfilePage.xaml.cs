@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views
 {
-    [XamlFilePath("Pages/MyProfilePage.xaml")]
     public partial class MyProfilePage : BaseContentPage, IMyProfilePage
     {
         private IMyProfileViewModel vm;

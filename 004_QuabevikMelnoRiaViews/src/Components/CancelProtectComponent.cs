@@ -1,6 +1,7 @@
 using System;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.ViewAbstractions;
+using Quabevik.MelnoRia.Resources.Resx;
 
 namespace Quabevik.MelnoRia.Views.Components
 {

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Components
 {
-    [XamlFilePath("Components/ConvenienceFeeComponent.xaml")]
     public partial class ConvenienceFeeComponent : ContentView, Interfaces.Components.IGoConvenienceFeeComponent
     {
         public ConvenienceFeeComponent()

@@ -8,7 +8,6 @@ using System;
 
 namespace Quabevik.MelnoRia.Views.Components
 {
-    [XamlFilePath("Components/CreditCardComponent.xaml")]
     public partial class CreditCardComponent : ContentView
     {
         public CreditCardComponent()

@@ -8,7 +8,6 @@ using System.CodeDom.Compiler;
 
 namespace Quabevik.MelnoRia.Views.Components
 {
-    [XamlFilePath("Components/CreditCardExpirationComponent.xaml")]
     public partial class CreditCardExpirationComponent : ContentView, ICreditCardExpirationComponent
     {
         public CreditCardExpirationComponent()
@@ -52,7 +51,7 @@ namespace Quabevik.MelnoRia.Views.Components
 
         public void SetYearsListBinding(string _bindingPropertyName)
         {
-            SetBinding(YearsListProperty, _bindingPropertyName);
+            this.SetBinding(YearsListProperty, _bindingPropertyName);
         }
 
     }

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Components
 {
-    [XamlFilePath("Components/DiscountPassengerComponent.xaml")]
     public partial class DiscountPassengerComponent : ContentView
     {
         public DiscountPassengerComponent()

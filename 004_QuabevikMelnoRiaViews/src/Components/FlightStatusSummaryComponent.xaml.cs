@@ -27,6 +27,12 @@ namespace Quabevik.MelnoRia.Views.Components
        
         public static readonly BindableProperty LegsProperty =
             BindableProperty.Create("Legs", typeof(List<IGoLegViewModel>), typeof(FlightStatusSummaryComponent),null, BindingMode.TwoWay);
+
+        public List<IGoLegViewModel> Legs
+        {
+            get { return (List<IGoLegViewModel>)GetValue(LegsProperty); }
+            set { SetValue(LegsProperty, value); }
+        }
         /// <summary>
         /// Bindings must target the name "ViewFlightStatus", not the field name. The callback runs
         /// only when the value changes, so until a different value is set, the link keeps the
@@ -49,6 +55,17 @@ namespace Quabevik.MelnoRia.Views.Components
         }
 
         object IFlightStatusSummaryComponent.BindingContext { get => this.BindingContext; set => this.BindingContext = value; }
+
+        public void IsDurationAndJourneyTypeVisible(bool state)
+        {
+            DurationTypeGrid.IsVisible = state;
+        }
+
+        public void IsJourneyTypeVisible(bool state)
+        {
+            JourneyTypeLabel.IsVisible = state;
+            SplitterLabel.IsVisible = state;
+        }
 
         private async void ViewFlightStatusClicked(object sender, EventArgs e)
         {

@@ -56,7 +56,7 @@ namespace Quabevik.MelnoRia.Views.Components
         /// </summary>
         public void SetYearsListBinding(string v)
         {
-            SetBinding(GoCreditCardExpirationComponent.YearsListProperty, v);
+            this.SetBinding(GoCreditCardExpirationComponent.YearsListProperty, v);
         }
     }
 }

@@ -274,12 +274,12 @@ namespace Quabevik.MelnoRia.Views.Components
         /// </summary>
         public void SetSelectedBag(string v)
         {
-            SetBinding(PaxBagComponent.SelectedBagProperty, v);
+            this.SetBinding(PaxBagComponent.SelectedBagProperty, v);
         }
 
         public void SetDeselectedBag(string v)
         {
-            SetBinding(PaxBagComponent.DeselectedBagProperty, v);
+            this.SetBinding(PaxBagComponent.DeselectedBagProperty, v);
         }
     }
 }

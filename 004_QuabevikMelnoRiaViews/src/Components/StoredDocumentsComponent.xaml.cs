@@ -66,7 +66,7 @@ namespace Quabevik.MelnoRia.Views.Components
 
         public async void OnDeleteDocument(object sender, EventArgs e)
         {
-            bool documentDeleted = await _bc.DeleteDocument();
+            _bc.DeleteDocument();
         }
     }
 }

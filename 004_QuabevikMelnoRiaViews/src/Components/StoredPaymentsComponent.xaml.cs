@@ -52,7 +52,7 @@ namespace Quabevik.MelnoRia.Views.Components
 
         public async void OnDeleteDocument(object sender, EventArgs e)
         {
-            bool cardDeleted = await vm.DeleteCard();
+            vm.DeletePayment();
 
         }
     }

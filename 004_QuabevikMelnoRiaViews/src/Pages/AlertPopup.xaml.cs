@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using Quabevik.MelnoRia.Services.Helpers;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;

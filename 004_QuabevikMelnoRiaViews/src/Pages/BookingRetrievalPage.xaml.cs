@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/BookingRetrievalPage.xaml")]
     public partial class BookingRetrievalPage : BaseContentPage, IBookingRetrievalPage
     {
         private IBookingRetrievalViewModel _vm;

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/ExitRowMessagePage.xaml")]
     public partial class ExitRowMessagePage : ContentPage, IExitRowMessagePage
     {
         public ExitRowMessagePage() {

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/FareRulesPage.xaml")]
     public partial class FareRulesPage : BaseContentPage, IFareRulesPage
     {
         /// <summary>

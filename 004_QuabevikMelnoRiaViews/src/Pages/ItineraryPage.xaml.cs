@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/ItineraryPage.xaml")]
     public partial class ItineraryPage : global::MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPage, global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IItineraryPage
     {
         /// <summary>

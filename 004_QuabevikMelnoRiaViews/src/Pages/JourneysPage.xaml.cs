@@ -11,7 +11,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/JourneysPage.xaml")]
     public partial class JourneysPage : BaseContentPage, IJourneysPage
     {
         private string _journeyListFlag;

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/LehPopUpPage.xaml")]
     public partial class LehPopUpPage : PopupPage
     {
         /// <summary>

@@ -15,7 +15,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/LoginPage.xaml")]
     public partial class LoginPage : BaseContentPage, ILoginPage
     {
         IGoLoginViewModel _vm;

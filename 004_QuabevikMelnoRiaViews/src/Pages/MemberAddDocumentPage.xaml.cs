@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/MemberAddDocumentPage.xaml")]
     public partial class MemberAddDocumentPage : BaseContentPage, IAddMemberProfileDocumentPage
     {
         IAddMemberProfileDocumentViewModel _vm;

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace  Quabevik.MelnoRia.Views.Pages {
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Pages/OptionsPage.xaml")]
     public partial class OptionsPage : 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPage, 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IOptionsPage {

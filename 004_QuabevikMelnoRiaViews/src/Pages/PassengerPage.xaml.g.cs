@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace  Quabevik.MelnoRia.Views.Pages {
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Pages/PassengerPage.xaml")]
     public partial class PassengerPage : 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPage, 
             global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views.IPassengerPage {

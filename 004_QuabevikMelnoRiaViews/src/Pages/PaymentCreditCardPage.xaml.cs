@@ -65,6 +65,14 @@ namespace Quabevik.MelnoRia.Views.Pages
             RadioGroup.OptionsContainer.Padding = new Thickness(0);
         }
 
+        public void SubscribeToNavigationEvents()
+        {
+        }
+
+        public void UnsubscribeToNavigationEvents()
+        {
+        }
+
         /// <summary>
         /// Runs on every appearance, including return from another page, so polling happens only
         /// while the view model asks for it.

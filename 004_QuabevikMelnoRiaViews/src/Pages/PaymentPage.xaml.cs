@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/PaymentPage.xaml")]
     public partial class PaymentPage : BaseContentPage, IPaymentPage
     {
         IPaymentViewModel _vm;

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    [XamlFilePath("Pages/WeaponsCarriagePage.xaml")]
     public partial class WeaponsCarriagePage : BaseContentPage, IWeaponsCarriagePage
     {
         public WeaponsCarriagePage() : base(true)

@@ -4,7 +4,7 @@ namespace Quabevik.MelnoRia.Views.Interfaces.Components
 {
     public interface IFlightStatusSummaryComponent
     {
-        Color BackgroundColor { get; set; }
+        Color BackgroundColor { set; }
         object BindingContext { get; set; }
 
         /// <summary>

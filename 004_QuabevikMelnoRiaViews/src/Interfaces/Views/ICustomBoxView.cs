@@ -14,6 +14,6 @@ namespace Quabevik.MelnoRia.Views.Interfaces.Views
         double MinimumHeightRequest { get; set; }
         double HeightRequest { get; set; }
         LayoutOptions HorizontalOptions { get; set; }
-        Color BackgroundColor { get; set; }
+        Color BackgroundColor { set; }
     }
 }

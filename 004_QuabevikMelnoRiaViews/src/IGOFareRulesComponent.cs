@@ -1,0 +1,6 @@
+namespace Quabevik.MelnoRia.Views
+{
+    public interface IGOFareRulesComponent
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Quabevik.MelnoRia.Views.Interfaces.Components
+{
+    public interface IGoConvenienceFeeComponent
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Quabevik.MelnoRia.Views.Interfaces.ViewModels
+{
+    public interface INationalityPopup
+    {
+    }
+}
