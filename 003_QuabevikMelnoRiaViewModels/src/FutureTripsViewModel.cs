@@ -30,6 +30,7 @@ using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Common;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 
 namespace Quabevik.MelnoRia.ViewModels
 {

@@ -40,6 +40,7 @@ using Quabevik.MelnoRia.Services.Interfaces.Managers;
 using IGoResourceService = Quabevik.MelnoRia.Services.Interfaces.IGoResourceService;
 using PreCovidModel = MelnoRia.Services.Models.PreCovidModel;
 using LiftStatus = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.LiftStatus;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

@@ -31,6 +31,7 @@ using Rg.Plugins.Popup.Services;
 using Quabevik.MelnoRia.Views.CustomPopups;
 using Microsoft.Rest;
 using Toasts.Forms.Plugin.Abstractions;
+using CancellationToken = System.Threading.CancellationToken;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

@@ -14,6 +14,7 @@ using Quabevik.MelnoRia.ViewModels.Managers;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Xamarin.Forms;
 using CabinUpgradeViewModel = MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CabinUpgradeViewModel;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

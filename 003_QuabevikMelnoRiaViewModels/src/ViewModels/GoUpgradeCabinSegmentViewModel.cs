@@ -22,6 +22,8 @@ using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Plugin.Vibrate;
 using Xamarin.Forms;
 using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
+using Leg = MelnoRia.Services.DllCode.MobileViewModels.Models.Leg;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
