@@ -13,6 +13,8 @@ app.Use(async (ctx, next) =>
 {
     var p = ctx.Request.Path.Value ?? "/";
     if (p.Contains("//")) ctx.Request.Path = Regex.Replace(p, "/{2,}", "/");
+    // The app sends PATCH as POST with the method in X-HTTP-Method-Override.
+    if (ctx.Request.Headers.TryGetValue("X-HTTP-Method-Override", out var m) && !string.IsNullOrEmpty(m)) ctx.Request.Method = m.ToString().ToUpperInvariant();
     await next();
 });
 app.UseRouting();
@@ -181,7 +183,8 @@ app.MapGet("/api/nsk/{ver}/settings/{**rest}", (string rest) =>
 {
     var ps = st.Data["passengerSettings"];
     if (rest.Contains("checkin", StringComparison.OrdinalIgnoreCase))
-        return Ok(new { checkInOpenMinutes = 48 * 60, checkInCloseMinutes = 60, allowedSsrCodes = new string[0], requiredSsrCodes = new string[0], restrictedSsrCodes = new[] { "WCHR" }, allowCheckInWithInfant = true });
+        return Ok(new { checkedInOpenOffset = TimeSpan.FromHours(48).ToString("c"), checkedInCloseOffset = TimeSpan.FromMinutes(60).ToString("c"), checkInOpenMinutes = 48 * 60, checkInCloseMinutes = 60,
+            allowedSsrCodes = new string[0], requiredSsrCodes = new string[0], restrictedSsrCodes = new[] { "WCHR" }, allowCheckInWithInfant = true });
     return Ok(new
     {
         id = 1, bookingMaxPassengers = (int)ps["maxPassengers"], allowOpenJaw = false, allowPrivateFares = false, showExpiredFareDateRanges = 0, maxNumberConnectingFlights = 0,
@@ -611,8 +614,6 @@ app.MapGet("/api/nsk/{ver}/booking/payments/fees/{feeCode}", (HttpRequest r, str
     var amount = st.Convert((decimal)(double)f["amount"], b.Currency);
     return Ok(new { feeAmount = amount, passengerFees = new[] { new { key = "FEE" + feeCode.ToUpperInvariant(), code = feeCode.ToUpperInvariant(), type = 4, serviceCharges = new[] { Shapes.ServiceCharge(4, feeCode.ToUpperInvariant(), amount, b.Currency) } } } });
 });
-app.MapGet("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
-app.MapPost("/api/nsk/{ver}/booking/payments/bookingCredit", (HttpRequest r) => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
 IResult AddPayment(HttpRequest r, Booking b, JsonNode body, string gateway)
 {
     var due = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status is "Approved" or "Pending").Sum(p => p.Amount);
@@ -707,15 +708,41 @@ app.MapPost("/api/nsk/{ver}/trip/downgrade", async (HttpRequest r) =>
 app.MapPost("/api/nsk/{ver}/booking/promotion", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) b.PromoCode = body.S("promotionCode"); return BookingOk(b); });
 app.MapDelete("/api/nsk/{ver}/booking/promotion", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.PromoCode = null; return BookingOk(b); });
 
-// Add-ons (insurance and the like): kept on the booking as sent.
-app.MapGet("/api/nsk/{ver}/booking/addOns/{kind}", (HttpRequest r, string kind) => Cart(r) is { } b ? Ok(b.AddOns.Values.Where(a => a.S("type") == kind)) : NoBooking());
-app.MapPost("/api/nsk/{ver}/booking/addOns/{kind}", async (HttpRequest r, string kind) =>
+// Add-ons: travel insurance quoted per passenger from the data file, sold into the booking as an add-on with its charge.
+app.MapGet("/api/nsk/{ver}/booking/add/ons/insurance", (HttpRequest r) =>
+{
+    var b = Cart(r); if (b == null || b.Journeys.Count == 0) return NoBooking();
+    var ins = st.Data["insurance"]; var price = (double)st.Convert((decimal)(double)ins["amount"] * b.Journeys.Count, b.Currency);
+    var first = b.Journeys[0].Flight; var last = b.Journeys[^1].Flight;
+    return Ok(b.Passengers.Select(p => new
+    {
+        productKey = ins.S("code") + "|" + p.Key, isGroup = false, isPreferred = true, isNew = true, cultureCode = Q(r, "cultureCode") ?? st.Data.S("cultureCode"), vendorCode = ins.S("vendorCode"),
+        descriptions = new { name = ins.S("name") }, amounts = new { minPrice = price, maxPrice = price, displayPrice = price }, origin = first.Origin, destination = last.Destination,
+        beginDate = first.Departure.ToString("s"), endDate = last.Arrival.ToString("s"),
+        participants = new[] { new { passengerKey = p.Key, participantTypeCode = p.Type, isPrimary = true, dateOfBirth = p.Dob?.ToString("s") } },
+        productVariations = new[] { new { productVariationKey = ins.S("code"), descriptions = new { name = ins.S("name") }, catalog = new[] { new { catalogKey = ins.S("code") + "|" + p.Key + "|C", code = ins.S("code"), amounts = new { basePrice = price, estimatedPrice = price, listingPrice = price } } } } }
+    }).ToList());
+});
+app.MapPost("/api/nsk/{ver}/booking/add/ons/insurance", async (HttpRequest r) =>
 {
     var b = Cart(r); if (b == null) return NoBooking();
-    var a = await Body(r) as JsonObject ?? new JsonObject();
-    lock (st.Gate) { var key = State.NewKey(10); a["addOnKey"] = key; a["type"] = kind; b.AddOns[key] = a; }
-    return BookingOk(b);
+    var body = await Body(r); var ins = st.Data["insurance"];
+    var paxKey = body.S("primaryPassengerKey") ?? body.S("productKey")?.Split('|').Last();
+    if (b.Passengers.All(p => p.Key != paxKey)) return Err(400, "nsk:AddOn:InvalidKey", "No such passenger for the insurance.");
+    lock (st.Gate)
+    {
+        var key = State.NewKey(10);
+        var amount = st.Convert((decimal)(double)ins["amount"] * b.Journeys.Count, b.Currency);
+        b.AddOns[key] = new JsonObject { ["addOnKey"] = key, ["type"] = "Insurance", ["reference"] = paxKey, ["cultureCode"] = body.S("cultureCode"), ["paymentRequired"] = true, ["amount"] = amount,
+            ["charges"] = new JsonArray(new JsonObject { ["code"] = ins.S("code"), ["amount"] = amount, ["currencyCode"] = b.Currency, ["type"] = 0 }) };
+    }
+    return Ok(null, 201);
 });
+app.MapGet("/api/nsk/{ver}/booking/addons", (HttpRequest r) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["addOns"]) : NoBooking());
+app.MapGet("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => Cart(r)?.AddOns.GetValueOrDefault(key) is { } a ? Ok(a) : Err(404, "nsk:AddOn:NotFound", "No such add-on."));
+// Booking credit exists only for cancelled bookings and currency conversion is not offered: both answer not found.
+app.MapMethods("/api/nsk/{ver}/booking/payments/booking/credit", new[] { "GET", "POST" }, () => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
+app.MapPost("/api/nsk/{ver}/booking/payments/dcc/{dccKey}", () => Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered."));
 app.MapDelete("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.AddOns.Remove(key); return BookingOk(b); });
 
 // Comments.

@@ -204,7 +204,8 @@ public static class Shapes
         decimal ssrs = b.Ssrs.Sum(x => st.Convert(x.Amount, cur));
         var infantFee = (decimal)(double)st.Data["fees"].AsArray().First(f => f.S("code") == "INFT")["amount"];
         decimal infants = b.Passengers.Count(p => p.Infant != null) * b.Journeys.Count * st.Convert(infantFee, cur);
-        return (fare + tax + seats + ssrs + infants, fare, tax, seats, ssrs, infants);
+        decimal addOns = b.AddOns.Values.Sum(a => decimal.TryParse(a.S("amount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : 0);
+        return (fare + tax + seats + ssrs + infants + addOns, fare, tax, seats, ssrs, infants);
     }
 
     /// <summary>One leg's seat map: 30 rows of A-F, the seats other bookings hold are taken.</summary>
