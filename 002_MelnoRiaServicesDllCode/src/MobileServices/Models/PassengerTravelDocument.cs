@@ -1,0 +1,31 @@
+using Newtonsoft.Json;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models
+{
+    /// <summary>
+    /// A passenger's travel document; the app's short names stand for the reservation system's.
+    /// </summary>
+    public class PassengerTravelDocument : DotRezApi.Models.PassengerTravelDocument
+    {
+        [JsonIgnore]
+        public string Key
+        {
+            get => PassengerTravelDocumentKey;
+            set => PassengerTravelDocumentKey = value;
+        }
+
+        [JsonIgnore]
+        public string DocTypeCode
+        {
+            get => DocumentTypeCode;
+            set => DocumentTypeCode = value;
+        }
+
+        [JsonIgnore]
+        public string DocNumber
+        {
+            get => Number;
+            set => Number = value;
+        }
+    }
+}
