@@ -616,6 +616,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                         // Each non-duplicate extra adds its unit price to the total extras row;
                         // Quantity does not multiply it.
                         tExtrasItem.AmountDecimal += tExtraItem.AmountDecimal;
+                        tExtrasItem.Children.Add(tExtraItem);
                     }
                 });
             }
