@@ -117,7 +117,7 @@ object Resource(string name, string code)
             return new
             {
                 domainCode = code ?? d.S("domainCode"), maximumFaliedLogons = 5,
-                usernamePolicy = new { description = "A username is an email address or a ten digit phone number.", policy = "^([^@\\s]+@[^@\\s]+\\.[^@\\s]+|[0-9]{10})$" },
+                usernamePolicy = new { description = "A username is an email address or a phone number with its country code.", policy = "^([^@\\s]+@[^@\\s]+\\.[^@\\s]+|[0-9]{10,13})$" },
                 passwordPolicy = new { description = "At least 8 characters with a letter and a digit.", policy = "^(?=.*[A-Za-z])(?=.*[0-9]).{8,}$" }
             };
         case "constants":
