@@ -70,7 +70,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
 				},
 				HomeAddress = new AddressItem
 				{
-					Address = new DotRezApi.Models.Address
+					Address = new Address
 					{
 						AddressLine1 = AddressLine1,
 						AddressLine2 = AddressLine2,

@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Bookings;
 
 using Newtonsoft.Json.Linq;
 

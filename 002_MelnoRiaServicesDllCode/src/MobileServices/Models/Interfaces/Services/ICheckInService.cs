@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services
 {

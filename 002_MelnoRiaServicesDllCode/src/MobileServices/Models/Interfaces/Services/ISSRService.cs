@@ -1,6 +1,5 @@
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads;
-using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Bookings;
 
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services
 {

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileServices.Models.Commons;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Availability;
 

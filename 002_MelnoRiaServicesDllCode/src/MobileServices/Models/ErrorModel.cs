@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models
+{
+    /// <summary>
+    /// ErrorModel
+    /// </summary>
+    public class ErrorModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
+{
+    /// <summary>
+    /// MemberBooking
+    /// </summary>
+    public class MemberBooking
+    {
+    }
+}

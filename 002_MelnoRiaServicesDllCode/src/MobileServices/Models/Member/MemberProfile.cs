@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
+{
+    /// <summary>
+    /// The signed-in member: account, person and password.
+    /// </summary>
+    public class MemberProfile
+    {
+        public User.User User { get; set; }
+        public Person Person { get; set; }
+        public string Password { get; set; }
+        public string OldPassword { get; set; }
+    }
+}

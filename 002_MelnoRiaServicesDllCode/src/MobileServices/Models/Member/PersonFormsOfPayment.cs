@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
+{
+    /// <summary>
+    /// PersonFormsOfPayment
+    /// </summary>
+    public class PersonFormsOfPayment
+    {
+    }
+}

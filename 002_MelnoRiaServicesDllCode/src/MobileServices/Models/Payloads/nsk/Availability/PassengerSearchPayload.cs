@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Availability
+{
+    /// <summary>
+    /// The passengers searched for.
+    /// </summary>
+    public class PassengerSearchPayload
+    {
+        public List<PassengerTypeSearchPayload> Types { get; set; }
+        public string ResidentCountry { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Availability
+{
+    /// <summary>
+    /// A passenger type and its count.
+    /// </summary>
+    public class PassengerTypeSearchPayload
+    {
+        public string Type { get; set; }
+        public int Count { get; set; }
+    }
+}

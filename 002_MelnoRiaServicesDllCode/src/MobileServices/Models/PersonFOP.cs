@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models
+{
+    /// <summary>
+    /// PersonFOP
+    /// </summary>
+    public class PersonFOP
+    {
+    }
+}

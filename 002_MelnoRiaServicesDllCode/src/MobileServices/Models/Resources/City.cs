@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
+{
+    /// <summary>
+    /// City
+    /// </summary>
+    public class City
+    {
+    }
+}

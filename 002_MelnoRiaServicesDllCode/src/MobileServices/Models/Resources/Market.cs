@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
+{
+    /// <summary>
+    /// Market
+    /// </summary>
+    public class Market
+    {
+    }
+}

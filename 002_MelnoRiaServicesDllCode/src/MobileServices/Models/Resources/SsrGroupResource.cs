@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
+{
+    /// <summary>
+    /// An SSR group and its SSRs.
+    /// </summary>
+    public class SsrGroupResource
+    {
+        public string SsrGroupCode { get; set; }
+        public List<Ssr> Ssrs { get; set; }
+
+        /// <summary>
+        /// An SSR of the group.
+        /// </summary>
+        public class Ssr
+        {
+            public string SsrCode { get; set; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Settings
+{
+    /// <summary>
+    /// BookingCheckInSettings
+    /// </summary>
+    public class BookingCheckInSettings
+    {
+    }
+}

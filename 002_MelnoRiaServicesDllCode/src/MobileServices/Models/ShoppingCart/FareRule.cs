@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart
+{
+    /// <summary>
+    /// The rules of a fare.
+    /// </summary>
+    public class FareRule
+    {
+        public string FareSellKey { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart
+{
+    /// <summary>
+    /// What the server told of itself.
+    /// </summary>
+    public class ServerInfo
+    {
+        public DateTime ServerTimeUtc { get; set; }
+    }
+}

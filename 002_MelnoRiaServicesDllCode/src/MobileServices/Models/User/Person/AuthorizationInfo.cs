@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
+{
+    /// <summary>
+    /// AuthorizationInfo
+    /// </summary>
+    public class AuthorizationInfo
+    {
+    }
+}

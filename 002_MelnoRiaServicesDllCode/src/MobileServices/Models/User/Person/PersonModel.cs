@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
+{
+    /// <summary>
+    /// PersonModel
+    /// </summary>
+    public class PersonModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileServices.Models.User
+{
+    /// <summary>
+    /// User
+    /// </summary>
+    public class User
+    {
+    }
+}
