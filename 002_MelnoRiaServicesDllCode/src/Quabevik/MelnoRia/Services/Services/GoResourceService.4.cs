@@ -66,34 +66,6 @@ namespace Quabevik.MelnoRia.Services.Services
         }
 
         /// <summary>
-        /// Gets the available Refreshments for the flight
-        /// </summary>
-        /// <returns></returns>
-        public async Task<GetRefreshmentList> GetRefreshmentList()
-        {
-            GetRefreshmentList RefreshmentResponse = new GetRefreshmentList();
-            try
-            {
-                var refesData = await GetRequest(GoUrls.GetRefreshmentData, true);
-                var data = await refesData.ResponseObject.Content.ReadAsStringAsync();
-                JObject json = JObject.Parse(data);
-                var dataToken = json["data"];
-                // Without a data token the empty list created above is returned, whereas an
-                // exception returns null.
-                if (dataToken != null)
-                {
-                    RefreshmentResponse = dataToken.ToObject<GetRefreshmentList>();
-                }
-            }
-            catch (Exception ex)
-            {
-                GoAppCenter.Instance.SendException(ex);
-                RefreshmentResponse = null;
-            }
-            return RefreshmentResponse;
-        }
-
-        /// <summary>
         /// Deletes the selected refreshment
         /// </summary>
         /// <param name="PersonKey"></param>

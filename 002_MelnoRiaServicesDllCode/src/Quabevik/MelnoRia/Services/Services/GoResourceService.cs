@@ -22,7 +22,7 @@ namespace Quabevik.MelnoRia.Services.Services
     /// exception to crash monitoring and returns a failed Result instead of throwing, except where
     /// noted.
     /// </summary>
-    public class GoResourceService : ResourceService, IGoResourceService
+    public partial class GoResourceService : ResourceService, IGoResourceService
     {
         /// <summary>
         /// Returns the raw JSON text unparsed. Callers do the deserialization.
