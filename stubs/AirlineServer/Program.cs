@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 using AirlineServer;
 
 var builder = WebApplication.CreateBuilder(args);
+if (string.IsNullOrEmpty(builder.Configuration["urls"])) builder.WebHost.UseUrls("http://127.0.0.1:5080");
 builder.Logging.SetMinimumLevel(LogLevel.Warning);
 var app = builder.Build();
 var st = new State(Path.Combine(AppContext.BaseDirectory, "data.json"));
@@ -232,7 +233,7 @@ Web("/api/v1/Payment/{gateways}", (string gateways) =>
         currency = cur
     }));
 });
-Web("/G8Common/MelnoriaServiceNumbers", () => Ok(st.Data["customerCareNumbers"].AsArray().Select(x => new { region = (string)x[0], number = (string)x[1] })));
+Web("/G8Common/MelnoriaServiceNumbers", () => GoOk(new { customerNumbers = st.Data["customerCareNumbers"].AsArray().Select(x => new { text = (string)x[0], value = (string)x[1] }).ToList() }));
 Web("/G8Common/GetStationAlias", () => Ok(st.Data["stations"].AsArray().Select(s => new { stationCode = s.S("code"), alias = s.S("shortName") })));
 Web("/G8Common/GetLocation", (HttpRequest r) => Ok(new { ip = Q(r, "IPAddress"), country_code = "IN", country_name = "India" }));
 
@@ -1205,6 +1206,24 @@ Web("/G8Common/ValidateEmployee", async (HttpRequest r) =>
     return Results.Json(new { ValidateEmployeeResult = new { IsSuccess = emp != null, Promocode = emp?.S("promoCode"), Message = emp == null ? "Not an employee number." : "" } }, J.Web);
 });
 Web("/G8Common/SaveEmployeePromoInfo", (HttpRequest r) => Log(r, "employeePromo"));
+
+// Retail settings the app reads at start (store links, seasonal effects, grey theme, restricted flights, check-in sectors, bundles, bank promotions), as a JSON text in "Json".
+Web("/G8Common/GetResourceSettings", (HttpRequest r) =>
+{
+    var name = Q(r, "ParamString") ?? "";
+    object settings = name == "RetailSettings" ? new
+    {
+        MelnoRiaStoreURLSettings = new { Android = "https://store.example/android/app", iOS = "https://store.example/ios/app", FestivalEffects = false },
+        FestivalEffects = new { Enable = false, Start = DateTime.UtcNow.Date.ToString("s"), End = DateTime.UtcNow.Date.ToString("s"), URL = "", EffectType = "" },
+        GrayApp = new { Enable = false, Color = "#808080", PopupText = "", Url = "" },
+        MelnoRiaRestrictedflightSettings = new { Enabled = false, FlightNumberDetails = new object[0] },
+        ExCountriesTax = new { Enable = false, FromStation = new string[0] },
+        CheckInRestrictions = new { CheckinSectors = new string[0], BoardingPassSectors = new string[0] },
+        BundleOffers = new { BundleDetailsList = st.Data["productClasses"].AsArray().Skip(1).Select(p => new { BundleFare = p.S("name"), BundleCode = p.S("code") }).ToList() },
+        BinPromoCodes = new { PromoCodesList = (st.Data["promotions"]?.AsArray() ?? new JsonArray()).Where(p => p["cardBins"] != null).Select(p => new { PromoCode = p.S("code"), Bins = p["cardBins"].AsArray().Select(x => (string)x).ToList() }).ToList() }
+    } : new { };
+    return Results.Json(new { Name = name, Json = System.Text.Json.JsonSerializer.Serialize(settings, J.Web), isSuccess = true }, J.Web);
+});
 
 // Offers, meals, preferences, recent searches.
 Web("/api/custom/GetMelnoRiaOffers", () => GoOk(new { isSuccess = true, message = "", content = "", imgurl = "", offersdata = (st.Data["promotions"]?.AsArray() ?? new JsonArray()).Select(p => new { title = p.S("title"), description = p.S("title"), promoCode = p.S("code"), imageUrl = "" }).ToList() }));

@@ -24,7 +24,7 @@ public static class J
     }
     public static int I(this JsonNode n, string name, int d = 0) => int.TryParse(n.S(name), out var i) ? i : d;
     public static JsonNode Node(object o) => JsonSerializer.SerializeToNode(o, Web);
-    public static readonly JsonSerializerOptions Web = new(JsonSerializerDefaults.Web) { PropertyNamingPolicy = null };
+    public static readonly JsonSerializerOptions Web = new(JsonSerializerDefaults.Web) { PropertyNamingPolicy = null, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
     public static IEnumerable<JsonNode> Items(this JsonNode n) => n is JsonArray a ? a : n is JsonObject o ? o.Select(kv => kv.Value) : Enumerable.Empty<JsonNode>();
 }
 
