@@ -1,5 +1,3 @@
-using MelnoRia.Services.DllCode.MobileServices.Managers;
-using MelnoRia.Services.DllCode.MobileServices.Models.APIResults;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using ModernHttpClient;
 using System.Net.Http;

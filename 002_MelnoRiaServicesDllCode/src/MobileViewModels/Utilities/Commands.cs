@@ -7,8 +7,6 @@ using MessagingCenterWrapper = MelnoRia.Services.DllCode.MobileAbstractions.Util
 using ServerStatus = MelnoRia.Services.DllCode.MobileViewModels.Utilities.Constants.ServerStatus;
 using ConstantTopics = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants.Topics;
 using Xamarin.Forms;
-using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
-using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Events;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;

@@ -14,7 +14,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
-using MelnoRia.Services.DllCode.ViewAbstractions.ControlAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Xamarin.Forms;

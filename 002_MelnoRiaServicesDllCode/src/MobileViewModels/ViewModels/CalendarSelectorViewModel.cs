@@ -4,7 +4,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.DllCode.ViewAbstractions.Pages.BaseContentPages;
 using Xamarin.Forms;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels

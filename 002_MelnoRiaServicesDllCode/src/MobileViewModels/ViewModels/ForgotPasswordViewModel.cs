@@ -1,6 +1,5 @@
 using System;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.CrashReporting;
 using Xamarin.Forms;
 using System.Windows.Input;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;

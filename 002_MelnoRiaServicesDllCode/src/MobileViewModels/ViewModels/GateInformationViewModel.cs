@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewModelAbstractions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

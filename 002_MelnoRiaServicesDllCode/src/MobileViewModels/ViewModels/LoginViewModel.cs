@@ -7,11 +7,9 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.ViewAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileServices.Services;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Ioc;
 
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;

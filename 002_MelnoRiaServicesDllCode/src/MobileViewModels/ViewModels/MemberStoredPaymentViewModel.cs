@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.MobileServices.Services;
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Utilities;

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DataModel.Contacts;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

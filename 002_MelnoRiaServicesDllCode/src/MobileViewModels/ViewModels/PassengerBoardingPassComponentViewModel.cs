@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileModels.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 

@@ -1,6 +1,5 @@
 using System;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.Common;
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {
 	/// <summary>

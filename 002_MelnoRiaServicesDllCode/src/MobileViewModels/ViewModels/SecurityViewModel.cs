@@ -8,9 +8,6 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.SessionServices;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Services.Station;
-using MelnoRia.Services.DllCode.MobileAbstractions.Models;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

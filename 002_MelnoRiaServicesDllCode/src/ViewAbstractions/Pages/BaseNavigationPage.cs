@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Prism.Navigation;
 using System.Linq;
 using System;
-using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
 using Xamarin.Forms;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages

@@ -4,7 +4,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MelnoRia.Services.ViewModels.Travel;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
 {

@@ -1,8 +1,5 @@
 using System;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
-using MelnoRia.Services.DllCode.ViewAbstractions.Exceptions;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Handlers;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewModels;
 using Prism;
 using Prism.Services;
 using Xamarin.Forms;

@@ -1,8 +1,5 @@
-using MelnoRia.Services.Controllers.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewCells;
-using MelnoRia.Services.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewCells;
 using Xamarin.Forms;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages

@@ -1,9 +1,7 @@
-using MelnoRia.Services.DllCode.MobileAbstractions.Services.Interfaces.Implementation;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.Payments;
-using MelnoRia.Services.DllCode.MobileServices.Models.Booking.Journeys;
 using MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;

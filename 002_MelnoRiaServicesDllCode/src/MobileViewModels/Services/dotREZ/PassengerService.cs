@@ -6,7 +6,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Passengers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
-using MelnoRia.Services.DllCode.ViewAbstractions.Values;
 using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using System;

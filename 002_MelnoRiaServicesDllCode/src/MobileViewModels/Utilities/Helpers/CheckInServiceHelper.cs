@@ -4,7 +4,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 
     using MelnoRia.Services.DllCode.MobileServices.Models;
     using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-    using MelnoRia.Services.DllCode.MobileViewModels.Utilities.UtilityModels;
     using Newtonsoft.Json.Linq;
     using Xamarin.Forms;
 

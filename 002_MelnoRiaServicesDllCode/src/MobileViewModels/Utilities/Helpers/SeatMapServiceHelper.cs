@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.Requests;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;

@@ -1,6 +1,5 @@
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.Controls;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.ViewModels;
 using Xamarin.Forms;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views

@@ -1,6 +1,5 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewCells;
 using Xamarin.Forms;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views

@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.ViewModels;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 

@@ -1,6 +1,5 @@
 using System;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.ViewModels;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views
 {

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileServices.Utilities;
 
 namespace Quabevik.MelnoRia.Services.Helpers
 {

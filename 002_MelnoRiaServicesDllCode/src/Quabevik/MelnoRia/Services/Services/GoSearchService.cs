@@ -21,11 +21,8 @@ using MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.GoConstants;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Payment;
-using MelnoRia.Services.Models.Enums;
 using Newtonsoft.Json;
 using static Quabevik.MelnoRia.Services.GoConstants.GoUrls;
-using Quabevik.MelnoRia.Services.Models.Enums;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 
 namespace Quabevik.MelnoRia.Services.Services

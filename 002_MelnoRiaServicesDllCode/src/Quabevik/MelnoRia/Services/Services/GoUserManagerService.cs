@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
-using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.v904.Person;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
@@ -15,13 +14,9 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Person;
 using Quabevik.MelnoRia.Services.Models;
 using Newtonsoft.Json.Linq;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
-using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.v1000.Member;
-using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.v904.StoredPayments;
-using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.StoredPayments;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.v1100.StoredPayments;
 using Quabevik.MelnoRia.Services.Helpers.Extensions;
 
 namespace Quabevik.MelnoRia.Services.Services

@@ -1,4 +1,3 @@
-using Quabevik.MelnoRia.Services.Controls;
 using Quabevik.MelnoRia.Services.Helpers;
 using System;
 using System.IO;
