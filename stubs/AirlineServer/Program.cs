@@ -278,9 +278,13 @@ IResult LowFare(JsonNode body)
             markets.Add(new
             {
                 origin = o, destination = d, departureDate = day.ToString("yyyy-MM-ddT00:00:00"), noFlights = flights.Count == 0, soldOut = flights.Count > 0 && fares.Count == 0,
-                lowestFareAmount = low == null ? null : new { fareAmount = fareAmt, taxesAndFeesAmount = taxAmt, farePointAmount = 0 },
-                fareAmount = fareAmt, taxesAndFeesAmount = taxAmt, totalAmount = fareAmt + taxAmt, productClass = low?.pc,
-                lowFares = low == null ? new object[0] : new object[] { new { passengers = types.ToDictionary(t => t.type, t => new { fareAmount = st.Convert(st.FareAmount(low.Value.f, low.Value.pc, t.type), cur), taxesAndFeesAmount = 0 }), legs = new[] { new { origin = o, destination = d, departureDate = low.Value.f.Departure.ToString("s"), flightNumber = low.Value.f.Number, carrierCode = st.Carrier } }, productClass = low.Value.pc } }
+                lowestFareAmount = low == null ? (decimal?)null : fareAmt, taxesAndFeesAmount = taxAmt, totalAmount = fareAmt + taxAmt, productClass = low?.pc,
+                lowFares = fares.Select(x => new
+                {
+                    passengers = types.ToDictionary(t => t.type, t => new { type = t.type, discountCode = "", fareAmount = st.Convert(st.FareAmount(x.f, x.pc, t.type), cur), taxesAndFeesAmount = t.type == "INFT" ? 0 : st.Convert(st.Tax(st.FareAmount(x.f, x.pc, t.type), x.f), cur), farePointAmount = 0 }),
+                    bookingClasses = new[] { x.pc[..1] }, departureTime = x.f.Departure.ToString("s"), arrivalTime = x.f.Arrival.ToString("s"), availableCount = st.SeatsLeft(x.f, x.pc), productClass = x.pc,
+                    legs = new[] { new { origin = x.f.Origin, destination = x.f.Destination, departureTime = x.f.Departure.ToString("s"), arrivalTime = x.f.Arrival.ToString("s"), flightNumber = x.f.Number, carrierCode = x.f.Carrier, equipmentType = "320", operatingCarrier = x.f.Carrier } }
+                }).ToList()
             });
         }
     }
@@ -613,7 +617,7 @@ app.MapGet("/api/nsk/{ver}/booking/payments/fees/{feeCode}", (HttpRequest r, str
     var f = st.Data["fees"].AsArray().FirstOrDefault(x => x.S("code").Equals(feeCode, StringComparison.OrdinalIgnoreCase));
     if (f == null) return Err(404, "nsk:Fee:NotFound", "No such fee.");
     var amount = st.Convert((decimal)(double)f["amount"], b.Currency);
-    return Ok(new { feeAmount = amount, passengerFees = new[] { new { key = "FEE" + feeCode.ToUpperInvariant(), code = feeCode.ToUpperInvariant(), type = 4, serviceCharges = new[] { Shapes.ServiceCharge(4, feeCode.ToUpperInvariant(), amount, b.Currency) } } } });
+    return Ok(new { feeAmount = amount, passengerFees = new[] { new { key = "FEE" + feeCode.ToUpperInvariant(), code = feeCode.ToUpperInvariant(), type = 6, serviceCharges = new[] { Shapes.ServiceCharge(6, feeCode.ToUpperInvariant(), amount, b.Currency) } } } });
 });
 IResult AddPayment(HttpRequest r, Booking b, JsonNode body, string gateway)
 {
@@ -631,14 +635,14 @@ app.MapPost("/api/nsk/{ver}/booking/payments", async (HttpRequest r) => { var b 
 app.MapPost("/api/nsk/{ver}/booking/payments/{**kind}", async (HttpRequest r, string kind) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AddPayment(r, b, body, kind); });
 app.MapDelete("/api/nsk/{ver}/booking/payments/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.Payments.RemoveAll(p => p.Key == key && p.Status != "Approved"); return BookingOk(b); });
 
-/// Payment methods keyed by code, all external accounts (type 1) whose page the gateway stand-in serves.
+/// Payment methods keyed by code, all external accounts (type 0) whose page the gateway stand-in serves.
 Dictionary<string, object> PaymentMethods()
 {
     object Field(string code, string name, int min, int max, string type) => new { paymentMethodFieldCode = code, name, valueMinLength = min, valueMaxLength = max, valueType = type, requiredType = 1, persistData = false };
     return st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (g, code: (string)m[0], name: (string)m[1])))
         .ToDictionary(x => x.code, x => (object)new
         {
-            paymentMethodCode = x.code, name = x.name, allowed = true, inActive = false, paymentMethodType = 1, feeCode = "CONV", maxInstallments = 1, allowZeroAmount = false, dccType = 0, paymentRefundType = 0, refundCurrencyControl = 0, restrictionHours = 0,
+            paymentMethodCode = x.code, name = x.name, allowed = true, inActive = false, paymentMethodType = 0, feeCode = "CONV", maxInstallments = 1, allowZeroAmount = false, dccType = 0, paymentRefundType = 0, refundCurrencyControl = 0, restrictionHours = 0,
             paymentMethodFields = x.g.S("code") == "PAYU"
                 ? new Dictionary<string, object> { ["ACCTNO"] = Field("ACCTNO", "Card number", 13, 19, "Numeric"), ["EXPDAT"] = Field("EXPDAT", "Expiry", 4, 7, "Date"), ["CC::VerificationCode"] = Field("CC::VerificationCode", "CVV", 3, 4, "Numeric"), ["CC::AccountHolderName"] = Field("CC::AccountHolderName", "Name on card", 1, 64, "Text") }
                 : new Dictionary<string, object>()

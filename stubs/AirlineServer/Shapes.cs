@@ -41,7 +41,7 @@ public static class Shapes
         };
     }
 
-    /// <summary>A charge; the fare itself has no code (type 0 FarePrice), taxes and fees carry theirs (1 Tax, 6 SsrFee, 9 SeatFee, 3 ServiceFee).</summary>
+    /// <summary>A charge, its type numbered as the app's ChargeType: the fare itself has no code (0 FarePrice), taxes (5 Tax) and fees (6 ServiceCharge) carry theirs.</summary>
     public static object ServiceCharge(int type, string code, decimal amount, string currency, string detail = null)
         => new { amount, code, detail, type, collectType = 0, currencyCode = currency, foreignCurrencyCode = currency, foreignAmount = amount, ticketCode = code };
 
@@ -53,7 +53,7 @@ public static class Shapes
         return new
         {
             passengerType = paxType, discountCode = "", fareDiscountCode = "", currencyCode = currency,
-            serviceCharges = new[] { ServiceCharge(0, null, fare, currency), ServiceCharge(1, "YQ", tax, currency, "Taxes and fees") }
+            serviceCharges = new[] { ServiceCharge(0, null, fare, currency), ServiceCharge(5, "YQ", tax, currency, "Taxes and fees") }
         };
     }
 
@@ -118,7 +118,7 @@ public static class Shapes
         {
             passengers[p.Key] = J.Node(new
             {
-                passengerKey = p.Key, passengerAlternateKey = p.Key, customerNumber = "", passengerTypeCode = p.Type, discountCode = "",
+                passengerKey = p.Key, passengerAlternateKey = p.Key, customerNumber = "", passengerTypeCode = p.Type, discountCode = "", typeInfo = new { paxType = p.Type, dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00") },
                 name = new { first = p.First, last = p.Last, middle = p.Middle, title = p.Title, suffix = "" },
                 info = new { nationality = p.Nationality, residentCountry = p.Residence, gender = GenderCode(p.Gender), dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), familyNumber = 0 },
                 fees = b.Ssrs.Where(x => x.PaxKey == p.Key).Select(x => new { feeKey = x.Key, code = x.Code, ssrCode = x.Code, flightReference = x.SegmentKey, isConfirmed = true, type = "SsrFee", serviceCharges = new[] { ServiceCharge(6, x.Code, st.Convert(x.Amount, cur), cur) } }).ToArray(),
@@ -221,7 +221,7 @@ public static class Shapes
                 bool mine = b != null && b.Seats.Any(kv => kv.Key.EndsWith("|" + f.SegmentKey) && kv.Value == des);
                 units[f.LegKey + "~" + des] = J.Node(new
                 {
-                    unitKey = f.LegKey + "~" + des, unitDesignator = des, assignable = !taken, availability = taken ? 1 : mine ? 4 : 5, allowedPssTypes = new[] { "ADT", "CHD" },
+                    unitKey = f.LegKey + "~" + des, unitDesignator = des, assignable = !taken, availability = taken ? 2 : mine ? 5 : 1, allowedPssTypes = new[] { "ADT", "CHD" },
                     compartmentDesignator = row <= 2 ? "C" : "Y", type = 1, x = State.Columns.IndexOf(col) * 10, y = row * 10, width = 10, height = 10, zone = row <= 10 ? 1 : 2,
                     group = row <= 5 || row is 12 or 13 ? 1 : 2, price = st.Convert(st.SeatPrice(row, col), cur), travelClassCode = row <= 2 ? "J" : "Y",
                     properties = new[] { new { code = col is 'A' or 'F' ? "WINDOW" : col is 'C' or 'D' ? "AISLE" : "CENTER", value = "True" } }.Concat(row is 12 or 13 ? new[] { new { code = "EXITROW", value = "True" } } : new object[0].Select(_ => new { code = "", value = "" })).ToArray()
@@ -236,7 +236,7 @@ public static class Shapes
                 decks = new Dictionary<string, object> { ["1"] = new { number = 1, compartments = new Dictionary<string, object> { ["Y"] = new { availableUnits = units.Count, designator = "Y", length = 300, width = 60, sequence = 1, orientation = "North", units = units.Select(u => u.Value).ToArray() } } } }
             },
             ssrLookup = new { },
-            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { serviceCharges = new[] { ServiceCharge(9, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
+            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { serviceCharges = new[] { ServiceCharge(6, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
         };
     }
 
