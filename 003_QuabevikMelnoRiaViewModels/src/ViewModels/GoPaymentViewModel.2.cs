@@ -25,6 +25,8 @@ using MelnoRia.Services.DllCode.ViewModels.Public.PaymentComponents;
 using MelnoRia.Services.DllCode.ViewModels.Public.PaymentComponents.Components;
 using MelnoRia.Services.DllCode.ViewModels.Public.PaymentComponents.Components.StoredCardComponent;
 using Quabevik.MelnoRia.Views;
+using Quabevik.MelnoRia.Views.Pages;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using static MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
@@ -307,6 +309,69 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             resetDCCState();
             PaymentVoucherViewModel.onPaymentVoucherClicked(this);
+        }
+
+        private void onCreditCardClicked()
+        {
+            resetDCCState();
+            selectPaymentMethodType(PaymentMethodType.CreditCard);
+            ActionType = "VC";
+            showPaymentPage(new PaymentCreditCardPage { _vm = this }, page => page.Init());
+        }
+
+        private void onNetBankingClicked()
+        {
+            resetDCCState();
+            selectPaymentMethodType(PaymentMethodType.ExternalAccount);
+            ActionType = "NB";
+            showPaymentPage(new PaymentNetBankingPage { _vm = this }, page => page.Init());
+        }
+
+        private void onPayTmClicked()
+        {
+            resetDCCState();
+            selectPaymentMethodType(PaymentMethodType.ExternalAccount);
+            ActionType = "PW";
+            showPaymentPage(new PaymentPayTmPage { _vm = this }, page => page.Init());
+        }
+
+        /// <summary>
+        /// Pay later: the one-time code goes to the traveller now and is confirmed when the payment
+        /// is processed.
+        /// </summary>
+        private async void onLazyPayClicked()
+        {
+            resetDCCState();
+            selectPaymentMethodType(PaymentMethodType.ExternalAccount);
+            ActionType = "LZ";
+            if (await SendOTPAsync())
+                IsBusy = false;
+        }
+
+        private async void onTermsAndConditionsClicked()
+        {
+            try
+            {
+                var browserPage = new BrowserPage(Application.Current.Resources["TermsAndConditionsUrlRegister"] as string, Application.Current.Resources["PrivacyPolicy"] as string);
+                await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PushAsync(browserPage);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+        }
+
+        private async void showPaymentPage<TPage>(TPage page, Action<TPage> init) where TPage : Page
+        {
+            try
+            {
+                init(page);
+                await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PushAsync(page);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
         }
 
         private void resetDCCState()

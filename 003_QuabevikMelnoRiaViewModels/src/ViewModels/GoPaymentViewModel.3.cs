@@ -116,8 +116,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
             IsBusy = wasBusy;
         }
-        public void OnGoProcessPaymentClicked()
+        public async void OnGoProcessPaymentClicked()
         {
+            if (ActionType == "LZ" && !await LazyConfirmOtpAsync())
+                return;
             // The total is rebuilt from scratch each time, so repeated clicks never add up to more
             // than the current summary.
             CompletingCost = 0;

@@ -32,7 +32,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
          /// the search in recent history. Any exception is reported and returned as a failed Result
          /// instead of being thrown.
          /// </summary>
-         private async Task<Result> SearchPrivate(bool setIsBusy)
+         public override async Task<Result> PerformSearch(bool setIsBusy = true)
         {
             try
             {

@@ -925,6 +925,23 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
+        /// Opens the PNR credit page over the payment page, bound to the payment view model that
+        /// holds this one.
+        /// </summary>
+        public async void onPNRCreditClicked(GoPaymentViewModel paymentViewModel)
+        {
+            try
+            {
+                var page = new Quabevik.MelnoRia.Views.Pages.PaymentPnrCreditPage { BindingContext = paymentViewModel };
+                await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PushAsync(page);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+        }
+
+        /// <summary>
         /// This returns the OTP section to its initial state: no channel, grey markers, empty
         /// contacts and code, and the full countdown text.
         /// </summary>
