@@ -9,5 +9,13 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     public class PassengersModel
     {
         public List<Passenger> Passengers { get; set; }
+
+        /// <summary>
+        /// The same passengers as a Passengers list.
+        /// </summary>
+        public Passengers ToPassengers()
+        {
+            return new Passengers { Items = Passengers ?? new List<Passenger>() };
+        }
     }
 }

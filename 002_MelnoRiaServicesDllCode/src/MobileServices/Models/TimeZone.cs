@@ -8,6 +8,12 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class TimeZone
     {
+        [SQLite.PrimaryKey]
         public string TimeZoneCode { get; set; }
+
+        /// <summary>
+        /// Minutes from UTC outside daylight saving.
+        /// </summary>
+        public int StandardVariation { get; set; }
     }
 }

@@ -13,5 +13,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         public string TitleKey { get; set; }
         public string Description { get; set; }
         public WeightCategory WeightCategory { get; set; }
+        public Gender? Gender { get; set; }
     }
 }

@@ -29,5 +29,19 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
                 Infant = Infant == null ? null : new Booking.nsk.PassengerInfant { Name = new Name { First = Infant.FirstName, Last = Infant.LastName } }
             };
         }
+
+        /// <summary>
+        /// The passenger as the booking screens hold it.
+        /// </summary>
+        public Passenger ToOldPassenger()
+        {
+            return new Passenger
+            {
+                PassengerKey = PaxKey,
+                Name = new Name { Title = Title, First = FirstName, Middle = MiddleName, Last = LastName },
+                HasInfant = Infant != null,
+                Infant = Infant == null ? null : new Infant { Name = new Name { First = Infant.FirstName, Last = Infant.LastName } }
+            };
+        }
     }
 }

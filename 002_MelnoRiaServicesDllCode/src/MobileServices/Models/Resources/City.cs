@@ -1,9 +1,15 @@
+using System;
+using System.Collections.Generic;
+
 namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
 {
     /// <summary>
-    /// City
+    /// A city resource.
     /// </summary>
     public class City
     {
+        [SQLite.PrimaryKey]
+        public string CityCode { get; set; }
+        public string Name { get; set; }
     }
 }

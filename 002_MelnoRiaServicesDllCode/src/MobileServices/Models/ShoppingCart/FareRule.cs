@@ -9,5 +9,10 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart
     public class FareRule
     {
         public string FareSellKey { get; set; }
+
+        /// <summary>
+        /// The rules as HTML.
+        /// </summary>
+        public string Content { get; set; }
     }
 }

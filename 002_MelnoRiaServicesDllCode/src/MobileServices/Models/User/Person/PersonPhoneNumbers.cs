@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
@@ -10,6 +9,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
     /// </summary>
     public class PersonPhoneNumbers
     {
-        public List<PersonPhoneNumber> Items { get; set; } = new List<PersonPhoneNumber>();
+        public List<PhoneNumber> Items { get; set; } = new List<PhoneNumber>();
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
-using MelnoRia.Services.DllCode.MobileServices.Models;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
 {

@@ -1,9 +1,14 @@
+using System;
+using System.Collections.Generic;
+using MelnoRia.Services.DllCode.MobileServices.Models.Member;
+
 namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.User
 {
     /// <summary>
-    /// TravelDocumentUpdateItem
+    /// The member travel document being edited, by its place in the list.
     /// </summary>
-    public class TravelDocumentUpdateItem
+    public class TravelDocumentUpdateItem : PersonTravelDocument
     {
+        public int TravelDocumentIndex { get; set; }
     }
 }
