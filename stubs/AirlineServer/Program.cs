@@ -21,7 +21,8 @@ app.Use(async (ctx, next) =>
 app.UseRouting();
 
 IResult Ok(object data, int status = 200) => Results.Json(new { data }, J.Web, statusCode: status);
-IResult Err(int status, string code, string message) => Results.Json(new { data = (object)null, errors = new[] { new { code, message, type = "Error", rawMessage = message } } }, J.Web, statusCode: status);
+// Errors as the reservation system words them (code, message, type), with the names the app's Result reads beside them.
+IResult Err(int status, string code, string message) => Results.Json(new { data = (object)null, errors = new[] { new { code, message, type = "Error", rawMessage = message, errorCode = code, errorMessage = message, errorType = "Error", severity = "Error" } } }, J.Web, statusCode: status);
 async Task<JsonNode> Body(HttpRequest r) { try { return JsonNode.Parse(await new StreamReader(r.Body).ReadToEndAsync()); } catch { return null; } }
 string Q(HttpRequest r, string name) { foreach (var kv in r.Query) if (string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase)) return kv.Value.ToString(); return null; }
 Session Need(HttpRequest r) => st.SessionOf(r);
@@ -890,16 +891,27 @@ Web("/api/v1/GetflightSchedules", (HttpRequest r) =>
         ConnectionFlightNo = "", EffectiveFrom = today.ToString("yyyy-MM-dd"), EffectiveTo = today.AddDays(180).ToString("yyyy-MM-dd"), AirportCode = f.Origin
     }));
 });
+// Trip information: the day's inventory (journeys with their leg keys) and the status of one leg, both from the generated schedule.
 app.MapMethods("/api/nsk/{ver}/trip/info/{**rest}", new[] { "GET", "POST" }, async (HttpRequest r, string rest) =>
 {
     var body = r.Method == "POST" ? await Body(r) : null;
-    var key = rest.Split('/').FirstOrDefault(x => x.Contains('~'));
-    var f = Flight.FromKey(key);
-    if (f != null) return Ok(new { journeyKey = f.Key, designator = Shapes.Designator(f), identifier = Shapes.Identifier(f), legs = new[] { Shapes.Leg(st, f) }, operationsInfo = Shapes.FlightOps(st, f) });
-    DateTime.TryParse(Q(r, "BeginDate") ?? body.S("beginDate") ?? Q(r, "Date"), out var date); if (date == default) date = DateTime.UtcNow.Date;
-    var o = Q(r, "Origin") ?? body.S("origin"); var d = Q(r, "Destination") ?? body.S("destination"); var num = Q(r, "Identifier") ?? body.S("identifier");
-    var flights = (o != null && d != null ? st.Schedule(o, d, date) : st.Markets().SelectMany(m => st.Schedule(m.o, m.d, date))).Where(x => num == null || x.Number == num).ToList();
-    return flights.Count == 0 ? Err(404, "nsk:Trip:NotFound", "No flight matches.") : Ok(flights.Select(x => new { journeyKey = x.Key, designator = Shapes.Designator(x), identifier = Shapes.Identifier(x), legs = new[] { Shapes.Leg(st, x) }, operationsInfo = Shapes.FlightOps(st, x) }));
+    string P(string n) => Q(r, "request." + n) ?? Q(r, n) ?? body.S(n);
+    var f = Flight.FromKey(rest.Split('/').FirstOrDefault(x => x.Contains('~')));
+    if (f != null)
+    {
+        dynamic ops = Shapes.FlightOps(st, f);
+        return Ok(new
+        {
+            identifier = Shapes.Identifier(f), travelOperationTimes = ops, originGate = ops.departureGate, destinationGate = new { estimatedGate = "", actualGate = "" },
+            originNote = "", destinationNote = "", departureStatus = ops.departureStatus, arrivalStatus = ops.arrivalStatus, status = ops.status, baggageClaim = "" + (1 + f.Number.Sum(c => c) % 8), tailNumber = ops.tailNumber
+        });
+    }
+    DateTime.TryParse(P("beginDate") ?? P("Date"), out var date); if (date == default) date = DateTime.UtcNow.Date;
+    var o = P("origin"); var d = P("destination"); var num = P("identifier");
+    var flights = (o != null && d != null ? st.Schedule(o, d, date) : st.Markets().SelectMany(m => st.Schedule(m.o, m.d, date))).Where(x => string.IsNullOrEmpty(num) || x.Number == new string(num.Where(char.IsDigit).ToArray())).ToList();
+    if (flights.Count == 0) return Err(404, "nsk:Trip:NotFound", "No flight matches.");
+    return Ok(new[] { new { date = date.ToString("s"), journeys = flights.Select(x => new { blockAllActivities = false, notForGeneralUse = false, designator = Shapes.Designator(x),
+        segments = new[] { new { identifier = Shapes.Identifier(x), designator = Shapes.Designator(x), legs = new[] { new { designator = Shapes.Designator(x), key = x.LegKey } } } } }).ToList() } });
 });
 
 // GraphQL: each operation of the posted document ("query|mutation name { field(args) ... }") is run on the session's booking;

@@ -36,6 +36,7 @@ public static class Shapes
         {
             status, departureStatus = nowAtOrigin >= etd ? "Departed" : delay > 0 ? "Delayed" : "Default", arrivalStatus = nowAtDest >= eta ? "Arrived" : "Default",
             departureGate = new { estimatedGate = "" + (1 + f.Number.Sum(c => c) % 30), actualGate = "" },
+            arrivalGate = new { estimatedGate = "", actualGate = "" }, standardArrivalTime = D(f.Arrival), estimatedArrivalTime = D(eta), arrivalNote = "", departureNote = "",
             departureTimes = new { scheduled = D(f.Departure), estimated = D(etd) }, arrivalTimes = new { scheduled = D(f.Arrival), estimated = D(eta) },
             actualOffBlockTime = nowAtOrigin >= etd ? D(etd) : null, actualOnBlockTime = nowAtDest >= eta ? D(eta) : null, delayMinutes = delay, tailNumber = "VT-M" + f.Number
         };
