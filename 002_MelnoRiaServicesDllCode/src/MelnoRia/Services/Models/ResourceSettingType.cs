@@ -5,7 +5,12 @@ namespace MelnoRia.Services.Models
     /// </summary>
     public enum ResourceSettingType
     {
-        FestivalEffects
+        FestivalEffects,
+        All,
+        General,
+        RetailSettings,
+        RestrictedFlight,
+        RestrictedFlights
     }
 
 }

@@ -1,0 +1,14 @@
+namespace Quabevik.MelnoRia.Services.Models
+{
+    /// <summary>
+    /// Answer of the LazyPay eligibility check.
+    /// </summary>
+    public class LazyPay
+    {
+        public bool txnEligibility { get; set; }
+
+        public string reason { get; set; }
+
+        public string code { get; set; }
+    }
+}

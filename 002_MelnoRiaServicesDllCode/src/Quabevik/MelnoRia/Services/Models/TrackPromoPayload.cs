@@ -1,0 +1,26 @@
+namespace Quabevik.MelnoRia.Services.Models
+{
+    /// <summary>
+    /// Records what happened to a bank promotion code on a booking.
+    /// </summary>
+    public class TrackPromoPayload
+    {
+        public string requestId { get; set; }
+
+        public string recordLocator { get; set; }
+
+        public string promoCode { get; set; }
+
+        public string accountNumber { get; set; }
+
+        public string loggedInAgentId { get; set; }
+
+        public bool applyPromo { get; set; }
+
+        public bool exitPromo { get; set; }
+
+        public string status { get; set; }
+
+        public string remarks { get; set; }
+    }
+}

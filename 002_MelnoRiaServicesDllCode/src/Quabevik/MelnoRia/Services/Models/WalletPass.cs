@@ -1,0 +1,14 @@
+namespace Quabevik.MelnoRia.Services.Models
+{
+    /// <summary>
+    /// A boarding pass for the phone wallet: the pass data and its signed barcode.
+    /// </summary>
+    public class WalletPass
+    {
+        public string data { get; set; }
+
+        public string SignedBarcodeData { get; set; }
+
+        public string FullNameSlashStyle { get; set; }
+    }
+}
