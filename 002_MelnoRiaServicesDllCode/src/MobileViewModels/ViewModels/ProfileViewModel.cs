@@ -1,6 +1,6 @@
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
+using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
+using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServiceAbstractions.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;

@@ -18,6 +18,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using ZXing;
 using System.Text;
+using Result = MelnoRia.Services.DllCode.MobileServices.Models.Result;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
+using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Constants;
@@ -11,6 +11,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.Payments;
 using MelnoRia.Services.DllCode.MobileServices.Models.Settings;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.nsk;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

@@ -4,6 +4,8 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
+using Booking = MelnoRia.Services.DllCode.MobileViewModels.Models.Booking.Booking;
+using PassengerSsr = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSsr;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

@@ -15,9 +15,10 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Person;
+using PassengersModel = MelnoRia.Services.DllCode.MobileServices.Models.PassengersModel;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

@@ -10,7 +10,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
-using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

@@ -23,6 +23,11 @@ using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
 using NskServiceCharge = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.ServiceCharge;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
+using PassengerSegment = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSegment;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
+using Leg = MelnoRia.Services.DllCode.MobileViewModels.Models.Leg;
+using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking;

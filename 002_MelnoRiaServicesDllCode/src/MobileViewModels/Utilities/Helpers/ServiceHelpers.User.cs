@@ -22,6 +22,7 @@ using Gender = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumeratio
 using PaymentStatus = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.PaymentStatus;
 using FlightType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.FlightType;
 using UserData = MelnoRia.Services.DllCode.MobileServices.Models.User.User;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {

@@ -20,6 +20,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NskServiceCharge = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.ServiceCharge;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
+using PassengerSegment = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSegment;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
+using Leg = MelnoRia.Services.DllCode.MobileViewModels.Models.Leg;
+using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
 
 namespace Quabevik.MelnoRia.Services.Helpers
 {

@@ -22,6 +22,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 
 
 namespace Quabevik.MelnoRia.Services.Services

@@ -18,7 +18,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 
 
 namespace Quabevik.MelnoRia.Services.Services

@@ -16,6 +16,7 @@ using Newtonsoft.Json;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 
 namespace Quabevik.MelnoRia.Services.Services
 {
