@@ -768,7 +768,8 @@ app.MapPost("/api/nsk/{ver}/bookings/{rl}/comments", async (string rl, HttpReque
 Booking Find(string rl, string last, string email)
 {
     if (string.IsNullOrEmpty(rl) || !st.Bookings.TryGetValue(rl.Trim(), out var b)) return null;
-    bool nameOk = !string.IsNullOrEmpty(last) && b.Passengers.Any(p => string.Equals(p.Last, last.Trim(), StringComparison.OrdinalIgnoreCase));
+    bool nameOk = !string.IsNullOrEmpty(last) && (b.Passengers.Any(p => string.Equals(p.Last, last.Trim(), StringComparison.OrdinalIgnoreCase))
+        || b.Contacts.Values.Any(c => string.Equals(c.S("name", "last"), last.Trim(), StringComparison.OrdinalIgnoreCase)));
     bool mailOk = !string.IsNullOrEmpty(email) && b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), email.Trim(), StringComparison.OrdinalIgnoreCase));
     return nameOk || mailOk ? b : null;
 }
