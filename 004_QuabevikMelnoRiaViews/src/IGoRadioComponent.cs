@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using Quabevik.MelnoRia.Models;
 
 namespace Quabevik.MelnoRia.Views
 {

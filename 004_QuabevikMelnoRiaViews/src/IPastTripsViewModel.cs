@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.MobileServices.Models.Trips;
-using MelnoRia.Views.Services;
 using Quabevik.MelnoRia.Services;
 
 namespace Quabevik.MelnoRia.Views

@@ -35,7 +35,6 @@ using Quabevik.MelnoRia.Views.Pages;
 using Prism.Navigation;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
-using Xamarin.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
 using Rg.Plugins.Popup.Extensions;
 using MelnoRia.Services.DllCode.MobileServices.Models.Services.Api;

@@ -1,16 +1,10 @@
 using Quabevik.MelnoRia.Views.Interfaces.Components;
-using Quabevik.MelnoRia.Views.Interfaces.Workflows;
 using Quabevik.MelnoRia.ViewModels;
-using Quabevik.MelnoRia.Views.Providers;
 using Quabevik.MelnoRia.ViewModels.Base;
-using Quabevik.MelnoRia.Models;
-using Quabevik.MelnoRia.Logger;
-using Quabevik.MelnoRia.Utils;
 using Prism.Navigation;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Quabevik.MelnoRia.Exceptions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using MelnoRia.Services.DllCode.ViewAbstractions.Converters;
 using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;

@@ -1,7 +1,6 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Helpers;
-using Quabevik.MelnoRia.Views.Interfaces.Hardware;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Essentials;

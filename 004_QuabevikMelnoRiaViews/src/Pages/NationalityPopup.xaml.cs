@@ -1,6 +1,5 @@
 using Quabevik.MelnoRia.Views.Interfaces;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
-using Quabevik.MelnoRia.Views.ViewModels;
 using Rg.Plugins.Popup.Pages;
 using Quabevik.MelnoRia.Services.Models;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Views.Behaviours;
 using Quabevik.MelnoRia.Views.Components;
 using Quabevik.MelnoRia.Views.Extensions;
-using Quabevik.MelnoRia.Views.CommonFunctions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

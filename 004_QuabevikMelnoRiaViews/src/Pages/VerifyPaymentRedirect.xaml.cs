@@ -5,8 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Quabevik.MelnoRia.Views.Extensions;
-using Quabevik.MelnoRia.Views.CommonFunctions;
-using MelnoRia.Views.Resources;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {

@@ -3,7 +3,6 @@ using MelnoRia.Services.DllCode.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using Quabevik.MelnoRia.Models;
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Services;
 using Xamarin.Forms;

@@ -13,7 +13,6 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using Quabevik.MelnoRia.Views.ViewModels;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using Xamarin.Forms;
 
