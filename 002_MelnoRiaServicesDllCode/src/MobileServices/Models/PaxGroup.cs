@@ -15,6 +15,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         public decimal FareTotal { get; set; }
         public decimal FeesTotal { get; set; }
         public decimal TaxesTotal { get; set; }
+        public FeesTaxesItemized FeesTaxesItemized { get; set; }
 
         public decimal Total => FareTotal + FeesTotal + TaxesTotal;
     }

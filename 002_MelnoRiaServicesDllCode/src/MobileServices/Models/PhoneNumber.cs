@@ -11,5 +11,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         public string Key { get; set; }
         public string Number { get; set; }
         public int TypeCode { get; set; }
+        public bool Default { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class ServiceCharge : Booking.nsk.ServiceCharge
     {
+        public Tax ToTax()
+        {
+            return new Tax { ChargeCode = Code, Amount = Amount };
+        }
+
+        public Fee ToFee()
+        {
+            return new Fee { ChargeCode = Code, Amount = Amount };
+        }
     }
 }

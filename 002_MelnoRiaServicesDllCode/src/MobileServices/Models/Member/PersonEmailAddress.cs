@@ -11,5 +11,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
         public string Key { get; set; }
         public string EmailAddress { get; set; }
         public char TypeCode { get; set; }
+        public bool Default { get; set; }
     }
 }
