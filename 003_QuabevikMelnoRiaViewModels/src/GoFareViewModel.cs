@@ -17,6 +17,8 @@ using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
+using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
+using Quabevik.MelnoRia.ViewModels.Utilities;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Helpers;
@@ -749,6 +751,24 @@ namespace Quabevik.MelnoRia.ViewModels
                 GoAppCenter.Instance.SendException(ex);
             }
         }
+
+        /// <summary>
+        /// Opens the availability page of the following journey.
+        /// </summary>
+        private async void NavigateToNextJourney()
+        {
+            var page = DependencyService.Get<IAvailabilityPage>(DependencyFetchTarget.NewInstance);
+            page.Init(Direction + 1);
+            await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PushAsync((Page)page);
+        }
+
+        private async void navigateToReviewAndConfirm()
+        {
+            var page = DependencyService.Get<IReviewAndConfirmPage>(DependencyFetchTarget.NewInstance);
+            await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PushAsync((Page)page);
+        }
+
+        private void navigateToSearch() => GoCommands.NavigateFlightSearch.Execute(null);
 
         /// <summary>
         /// The booking is only sold once a fare exists for every journey. Until then it moves to

@@ -1006,7 +1006,7 @@ namespace Quabevik.MelnoRia.ViewModels
 
         public override StackLayout BuildPassengerDetailsComponent(IPassengerDetailsComponent view)
         {
-            StackLayout layout = BuildbasePassengerDetailsComponent(view);
+            StackLayout layout = base.BuildPassengerDetailsComponent(view);
             _view = view as IGoPassengerDetailsComponent;
             layout.Children.Add(UIHelper.CreateSeperator());
             layout.Children.Add(createNationalityPicker(TypeIndex == 0));
@@ -1483,6 +1483,41 @@ namespace Quabevik.MelnoRia.ViewModels
         }
         #endregion
         #region WheelChairComponent
+        private View createNationalityPicker(bool selectDefaultNationality)
+        {
+            var picker = new CustomPicker
+            {
+                HeightRequest = 40,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Title = "Nationality"
+            };
+            foreach (var country in Countries)
+                picker.Items.Add(country.Name);
+            picker.SelectedIndexChanged += OnNationalityPickerSelectedIndexChanged;
+            // Only the first passenger starts on the default nationality.
+            picker.SelectedIndex = selectDefaultNationality ? SelectedNationalityIndex : -1;
+            return picker;
+        }
+
+        /// <summary>
+        /// The genders after None, in enum order, as OnGenderPickerSelectedIndexChanged reads them;
+        /// the title picker chooses the gender and shows this picker only for "DR".
+        /// </summary>
+        private View createGenderPicker(BoxView genderSeperator)
+        {
+            var picker = new CustomPicker
+            {
+                HeightRequest = 40,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Title = "Gender"
+            };
+            foreach (var genderName in Enum.GetNames(typeof(Gender)).Skip(1))
+                picker.Items.Add(genderName);
+            picker.SelectedIndexChanged += OnGenderPickerSelectedIndexChanged;
+            initializeGenderAutoSelection(_view.titlePicker, picker, genderSeperator);
+            return picker;
+        }
+
         private View createWheelChairPicker()
         {
             var theme = Application.Current.Resources;
