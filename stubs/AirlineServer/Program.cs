@@ -162,6 +162,13 @@ string SettingsXml(string path)
         "MelnoRiaBaggageSettings" => "<Ssrs>" + string.Concat(st.Data["ssrs"].AsArray().Where(x => x.S("group") == "BAGGAGE").Select(x => el("SsrCode", x.S("code")))) + "</Ssrs><InternationalSsrs>"
             + string.Concat(st.Data["ssrs"].AsArray().Where(x => x.S("group") == "BAGGAGE").Select(x => el("SsrCode", x.S("code")))) + "</InternationalSsrs>" + el("Enabled", "true"),
         "MelnoRiaSectorsCFEESettings" => "<Sectors></Sectors>",
+        "PassengerSettings" => el("DefaultMaxPassengerCount", st.Data["passengerSettings"].S("maxPassengers")) + el("MaxPassengerCount", st.Data["passengerSettings"].S("maxPassengers")) + el("MaxInfantInLapCount", st.Data["passengerSettings"].S("maxInfants"))
+            + "<PassengerCountPerTypeList>" + string.Concat(new[] { ("ADT", "maxAdults"), ("CHD", "maxChildren"), ("INFT", "maxInfants") }.Select(t => "<PassengerCountPerType>" + el("Type", t.Item1) + el("MaxCount", st.Data["passengerSettings"].S(t.Item2)) + "</PassengerCountPerType>")) + "</PassengerCountPerTypeList>",
+        "MelnoRiaBoardingPassBanner" => el("MobileEnabled", "false") + el("WebEnabled", "false") + "<MobileDomesticBanner>" + el("Url", "") + el("Clickable", "false") + el("RedirectUrl", "") + "</MobileDomesticBanner><MobileInternationalBanner>" + el("Url", "") + el("Clickable", "false") + el("RedirectUrl", "") + "</MobileInternationalBanner>",
+        "MelnoRiaInternationalCheckinSettings" => "<InternationalSectors></InternationalSectors>",
+        "MelnoRiaPastBookingChangeSettings" => el("Enabled", "false") + el("StartDate", DateTime.UtcNow.Date.ToString("yyyy-MM-dd")) + el("EndDate", DateTime.UtcNow.Date.ToString("yyyy-MM-dd")) + "<FareTypes>" + string.Concat(st.Data["fareTypes"].AsArray().Select(f => el("FareType", (string)f))) + "</FareTypes>",
+        "MelnoRiaCreditFileSettings" => el("Enabled", "false") + "<OrganizationCodes></OrganizationCodes>",
+        "MelnoRiaLoungeSettings" => el("Enabled", "false") + el("Name", "Lounge") + el("DomesticSsr", "") + el("InternationalSsr", "") + "<Sectors></Sectors>" + el("FeeCode", ""),
         "MelnoRiaCabinUpgradeSettings" => "<UpgradeClassOfServices>" + el("ClassOfService", "B") + "</UpgradeClassOfServices>" + el("Enabled", "true"),
         _ => ""
     };
@@ -172,11 +179,6 @@ app.MapPost("/api/{**rest}", async (HttpRequest r, string rest) =>
     var body = await Body(r);
     if (rest.EndsWith("settings", StringComparison.OrdinalIgnoreCase) && body.S("path") is string path)
     {
-        if (path.EndsWith("PassengerSettings"))
-        {
-            var ps = st.Data["passengerSettings"];
-            return Ok(new { adultMustAccompanyChild = "true", passengerMaxCount = ps.S("maxPassengers"), infantPerAdultMaxCount = "1", CHDMaxCount = ps.S("maxChildren"), INFTMaxCount = ps.S("maxInfants") });
-        }
         return Ok(new { path, data = SettingsXml(path) });
     }
     return await Fallback(r, rest, body);
