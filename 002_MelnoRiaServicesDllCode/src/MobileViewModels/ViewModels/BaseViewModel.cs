@@ -34,10 +34,21 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         private decimal _totalCost;
         private string _totalCostWithCurrency;
 
-        public BaseViewModel()
+        /// <summary>
+        /// Screens that show the booking total follow the price summary that managers announce on
+        /// the PRICESUMMARY topic; member events arrive through OnMemberChanged.
+        /// </summary>
+        public BaseViewModel(bool subscribeToPriceSummary = true, bool subscribeToMemberChanges = true)
         {
-            // Managers announce a new price summary on this topic, sent from BaseManager.
-            MessagingCenter.Subscribe<BaseManager>(this, Constants.Topics.PRICESUMMARY, (sender) => OnPriceSummaryChanged());
+            if (subscribeToPriceSummary)
+            {
+                MessagingCenter.Subscribe<BaseManager>(this, Constants.Topics.PRICESUMMARY, (sender) => OnPriceSummaryChanged());
+            }
+
+            if (subscribeToMemberChanges)
+            {
+                SubscribeToMemberChangeEvents();
+            }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

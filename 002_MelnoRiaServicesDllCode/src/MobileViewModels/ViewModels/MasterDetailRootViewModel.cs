@@ -7,7 +7,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         /// <summary>
         /// Root page hides both the main layout and the menu icon.
         /// </summary>
-        public MasterDetailRootViewModel() : base(showMainLayout:false,showMenuIcon:false)
+        public MasterDetailRootViewModel() : base(false,false)
         {
            
         }

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using System.ComponentModel.DataAnnotations;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

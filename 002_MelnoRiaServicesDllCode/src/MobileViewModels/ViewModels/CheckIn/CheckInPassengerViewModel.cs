@@ -37,7 +37,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn
 
         #endregion
 
-        public CheckInPassengerViewModel() : base(includeTemplates: false, includeTemplateCells: false)
+        public CheckInPassengerViewModel() : base(false, false)
         {
         }
 
