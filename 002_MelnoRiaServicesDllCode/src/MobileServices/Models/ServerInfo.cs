@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// What the server told of itself.

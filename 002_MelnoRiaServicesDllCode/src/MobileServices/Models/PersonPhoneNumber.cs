@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// A phone number held on the profile.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// The travel documents of a person.

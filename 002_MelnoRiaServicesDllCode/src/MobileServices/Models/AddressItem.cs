@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Person;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// An address of a person.

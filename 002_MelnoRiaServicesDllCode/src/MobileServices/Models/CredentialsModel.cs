@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.Account
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// Sign-in credentials.

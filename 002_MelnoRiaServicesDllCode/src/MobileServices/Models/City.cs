@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// A city resource.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// The addresses of a person.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.User
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// The member travel document being edited, by its place in the list.

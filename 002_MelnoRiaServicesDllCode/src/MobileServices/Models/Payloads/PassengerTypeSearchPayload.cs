@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Availability
+namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads
 {
     /// <summary>
     /// A passenger type and its count.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
+namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
     /// A postal address of a person.
