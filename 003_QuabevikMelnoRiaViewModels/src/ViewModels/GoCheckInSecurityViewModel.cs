@@ -332,6 +332,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             return new Result() { DidSucceed = false };
         }
 
+        private void removePaymentPages()
+        {
+            var navigation = ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation;
+            foreach (var page in navigation.NavigationStack.Where(checkIfContainsPaymentPage).ToList())
+                navigation.RemovePage(page);
+        }
+
         /// <summary>
         /// Matches exact types only, so a subclass of a listed payment page is not treated as one.
         /// </summary>

@@ -626,6 +626,17 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             InitializeISDCodePicker(isdCode);
         }
 
+        /// <summary>
+        /// Fills the dialing-code picker, follows its selection and shows the current code.
+        /// </summary>
+        private void InitializeISDCodePicker(ICustomPicker isdPicker)
+        {
+            isdPicker.Items.Clear();
+            loadisdCodePickerItems(isdPicker);
+            isdPicker.SelectedIndexChanged += dpe;
+            isdPicker.SelectedIndex = isdPicker.Items.IndexOf(ISDCode);
+        }
+
         protected virtual void loadisdCodePickerItems(ICustomPicker isdPicker)
         {
             // Entries without a dial code are skipped. A failing entry is logged and the loop

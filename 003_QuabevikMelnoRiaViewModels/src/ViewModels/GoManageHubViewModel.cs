@@ -295,6 +295,21 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
         }
 
+        /// <summary>
+        /// Commits the changes (such as free seats) and goes home; on failure the error is shown
+        /// and the page stays.
+        /// </summary>
+        private async void commitBooking()
+        {
+            IsBusy = true;
+            var commitBookingResult = await BookingService.Instance.CommitBooking();
+            IsBusy = false;
+            if (commitBookingResult.DidSucceed)
+                navigateToHome();
+            else
+                ToastManager.Instance.ShowToast(new Toast { Title = GoHelper.GetResourceString("Error"), Description = commitBookingResult.ErrorMessage });
+        }
+
         private async void navigateToHome()
         {  
 

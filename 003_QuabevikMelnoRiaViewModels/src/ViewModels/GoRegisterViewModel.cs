@@ -172,6 +172,17 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
+        /// Fills the dialing-code picker, follows its selection and shows the current code.
+        /// </summary>
+        private void InitializeISDCodePicker(ICustomPicker isdPicker)
+        {
+            isdPicker.Items.Clear();
+            loadisdCodePickerItems(isdPicker);
+            isdPicker.SelectedIndexChanged += OnIsdPickerSelectedIndexChanged;
+            isdPicker.SelectedIndex = isdPicker.Items.IndexOf(ISD);
+        }
+
+        /// <summary>
         /// Adds only non-empty dial codes, in source order. An empty or null list gives "+91" as
         /// the only item. An item that throws is reported and also replaced by "+91", so that code
         /// can appear more than once.

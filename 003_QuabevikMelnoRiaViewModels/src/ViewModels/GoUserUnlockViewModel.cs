@@ -122,6 +122,17 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 });
           }
         }
+        /// <summary>
+        /// Fills the dialing-code picker, follows its selection and shows the current code.
+        /// </summary>
+        private void InitializeISDCodePicker(ICustomPicker isdPicker)
+        {
+            isdPicker.Items.Clear();
+            loadisdCodePickerItems(isdPicker);
+            isdPicker.SelectedIndexChanged += OnIsdPickerSelectedIndexChanged;
+            isdPicker.SelectedIndex = isdPicker.Items.IndexOf(ISDCode);
+        }
+
         protected virtual void loadisdCodePickerItems(ICustomPicker isdPicker)
         {
             // Entries with a null or empty dial code are skipped, so picker positions need not
