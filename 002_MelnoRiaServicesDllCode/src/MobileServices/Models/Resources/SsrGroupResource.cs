@@ -9,14 +9,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
     public class SsrGroupResource
     {
         public string SsrGroupCode { get; set; }
-        public List<Ssr> Ssrs { get; set; }
-
-        /// <summary>
-        /// An SSR of the group.
-        /// </summary>
-        public class Ssr
-        {
-            public string SsrCode { get; set; }
-        }
+        public List<SsrGroupItem> Ssrs { get; set; }
     }
 }

@@ -10,8 +10,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Settings
     {
         public TimeSpan? CheckedInOpenOffset { get; set; }
         public TimeSpan? CheckedInCloseOffset { get; set; }
-        public List<SsrCode> AllowedSsrCodes { get; set; } = new List<SsrCode>();
-        public List<SsrCode> RequiredSsrCodes { get; set; } = new List<SsrCode>();
-        public List<SsrCode> RestrictedSsrCodes { get; set; } = new List<SsrCode>();
+        public List<AllowedSsrCode> AllowedSsrCodes { get; set; } = new List<AllowedSsrCode>();
+        public List<RequiredSsrCode> RequiredSsrCodes { get; set; } = new List<RequiredSsrCode>();
+        public List<RestrictedSsrCode> RestrictedSsrCodes { get; set; } = new List<RestrictedSsrCode>();
     }
 }
