@@ -324,7 +324,8 @@ IResult Search(JsonNode body)
                     {
                         fareAvailabilityKey = key, isSumOfSector = false, productClass = pc, classOfService = pc[..1], fareBasisCode = pc + "SAVE",
                         totals = new { fareTotal = total, revenueTotal = total, publishedTotal = total, loyaltyTotal = 0, discountedTotal = total, taxTotal = tax },
-                        fares = new[] { Shapes.Fare(st, f, pc, types.Select(t => t.type), cur) }
+                        fares = new[] { Shapes.Fare(st, f, pc, types.Select(t => t.type), cur) },
+                        passengerFares = types.Select(t => t.type).Distinct().Select(t => Shapes.PassengerFare(st, f, pc, t, cur)).ToList()
                     };
                 }
                 journeys.Add(new

@@ -53,7 +53,7 @@ public static class Shapes
         var tax = paxType == "INFT" ? 0 : st.Convert(st.Tax(st.FareAmount(f, pc, paxType), f), currency);
         return new
         {
-            passengerType = paxType, discountCode = "", fareDiscountCode = "", currencyCode = currency,
+            passengerType = paxType, discountCode = "", fareDiscountCode = "", currencyCode = currency, fareAmount = fare, discountedFare = fare,
             serviceCharges = new[] { ServiceCharge(0, null, fare, currency), ServiceCharge(5, "YQ", tax, currency, "Taxes and fees") }
         };
     }
