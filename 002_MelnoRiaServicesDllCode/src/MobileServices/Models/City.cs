@@ -11,5 +11,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         [SQLite.PrimaryKey]
         public string CityCode { get; set; }
         public string Name { get; set; }
+        public string ShortName { get; set; }
     }
 }

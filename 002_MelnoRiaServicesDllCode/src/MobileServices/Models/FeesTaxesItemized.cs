@@ -12,5 +12,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         public List<Tax> Taxes { get; set; }
         public decimal FeesTotalPerPax { get; set; }
         public decimal TaxesTotalPerPax { get; set; }
+        public string PaxType { get; set; }
     }
 }

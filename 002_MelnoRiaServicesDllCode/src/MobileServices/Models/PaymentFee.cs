@@ -10,5 +10,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     {
         public string CurrencyCode { get; set; }
         public decimal FeeAmount { get; set; }
+        public string FeeCode { get; set; }
+        public string FeeKey { get; set; }
+        public List<Booking.PassengerFee> PassengerFees { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     public class TravelDocumentUpdateItem : PersonTravelDocument
     {
         public int TravelDocumentIndex { get; set; }
+        public bool IsFreshSubmit { get; set; }
     }
 }

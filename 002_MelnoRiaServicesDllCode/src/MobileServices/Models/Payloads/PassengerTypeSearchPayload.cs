@@ -10,5 +10,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads
     {
         public string Type { get; set; }
         public int Count { get; set; }
+        public string DiscountCode { get; set; }
     }
 }
