@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace MelnoRia.Services.DllCode.ViewAbstractions.Components
+{
+    /// <summary>
+    /// The app's list view.
+    /// </summary>
+    public class CustomListView : ListView
+    {
+    }
+}
