@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
@@ -39,7 +40,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
         /// included rather than charged. Only AggregateException is caught and answered with a
         /// retry toast; any other exception leaves the method and reaches the caller.
         /// </summary>
-        private async Task<PricingDetailItemViewModel> PrepareGoStarterDetail()
+        private async Task<PricingDetailItemViewModel> PrepareGoStarterDetail(ObservableCollection<PricingDetailItemViewModel> pricingDetailItemViewModels = null)
         {
             PricingDetailItemViewModel goXtrasVm = new PricingDetailItemViewModel { Description = "GoXtras", IsCollapsable = true };
 

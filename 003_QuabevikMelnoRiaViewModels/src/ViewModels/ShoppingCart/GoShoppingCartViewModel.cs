@@ -263,7 +263,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             {
                 await setUpPricingDetails();
             });
-            ShowFullTaxesAndFeesCommand = new Command(showFullTaxesAndFees);
+            ShowFullTaxesAndFeesCommand = new Command(OnBaggageCostViewAction);
             CheckAndAssignValuesForBaggageInfo();
         }
 
