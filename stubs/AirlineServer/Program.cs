@@ -753,6 +753,7 @@ app.MapGet("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) =>
 // Booking credit exists only for cancelled bookings and currency conversion is not offered: both answer not found.
 app.MapMethods("/api/nsk/{ver}/booking/payments/booking/credit", new[] { "GET", "POST" }, () => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
 app.MapPost("/api/nsk/{ver}/booking/payments/dcc/{dccKey}", () => Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered."));
+app.MapMethods("/api/nsk/{ver}/booking/payments/voucher", new[] { "GET", "POST" }, (HttpRequest r) => Err(404, "nsk:Voucher:NotFound", "No voucher has the reference " + (Q(r, "referenceCode") ?? "given") + "."));
 app.MapDelete("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.AddOns.Remove(key); return BookingOk(b); });
 
 // Comments.
