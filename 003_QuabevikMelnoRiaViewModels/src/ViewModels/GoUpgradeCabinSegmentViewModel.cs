@@ -235,6 +235,39 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
         }
 
+        private void displayErrorDialog(Result response)
+        {
+            ToastManager.Instance.ShowToast(Toast.GenerateStandardErrorToast(response));
+        }
+
+        private void displayResetDialog(bool isUpgrade)
+        {
+            ToastManager.Instance.ShowToast(new Toast
+            {
+                Type = Plugin.Toasts.ToastNotificationType.Error,
+                Title = isUpgrade ? _goResources.GetString("CabinUpgradeToastTitle") : _goResources.GetString("CabinDowngradeToastTitle"),
+                Description = isUpgrade ? "The upgrade could not be completed. Your booking is as it was before."
+                                        : "The upgrade could not be cancelled. Your booking is as it was before."
+            });
+        }
+
+        private Task displayFailedResellSeatsDialog()
+        {
+            ToastManager.Instance.ShowToast(new Toast
+            {
+                Type = Plugin.Toasts.ToastNotificationType.Error,
+                Title = _goResources.GetString("CabinDowngradeToastTitle"),
+                Description = "Your original seat could not be given back. Please retrieve your booking again."
+            });
+            return Task.CompletedTask;
+        }
+
+        private Task returnToRetrievePage()
+        {
+            global::MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands.NavigateManageBookingCommand.Execute(null);
+            return Task.CompletedTask;
+        }
+
         private async void retrieveAndDisplayToast(bool isUpgrade)
         {
             await BookingService.Instance.RetrieveInStateBooking();
