@@ -370,6 +370,15 @@ namespace Quabevik.MelnoRia.ViewModels
             };
         }
 
+        public virtual void InitializeCountryPicker(ICustomPicker countryPicker)
+        {
+            countryPicker.Items.Clear();
+            foreach (var country in Countries)
+                countryPicker.Items.Add(country.Name);
+            ((Picker)countryPicker).SetBinding(Picker.SelectedIndexProperty, nameof(SelectedCountryIndex), BindingMode.Default);
+            ((Picker)countryPicker).SelectedIndexChanged += bmf;
+        }
+
         public virtual void InitializeGenderPicker(ICustomPicker genderPicker)
         {
             genderPicker.Items.Clear();
@@ -398,6 +407,7 @@ namespace Quabevik.MelnoRia.ViewModels
         protected virtual void loadGenderPickerItems(ICustomPicker genderPicker)
         {
             genderPicker.Items.Add("Male");
+            genderPicker.Items.Add("Female");
             genderPicker.Items.Add("Female");
 
         }

@@ -168,7 +168,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {
                             // The account copy is saved only for signed-in members; the flag marks
                             // a multi-city search.
-                            PrepareAndSaveGoStarRecentSearch(OriginDestination, true);
+                            AddCustomerRecentSearch(OriginDestination, true);
                         }
                     }
                     else
@@ -217,7 +217,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                         if (UserManager.Instance.IsLoggedIn)
                         {
-                            PrepareAndSaveGoStarRecentSearch(OriginDestination, false);
+                            AddCustomerRecentSearch(OriginDestination, false);
                         }
                     }
 

@@ -339,6 +339,19 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.MyProfile
             };
         }
 
+        public virtual void InitializeCountryPicker(ICustomPicker countryPicker)
+        {
+            countryPicker.Items.Clear();
+            foreach (var country in Countries)
+                countryPicker.Items.Add(country.Name);
+            ((Picker)countryPicker).SetBinding(Picker.SelectedIndexProperty, nameof(SelectedCountryIndex));
+            ((Picker)countryPicker).SelectedIndexChanged += (sender, e) =>
+            {
+                var picker = (Picker)sender;
+                Passenger.Nationality = picker.SelectedIndex >= 0 ? Countries[picker.SelectedIndex].Code : string.Empty;
+            };
+        }
+
         public virtual void InitializeGenderPicker(ICustomPicker genderPicker)
         {
             genderPicker.Items.Clear();
