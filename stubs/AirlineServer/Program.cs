@@ -18,6 +18,18 @@ app.Use(async (ctx, next) =>
     if (ctx.Request.Headers.TryGetValue("X-HTTP-Method-Override", out var m) && !string.IsNullOrEmpty(m)) ctx.Request.Method = m.ToString().ToUpperInvariant();
     await next();
 });
+// A token the server did not issue, or one idle for longer than its timeout, is refused on the reservation system's paths.
+app.Use(async (ctx, next) =>
+{
+    var path = ctx.Request.Path.Value ?? "";
+    if (path.StartsWith("/api/nsk/", StringComparison.OrdinalIgnoreCase) && !path.EndsWith("/token", StringComparison.OrdinalIgnoreCase)
+        && !string.IsNullOrEmpty(ctx.Request.Headers.Authorization) && st.SessionOf(ctx.Request) == null)
+    {
+        await Err(401, "nsk:Token:Expired", "The session token is not valid or has expired.").ExecuteAsync(ctx);
+        return;
+    }
+    await next();
+});
 app.UseRouting();
 
 IResult Ok(object data, int status = 200) => Results.Json(new { data }, J.Web, statusCode: status);
@@ -41,30 +53,31 @@ IResult Token(HttpRequest r, JsonNode body)
         if (!string.IsNullOrEmpty(user))
         {
             var m = ByContact(user);
+            // Refused sign-ins answer 400: a 401 would tell the app that its session token expired.
             if (m == null || m.Disabled)
-                return Err(401, "nsk:Credentials:Failed", "The username or password is incorrect.");
-            if (m.Locked) return Err(401, "nsk:Credentials:Locked", "The account is locked.");
+                return Err(400, "nsk:Credentials:Failed", "The username or password is incorrect.");
+            if (m.Locked) return Err(400, "nsk:Credentials:Locked", "The account is locked.");
             if (m.Password != pass)
             {
                 if (++m.FailedLogons >= 5) m.Locked = true;
-                return Err(401, "nsk:Credentials:Failed", "The username or password is incorrect.");
+                return Err(400, "nsk:Credentials:Failed", "The username or password is incorrect.");
             }
             m.FailedLogons = 0;
             s ??= new Session { Token = Guid.NewGuid().ToString("N") };
             s.Member = m.Username;
             st.Sessions[s.Token] = s;
-            return Ok(new { token = s.Token, idleTimeoutInMinutes = 20 }, 201);
+            return Ok(new { token = s.Token, idleTimeoutInMinutes = State.IdleTimeoutMinutes }, 201);
         }
         var n = new Session { Token = Guid.NewGuid().ToString("N") };
         st.Sessions[n.Token] = n;
-        return Ok(new { token = n.Token, idleTimeoutInMinutes = 20 }, 201);
+        return Ok(new { token = n.Token, idleTimeoutInMinutes = State.IdleTimeoutMinutes }, 201);
     }
 }
 foreach (var t in new[] { "/api/v1/token", "/api/nsk/{ver}/token" })
 {
     app.MapPost(t, async (HttpRequest r) => Token(r, await Body(r)));
-    app.MapPut(t, (HttpRequest r) => Need(r) is { } s ? Ok(new { token = s.Token, idleTimeoutInMinutes = 20 }) : Err(401, "nsk:Token:Invalid", "The session token is not valid."));
-    app.MapGet(t, (HttpRequest r) => Need(r) is { } s ? Ok(new { token = s.Token, idleTimeoutInMinutes = 20, user = s.Member }) : Err(401, "nsk:Token:Invalid", "The session token is not valid."));
+    app.MapPut(t, (HttpRequest r) => Need(r) is { } s ? Ok(new { token = s.Token, idleTimeoutInMinutes = State.IdleTimeoutMinutes }) : Err(401, "nsk:Token:Invalid", "The session token is not valid."));
+    app.MapGet(t, (HttpRequest r) => Need(r) is { } s ? Ok(new { token = s.Token, idleTimeoutInMinutes = State.IdleTimeoutMinutes, user = s.Member }) : Err(401, "nsk:Token:Invalid", "The session token is not valid."));
     app.MapDelete(t, (HttpRequest r) => { var s = Need(r); if (s == null) return Err(401, "nsk:Token:Invalid", "The session token is not valid."); lock (st.Gate) st.Sessions.Remove(s.Token); return Results.Json(new { data = (object)null }, J.Web); });
 }
 

@@ -97,6 +97,7 @@ public class State
     public readonly Dictionary<string, string> Otps = new(StringComparer.OrdinalIgnoreCase);
     public readonly Dictionary<string, string> GatewayStatus = new(StringComparer.OrdinalIgnoreCase); // payment/transaction key -> status set by a test
     public string Carrier => Data.S("carrierCode");
+    public const int IdleTimeoutMinutes = 20;
 
     public State(string dataFile) { Data = JsonNode.Parse(File.ReadAllText(dataFile)); }
 
@@ -205,6 +206,7 @@ public class State
         lock (Gate)
         {
             if (!Sessions.TryGetValue(auth, out var s)) return null;
+            if (DateTime.UtcNow - s.LastUsed > TimeSpan.FromMinutes(IdleTimeoutMinutes)) { Sessions.Remove(auth); return null; }
             s.LastUsed = DateTime.UtcNow;
             return s;
         }
