@@ -456,6 +456,32 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
             }
         }
 
+        /// <summary>
+        /// As for meals: the server's bag codes replace the built-in list and its names replace the
+        /// display names, then the bags are set up again.
+        /// </summary>
+        public void ChangeStaticToDynamicDataForBaggage(List<SSRsTypeBaggageNamesData> AvailableBaggageSSRs)
+        {
+            try
+            {
+                if (AvailableBaggageSSRs?.Count > 0)
+                {
+                    BagSsrList = AvailableBaggageSSRs.Select(x => x.ssrCode).ToList();
+                    foreach (var bag in AvailableBaggageSSRs)
+                    {
+                        SsrDisplayNames[bag.ssrCode] = bag.name;
+                    }
+
+                    SetUpBags();
+                    UpdateAddedBags();
+                }
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+        }
+
         public bool CheckIsInternational()
         {
             // Country codes come first from the selected stations. The fallback uses the first
