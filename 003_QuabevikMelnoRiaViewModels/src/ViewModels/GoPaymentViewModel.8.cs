@@ -129,7 +129,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 Device.BeginInvokeOnMainThread(
                                                () => {
                                                    if (itineraryPage != null)
-                                                       Navigation.PushModalAsync(itineraryPage as Itinerary);
+                                                       Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync((Page)itineraryPage);
                 });
             }
             catch (Exception ex)
