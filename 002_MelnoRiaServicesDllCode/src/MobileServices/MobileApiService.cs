@@ -19,7 +19,9 @@ namespace MelnoRia.Services.DllCode.MobileServices
             get
             {
                 ShareSessionToken();
-                return _instance ?? (_instance = new MobileApiService());
+                _instance = _instance ?? new MobileApiService();
+                _instance.BaseUri = new Uri(Urls.ServerAddress);
+                return _instance;
             }
         }
 

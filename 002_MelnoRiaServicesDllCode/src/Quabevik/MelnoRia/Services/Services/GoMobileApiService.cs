@@ -1,3 +1,5 @@
+using System;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices;
 
 namespace Quabevik.MelnoRia.Services.Services
@@ -14,7 +16,9 @@ namespace Quabevik.MelnoRia.Services.Services
             get
             {
                 ShareSessionToken();
-                return _goInstance ?? (_goInstance = new GoMobileApiService());
+                _goInstance = _goInstance ?? new GoMobileApiService();
+                _goInstance.BaseUri = new Uri(Urls.ServerAddress);
+                return _goInstance;
             }
         }
     }
