@@ -83,7 +83,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             AddCardTabGestureRecognizers = new Command(() => { addCardTabbed(); });
             ApplyPromotionAction = new Command(() =>
             {
-                applyPromotion();
+                ApplyPromoCode();
             });
             PaymentPnrCreditViewModel = new PaymentPnrCreditViewModel();
             PaymentPnrCreditViewModel.PaymentCompleteCommand = new Command(paymentResolved);
@@ -367,6 +367,32 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             {
                 init(page);
                 await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PushAsync(page);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+        }
+
+        private void OnUPIPaymentClicked()
+        {
+            resetDCCState();
+            selectPaymentMethodType(PaymentMethodType.ExternalAccount);
+            ActionType = "UI";
+            showPaymentPage(new UPIPaymentPage { _vm = this }, page => page.Init());
+        }
+
+        /// <summary>
+        /// After a voucher or PNR credit is applied: the summary lines and the balance due are read
+        /// again and the payment page is shown.
+        /// </summary>
+        private async void paymentResolved()
+        {
+            try
+            {
+                checkPaymentMethods();
+                await global::MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ.BookingService.Instance.RetrievePriceSummary();
+                await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PopAsync();
             }
             catch (Exception ex)
             {
