@@ -9,8 +9,8 @@ namespace Quabevik.MelnoRia.Views.Behaviours
     /// </summary>
     public enum NumberType
     {
-        ISD,
-        AREA,
+        Isdcode,
+        AreaCode,
         NUMBER
     }
 }

@@ -22,7 +22,7 @@ namespace Quabevik.MelnoRia.Views.Components
             propertyChanged: (bindable, oldValue, newValue) => ((ExpandableCardComponent)bindable)._tap.Command = (Command)newValue);
 
         public static readonly BindableProperty IconFontProperty = BindableProperty.Create(nameof(IconFont), typeof(object), typeof(ExpandableCardComponent), null,
-            propertyChanged: (bindable, oldValue, newValue) => ((ExpandableCardComponent)bindable)._icon.IconFont = newValue);
+            propertyChanged: (bindable, oldValue, newValue) => ((ExpandableCardComponent)bindable)._icon.IconFont = newValue?.ToString());
 
         readonly IconFontLabel _icon = new IconFontLabel { VerticalOptions = LayoutOptions.Center };
         readonly Label _title = new Label { FontAttributes = FontAttributes.Bold };
