@@ -1010,7 +1010,7 @@ object Person(Member m) => new
     phoneNumbers = (m.Phones.Count > 0 ? m.Phones.Select(x => new { personPhoneNumberKey = x.S("phoneNumberKey"), phoneNumberKey = x.S("phoneNumberKey"), @default = x.S("default") == "true", type = PhoneType(x.S("type")), number = x.S("number") }).ToArray()
         : new[] { new { personPhoneNumberKey = m.PersonKey + "H", phoneNumberKey = m.PersonKey + "H", @default = true, type = 3, number = m.Phone } }),
     addresses = m.Addresses.Select(a => { var c = (JsonObject)a.DeepClone(); c["personAddressKey"] = a.S("personAddressKey"); c["default"] ??= false; return c; }).ToList(),
-    travelDocuments = m.Documents, storedPayments = m.StoredPayments, programs = new object[0], comments = new object[0], preferences = m.Preferences, aliases = new object[0]
+    travelDocuments = m.Documents, storedPayments = m.StoredPayments.Select(Shown).ToList(), programs = new object[0], comments = new object[0], preferences = m.Preferences, aliases = new object[0]
 };
 object User(Member m) => new { userKey = m.PersonKey + "U", personKey = m.PersonKey, username = m.Username, roles = new[] { "WWWM" }, isLocked = m.Locked, status = m.Disabled ? 1 : 0, cultureCode = st.Data.S("cultureCode") };
 IResult NotMember() => Err(401, "nsk:User:NotLoggedIn", "No member is signed in.");
@@ -1083,15 +1083,27 @@ app.MapPost("/api/nsk/{ver}/account/password/reset", async (HttpRequest r) =>
 });
 
 // Stored travel documents, payments, phone numbers, addresses of the signed-in member.
+// A stored card keeps its number under "_number" and shows only its last four digits.
+JsonObject Shown(JsonObject o)
+{
+    var c = (JsonObject)o.DeepClone();
+    foreach (var k in c.Select(kv => kv.Key).Where(k => k.StartsWith('_')).ToList()) c.Remove(k);
+    return c;
+}
+void Keep(JsonObject o)
+{
+    foreach (var kv in o.Where(kv => kv.Key.Equals("accountNumber", StringComparison.OrdinalIgnoreCase)).ToList())
+        if (kv.Value?.ToString() is { Length: > 4 } n && !n.StartsWith("XXXX")) { o["_number"] = n; o[kv.Key] = "XXXX" + n[^4..]; }
+}
 void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
 {
-    app.MapGet(path, (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(list(m)) : NotMember());
+    app.MapGet(path, (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(list(m).Select(Shown).ToList()) : NotMember());
     app.MapPost(path, async (HttpRequest r) =>
     {
         var m = st.MemberOf(r); if (m == null) return NotMember();
         var o = await Body(r) as JsonObject ?? new JsonObject();
-        lock (st.Gate) { o[keyName] = State.NewKey(10); if (o["accountNumber"] is JsonValue a && a.ToString().Length > 4) o["accountNumberMasked"] = "XXXX" + a.ToString()[^4..]; list(m).Add(o); }
-        return Ok(o, 201);
+        lock (st.Gate) { o[keyName] = State.NewKey(10); Keep(o); list(m).Add(o); }
+        return Ok(Shown(o), 201);
     });
     app.MapMethods(path + "/{key}", new[] { "PUT", "PATCH", "POST" }, async (HttpRequest r, string key) =>
     {
@@ -1101,18 +1113,18 @@ void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
         {
             var o = list(m).FirstOrDefault(x => x.S(keyName) == key); if (o == null) return Err(404, "nsk:Item:NotFound", "No such item.");
             foreach (var kv in body.ToList()) o[kv.Key] = kv.Value?.DeepClone();
-            o[keyName] = key; return Ok(o);
+            o[keyName] = key; Keep(o); return Ok(Shown(o));
         }
     });
     app.MapDelete(path + "/{key}", (HttpRequest r, string key) => { var m = st.MemberOf(r); if (m == null) return NotMember(); lock (st.Gate) return list(m).RemoveAll(x => x.S(keyName) == key) > 0 ? Ok(null) : Err(404, "nsk:Item:NotFound", "No such item."); });
 }
 MapList("/api/nsk/{ver}/user/person/travelDocuments", m => m.Documents, "personTravelDocumentKey");
 MapList("/api/nsk/{ver}/user/person/storedPayments", m => m.StoredPayments, "storedPaymentKey");
-app.MapGet("/api/nsk/{ver}/Test/storedPayments", (HttpRequest r) => st.MemberOf(r) is { } m ? Results.Json(m.StoredPayments, J.Web) : NotMember());
+app.MapGet("/api/nsk/{ver}/Test/storedPayments", (HttpRequest r) => st.MemberOf(r) is { } m ? Results.Json(m.StoredPayments.Select(Shown).ToList(), J.Web) : NotMember());
 MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey");
 MapList("/api/nsk/{ver}/user/person/addresses", m => m.Addresses, "personAddressKey");
 app.MapMethods("/api/nsk/{ver}/user/person/emails/{key}", new[] { "PUT", "PATCH" }, async (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); var body = await Body(r); lock (st.Gate) m.Email = body.S("email") ?? m.Email; return Ok(Person(m)); });
-Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("storedPaymentKey") == key); var acct = sp.S("accountNumber"); return Ok(new { isDuplicate = acct != null && m.StoredPayments.Count(x => x.S("accountNumber") == acct) > 1 }); } });
+Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("storedPaymentKey") == key); var acct = sp.S("_number"); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1 }); } });
 
 // Member bookings and trips (future and past), from the bookings the member made or is a passenger on.
 IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b.Owner == m.Username || b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), m.Email, StringComparison.OrdinalIgnoreCase)));
