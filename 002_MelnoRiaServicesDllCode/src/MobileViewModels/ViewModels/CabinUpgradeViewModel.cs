@@ -1,10 +1,6 @@
 using Acr.UserDialogs;
-using MelnoRia.Services.DllCode.MobileViewModels.Downloads;
-using MelnoRia.Services.DllCode.ViewAbstractions.Enums;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Models;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewModelObjects;
-using MelnoRia.Services.Managers;
 using Prism;
 using Prism.Commands;
 using Prism.Services;

@@ -12,17 +12,14 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileServices;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
-using MelnoRia.Services.DllCode.MobileServices.Models.Responses;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.ViewAbstractions;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
-using MelnoRia.Services.DllCode.MobileServices.Models.Requests;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Services;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;

@@ -8,27 +8,14 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using Quabevik.MelnoRia.Services.GoConstants;
-using Quabevik.MelnoRia.Services.GoModels.SeatMap;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Services;
-using MelnoRia.Services.DllCode.MobileServices.Services.Managers;
-using MelnoRia.Services.DllCode.ViewAbstractions.Resources;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Factories;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.GoDto;
-using static MelnoRia.Services.DllCode.ViewAbstractions.Models.FilterModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
-using static MelnoRia.Services.DllCode.MobileServices.Models.Enumerators;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
-using Quabevik.MelnoRia.Services.GoModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.Enums;
-using MelnoRia.Services.DllCode.MobileAbstractions.Enums;
-using MelnoRia.Services.DllCode.MobileServices.Models.FareForcast;
-using MelnoRia.Services.DllCode.MobileServices.Models.FareForcast.Request;
-using MelnoRia.Services.DllCode.MobileServices.Models.dotRezModels;
 using Plugin.Toasts;
 
 

@@ -1,9 +1,7 @@
-using MelnoRia.Services.DllCode.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.Bookings;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Person;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.User;

@@ -10,8 +10,6 @@ using MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
-using Quabevik.MelnoRia.Services.Models.ParsePNR;
-using Quabevik.MelnoRia.Services.Models.TSAvailability;
 using Quabevik.MelnoRia.Services.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -21,7 +19,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using static MelnoRia.Services.Utilities.Constants;
 
 namespace Quabevik.MelnoRia.Services.Services
 {
