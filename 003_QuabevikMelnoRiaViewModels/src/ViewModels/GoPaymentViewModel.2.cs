@@ -400,6 +400,27 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
         }
 
+        /// <summary>
+        /// The UPI transaction started by UPIPaymentInitial, as kept for the status polling.
+        /// </summary>
+        private string TransactionID => GoResourceManager.GoInstance.UPIPaymentData?.TransactionID;
+
+        /// <summary>
+        /// One status request for the UPI transaction: "success" and "failure" end it, anything
+        /// else is still processing.
+        /// </summary>
+        private async Task<UPIPaymentApiStatus> UPIPaymentCall()
+        {
+            var result = await _goResourceService.GetUpiPaymentStatus(TransactionID);
+            if (result?.DidSucceed != true)
+                return result?.IsNetworkProblem == true ? UPIPaymentApiStatus.NetworkIssue : UPIPaymentApiStatus.Processing;
+
+            var status = (result.ResponseObject as UPIPaymentStatusResponse)?.status?.ToLower();
+            return status == "success" ? UPIPaymentApiStatus.Success
+                 : status == "failure" ? UPIPaymentApiStatus.Failed
+                 : UPIPaymentApiStatus.Processing;
+        }
+
         private void resetDCCState()
         {
             IsDccSelected = false;
