@@ -91,7 +91,7 @@ namespace Quabevik.MelnoRia.Views.Components
                 Device.BeginInvokeOnMainThread(async () =>
                 {
                     await (Xamarin.Forms.Application.Current.MainPage as MasterDetailPage).Detail.Navigation.PushModalAsync(
-                        new BaseNavigationPage(new FlightInfoPage(Legs), canDismiss: true, supportsBack: true));
+                        new BaseNavigationPage(new FlightInfoPage(Legs), true, true));
                 });
             }
             catch (Exception ex)

@@ -8,7 +8,7 @@ namespace Quabevik.MelnoRia.Views.Pages
 	public partial class BagPage : BaseContentPage, IBagPage
 	{
 		private IBagsViewModel _vm;
-		public BagPage() : base(isClearStackRequired: true)
+		public BagPage() : base(true)
 		{
 			InitializeComponent();
 		}
