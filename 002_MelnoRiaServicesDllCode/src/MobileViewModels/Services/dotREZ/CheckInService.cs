@@ -15,6 +15,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
+using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

@@ -13,6 +13,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 using Quabevik.MelnoRia.Services.Helpers;
+using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

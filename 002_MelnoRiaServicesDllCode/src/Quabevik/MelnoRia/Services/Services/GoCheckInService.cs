@@ -26,6 +26,7 @@ using Xamarin.Essentials;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extension;
 using HtmlAgilityPack;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
+using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
 
 namespace Quabevik.MelnoRia.Services.Services
 {

@@ -11,6 +11,7 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using Xamarin.Forms;
+using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
 
 namespace Quabevik.MelnoRia.Services.Services
 {
@@ -166,7 +167,7 @@ namespace Quabevik.MelnoRia.Services.Services
                 {
                     Query = query
                 };
-                var result = await PostRequest(Urls.GraphQlBaseUrl, graphQlQuery: graphQlQuery);
+                var result = await PostRequest(Urls.GraphQlBaseUrl, true, graphQlQuery);
                 var response = await ValidateResponse(result);
                 if (response.DidSucceed)
                 {
