@@ -418,7 +418,6 @@ IResult Commit(HttpRequest r, JsonNode body)
         if (b.Journeys.Count == 0) return Err(400, "nsk:Booking:NoJourneys", "The booking has no journeys.");
         if (b.Passengers.Any(p => string.IsNullOrEmpty(p.Last))) return Err(400, "nsk:Booking:PassengerNames", "Every passenger needs a name.");
         if (b.RecordLocator == null) { b.RecordLocator = st.NewRecordLocator(); b.Status = "Hold"; b.Owner ??= s.Member; }
-        foreach (var p in b.Payments.Where(p => p.Status == "Approved")) p.Status = "Received";
         var total = Shapes.Totals(st, b).total;
         var paid = b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount);
         b.Status = total > 0 && paid >= total ? "Confirmed" : "Hold";
@@ -675,7 +674,7 @@ app.MapPost("/test/gateway/{key}", (string key, HttpRequest r) =>
     {
         st.GatewayStatus[key] = status;
         foreach (var b in st.Bookings.Values.Concat(st.Sessions.Values.Select(s => s.Booking)).Where(b => b != null).Distinct())
-            foreach (var p in b.Payments.Where(p => p.Key == key || b.RecordLocator == key)) p.Status = status == "Approved" && b.RecordLocator != null ? "Received" : status;
+            foreach (var p in b.Payments.Where(p => p.Key == key || b.RecordLocator == key)) p.Status = status;
         foreach (var b in st.Bookings.Values.Where(b => b.RecordLocator == key || b.Payments.Any(p => p.Key == key)))
             b.Status = Shapes.Totals(st, b).total <= b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount) ? "Confirmed" : "Hold";
     }
@@ -783,6 +782,12 @@ app.MapPost("/api/nsk/{ver}/bookings/{rl}/comments", async (string rl, HttpReque
 
 // ---------------------------------------------------------------- (3) retrieve, check in, boarding passes, flight status and schedule
 
+// An approved payment is settled (Received) once its committed booking is loaded again; the paying session still sees it Approved.
+Booking Settle(Booking b)
+{
+    if (b?.RecordLocator != null) foreach (var p in b.Payments.Where(p => p.Status == "Approved")) p.Status = "Received";
+    return b;
+}
 Booking Find(string rl, string last, string email)
 {
     if (string.IsNullOrEmpty(rl) || !st.Bookings.TryGetValue(rl.Trim(), out var b)) return null;
@@ -802,6 +807,7 @@ IResult Retrieve(HttpRequest r, bool intoSession)
         var m = st.MemberOf(r);
         if (b == null && m != null && rl != null && st.Bookings.TryGetValue(rl, out var own) && own.Owner == m.Username) b = own;
         if (b == null) return Err(404, "nsk:Booking:NotFound", "No booking matches the record locator and name or email.");
+        Settle(b);
         if (intoSession && st.SessionOf(r) is { } s) s.Booking = b;
         return Ok(Shapes.Booking(st, b));
     }
@@ -813,7 +819,7 @@ app.MapGet("/api/nsk/{ver}/booking/retrieve/{**path}", (HttpRequest r, string pa
     {
         var s = st.SessionOf(r); var m = st.MemberOf(r); var rl = path.Split('/').Last();
         if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking != b) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
-        s.Booking = b; return Ok(Shapes.Booking(st, b));
+        s.Booking = Settle(b); return Ok(Shapes.Booking(st, b));
     }
 });
 app.MapGet("/api/nsk/{ver}/bookings", (HttpRequest r) => Retrieve(r, false));
@@ -964,7 +970,7 @@ async Task<IResult> Graph(HttpRequest r)
                 case "bookingCommitStatus": result = b?.RecordLocator != null; break;
                 case "bookingRetrieve":
                     var found = st.Bookings.TryGetValue(Arg(args, "recordLocator"), out var rb) && (rb.Passengers.Any(p => string.Equals(p.Last, Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)) || rb.Contacts.Values.Any(c => string.Equals(c.S("name", "last"), Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)));
-                    if (found) { s.Booking = rb; result = GraphBooking(rb); } else error = "No booking matches.";
+                    if (found) { s.Booking = Settle(rb); result = GraphBooking(rb); } else error = "No booking matches.";
                     break;
                 case "checkinBySegmentAdd": case "checkinBySegmentAddv3":
                     if (b == null) { error = "There is no booking in the session."; break; }

@@ -179,7 +179,7 @@ public static class Shapes
     /// <summary>A payment on a booking; the gateway's redirect and method ride in its fields, as the payment page reads them.</summary>
     public static JsonNode Payment(Payment x) => J.Node(new
     {
-        paymentKey = x.Key, code = x.Method, createdDate = D(x.Created), approvalDate = x.Status is "Approved" or "Received" ? D(x.Created) : null, status = x.Status, authorizationStatus = x.Status,
+        paymentKey = x.Key, key = x.Key, code = x.Method, createdDate = D(x.Created), approvalDate = x.Status is "Approved" or "Received" ? D(x.Created) : null, status = x.Status, authorizationStatus = x.Status,
         details = new { accountNumber = Mask(x.Fields.S("ACCTNO") ?? x.Fields.S("AccountNumber")), fields = new Dictionary<string, string> { ["MISATRO$REDIRECTURL"] = x.RedirectUrl, ["MISATRO$HTTPMETHOD"] = "GET", ["MISATRO$ACTIONTYPE"] = x.Method, ["TRANSACTIONID"] = x.Key } },
         amounts = new { amount = x.Amount, currencyCode = x.Currency, collected = x.Status is "Approved" or "Received" ? x.Amount : 0, collectedCurrencyCode = x.Currency, quoted = x.Amount, quotedCurrencyCode = x.Currency },
         authorizationCode = x.Status is "Approved" or "Received" ? "A" + x.Key[..4] : "", type = 0, transferred = false, channelType = 2, isDeposit = false, deposit = false
