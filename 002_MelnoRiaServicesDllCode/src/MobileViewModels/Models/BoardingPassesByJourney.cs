@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models;
+using Contact = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Contact;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 {

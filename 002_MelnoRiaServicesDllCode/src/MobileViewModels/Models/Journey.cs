@@ -9,6 +9,8 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
+using JourneyMove = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.JourneyMove;
+using TransportationDesignator = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.TransportationDesignator;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 {

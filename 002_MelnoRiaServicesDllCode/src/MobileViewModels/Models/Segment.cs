@@ -6,6 +6,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Newtonsoft.Json;
+using TransportationDesignator = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.TransportationDesignator;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 {

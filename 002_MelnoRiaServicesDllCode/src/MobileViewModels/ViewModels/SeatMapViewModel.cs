@@ -17,6 +17,7 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.Manage;
 using MelnoRia.Services.DllCode.ViewAbstractions.Utilities;
 using Xamarin.Forms;
+using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

@@ -4,6 +4,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models;
 
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using BoardingPassesCollection = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.BoardingPassesCollection;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Interfaces
 {

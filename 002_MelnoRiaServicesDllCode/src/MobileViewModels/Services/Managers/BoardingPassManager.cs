@@ -19,6 +19,8 @@ using Xamarin.Forms;
 using ZXing;
 using System.Text;
 using Result = MelnoRia.Services.DllCode.MobileServices.Models.Result;
+using BoardingPass = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.BoardingPass;
+using BoardingPassesCollection = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.BoardingPassesCollection;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

@@ -12,6 +12,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Booking.Payments;
 using MelnoRia.Services.DllCode.MobileServices.Models.Settings;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.nsk;
 using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
+using CheckinRequirements = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.CheckinRequirements;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

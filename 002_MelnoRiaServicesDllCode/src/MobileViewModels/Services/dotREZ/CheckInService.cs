@@ -16,6 +16,7 @@ using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
 using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
+using BoardingPassFilterRequest = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.BoardingPassFilterRequest;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

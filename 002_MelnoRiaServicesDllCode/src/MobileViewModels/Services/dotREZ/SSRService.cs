@@ -12,6 +12,8 @@ using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
 using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
+using SsrAvailabilityRequest = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.SsrAvailabilityRequest;
+using SsrByKeysRequest = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.SsrByKeysRequest;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

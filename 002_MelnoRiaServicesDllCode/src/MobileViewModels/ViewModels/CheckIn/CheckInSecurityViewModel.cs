@@ -20,6 +20,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
+using CheckinRequirements = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.CheckinRequirements;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using Newtonsoft.Json;
+using TransportationDesignator = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.TransportationDesignator;
 
 namespace Quabevik.MelnoRia.Services.Models
 {

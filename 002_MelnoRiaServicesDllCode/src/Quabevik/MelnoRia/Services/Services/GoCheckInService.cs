@@ -27,6 +27,7 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extension;
 using HtmlAgilityPack;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
+using CheckinRequirements = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.CheckinRequirements;
 
 namespace Quabevik.MelnoRia.Services.Services
 {
