@@ -1153,7 +1153,7 @@ Web("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));
 foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, true));
 foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, false));
-Web("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(Shapes.Booking(st, b)); } });
+Web("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(b.Journeys.Select(j => TripRow(b, j)).ToList()); } });
 
 // The airline web API's account calls: one-time codes, validation, reset and unlock, stored passengers.
 // A phone number matches on its digits, so "91-98765 43210", "919876543210" and "9876543210" are one number.
