@@ -5,12 +5,5 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class Name : DotRezApi.Models.Name
     {
-        /// <summary>
-        /// The name as the reservation system takes it in a request.
-        /// </summary>
-        public Payloads.nsk.Person.NamePayload ConvertToPayload()
-        {
-            return new Payloads.nsk.Person.NamePayload { Title = Title, First = First, Middle = Middle, Last = Last };
-        }
     }
 }

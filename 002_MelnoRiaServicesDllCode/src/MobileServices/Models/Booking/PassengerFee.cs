@@ -13,6 +13,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Booking
         public string Code { get; set; }
         public string SsrCode { get; set; }
         public FeeType Type { get; set; }
+        public string FlightReference { get; set; }
         public List<ServiceCharge> ServiceCharges { get; set; }
     }
 }
