@@ -11,7 +11,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.MobileServices.Models.Account;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Support;
 using MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Views;
 

@@ -16,8 +16,6 @@ using Xamarin.Forms;
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.SSR;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.Availability;
 
 namespace Quabevik.MelnoRia.ViewModels
 {

@@ -1,10 +1,6 @@
-using MelnoRia.Services.DllCode.MobileViewModels.Enums;
-using MelnoRia.Services.DllCode.MobileViewModels.Requests;
 using MelnoRia.Services.DllCode.MobileViewModels.Services;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using MelnoRia.Services.DllCode.Services.ModelHelpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.Repeaters;
 using Quabevik.MelnoRia.Services.Helpers;
 using System.Collections.Generic;
 using static MelnoRia.Services.DllCode.Constants.Constant;

@@ -4,7 +4,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Quabevik.MelnoRia.Services;
-using Quabevik.MelnoRia.Services.Encryptions;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;

@@ -1,11 +1,7 @@
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using MelnoRia.Services.DllCode.MobileServices.Models.Fare;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.ViewModelServices;
-using Quabevik.MelnoRia.Services.DllCode;
-using Quabevik.MelnoRia.Services.MelnoRia.Services.DllCode.Services.Services;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using System;

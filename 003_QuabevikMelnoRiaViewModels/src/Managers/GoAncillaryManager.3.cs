@@ -3,7 +3,6 @@
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Bkm;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using System;
 using System.Linq;

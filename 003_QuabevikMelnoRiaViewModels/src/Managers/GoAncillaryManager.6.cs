@@ -6,8 +6,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
-using Quabevik.MelnoRia.Services.LocalServices;
-using Quabevik.MelnoRia.Services.LocalServices.AnalyticsModels;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using Prism;
 using Prism.Events;

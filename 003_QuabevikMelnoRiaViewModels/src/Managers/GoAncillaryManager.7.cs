@@ -4,10 +4,7 @@ using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.Helpers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using MelnoRia.Services.DllCode.MobileServices.Models.CheckIn;
-using MelnoRia.Services.DllCode.MobileServices.Models.Ssr;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Microsoft.Rest;
@@ -17,8 +14,6 @@ using Newtonsoft.Json;
 using Plugin.Vibrate;
 using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
 using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
-using MelnoRia.Services.DllCode.MobileViewModels.Helpers;
-using MelnoRia.Services.DllCode.MobileServices.Helpers.Logger;
 
 
 namespace Quabevik.MelnoRia.ViewModels.Managers

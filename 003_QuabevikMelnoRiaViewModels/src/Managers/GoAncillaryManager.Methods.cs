@@ -4,7 +4,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using MelnoRia.Services.DllCode.MobileViewModels.Helpers.AfterBookingPurchase;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 

@@ -1,16 +1,9 @@
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
-using MelnoRia.Services.DllCode.MobileServices.Services;
-using MelnoRia.Services.DllCode.MobileViewModels.Abstractions.Interfaces;
-using MelnoRia.Services.DllCode.MobileViewModels.Constants;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.AncillaryAvailabilityServices;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Configuration;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Payment;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;

@@ -1,23 +1,18 @@
 using Quabevik.MelnoRia.ViewModels.Models;
 using System.Windows.Input;
-using MelnoRia.Services.DllCode.MobileAbstractions.Helpers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.Enums;
-using MelnoRia.Services.DllCode.ViewAbstractions.Events;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Dependencies.Device;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Quabevik.MelnoRia.ViewModels.Managers;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Prism.Navigation;
 using Xamarin.Forms;
-using Quabevik.MelnoRia.Services.Managers;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

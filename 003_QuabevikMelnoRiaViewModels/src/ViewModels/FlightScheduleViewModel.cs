@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.Helper;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;

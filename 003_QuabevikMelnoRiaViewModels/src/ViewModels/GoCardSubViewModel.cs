@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using MelnoRia.Services.DllCode.Services.Models.Responses.Cards;
 using Xamarin.Forms;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels

@@ -3,7 +3,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using global::MelnoRia.Services.DllCode.MobileViewModels.Models;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-    using global::MelnoRia.Services.DllCode.ViewModels.ViewModels;
     using System.Collections.Generic;
     using System.Linq;
 

@@ -8,7 +8,6 @@ using Quabevik.MelnoRia.ViewModels.Models;
 using Xamarin.Forms;
 using Quabevik.MelnoRia.Views.Interfaces.Components;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using Quabevik.MelnoRia.Views.Interfaces.Pages;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 

@@ -18,7 +18,6 @@ using Quabevik.MelnoRia.ViewModels.Interfaces;
 using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Helpers;
-using Quabevik.MelnoRia.Services.Services.MobileServices;
 using Quabevik.MelnoRia.Services.Interfaces;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels

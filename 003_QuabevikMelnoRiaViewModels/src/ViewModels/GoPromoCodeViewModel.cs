@@ -2,7 +2,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.Alerts;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;

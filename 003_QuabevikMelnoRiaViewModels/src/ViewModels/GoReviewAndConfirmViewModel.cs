@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
-using MelnoRia.Services.DllCode.MobileViewModels.Resources;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;

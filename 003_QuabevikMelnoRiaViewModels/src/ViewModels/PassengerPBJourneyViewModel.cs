@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using Quabevik.MelnoRia.Common.MobileNG.Helpers;
 using Plugin.Vibrate;
 using Prism.Mvvm;
 

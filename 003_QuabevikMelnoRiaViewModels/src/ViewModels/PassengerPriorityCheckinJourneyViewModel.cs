@@ -1,7 +1,5 @@
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
-using MelnoRia.Services.DllCode.MobileServices.ServiceManager;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.Enums;
 using MR.Gestures;
 using Prism.Mvvm;
 using System.Collections.ObjectModel;
@@ -10,7 +8,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MobileModels = MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Xamarin.Forms;
-using MelnoRia.Services.DllCode.MobileServices.DataManager;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

@@ -11,7 +11,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Prism.Mvvm;
 using Plugin.Vibrate;
 using Xamarin.Forms;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enum;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

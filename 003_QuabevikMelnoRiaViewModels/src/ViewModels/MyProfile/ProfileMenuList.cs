@@ -1,11 +1,6 @@
-using MelnoRia.Services.DllCode.DataAccess.Entities;
-using MelnoRia.Services.DllCode.DataAccess.Entities.ConfigEntities;
 using MelnoRia.Services.DllCode.MobileServices.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
-using MelnoRia.Services.DllCode.MobileServices.ServiceContracts.ConfigurationService;
-using MelnoRia.Services.DllCode.MobileViewModels.Helpers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.ServiceAccess;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
 

@@ -8,26 +8,15 @@ using Prism.Mvvm;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.GoPayments;
-using MelnoRia.Services.DllCode.MobileSharedUI.SupportClasses;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
-using MelnoRia.Services.DllCode.MobileServices.GoInformationService.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using MelnoRia.Services.DllCode.MobileServices.Models.DotRezApi;
 using MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart;
-using MelnoRia.Services.DllCode.MobileServices.Models.Training;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using MelnoRia.Services.DllCode.MobileViewModels.Models.Training;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.ConnectingTraffic;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.ExtraCharges;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.PassengerRewards;
 using Newtonsoft.Json;
 
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.ShoppingCart;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.WebSalesService;
 using DotRezFare = MelnoRia.Services.DllCode.MobileServices.Models.DotRezApi.Fare;
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
 

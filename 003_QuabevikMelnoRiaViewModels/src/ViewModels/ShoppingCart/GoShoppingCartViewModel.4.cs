@@ -6,18 +6,11 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using Quabevik.MelnoRia.ViewModels.Helper;
-using Quabevik.MelnoRia.ViewModels.ViewModels.Base;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.Command;
-using MelnoRia.Services.DllCode.MobileServices.Resources.StringConstants.ShoppingCart;
-using MelnoRia.Services.DllCode.MobileServices.Services;
 using Prism.Navigation;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using ServiceChargeStatus = Quabevik.MelnoRia.ViewModels.Helper.ShoppingCartViewModelHelper.ServiceChargeStatus;
 using Xamarin.Forms;
-using MelnoRia.Services.DllCode.MobileServices.Models.InFlightCatering;
-using MelnoRia.Services.DllCode.MobileServices.Models.MMB.cdr;
 
 #endregion
 

@@ -17,9 +17,7 @@ using ToastManager = MelnoRia.Services.DllCode.MobileViewModels.Services.Manager
 using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Enumerations;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using MelnoRia.Services.DllCode.MobileViewModels.Matchers;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileViewModels.Services;
 using Toast = MelnoRia.Services.DllCode.MobileServices.Models.Toast;

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.ViewAbstractions.Enums;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using System;
 using System.Collections.Generic;
