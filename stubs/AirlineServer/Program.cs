@@ -386,7 +386,7 @@ app.MapPost("/api/nsk/{ver}/trip/sell", async (HttpRequest r) =>
             foreach (var (type, count) in PaxTypes(body).Where(t => t.type != "INFT"))
                 for (int i = 0; i < count; i++) b.Passengers.Add(new Pax { Key = "P" + b.Passengers.Count + State.NewKey(4), Type = type });
         foreach (var (type, count) in PaxTypes(body).Where(t => t.type == "INFT").Append(("INFT", body.I("infantCount"))))
-            foreach (var p in b.Passengers.Where(p => p.Type == "ADT" && p.Infant == null).Take(count)) p.Infant = new JsonObject { ["name"] = new JsonObject() };
+            foreach (var p in b.Passengers.Where(p => p.Type == "ADT" && p.Infant == null).Take(count)) p.Infant = Infant(new JsonObject(), null);
         return Ok(Shapes.Booking(st, b), 201);
     }
 });
@@ -430,6 +430,19 @@ app.MapPost("/api/nsk/{ver}/booking", async (HttpRequest r) => Commit(r, await B
 app.MapPut("/api/nsk/{ver}/booking", async (HttpRequest r) => Commit(r, await Body(r)));
 app.MapGet("/api/nsk/{ver}/booking/status", (HttpRequest r) => Cart(r) is { } b ? Ok(new { status = b.Status, recordLocator = b.RecordLocator, balanceDue = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount) }) : NoBooking());
 
+// An infant is kept in the reservation system's shape whatever casing the app sent; its documents stay.
+JsonObject Infant(JsonNode n, JsonObject old)
+{
+    var name = n.G("name");
+    var info = n.G("info");
+    return new JsonObject
+    {
+        ["name"] = new JsonObject { ["first"] = name.S("first"), ["middle"] = name.S("middle"), ["last"] = name.S("last"), ["title"] = name.S("title"), ["suffix"] = name.S("suffix") },
+        ["dateOfBirth"] = n.S("dateOfBirth") ?? info.S("dateOfBirth"), ["gender"] = Shapes.GenderCode(n.S("gender") ?? info.S("gender")),
+        ["nationality"] = n.S("nationality") ?? info.S("nationality"), ["residentCountry"] = n.S("residentCountry") ?? info.S("residentCountry"),
+        ["travelDocuments"] = old?["travelDocuments"]?.DeepClone() ?? new JsonArray()
+    };
+}
 void ApplyPassenger(Pax p, JsonNode n)
 {
     if (n == null) return;
@@ -475,7 +488,7 @@ app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/infant", new[] { "POST",
 {
     var b = Cart(r); if (b == null) return NoBooking();
     var body = await Body(r);
-    lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return Err(404, "nsk:Passenger:NotFound", "No such passenger."); p.Infant = body as JsonObject ?? new JsonObject(); }
+    lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return Err(404, "nsk:Passenger:NotFound", "No such passenger."); p.Infant = Infant(body, p.Infant); }
     return BookingOk(b);
 });
 app.MapDelete("/api/nsk/{ver}/booking/passengers/{key}/infant", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p != null) p.Infant = null; } return BookingOk(b); });

@@ -255,7 +255,7 @@ public static class Shapes
         {
             userName = b.Owner ?? "", iataCode = f.Origin, fareBasisCode = j.ProductClass + "SAVE", fareClass = j.ProductClass[..1], baseFare = fare, totalFare = fare + tax, totalCost = fare + tax, discountedFare = fare, totalTax = tax, receiptNumber = b.RecordLocator,
             serviceCharges = new object[0],
-            passenger = new { type = p.Type, name, isoName = name, customerNumber = "", dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), gender = p.Gender, infant = p.Infant == null ? null : new { name = p.Infant["name"], isoName = p.Infant["name"] }, documents = p.Documents, barCode = new { data = bar, hmac = "" } },
+            passenger = new { type = p.Type, name, isoName = name, customerNumber = "", dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), gender = GenderCode(p.Gender), infant = p.Infant == null ? null : new { name = p.Infant["name"], isoName = p.Infant["name"], dateOfBirth = p.Infant["dateOfBirth"], gender = p.Infant["gender"] }, documents = p.Documents, barCode = new { data = bar, hmac = "" } },
             segments = new[] { new
             {
                 designator = new { origin = f.Origin, destination = f.Destination, originStationName = st.Station(f.Origin)?.S("shortName"), destinationStationName = st.Station(f.Destination)?.S("shortName"), departure = f.Departure.ToString("s"), arrival = f.Arrival.ToString("s") },
