@@ -219,6 +219,25 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         public virtual string FlightDesignators { get; set; }
 
+        /// <summary>
+        /// The standard and business fares of the flight, as in StandardFareWithCurrency and
+        /// BusinessFareWithCurrency; null when the flight has none.
+        /// </summary>
+        public virtual IFlightFareSelectionViewModel StandardFare => getFareSelection((String)Application.Current.Resources["StandardFareProductClass"]);
+
+        public virtual IFlightFareSelectionViewModel BusinessFare => getFareSelection((String)Application.Current.Resources["BusinessFareProductClass"]);
+
+        private IFlightFareSelectionViewModel getFareSelection(string productClass)
+        {
+            var fare = Fares?.FirstOrDefault(item => item.ProductClass == productClass && item.PassengerFares.Any());
+            if (fare == null)
+                return null;
+
+            var fareSelection = DependencyService.Get<IFlightFareSelectionViewModel>(DependencyFetchTarget.NewInstance);
+            fareSelection.Fare = fare;
+            return fareSelection;
+        }
+
         public virtual string StandardFareWithCurrency
         {
             get
