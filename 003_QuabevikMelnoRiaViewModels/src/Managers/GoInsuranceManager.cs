@@ -12,6 +12,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Services;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Passenger;
 
 namespace Quabevik.MelnoRia.ViewModels.Managers
 {

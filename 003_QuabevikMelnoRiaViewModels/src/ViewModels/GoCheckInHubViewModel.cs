@@ -15,6 +15,7 @@ using Quabevik.MelnoRia.ViewModels.Managers;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Passenger;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
