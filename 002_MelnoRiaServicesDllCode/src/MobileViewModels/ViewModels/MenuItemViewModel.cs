@@ -1,5 +1,4 @@
 using System;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Ioc;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
