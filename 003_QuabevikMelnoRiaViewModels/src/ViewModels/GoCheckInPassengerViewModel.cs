@@ -9,7 +9,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using global::MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
     using global::MelnoRia.Services.DllCode.MobileServices.Models.Booking;
     using global::MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-    using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Dependencies;
     using global::MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn;
     using Newtonsoft.Json;
     using Quabevik.MelnoRia.Services.Interfaces;
@@ -28,9 +27,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using Plugin.Toasts;
     using Rg.Plugins.Popup.Pages;
     using Rg.Plugins.Popup.Extensions;
-    using MelnoRia.MobileViewModels.Services.dotREZ;
-    using Quabevik.MelnoRia.Services.APICalls;
-    using MobileServices.Managers;
     using Passenger = global::MelnoRia.Services.DllCode.MobileServices.Models.Passenger;
 
 

@@ -2,7 +2,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
     using global::MelnoRia.Services.DllCode.MobileServices.Models;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Extensions;
-    using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Dependencies;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
     using global::MelnoRia.Services.DllCode.ViewAbstractions.Pages;
@@ -15,10 +14,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
     using global::MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
     using Quabevik.MelnoRia.Services.Interfaces;
-    using MobileServices.Models;
     using Quabevik.MelnoRia.Services.Services;
-    using MobileViewModels.Extensions;
-    using MobileViewModels.Services.Managers;
     using System;
     using Quabevik.MelnoRia.Services.Helpers;
 
