@@ -1181,7 +1181,15 @@ string SendOtp(string to, string flow)
     Console.WriteLine($"[sms] one-time code for {to} ({flow}): {code}");
     return code;
 }
-bool TakeOtp(string to, string code) { lock (st.Gate) { var k = OtpKey(to); if (k != null && st.Otps.TryGetValue(k, out var c) && c == code?.Trim()) { st.Otps.Remove(k); return true; } return false; } }
+var verified = new Dictionary<string, DateTime>();
+bool TakeOtp(string to, string code) { lock (st.Gate) { var k = OtpKey(to); if (k != null && st.Otps.TryGetValue(k, out var c) && c == code?.Trim()) { st.Otps.Remove(k); verified[k] = DateTime.UtcNow; return true; } return false; } }
+// A reset or unlock needs a code checked for the account's phone or email in the last 15 minutes; it is used up.
+bool Verified(Member m)
+{
+    foreach (var k in new[] { OtpKey(m.Phone), OtpKey(m.Email), OtpKey(m.Username) }.Where(k => !string.IsNullOrEmpty(k)))
+        if (verified.TryGetValue(k, out var at) && DateTime.UtcNow - at < TimeSpan.FromMinutes(15)) { verified.Remove(k); return true; }
+    return false;
+}
 object OtpSent(string to) => new { ResponceCode = "200", ReqID = State.NewKey(10), TId = State.NewKey(8), SubmittedDate = DateTime.UtcNow.ToString("s"), Status = true, IsSuccess = true, Message = "Code sent to " + to };
 // Test-only: the last one-time code sent to a phone number, email or record locator (the stand-in has no SMS or mail).
 app.MapGet("/test/otp", (HttpRequest r) => { lock (st.Gate) return st.Otps.TryGetValue(OtpKey(Q(r, "to")) ?? "", out var c) ? Ok(new { to = Q(r, "to"), code = c }) : Err(404, "Otp:None", "No code was sent there."); });
@@ -1195,11 +1203,12 @@ Web("/api/user/resetpassword", (HttpRequest r) =>
     lock (st.Gate)
     {
         var m = ByContact(Q(r, "agentName")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No such account." });
+        if (!Verified(m)) return GoOk(new { IsSuccess = false, Message = "Verify the one-time code first." });
         var next = Q(r, "newPassword"); if (string.IsNullOrEmpty(next) || next.Length < 8 || !next.Any(char.IsDigit) || !next.Any(char.IsLetter)) return GoOk(new { IsSuccess = false, Message = "At least 8 characters with a letter and a digit." });
         m.Password = next; m.Locked = false; m.FailedLogons = 0; return GoOk(new { IsSuccess = true, Message = "Password changed.", newPassword = next });
     }
 });
-Web("/api/custom/Unlockuser", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "mobileNumber")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No such account." }); m.Locked = false; m.FailedLogons = 0; return GoOk(new { IsSuccess = true, Message = "Account unlocked." }); } });
+Web("/api/custom/Unlockuser", (HttpRequest r) => { lock (st.Gate) { var m = ByContact(Q(r, "mobileNumber")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No such account." }); if (!Verified(m)) return GoOk(new { IsSuccess = false, Message = "Verify the one-time code first." }); m.Locked = false; m.FailedLogons = 0; return GoOk(new { IsSuccess = true, Message = "Account unlocked." }); } });
 object Registered(Member m) => new { IsRegistered = m != null, Message = m == null ? "" : "An account already uses this.", AgentName = m?.Username };
 Web("/api/users/emailvalidation", (HttpRequest r) => { lock (st.Gate) return GoOk(Registered(ByContact(Q(r, "Email")))); });
 Web("/api/users/mobilenumbervalidation", (HttpRequest r) => { lock (st.Gate) return GoOk(Registered(ByContact(Q(r, "PhoneNumber")))); });
