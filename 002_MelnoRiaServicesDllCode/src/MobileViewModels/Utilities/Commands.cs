@@ -4,7 +4,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using System;
 using System.Text.RegularExpressions;
 using MessagingCenterWrapper = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.MessagingCenterWrapper;
-using ServerStatus = MelnoRia.Services.DllCode.MobileViewModels.Utilities.Constants.ServerStatus;
 using ConstantTopics = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants.Topics;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;

@@ -4,7 +4,6 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Constants;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;

@@ -2,7 +2,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {
     using System;
     using System.Globalization;
-    using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
     using Quabevik.MelnoRia.Services.Helpers;
     using Xamarin.Forms;
     public class DynamicResourceHelper

@@ -3,7 +3,7 @@ namespace Quabevik.MelnoRia.Services.Models
     /// <summary>
     /// A seat picked for a passenger, with the journey and segment it belongs to.
     /// </summary>
-    public class GoPassengerSeat : MelnoRia.Services.DllCode.MobileServices.Models.PassengerSeat
+    public class GoPassengerSeat : global::MelnoRia.Services.DllCode.MobileServices.Models.PassengerSeat
     {
         public int JourneyIndex { get; set; }
 
