@@ -1186,9 +1186,10 @@ bool TakeOtp(string to, string code) { lock (st.Gate) { var k = OtpKey(to); if (
 // A reset or unlock needs a code checked for the account's phone or email in the last 15 minutes; it is used up.
 bool Verified(Member m)
 {
-    foreach (var k in new[] { OtpKey(m.Phone), OtpKey(m.Email), OtpKey(m.Username) }.Where(k => !string.IsNullOrEmpty(k)))
-        if (verified.TryGetValue(k, out var at) && DateTime.UtcNow - at < TimeSpan.FromMinutes(15)) { verified.Remove(k); return true; }
-    return false;
+    bool ok = false;
+    foreach (var k in new[] { OtpKey(m.Phone), OtpKey(m.Email), OtpKey(m.Username) }.Where(k => !string.IsNullOrEmpty(k)).Distinct())
+        if (verified.Remove(k, out var at) && DateTime.UtcNow - at < TimeSpan.FromMinutes(15)) ok = true;
+    return ok;
 }
 object OtpSent(string to) => new { ResponceCode = "200", ReqID = State.NewKey(10), TId = State.NewKey(8), SubmittedDate = DateTime.UtcNow.ToString("s"), Status = true, IsSuccess = true, Message = "Code sent to " + to };
 // Test-only: the last one-time code sent to a phone number, email or record locator (the stand-in has no SMS or mail).
