@@ -182,7 +182,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             if (IsSeatAvailable || IsGoSelectSeatAvailable)
             {
                 IsSeatLoading = true;
-                var purchasedSeats = GoAncillaryManager.Instance.PurchasedSeats;
+                var purchasedSeats = GoAncillaryManager.Instance.CommittedPurchasedSeats;
                 // Seat selection runs only when there are purchased seats; the loading flag is
                 // still cleared after it.
                 if (purchasedSeats != null)
