@@ -794,7 +794,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 GoResourceManager.GoInstance.LazyPayDetailForPaymentInitiate = null;
                 GoResourceManager.GoInstance.LazyPayOTP = null;
                 GoResourceManager.GoInstance.LazyPayPayment = null;
-                NavigateHomeCommand.Execute();
+                NavigateHomeCommand.Execute(null);
             });
         }
 

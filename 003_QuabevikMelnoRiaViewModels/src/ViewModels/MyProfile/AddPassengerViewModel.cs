@@ -286,7 +286,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.MyProfile
             InitializeTitlePicker(titlePicker);
             InitializeCountryPicker(countryPicker);
             InitializeGenderPicker(genderPicker);
-            UIHelper.ConfigurePreviousAndNextActions(rootStack);
+            UIHelper.ConfigurePreviousAndNextActions(rootStack, null);
         }
 
         public virtual void InitializeTitlePicker(ICustomPicker titlePicker)
