@@ -1,7 +1,6 @@
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services.Providers;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 
