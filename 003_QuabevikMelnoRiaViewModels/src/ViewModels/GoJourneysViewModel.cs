@@ -21,7 +21,6 @@ using Quabevik.MelnoRia.Views.Pages;
 using Quabevik.MelnoRia.Resources.Resx;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Constants;
 using System.Runtime.CompilerServices;
 using Plugin.Vibrate.Abstractions;
 using Rg.Plugins.Popup.Services;
