@@ -360,6 +360,8 @@ Booking Cart(HttpRequest r) { var s = Need(r); return s?.Booking; }
 IResult NoSession() => Err(401, "nsk:Token:Invalid", "The session token is not valid.");
 IResult NoBooking() => Err(404, "nsk:Booking:NotInState", "There is no booking in the session.");
 IResult BookingOk(Booking b) { lock (st.Gate) return Ok(Shapes.Booking(st, b)); }
+IResult NamesOk(Booking b) => b.Passengers.Where(p => !string.IsNullOrEmpty(p.Last)).GroupBy(p => (p.First?.ToUpperInvariant(), p.Last.ToUpperInvariant(), p.Type)).Any(g => g.Count() > 1)
+    ? Err(400, "nsk-server:DuplicatePassengerName", "Two passengers have the same name.") : BookingOk(b);
 
 app.MapPost("/api/nsk/{ver}/trip/sell", async (HttpRequest r) =>
 {
@@ -375,7 +377,8 @@ app.MapPost("/api/nsk/{ver}/trip/sell", async (HttpRequest r) =>
             f ??= Flight.FromKey(k.S("journeyKey"));
             if (f == null || !st.Serves(f.Origin, f.Destination)) return Err(400, "nsk:Trip:InvalidKey", "The journey key is not valid.");
             pc ??= "EC";
-            if (st.SeatsLeft(f, pc) <= 0) return Err(409, "nsk:Trip:SoldOut", "The fare is sold out.");
+            if (st.SeatsLeft(f, pc) <= 0) return Err(400, "nsk-server:ClassNotAvailable", "The fare is sold out.");
+            if (st.ToUtc(f.Origin, f.Departure) < DateTime.UtcNow.AddHours(2)) return Err(400, "nsk-server:AuthorizationExceedSellDepartureTimeLimit", "The flight leaves too soon to be sold.");
             b.Journeys.RemoveAll(j => j.Flight.Key == f.Key);
             b.Journeys.Add(new BookedJourney { Flight = f, ProductClass = pc, FareKey = Shapes.FareKey(f, pc) });
         }
@@ -461,7 +464,7 @@ app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}", new[] { "PUT", "PATCH"
     var b = Cart(r); if (b == null) return NoBooking();
     var body = await Body(r);
     lock (st.Gate) { var p = b.Passengers.FirstOrDefault(x => x.Key == key); if (p == null) return Err(404, "nsk:Passenger:NotFound", "No such passenger."); ApplyPassenger(p, body); }
-    return BookingOk(b);
+    return NamesOk(b);
 });
 app.MapMethods("/api/nsk/{ver}/booking/passengers", new[] { "PUT", "PATCH", "POST" }, async (HttpRequest r) =>
 {
@@ -482,7 +485,7 @@ app.MapMethods("/api/nsk/{ver}/booking/passengers", new[] { "PUT", "PATCH", "POS
             }
         }
     }
-    return BookingOk(b);
+    return NamesOk(b);
 });
 app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/infant", new[] { "POST", "PUT", "PATCH" }, async (HttpRequest r, string key) =>
 {
@@ -585,7 +588,7 @@ IResult SellSsrs(Booking b, JsonNode body)
         var key = k.S("ssrKey") ?? k.S("key") ?? k.GetValue<string>();
         var parts = key?.Split('|');
         if (parts == null || parts.Length < 3) return Err(400, "nsk:Ssr:InvalidKey", "The ssr key is not valid.");
-        var ssr = st.Ssr(parts[0]); if (ssr == null) return Err(400, "nsk:Ssr:Unknown", "No such ssr.");
+        var ssr = st.Ssr(parts[0]); if (ssr == null) return Err(400, "nsk-server:SSRNotAvailable", "No such ssr.");
         int count = Math.Max(1, k.I("count", 1));
         for (int i = 0; i < count; i++)
             b.Ssrs.Add(new SsrItem { Key = key + "|" + State.NewKey(4), Code = parts[0], PaxKey = parts[1], SegmentKey = parts[2], Amount = (decimal)(double)ssr["amount"] });
@@ -654,7 +657,7 @@ IResult AddPayment(HttpRequest r, Booking b, JsonNode body, string gateway)
     var due = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status is "Approved" or "Pending").Sum(p => p.Amount);
     decimal.TryParse(body.S("amount") ?? body.S("paymentAmount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var amount);
     if (amount <= 0) amount = due;
-    if (amount <= 0) return Err(400, "nsk:Payment:NothingDue", "Nothing is due on the booking.");
+    if (amount <= 0) return Err(400, "nsk:Payment:ValidationError", "Nothing is due on the booking.");
     var key = State.NewKey(12);
     var pay = new Payment { Key = key, RedirectUrl = $"{r.Scheme}://{r.Host}/gateway/pay/{key}", Method = body.S("paymentMethodCode") ?? body.S("code") ?? "EXT", Currency = body.S("currencyCode") ?? b.Currency, Amount = amount, Status = "Pending", Created = DateTime.UtcNow, Fields = body.G("paymentFields") ?? new JsonObject(), Gateway = gateway };
     if (st.GatewayStatus.TryGetValue(pay.Key, out var set) || (b.RecordLocator != null && st.GatewayStatus.TryGetValue(b.RecordLocator, out set))) pay.Status = set;
@@ -726,7 +729,7 @@ app.MapPost("/api/nsk/{ver}/trip/upgrade", async (HttpRequest r) =>
         foreach (var k in keys)
         {
             var j = b.Journeys.FirstOrDefault(x => k.StartsWith(x.Flight.SegmentKey + "!"));
-            if (j == null || st.SeatsLeft(j.Flight, "BU") <= 0) return Err(400, "nsk:Upgrade:NotAvailable", "The upgrade is not available.");
+            if (j == null || st.SeatsLeft(j.Flight, "BU") <= 0) return Err(400, "nsk-server:ClassNotAvailable", "The upgrade is not available.");
             j.ProductClass = "BU"; j.FareKey = Shapes.FareKey(j.Flight, "BU");
         }
     return BookingOk(b);
@@ -740,7 +743,7 @@ app.MapPost("/api/nsk/{ver}/trip/downgrade", async (HttpRequest r) =>
 });
 
 // Promotion.
-app.MapPost("/api/nsk/{ver}/booking/promotion", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) b.PromoCode = body.S("promotionCode"); return BookingOk(b); });
+app.MapPost("/api/nsk/{ver}/booking/promotion", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); if (Promo(body.S("promotionCode")) == null) return Err(400, "nsk-server:PromotionNotFound", "No such promotion."); lock (st.Gate) b.PromoCode = body.S("promotionCode"); return BookingOk(b); });
 app.MapDelete("/api/nsk/{ver}/booking/promotion", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.PromoCode = null; return BookingOk(b); });
 
 // Add-ons: travel insurance quoted per passenger from the data file, sold into the booking as an add-on with its charge.
@@ -819,7 +822,7 @@ IResult Retrieve(HttpRequest r, bool intoSession)
         if (b != null && !string.IsNullOrEmpty(origin) && !b.Journeys.Any(j => j.Flight.Origin.Equals(origin, StringComparison.OrdinalIgnoreCase))) b = null;
         var m = st.MemberOf(r);
         if (b == null && m != null && rl != null && st.Bookings.TryGetValue(rl, out var own) && own.Owner == m.Username) b = own;
-        if (b == null) return Err(404, "nsk:Booking:NotFound", "No booking matches the record locator and name or email.");
+        if (b == null) return Err(400, "nsk:Booking:GeneralRestriction", "No booking matches the record locator and name or email.");
         Settle(b);
         if (intoSession && st.SessionOf(r) is { } s) s.Booking = b;
         return Ok(Shapes.Booking(st, b));
@@ -866,11 +869,11 @@ IResult CheckIn(Booking b, string key, JsonNode body)
 {
     var js = key == null ? b.Journeys : b.Journeys.Where(j => j.Flight.Key == key || j.Flight.SegmentKey == key).ToList();
     if (js.Count == 0) return Err(404, "nsk:CheckIn:NotFound", "No such journey.");
-    if (b.Status != "Confirmed") return Err(400, "nsk:CheckIn:NotPaid", "The booking is not paid.");
+    if (b.Status != "Confirmed") return Err(400, "nsk:Checkin:Invalid", "The booking is not paid.");
     var keys = body.G("passengers")?.Items().Select(p => p.S("passengerKey") ?? p.GetValue<string>()).Where(k => k != null).ToList();
     foreach (var j in js)
     {
-        if (!CheckInOpen(j.Flight, out var why)) return Err(400, "nsk:CheckIn:Closed", why);
+        if (!CheckInOpen(j.Flight, out var why)) return Err(400, "nsk:Checkin:Invalid", why);
         AutoAssign(b, j.Flight.Key);
         foreach (var p in b.Passengers.Where(p => keys == null || keys.Count == 0 || keys.Contains(p.Key))) b.CheckedIn.Add(p.Key + "|" + j.Flight.SegmentKey);
     }
@@ -893,7 +896,7 @@ app.MapMethods("/api/nsk/{ver}/booking/boardingpasses/{kind}/{key}", new[] { "GE
     lock (st.Gate)
     {
         var bp = BoardingPasses(b, key, body.G("passengerKeys")?.Items().Select(x => x.GetValue<string>()).ToList());
-        return ((dynamic)bp).boardingPasses.Count == 0 ? Err(404, "nsk:BoardingPass:NotCheckedIn", "No passenger is checked in on this journey.") : Ok(bp);
+        return ((dynamic)bp).boardingPasses.Count == 0 ? Err(400, "nsk:Segment:CheckedInNotFound", "No passenger is checked in on this journey.") : Ok(bp);
     }
 });
 
