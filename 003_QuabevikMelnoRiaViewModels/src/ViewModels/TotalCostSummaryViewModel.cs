@@ -37,6 +37,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         public TotalCostSummaryViewModel() : base(true, false)
         {
+           _goResources = DependencyService.Get<IResources>();
            InitializeTotalCosts();
         }
 
