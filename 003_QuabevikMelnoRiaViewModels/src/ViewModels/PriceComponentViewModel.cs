@@ -15,13 +15,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public decimal AmountDecimal
         {
             get => _amountDecimal;
-            set => SetProperty(ref _amountDecimal, value, updateAmountText);
+            set => SetProperty(ref _amountDecimal, value, updatePrice);
         }
 
         public string CurrencyCode
         {
             get => _currencyCode;
-            set => SetProperty(ref _currencyCode, value);
+            set => SetProperty(ref _currencyCode, value, updatePrice);
         }
 
         public bool ShowDecimalBelowCurrencyCode
@@ -30,8 +30,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             set => SetProperty(ref _showDecimalBelowCurrencyCode, value);
         }
 
-        public string AmountText => string.Format(CultureInfo.InvariantCulture, "{0:#,##0.##}", AmountDecimal);
+        /// <summary>
+        /// The amount as shown, followed by the currency code when there is one: "1,250 INR".
+        /// </summary>
+        public string Price => (string.Format(CultureInfo.InvariantCulture, "{0:#,##0.##}", AmountDecimal) + " " + CurrencyCode).TrimEnd();
 
-        private void updateAmountText() => RaisePropertyChanged(nameof(AmountText));
+        private void updatePrice() => RaisePropertyChanged(nameof(Price));
     }
 }
