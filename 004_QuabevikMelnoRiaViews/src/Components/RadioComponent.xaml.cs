@@ -23,9 +23,9 @@ namespace Quabevik.MelnoRia.Views.Components
             get; set;
         }
 
-        public MelnoRia.Services.DllCode.ViewAbstractions.Components.IconFontLabel RadioButtonView => this.OptionButton;
+        public global::MelnoRia.Services.DllCode.ViewAbstractions.Components.IconFontLabel RadioButtonView => this.OptionButton;
 
-        public MelnoRia.Services.DllCode.ViewAbstractions.Components.IconFontLabel RadioButtonBackground => this.OptionButtonWrapper;
+        public global::MelnoRia.Services.DllCode.ViewAbstractions.Components.IconFontLabel RadioButtonBackground => this.OptionButtonWrapper;
         
         /// <summary>
         /// The callback only runs when Title changes from its empty default. Until then the label
