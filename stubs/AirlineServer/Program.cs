@@ -1449,6 +1449,29 @@ app.MapMethods("/api/nsk/{ver}/booking/passengers/{key}/infant/documents/{dkey}"
     return BookingOk(b);
 });
 
+// ---------------------------------------------------------------- the airline's web pages the app opens (on the same server): booking pages from the state, information pages
+
+IResult Page(string title, string body) => Results.Content($"<html><head><title>{System.Net.WebUtility.HtmlEncode(title)}</title></head><body><h1>{System.Net.WebUtility.HtmlEncode(title)}</h1>{body}</body></html>", "text/html");
+string H(string v) => System.Net.WebUtility.HtmlEncode(v ?? "");
+IResult BookingPage(HttpRequest r, string title)
+{
+    lock (st.Gate)
+    {
+        var b = Find(Q(r, "rl"), Q(r, "ln"), Q(r, "email"));
+        if (b == null) return Page(title, "<p>No booking matches this reference and name or email.</p>");
+        var rows = string.Concat(b.Journeys.Select(j => $"<li>{H(j.Flight.Carrier)} {H(j.Flight.Number)} {H(j.Flight.Origin)}-{H(j.Flight.Destination)} {j.Flight.Departure:dd MMM yyyy HH:mm} ({H(st.ProductClass(j.ProductClass).S("name"))})</li>"));
+        var pax = string.Concat(b.Passengers.Select(p => $"<li>{H(p.Title)} {H(p.First)} {H(p.Last)}</li>"));
+        var due = Shapes.Totals(st, b).total - b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount);
+        return Page(title, $"<p>Booking {H(b.RecordLocator)}: {H(b.Status)}, balance due {due} {H(b.Currency)}</p><ul>{rows}</ul><ul>{pax}</ul>" + (Q(r, "state") == "CancelRebook" ? "<p>Changes and cancellations are made at the airport desk.</p>" : ""));
+    }
+}
+app.MapGet("/booking/retrieve", (HttpRequest r) => BookingPage(r, "Your booking"));
+app.MapGet("/Booking/Manage", (HttpRequest r) => BookingPage(r, "Manage your booking"));
+app.MapGet("/inflight", () => Page("On board", "<p>Flights of " + H(st.Carrier) + " between " + string.Join(", ", st.Data["stations"].AsArray().Select(x => H(x.S("shortName")))) + ".</p><p>Meals on board: " + string.Join(", ", st.Data["ssrs"].AsArray().Where(x => x.S("group") == "MEAL").Select(x => H(x.S("name")))) + ".</p>"));
+app.MapGet("/airsewa", () => Page("Passenger grievances", "<p>Write to the customer care numbers: " + string.Join(", ", st.Data["customerCareNumbers"].AsArray().Select(x => H((string)x[0]) + " " + H((string)x[1]))) + ".</p>"));
+app.MapGet("/privacy-policy", () => Page("Privacy policy", "<p>The personal data given when booking or registering is used to carry out the booking and the account.</p>"));
+app.MapGet("/terms-and-conditions", () => Page("Terms and conditions", "<p>Fares follow the fare rules of their product class: " + string.Join(", ", st.Data["productClasses"].AsArray().Select(x => H(x.S("name")))) + ".</p>"));
+
 // ---------------------------------------------------------------- fallback: log what is not served yet
 
 async Task<IResult> Fallback(HttpRequest r, string rest, JsonNode body)
