@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileViewModels.Models
+{
+    /// <summary>
+    /// Classes of an inventory journey.
+    /// </summary>
+    public class JourneyClassItems
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
+
+namespace MelnoRia.Services.DllCode.MobileViewModels.Models
+{
+    /// <summary>
+    /// The nests of a leg.
+    /// </summary>
+    public class LegNests
+    {
+        public List<LegNest> Items { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.MobileViewModels.Models
+{
+    /// <summary>
+    /// Operations information of a leg.
+    /// </summary>
+    public class OperationsInfo
+    {
+    }
+}
