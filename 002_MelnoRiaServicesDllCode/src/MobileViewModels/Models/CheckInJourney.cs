@@ -6,7 +6,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Newtonsoft.Json;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewModels;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 {

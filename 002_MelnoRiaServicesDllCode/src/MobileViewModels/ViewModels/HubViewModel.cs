@@ -7,7 +7,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
-using MelnoRia.Services.DllCode.MobileViewModels.Models.Sitecore.Bundles;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
-using MelnoRia.Services.DllCode.MobileViewModels.ApplicationObjects;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using Newtonsoft.Json.Linq;

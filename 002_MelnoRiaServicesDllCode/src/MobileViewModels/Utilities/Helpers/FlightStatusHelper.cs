@@ -7,7 +7,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
     using MelnoRia.Services.DllCode.MobileServices.Models;
     using MelnoRia.Services.DllCode.MobileServices.Models.Trip.Info;
     using MelnoRia.Services.DllCode.MobileViewModels.Models;
-    using MelnoRia.Services.DllCode.MobileViewModels.Models.Commit;
     using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
     using Newtonsoft.Json.Linq;
     using Quabevik.MelnoRia.Services.Helpers;

@@ -8,8 +8,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Prism.Navigation;
-using MelnoRia.Services.DllCode.Common.Api.Models.ServiceRequests;
-using MelnoRia.Services.DllCode.Common.Api.Models.ServiceResults;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
