@@ -6,24 +6,12 @@ using Newtonsoft.Json;
 
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 
-using global::MelnoRia.Services.DllCode.MobileServices.API;
 using global::MelnoRia.Services.DllCode.MobileServices.Models;
 using global::MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using global::MelnoRia.Services.DllCode.MobileServices.Models.Booking.op;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Models;
-using global::MelnoRia.Services.DllCode.MobileViewModels.Events;
-using global::MelnoRia.Services.DllCode.MobileViewModels.Handlers;
-using global::MelnoRia.Services.DllCode.MobileServices.Models.Checkin;
 using global::MelnoRia.Services.DllCode.MobileServices.Models.Enums;
-using global::MelnoRia.Services.DllCode.MobileServices.RequestsResponses.nsk;
-using global::MelnoRia.Services.DllCode.MobileServices.API.nsk;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using global::MelnoRia.Services.DllCode.MobileServices.Models.Appliers;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Services;
-using global::MelnoRia.Services.DllCode.MobileViewModels.Observer;
-using global::MelnoRia.Services.DllCode.MobileServices.Models.Enums.Check_in.nsk;
-using global::MelnoRia.Services.DllCode.MobileViewModels.Helpers;
-using global::MelnoRia.Services.DllCode.MobileServices.RequestsResponses.mb;
 using Toasts.Forms.Plugin.Abstractions;
 using Plugin.Vibrate;
 
