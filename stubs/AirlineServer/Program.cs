@@ -614,7 +614,7 @@ IResult AssignSeat(Booking b, string paxKey, string unitKey)
     var des = unitKey[(i + 1)..]; var f = FlightFor(b, unitKey[..i]);
     if (f == null || b.Passengers.All(p => p.Key != paxKey)) return Err(400, "nsk:Seat:InvalidKey", "The unit or passenger key is not valid.");
     if (st.SeatTaken(f.SegmentKey, des, b) || b.Seats.Any(kv => kv.Key != paxKey + "|" + f.SegmentKey && kv.Key.EndsWith("|" + f.SegmentKey) && kv.Value == des)) return Err(409, "nsk:Seat:Taken", "The seat is taken.");
-    b.Seats[paxKey + "|" + f.SegmentKey] = des;
+    b.Seats[paxKey + "|" + f.SegmentKey] = des; b.FreeSeats.Remove(paxKey + "|" + f.SegmentKey);
     return Ok(Shapes.Booking(st, b));
 }
 app.MapMethods("/api/nsk/{ver}/booking/passengers/{paxKey}/seats/{unitKey}", new[] { "POST", "PUT" }, (HttpRequest r, string paxKey, string unitKey) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AssignSeat(b, paxKey, unitKey); });
@@ -625,14 +625,14 @@ app.MapDelete("/api/nsk/{ver}/booking/passengers/{paxKey}/seats/{unitKey}", (Htt
     return BookingOk(b);
 });
 /// Auto-assign: the first free seats from the back, one per passenger without one, on the given journey or segment (or all).
-IResult AutoAssign(Booking b, string key)
+IResult AutoAssign(Booking b, string key, bool free = false)
 {
     foreach (var j in b.Journeys.Where(j => key == null || key.StartsWith(j.Flight.Key) || j.Flight.SegmentKey == key))
         foreach (var p in b.Passengers.Where(p => !b.Seats.ContainsKey(p.Key + "|" + j.Flight.SegmentKey)))
             for (int row = 30; row >= 3; row--)
             {
                 var col = State.Columns.FirstOrDefault(c => !st.SeatTaken(j.Flight.SegmentKey, row + c.ToString(), b) && !b.Seats.Any(kv => kv.Key.EndsWith("|" + j.Flight.SegmentKey) && kv.Value == row + c.ToString()));
-                if (col != default) { b.Seats[p.Key + "|" + j.Flight.SegmentKey] = row + col.ToString(); break; }
+                if (col != default) { b.Seats[p.Key + "|" + j.Flight.SegmentKey] = row + col.ToString(); if (free) b.FreeSeats.Add(p.Key + "|" + j.Flight.SegmentKey); break; }
             }
     return Ok(Shapes.Booking(st, b));
 }
@@ -874,7 +874,7 @@ IResult CheckIn(Booking b, string key, JsonNode body)
     foreach (var j in js)
     {
         if (!CheckInOpen(j.Flight, out var why)) return Err(400, "nsk:Checkin:Invalid", why);
-        AutoAssign(b, j.Flight.Key);
+        AutoAssign(b, j.Flight.Key, free: true);
         foreach (var p in b.Passengers.Where(p => keys == null || keys.Count == 0 || keys.Contains(p.Key))) b.CheckedIn.Add(p.Key + "|" + j.Flight.SegmentKey);
     }
     return Ok(Shapes.Booking(st, b), 201);
@@ -1002,7 +1002,7 @@ async Task<IResult> Graph(HttpRequest r)
                     break;
                 case "seatAutoAssignSegment":
                     if (b == null) { error = "There is no booking in the session."; break; }
-                    AutoAssign(b, Arg(args, "segmentKey")); result = true; break;
+                    AutoAssign(b, Arg(args, "segmentKey"), Regex.IsMatch(args, @"waiveFee\s*:\s*true")); result = true; break;
                 case "ssrsDelete": case "ssrDelete":
                     if (b == null) { error = "There is no booking in the session."; break; }
                     var key = Arg(args, "ssrKey"); result = b.Ssrs.RemoveAll(x => x.Key == key || x.Key.StartsWith(key + "|")) > 0; break;

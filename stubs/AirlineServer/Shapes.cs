@@ -201,7 +201,7 @@ public static class Shapes
         var promo = st.Data["promotions"]?.AsArray().FirstOrDefault(x => string.Equals(x.S("code"), b.PromoCode, StringComparison.OrdinalIgnoreCase));
         decimal discount = promo == null ? 0 : Math.Round(fare * (decimal)(double)promo["percent"] / 100);
         fare -= discount;
-        decimal seats = b.Seats.Sum(kv => { var d = kv.Value; int row = int.Parse(new string(d.Where(char.IsDigit).ToArray())); return st.Convert(st.SeatPrice(row, d.Last()), cur); });
+        decimal seats = b.Seats.Where(kv => !b.FreeSeats.Contains(kv.Key)).Sum(kv => { var d = kv.Value; int row = int.Parse(new string(d.Where(char.IsDigit).ToArray())); return st.Convert(st.SeatPrice(row, d.Last()), cur); });
         decimal ssrs = b.Ssrs.Sum(x => st.Convert(x.Amount, cur));
         var infantFee = (decimal)(double)st.Data["fees"].AsArray().First(f => f.S("code") == "INFT")["amount"];
         decimal infants = b.Passengers.Count(p => p.Infant != null) * b.Journeys.Count * st.Convert(infantFee, cur);

@@ -69,6 +69,7 @@ public class Booking
     public List<SsrItem> Ssrs = new();
     public Dictionary<string, string> Seats = new();        // paxKey|segmentKey -> unit designator
     public HashSet<string> CheckedIn = new();               // paxKey|segmentKey
+    public HashSet<string> FreeSeats = new();               // paxKey|segmentKey of seats given at check-in, not charged
     public List<Payment> Payments = new();
     public List<JsonObject> Comments = new();
     public Dictionary<string, JsonObject> AddOns = new();
