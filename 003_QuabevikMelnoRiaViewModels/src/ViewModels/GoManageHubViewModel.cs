@@ -29,7 +29,6 @@ using System.Linq;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Localization;
 using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
-using Point = MelnoRia.Services.DllCode.MobileServices.Models.Point;
 using MelnoRia.Services.DllCode.BusinessLogicHandlersLibrary;
 using Quabevik.MelnoRia.Services.Services.ApiMangers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.ApiMangers;

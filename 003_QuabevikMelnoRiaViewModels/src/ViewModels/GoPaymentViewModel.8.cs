@@ -25,7 +25,6 @@ using Quabevik.MelnoRia.Views;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
-using MobileLogger = MelnoRia.Services.DllCode.MobileViewModels.Services.MobileLogger;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

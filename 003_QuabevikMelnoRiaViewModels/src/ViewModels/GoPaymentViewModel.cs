@@ -20,7 +20,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Quabevik.MelnoRia.Services.Models;
-using Helpers = Quabevik.MelnoRia.Services.Helpers.Helpers;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.ViewModels.Models;

@@ -18,7 +18,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Point = MelnoRia.Services.DllCode.MobileServices.Models.Point;
 using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.Services.Models;
 using System.Net.Http;

@@ -17,7 +17,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using Newtonsoft.Json;
 
-using DotRezFare = MelnoRia.Services.DllCode.MobileServices.Models.DotRezApi.Fare;
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
