@@ -2,6 +2,7 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using System;
 using System.Collections.Generic;
+using Log = Quabevik.MelnoRia.Services.Helpers.GoLog;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

@@ -11,6 +11,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
 using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
+using Log = Quabevik.MelnoRia.Services.Helpers.GoLog;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {
