@@ -258,7 +258,7 @@ Web("/G8Common/GetLocation", (HttpRequest r) => Ok(new { ip = Q(r, "IPAddress"),
 
 (string o, string d, DateTime begin, DateTime end) Criteria(JsonNode c, JsonNode root)
 {
-    string first(JsonNode n) => n is JsonArray a && a.Count > 0 ? (string)a[0] : n?.GetValue<string>();
+    string first(JsonNode n) => n is JsonArray a && a.Count > 0 ? (string)a[0] : n?.Str();
     var o = first(c.P("stations", "originStationCodes")) ?? first(c.G("originStationCodes")) ?? c.S("origin") ?? root.S("origin");
     var d = first(c.P("stations", "destinationStationCodes")) ?? first(c.G("destinationStationCodes")) ?? c.S("destination") ?? root.S("destination");
     DateTime.TryParse(c.S("dates", "beginDate") ?? c.S("beginDate") ?? root.S("beginDate"), out var b);
@@ -585,7 +585,7 @@ IResult SellSsrs(Booking b, JsonNode body)
     var keys = body.G("keys")?.Items().ToList() ?? new List<JsonNode> { body };
     foreach (var k in keys)
     {
-        var key = k.S("ssrKey") ?? k.S("key") ?? k.GetValue<string>();
+        var key = k.S("ssrKey") ?? k.S("key") ?? k.Str();
         var parts = key?.Split('|');
         if (parts == null || parts.Length < 3) return Err(400, "nsk:Ssr:InvalidKey", "The ssr key is not valid.");
         var ssr = st.Ssr(parts[0]); if (ssr == null) return Err(400, "nsk-server:SSRNotAvailable", "No such ssr.");
@@ -598,7 +598,7 @@ IResult SellSsrs(Booking b, JsonNode body)
 app.MapPost("/api/nsk/{ver}/booking/ssrs", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return SellSsrs(b, body); });
 app.MapPost("/api/nsk/{ver}/booking/ssrs/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return SellSsrs(b, new JsonObject { ["keys"] = new JsonArray(new JsonObject { ["ssrKey"] = key, ["count"] = body.I("count", 1) }) }); });
 app.MapDelete("/api/nsk/{ver}/booking/ssrs/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.Ssrs.RemoveAll(x => x.Key == key || x.Key.StartsWith(key + "|")); return BookingOk(b); });
-app.MapDelete("/api/nsk/{ver}/booking/ssrs", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); var keys = body.G("keys").Items().Select(k => k.S("ssrKey") ?? k.GetValue<string>()).ToList(); lock (st.Gate) b.Ssrs.RemoveAll(x => keys.Any(k => x.Key == k || x.Key.StartsWith(k + "|"))); return BookingOk(b); });
+app.MapDelete("/api/nsk/{ver}/booking/ssrs", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); var keys = body.G("keys").Items().Select(k => k.S("ssrKey") ?? k.Str()).ToList(); lock (st.Gate) b.Ssrs.RemoveAll(x => keys.Any(k => x.Key == k || x.Key.StartsWith(k + "|"))); return BookingOk(b); });
 
 // Seats.
 Flight FlightFor(Booking b, string key) => b?.Journeys.Select(j => j.Flight).FirstOrDefault(f => key.StartsWith(f.Key)) ?? Flight.FromKey(key);
@@ -724,7 +724,7 @@ app.MapGet("/api/nsk/{ver}/trip/upgrade", (HttpRequest r) =>
 app.MapPost("/api/nsk/{ver}/trip/upgrade", async (HttpRequest r) =>
 {
     var b = Cart(r); if (b == null) return NoBooking();
-    var keys = (await Body(r)).G("upgradeKeys").Items().Select(k => k.GetValue<string>()).ToList();
+    var keys = (await Body(r)).G("upgradeKeys").Items().Select(k => k.Str()).ToList();
     lock (st.Gate)
         foreach (var k in keys)
         {
@@ -737,7 +737,7 @@ app.MapPost("/api/nsk/{ver}/trip/upgrade", async (HttpRequest r) =>
 app.MapPost("/api/nsk/{ver}/trip/downgrade", async (HttpRequest r) =>
 {
     var b = Cart(r); if (b == null) return NoBooking();
-    var keys = (await Body(r)).G("segmentKeys").Items().Select(k => k.GetValue<string>()).ToList();
+    var keys = (await Body(r)).G("segmentKeys").Items().Select(k => k.Str()).ToList();
     lock (st.Gate) foreach (var j in b.Journeys.Where(x => keys.Contains(x.Flight.SegmentKey))) { j.ProductClass = "EC"; j.FareKey = Shapes.FareKey(j.Flight, "EC"); }
     return BookingOk(b);
 });
@@ -870,7 +870,7 @@ IResult CheckIn(Booking b, string key, JsonNode body)
     var js = key == null ? b.Journeys : b.Journeys.Where(j => j.Flight.Key == key || j.Flight.SegmentKey == key).ToList();
     if (js.Count == 0) return Err(404, "nsk:CheckIn:NotFound", "No such journey.");
     if (b.Status != "Confirmed") return Err(400, "nsk:Checkin:Invalid", "The booking is not paid.");
-    var keys = body.G("passengers")?.Items().Select(p => p.S("passengerKey") ?? p.GetValue<string>()).Where(k => k != null).ToList();
+    var keys = body.G("passengers")?.Items().Select(p => p.S("passengerKey") ?? p.Str()).Where(k => k != null).ToList();
     foreach (var j in js)
     {
         if (!CheckInOpen(j.Flight, out var why)) return Err(400, "nsk:Checkin:Invalid", why);
@@ -895,7 +895,7 @@ app.MapMethods("/api/nsk/{ver}/booking/boardingpasses/{kind}/{key}", new[] { "GE
     var body = r.Method == "POST" ? await Body(r) : null;
     lock (st.Gate)
     {
-        var bp = BoardingPasses(b, key, body.G("passengerKeys")?.Items().Select(x => x.GetValue<string>()).ToList());
+        var bp = BoardingPasses(b, key, body.G("passengerKeys")?.Items().Select(x => x.Str()).ToList());
         return ((dynamic)bp).boardingPasses.Count == 0 ? Err(400, "nsk:Segment:CheckedInNotFound", "No passenger is checked in on this journey.") : Ok(bp);
     }
 });
@@ -1364,7 +1364,7 @@ Web("/api/v1/boardingpass1", async (HttpRequest r) => { var body = await Body(r)
 app.MapPost("/api/nsk/{ver}/fareRules/details", async (HttpRequest r) =>
 {
     var body = await Body(r);
-    var keys = (body.G("FareKeys") ?? body.G("fareKeys") ?? body).Items().Select(k => k.S("FareSellKey") ?? k.S("fareKey") ?? (k is JsonValue ? k.GetValue<string>() : null)).Where(k => k != null).ToList();
+    var keys = (body.G("FareKeys") ?? body.G("fareKeys") ?? body).Items().Select(k => k.S("FareSellKey") ?? k.S("fareKey") ?? k.Str()).Where(k => k != null).ToList();
     return Ok(keys.Select(k => { var (f, pc) = Shapes.ParseFareKey(k); var cls = st.ProductClass(pc ?? "EC"); return new { FareSellKey = k, Content = f == null ? "" : $"{cls.S("name")} fare {f.Origin}-{f.Destination}: change fee {(pc == "EC" ? "INR 2500" : "none")}, cancellation fee {(pc == "BU" ? "none" : "INR 3500")}." }; }).ToList());
 });
 app.MapPost("/api/nsk/{ver}/booking/bundle/availability", (HttpRequest r) =>

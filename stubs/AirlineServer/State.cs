@@ -22,6 +22,8 @@ public static class J
         if (v is JsonValue jv) return jv.TryGetValue(out string s) ? s : jv.ToJsonString().Trim('"');
         return null;
     }
+    /// <summary>The text of a value node, whatever its JSON kind; null for objects and arrays.</summary>
+    public static string Str(this JsonNode n) => n is JsonValue v ? (v.TryGetValue(out string s) ? s : v.ToJsonString().Trim('"')) : null;
     public static int I(this JsonNode n, string name, int d = 0) => int.TryParse(n.S(name), out var i) ? i : d;
     public static JsonNode Node(object o) => JsonSerializer.SerializeToNode(o, Web);
     public static readonly JsonSerializerOptions Web = new(JsonSerializerDefaults.Web) { PropertyNamingPolicy = null, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
