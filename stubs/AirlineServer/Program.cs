@@ -1055,7 +1055,6 @@ app.MapPost("/api/nsk/{ver}/user", async (HttpRequest r) =>
         var det = person.G("details"); m.Gender = det.S("gender"); m.Nationality = det.S("nationality");
         if (DateTime.TryParse(det.S("dateOfBirth"), out var dob)) m.Dob = dob;
         st.Members[user] = m;
-        if (!string.IsNullOrEmpty(phone) && !st.Members.ContainsKey(phone)) { } // a phone number signs in through users/FindUser, which answers the email
         return Ok(User(m), 201);
     }
 });
@@ -1268,6 +1267,8 @@ Web("/api/v1/Booking/Promotion/IsPromoCodeAllowed", (HttpRequest r) => GoOk(Prom
 Web("/api/v1/Booking/Promotion/IsApplyPromoAllowed", (HttpRequest r) => GoOk(Promo(Q(r, "promocode")) != null));
 Web("/api/v1/Booking/Promotion/ExitPromoAllowed", (HttpRequest r) => GoOk(Cart(r)?.PromoCode is { } c && Promo(c) != null));
 Web("/api/v1/Booking/Promotion/ApplyPromoAllowed", (HttpRequest r) => GoOk(Cart(r)?.PromoCode is { } c && Promo(c) != null));
+// Test-only: what the app reported to the airline (check-in, booking, experience logs...), optionally of one kind.
+app.MapGet("/test/logs", (HttpRequest r) => { lock (st.Gate) return Ok(logs.Where(l => Q(r, "kind") == null || l.S("kind") == Q(r, "kind")).Select(l => l.DeepClone()).ToList()); });
 Web("/api/v1/Booking/Promotion/TrackPromoCode", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) logs.Add(new JsonObject { ["kind"] = "promo", ["body"] = body }); return GoOk("TP" + logs.Count); });
 Web("/api/v1/Booking/Promotion/IsPromoCodePaymentAllowed", (HttpRequest r) =>
 {
