@@ -200,6 +200,12 @@ app.MapPost("/api/{**rest}", async (HttpRequest r, string rest) =>
 app.MapGet("/api/nsk/{ver}/settings/{**rest}", (string rest) =>
 {
     var ps = st.Data["passengerSettings"];
+    if (rest.Contains("reserveFlights", StringComparison.OrdinalIgnoreCase))
+        return Ok(new
+        {
+            availabilityDepartureTimeLimit = "02:00:00", sellDepartureTimeLimit = "02:00:00", availabilityMaxDaysOut = "330", cancelDepartureTimeLimit = "02:00:00", seatAssignmentTimeLimit = "01:00:00",
+            allowUpgrade = true, upgradeCabinStartOffset = "2.00:00:00", upgradeDepartureTimeLimit = "01:00:00", allowMove = false, maxMoveDaysForward = 0, maxMoveDaysBack = 0, flightTimeChangeToleranceMinutes = 0
+        });
     if (rest.Contains("checkin", StringComparison.OrdinalIgnoreCase))
         return Ok(new { checkedInOpenOffset = TimeSpan.FromHours(48).ToString("c"), checkedInCloseOffset = TimeSpan.FromMinutes(60).ToString("c"), checkInOpenMinutes = 48 * 60, checkInCloseMinutes = 60,
             allowedSsrCodes = new string[0], requiredSsrCodes = new string[0], restrictedSsrCodes = new[] { "WCHR" }, allowCheckInWithInfant = true });
