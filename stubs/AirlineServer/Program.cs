@@ -1333,11 +1333,25 @@ Web("/G8Common/GetGoStarRecentSearches", (HttpRequest r) => { var m = MemberByKe
 Web("/G8Common/DeleteGoStarRecentSearch", async (HttpRequest r) => { var body = await Body(r); var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) m.RecentSearches.RemoveAll(x => body == null || x.S("id") == body.S("id")); return GoOk(true); });
 
 // Logs the app sends the airline (experience, check-in, bookings, health declarations): kept in memory.
-foreach (var (path, kind) in new[] { ("/G8Common/SaveExperienceLogs", "experience"), ("/G8Common/SaveInterNationalSimLogs", "sim"), ("/G8Common/SaveCheckinPassenger", "checkinPassenger"), ("/G8Common/UpdateCheckinDetails", "checkinUpdate"),
+foreach (var (path, kind) in new[] { ("/G8Common/SaveExperienceLogs", "experience"), ("/G8Common/SaveInterNationalSimLogs", "sim"),
     ("/G8Common/SaveCheckinException", "checkinException"), ("/G8Common/SaveAutoCheckInPassengerDetails", "autoCheckin"), ("/G8Common/SaveBookingToLocalDB", "booking"), ("/G8Common/SaveCovidTestDetails", "health") })
     Web(path, (HttpRequest r) => Log(r, kind));
+// The check-in passenger and update logs answer a bare "true" (the app compares the text).
+foreach (var (path, kind) in new[] { ("/G8Common/SaveCheckinPassenger", "checkinPassenger"), ("/G8Common/UpdateCheckinDetails", "checkinUpdate") })
+    Web(path, async (HttpRequest r) => { await Log(r, kind); return Results.Text("true"); });
 Web("/G8Common/SaveCheckinDetails", async (HttpRequest r) => { await Log(r, "checkin"); lock (st.Gate) return Results.Text(logs.Count.ToString()); });
-Web("/G8Common/GetCheckinPassengerCount", async (HttpRequest r) => { var body = await Body(r); var b = BookingByRl(body.S("PNR") ?? body.S("RecordLocator") ?? Q(r, "PNR")); lock (st.Gate) return Results.Json(new { isSuccess = true, count = b?.CheckedIn.Count ?? 0, data = b?.CheckedIn.Count ?? 0 }, J.Web); });
+// Checked-in passengers per flight asked (all bookings), with the aircraft's seat count.
+Web("/G8Common/GetCheckinPassengerCount", async (HttpRequest r) =>
+{
+    var body = await Body(r);
+    lock (st.Gate)
+        return Results.Json(new
+        {
+            MaxSeatCount = 180,
+            SegCount = body.Items().Select(q => st.Bookings.Values.Sum(b => b.Journeys.Where(j => j.Flight.Origin == q.S("DepartureStation") && j.Flight.Destination == q.S("ArrivalStation") && j.Flight.Number == q.S("FlightNumber")?.Trim()
+                && DateTime.TryParse(q.S("DepartureDate"), out var d) && d.Date == j.Flight.Departure.Date).Sum(j => b.Passengers.Count(p => b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey))))).ToList()
+        }, J.Web);
+});
 
 // Mails: itinerary and boarding passes go to the console (the stand-in has no mail server).
 Web("/G8Common/SendItinenary", (HttpRequest r) => { var b = BookingByRl(Q(r, "recordlocator")); if (b == null) return GoFail("No such booking."); Console.WriteLine($"[mail] itinerary {b.RecordLocator} to {Q(r, "Email")}"); return GoOk(true); });
