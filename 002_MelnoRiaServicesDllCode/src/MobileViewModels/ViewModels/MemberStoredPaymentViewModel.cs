@@ -10,6 +10,7 @@ using Xamarin.Forms;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
+using PaymentMethodType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.PaymentMethodType;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

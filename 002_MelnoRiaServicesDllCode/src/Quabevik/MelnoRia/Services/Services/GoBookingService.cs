@@ -23,6 +23,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
+using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
 
 
 namespace Quabevik.MelnoRia.Services.Services

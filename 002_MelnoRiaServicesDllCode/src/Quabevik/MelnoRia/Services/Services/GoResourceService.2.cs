@@ -17,6 +17,7 @@ using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using Plugin.Toasts;
+using Managers = MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 
 
 

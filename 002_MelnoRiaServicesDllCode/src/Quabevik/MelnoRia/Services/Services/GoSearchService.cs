@@ -24,6 +24,8 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions;
 using Newtonsoft.Json;
 using static Quabevik.MelnoRia.Services.GoConstants.GoUrls;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
+using SsrCollectionsSearchType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.SsrCollectionsSearchType;
+using CriteriaPayLoadType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.CriteriaPayLoadType;
 
 namespace Quabevik.MelnoRia.Services.Services
 {
