@@ -1409,7 +1409,7 @@ Web("/G8Common/UPIPaymentStatus", (HttpRequest r) => { var st2 = GatewayStatusOf
 Web("/G8Common/PaymentStatusUPIFinal", (HttpRequest r) => { var st2 = GatewayStatusOf(Q(r, "TransactionIdFinal")); return GoOk(new { status = st2 is "Approved" or "Received" ? "success" : "pending" }); });
 Web("/G8Common/GetLazyPayEligibility", (HttpRequest r) => Results.Json(new { txnEligibility = false, reason = "Pay later is not offered by the stand-in gateway.", eligibilityResponseId = (string)null }, J.Web));
 Web("/G8Common/LazyPayPaymentInitiate", () => Results.Json(new { txnRefNo = State.NewKey(10), otp = (string)null, status = "pending" }, J.Web));
-Web("/G8Common/LazyPayResendOTP", (HttpRequest r) => Results.Json(new { txnRefNo = Q(r, "TransacgtionID"), status = "pending" }, J.Web));
+Web("/G8Common/LazyPayResendOTP", () => Results.Text("false"));
 Web("/G8Common/MakePayment", () => Results.Json(new { merchantOrderId = (string)null, status = "FAIL", message = "Pay later is not offered by the stand-in gateway." }, J.Web));
 Web("/G8Common/FinishPayment", () => GoOk(false));
 foreach (var path in new[] { "/G8Common/ManuallyAuthorizeWithValidation", "/G8Common/ManuallyDeclineWithValidation" })
@@ -1433,7 +1433,8 @@ IResult BookingOtp(string rl, string to, Func<Booking, string> expected)
     SendOtp(rl.ToUpperInvariant(), "booking");
     return Results.Json(new { isSuccess = true, status = true, message = "Code sent." }, J.Web);
 }
-IResult BookingOtpCheck(string rl, string otp) { var ok = rl != null && TakeOtp(rl.ToUpperInvariant(), otp); return Results.Json(new { isSuccess = ok, status = ok, message = ok ? "" : "The code is not right." }, J.Web); }
+// The code checks and the change count answer bare text ("true"/"false", a number): the app reads the text.
+IResult BookingOtpCheck(string rl, string otp) => Results.Text(rl != null && TakeOtp(rl.ToUpperInvariant(), otp) ? "true" : "false");
 Web("/G8Common/RetrieveBookingByRecordLocator", (HttpRequest r) => { var b = BookingByRl(Q(r, "RecordLocator")); return b == null ? Results.Json(new { isSuccess = false, message = "No such booking." }, J.Web) : Results.Json(new { isSuccess = true, email = ContactEmail(b), mobileNumber = ContactPhone(b), recordLocator = b.RecordLocator }, J.Web); });
 Web("/G8Common/CreditShellOtpEmail", (HttpRequest r) => BookingOtp(Q(r, "RecordLocator"), Q(r, "emailId"), ContactEmail));
 Web("/G8Common/CreditShellOtp", (HttpRequest r) => BookingOtp(Q(r, "RecordLocator"), Q(r, "MobileNumber"), ContactPhone));
@@ -1442,8 +1443,8 @@ Web("/G8Common/UpdateContactOtp", (HttpRequest r) => BookingOtp(Q(r, "RecordLoca
 Web("/G8Common/SendUpdateContactOTPEmail", (HttpRequest r) => BookingOtp(Q(r, "RecordLocator"), null, ContactEmail));
 Web("/G8Common/ValidateContactUpdateOTP", (HttpRequest r) => BookingOtpCheck(Q(r, "RecordLocator"), Q(r, "OTP")));
 var contactChanges = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
-Web("/G8Common/GetContactUpdateCount", (HttpRequest r) => { lock (st.Gate) return Results.Json(new { isSuccess = true, count = contactChanges.GetValueOrDefault(Q(r, "RecordLocator") ?? "") }, J.Web); });
-Web("/G8Common/UpdateContactChangeCount", (HttpRequest r) => { lock (st.Gate) { var rl = Q(r, "Recordlocator") ?? ""; contactChanges[rl] = contactChanges.GetValueOrDefault(rl) + 1; return Results.Json(new { isSuccess = true, count = contactChanges[rl] }, J.Web); } });
+Web("/G8Common/GetContactUpdateCount", (HttpRequest r) => { lock (st.Gate) return Results.Text(contactChanges.GetValueOrDefault(Q(r, "RecordLocator") ?? "").ToString()); });
+Web("/G8Common/UpdateContactChangeCount", (HttpRequest r) => { lock (st.Gate) { var rl = Q(r, "Recordlocator") ?? ""; if (BookingByRl(rl) == null) return Results.Text("false"); contactChanges[rl] = contactChanges.GetValueOrDefault(rl) + 1; return Results.Text("true"); } });
 
 // Passenger addresses the airline asks for on some routes.
 Web("/G8Common/AddPassengerAddress", async (HttpRequest r) =>
