@@ -4,7 +4,6 @@ using System.Linq;
 using AutoMapper;
 
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using MelnoRia.Services.DllCode.MobileServices.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Trip.Info;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
