@@ -27,7 +27,6 @@ using System;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using System.Collections.Generic;
-using MelnoRia.Services.DllCode.MobileViewModels.Models.Common;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;

@@ -10,7 +10,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Resources;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions;
@@ -19,7 +18,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 
 using Plugin.Toasts;
 
-using Prism.Forms;
 
 using Xamarin.Forms;
 

@@ -1,20 +1,14 @@
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Views;
-using MelnoRia.Services.DllCode.MobileViewModels.Navigations;
 using System.Collections.ObjectModel;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using Quabevik.MelnoRia.Services.DotRezApi.Models;
 using Quabevik.MelnoRia.Services.Services;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using MelnoRia.Services.DllCode.MobileServices.Services.Managers;
-using PayCardsPlugin;
-using MelnoRia.Services.DllCode.MobileServices.Services.Shared;
-using Quabevik.MelnoRia.Services.Services.Shared;
 
 namespace Quabevik.MelnoRia.ViewModels
 {

@@ -1,7 +1,5 @@
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using MelnoRia.Services.DllCode.MobileViewModels.Navigations;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Microsoft.Rest;
@@ -12,7 +10,6 @@ using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.Views;
-using PayCardsPlugin;
 using Plugin.Toasts;
 using Prism.Navigation;
 using System;
@@ -26,7 +23,6 @@ using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.MobileViewModels.Services;
-using Quabevik.MelnoRia.Services.Services.Shared;
 
 namespace Quabevik.MelnoRia.ViewModels
 {

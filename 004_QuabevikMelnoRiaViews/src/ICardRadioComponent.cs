@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using Quabevik.MelnoRia.Views.Components;
 using Xamarin.Forms;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Views.Components;
 using Xamarin.Forms;

@@ -5,16 +5,10 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
 using Xamarin.Forms;
 using Newtonsoft.Json;
-using MelnoRia.Services.DllCode.ViewAbstractions.Pages.Member;
 using Quabevik.MelnoRia.Views.Pages;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
-using Xamarin.CommunityToolkit.ObjectModel;
 using Rg.Plugins.Popup.Extensions;
-using MelnoRia.Services.DllCode.MobileServices.Resources;
 
 namespace Quabevik.MelnoRia.Views
 {

@@ -1,17 +1,8 @@
 using Quabevik.MelnoRia.Services;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
-using MelnoRia.Services.DllCode.MobileServices.Helpers;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
-using MelnoRia.Services.DllCode.MobileServices.Resources;
-using MelnoRia.Services.DllCode.MobileViewModels.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Xamarin.Forms;
-using Quabevik.MelnoRia.Services.Extentions;
-using MelnoRia.Services.DllCode.Managers;
 using System.Windows.Input;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Messages;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Events;
 using Quabevik.MelnoRia.Services.Helpers;
 using Newtonsoft.Json;
 

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileServices.Models.Trips;
 using Quabevik.MelnoRia.Services;
 
 namespace Quabevik.MelnoRia.Views

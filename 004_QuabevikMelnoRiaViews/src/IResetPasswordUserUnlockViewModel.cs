@@ -1,8 +1,5 @@
 using Quabevik.MelnoRia.Services;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
-using MelnoRia.Services.DllCode.MobileViewModels.Pages;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Toggles;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;
@@ -10,22 +7,12 @@ using Xamarin.Forms;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using Quabevik.MelnoRia.Services.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Events;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Helper;
-using Quabevik.MelnoRia.Services.EventArgs;
 using Plugin.Toasts;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Events;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
-using MelnoRia.Services.DllCode.Managers;
 using Acr.UserDialogs;
 using MelnoRia.Services.DllCode.MobileServices.Models.Resources;
 using Quabevik.MelnoRia.Services.Helpers;
-using Plugin.Multilingual;
-using MelnoRia.Services.DllCode.MobileServices.Resources;
-using MelnoRia.Services.DllCode.MobileServices.Models.Services.Zendesk;
 using Quabevik.MelnoRia.Services;
 
 namespace Quabevik.MelnoRia.Views

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileServices.Models.Trips;
 
 namespace Quabevik.MelnoRia.Views
 {

@@ -1,8 +1,5 @@
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Events;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Events;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Helpers;

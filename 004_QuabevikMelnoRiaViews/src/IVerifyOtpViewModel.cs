@@ -1,46 +1,25 @@
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Events;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Events;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Helpers;
-using MelnoRia.Services.DllCode.MobileServices.Resources;
-using MelnoRia.Services.DllCode.MobileServices.Models.Services;
-using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 
 using Xamarin.Forms;
 
-using MelnoRia.Services.DllCode.Abstractions.Indicator;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.Constants;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Events;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Helper;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Messages;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Toggles;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.DllCode.ViewAbstractions.Pages.Trip;
-using Quabevik.MelnoRia.Services.EventArgs;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.Views.Pages;
 using Prism.Navigation;
-using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
 using Rg.Plugins.Popup.Extensions;
-using MelnoRia.Services.DllCode.MobileServices.Models.Services.Api;
-using MelnoRia.Services.DllCode.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Events;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
 using Newtonsoft.Json;
 
 namespace Quabevik.MelnoRia.Views

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using MelnoRia.Services.DllCode.MobileServices.Helpers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;

@@ -2,7 +2,6 @@ using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Quabevik.MelnoRia.Services.Interfaces;

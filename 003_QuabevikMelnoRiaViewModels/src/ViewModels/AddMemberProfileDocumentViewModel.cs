@@ -1,10 +1,8 @@
-using MelnoRia.Services.Constants;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using MelnoRia.Services.Dtos.Requests;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Helpers;

@@ -13,8 +13,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions;
-using MelnoRia.Services.DllCode.ViewAbstractions.Enums;
-using MelnoRia.Services.DllCode.ViewAbstractions.Events;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;

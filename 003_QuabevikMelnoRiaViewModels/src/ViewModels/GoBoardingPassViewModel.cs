@@ -1,14 +1,9 @@
-using MelnoRia.Services.Device;
-using MelnoRia.Services.DllCode.MobileServices.Constants;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Services;
-using Quabevik.MelnoRia.Services.Constants;
-using Quabevik.MelnoRia.Services.Device;
-using Quabevik.MelnoRia.Services.Handlers;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;

@@ -9,7 +9,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Pages;
 using Plugin.Toasts;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;

@@ -3,7 +3,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;

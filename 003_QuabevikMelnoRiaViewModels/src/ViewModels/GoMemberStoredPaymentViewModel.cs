@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Windows.Input;
-using MelnoRia.Services.DllCode.MobileServices.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Quabevik.MelnoRia.Services.Helpers;
@@ -20,9 +19,6 @@ using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Services;
 using System.Linq.Expressions;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
-using Quabevik.MelnoRia.Services.LoginProvider;
-using MelnoRia.Services.DllCode.MobileAbstractions.Services;
-using MelnoRia.Services.DllCode.MobileServices.Services.ModelFactories;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

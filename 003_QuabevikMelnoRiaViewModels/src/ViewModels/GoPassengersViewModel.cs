@@ -6,7 +6,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Quabevik.MelnoRia.Services;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using Xamarin.Forms;
@@ -15,7 +14,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using Plugin.Toasts;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileViewModels.Models.Member;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
@@ -31,11 +29,7 @@ using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Quabevik.MelnoRia.ViewModels.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
-using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Models.CheckIn;
-using MelnoRia.Services.DllCode.MobileViewModels.Models.Ssr;
-using MelnoRia.Services.DllCode.MobileViewModels.Models.Passenger;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
-using MelnoRia.Services.DllCode.MobileServices.Models.Ssr;
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
     public class GoPassengersViewModel : global::MelnoRia.Services.DllCode.MobileViewModels.ViewModels.PassengersViewModel,IGoPassengersViewModel

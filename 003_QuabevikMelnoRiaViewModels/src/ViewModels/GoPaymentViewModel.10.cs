@@ -1,16 +1,8 @@
-using MelnoRia.Services.DllCode.MobileServices.Interfaces;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.Payments;
-using MelnoRia.Services.DllCode.MobileServices.Models.Booking.Version1;
-using MelnoRia.Services.DllCode.MobileServices.Models.Booking.Version2;
-using Quabevik.MelnoRia.Services.Models.Common;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Services;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Services.Itinerary;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Services.Payments;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
-using MelnoRia.Services.DllCode.MobileViewModels.ViewModels.Booking;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Helpers;
@@ -30,7 +22,6 @@ using Xamarin.Forms;
 using System.Web;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Quabevik.MelnoRia.Services.Services;
-using MelnoRia.Dot;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

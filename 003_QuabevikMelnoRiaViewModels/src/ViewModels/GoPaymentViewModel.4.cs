@@ -1,6 +1,5 @@
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;

@@ -1,8 +1,6 @@
-using MelnoRia.Services.DllCode.Managers;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
-using MelnoRia.Services.DllCode.MobileServices.Helpers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;

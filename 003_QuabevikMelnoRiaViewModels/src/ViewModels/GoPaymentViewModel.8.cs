@@ -20,7 +20,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Services;
-using Quabevik.MelnoRia.Services.Utilities;
 using Quabevik.MelnoRia.Views;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Services;

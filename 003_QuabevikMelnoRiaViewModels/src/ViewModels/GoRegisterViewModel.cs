@@ -2,7 +2,6 @@ using System;
 using Plugin.Toasts;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using System.Collections.Generic;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Services;
 using System.Linq;
 using System.Threading.Tasks;
 using Quabevik.MelnoRia.Services.Services;

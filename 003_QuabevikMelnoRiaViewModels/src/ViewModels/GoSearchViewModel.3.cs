@@ -25,7 +25,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using Quabevik.MelnoRia.Services.Models;
     using Quabevik.MelnoRia.Services.Services;
     using Quabevik.MelnoRia.Views.Components;
-    using Quabevik.MelnoRia.Views.Helper;
     using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
     using Quabevik.MelnoRia.Views.Pages;
     using Prism.Commands;

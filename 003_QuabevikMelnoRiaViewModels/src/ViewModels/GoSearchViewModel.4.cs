@@ -12,7 +12,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities;
 using MelnoRia.Services.DllCode.ViewAbstractions;
-using MelnoRia.Services.DllCode.ViewAbstractions.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
 using MelnoRia.Services.DllCode.MobileServices.Models.Interfaces.Services;
@@ -24,7 +23,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Newtonsoft.Json;
-using MelnoRia.Services.DllCode.Models.ECommerceObjects;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 { 

@@ -8,16 +8,13 @@ using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Services;
 
 using Plugin.Toasts;
-using Quabevik.MelnoRia.Services.Utilities.Constants;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Services;
 using Quabevik.MelnoRia.Services.Interfaces;
-using MelnoRia.Services.DllCode.ViewAbstractions.Utilities.Constants;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;

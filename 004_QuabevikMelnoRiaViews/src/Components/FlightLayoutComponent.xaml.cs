@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using System;
 
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using MelnoRia.Services.DllCode.ViewAbstractions.Behaviors;
-using MelnoRia.Services.ApplicationServices.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 
 namespace Quabevik.MelnoRia.Views.Components

@@ -1,6 +1,5 @@
 using Quabevik.MelnoRia.Views.Interfaces.Components;
 using Quabevik.MelnoRia.ViewModels;
-using Quabevik.MelnoRia.ViewModels.Base;
 using Prism.Navigation;
 using Xamarin.Essentials;
 using Xamarin.Forms;

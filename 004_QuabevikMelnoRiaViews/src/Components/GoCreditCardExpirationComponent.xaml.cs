@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using MelnoRia.Services.DllCode.MobileAbstractions.BaseModels;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
-using MelnoRia.Services.DllCode.ServiceAbstractions.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewModels;
 using Quabevik.MelnoRia.Views.Interfaces.Components;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
-using Quabevik.MelnoRia.Services.ViewModels.Checkout;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

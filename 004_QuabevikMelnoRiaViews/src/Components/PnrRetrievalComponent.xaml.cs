@@ -7,9 +7,7 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using Quabevik.MelnoRia.Services.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Converters;
 using System;
-using Quabevik.MelnoRia.Services.Utilities;
 
 namespace Quabevik.MelnoRia.Views.Components
 {

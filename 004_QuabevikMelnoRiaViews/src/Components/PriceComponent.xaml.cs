@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Platform;
 namespace Quabevik.MelnoRia.Views.Components
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

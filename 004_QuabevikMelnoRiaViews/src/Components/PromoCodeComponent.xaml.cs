@@ -3,7 +3,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Platform;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 
 namespace Quabevik.MelnoRia.Views.Components

@@ -1,5 +1,3 @@
-using MelnoRia.Services.Comparers;
-using MelnoRia.Services.DllCode.ViewAbstractions.Dim;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,7 +4,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using Plugin.Toasts;
-using MelnoRia.Services.DllCode.MobileViewModels.Utils.Connectivity;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace Quabevik.MelnoRia.Views.Components

@@ -1,4 +1,3 @@
-using MelnoRia.Services.Constants;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Common;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Views.Interfaces.Views;

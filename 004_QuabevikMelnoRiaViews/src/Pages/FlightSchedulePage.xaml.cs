@@ -1,6 +1,5 @@
 using System;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;

@@ -1,15 +1,8 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MelnoRia.Services.DllCode.Api.Helpers;
-using MelnoRia.Services.DllCode.Api.Business.Booking.Transactions;
-using MelnoRia.Services.DllCode.Api.Business.Authentication.Models;
-using MelnoRia.Services.DllCode.Api.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.DllCode.Api.Business.Booking.Transactions.ResponseModels;
-using MelnoRia.Services.DllCode.Api.Business.Booking.ConfigData;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Components;
 using Quabevik.MelnoRia.Views.Behaviours;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using System.Runtime.CompilerServices;

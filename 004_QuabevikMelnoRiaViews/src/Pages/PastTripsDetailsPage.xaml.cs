@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using Quabevik.MelnoRia.ViewModels.Abstractions.ViewModels;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Xamarin.Forms;
 

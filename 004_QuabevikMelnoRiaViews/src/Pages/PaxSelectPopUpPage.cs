@@ -1,5 +1,3 @@
-using MelnoRia.Services.DllCode.PresentationAbstractions.Navigation.Interface;
-using MelnoRia.Services.DllCode.ViewAbstractions.Views;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Rg.Plugins.Popup.Pages;

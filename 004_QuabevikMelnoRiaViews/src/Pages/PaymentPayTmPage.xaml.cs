@@ -2,8 +2,6 @@ using System;
 using Quabevik.MelnoRia.Views.Components;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MelnoRia.Services.DllCode.DesignPatterns.DependencyInjection;
-using MelnoRia.Services.DllCode.ViewAbstractions.Infrastructure.Controls.Custom;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;

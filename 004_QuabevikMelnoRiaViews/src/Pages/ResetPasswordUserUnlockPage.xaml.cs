@@ -1,10 +1,8 @@
 using System;
-using MelnoRia.Services.DllCode.ViewAbstractions.Environments;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Rg.Plugins.Popup.Extensions;
-using Toasts.Forms.Plugin.Abstractions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using System;
-using MelnoRia.Services.DllCode.ViewAbstractions.Environments;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;

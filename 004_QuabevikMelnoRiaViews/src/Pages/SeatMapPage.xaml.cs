@@ -1,8 +1,4 @@
 using System;
-using MelnoRia.Services.DllCode.ViewAbstractions.Enums.Common;
-using MelnoRia.Services.DllCode.ViewAbstractions.ExperienceModel.Common;
-using MelnoRia.Services.DllCode.ViewAbstractions.ExperienceModel.LifeCycle;
-using MelnoRia.Services.DllCode.ViewAbstractions.Factories;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Factories;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
@@ -11,9 +7,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.BusinessComponents.Common;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.BusinessComponents.Common.Enums;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.BusinessComponents.Components;
 
 namespace Quabevik.MelnoRia.Views.Pages {
   public partial class SeatMapPage : BaseContentPage, ISeatMapPage {

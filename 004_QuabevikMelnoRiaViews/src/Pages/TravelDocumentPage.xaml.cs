@@ -1,7 +1,5 @@
 using Xamarin.Forms.Xaml;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using Quabevik.MelnoRia.Services.Business.Booking;
-using Quabevik.MelnoRia.Services.Business.Member;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 
 namespace Quabevik.MelnoRia.Views.Pages

@@ -1,4 +1,3 @@
-using Quabevik.MelnoRia.Services.Business.Booking;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Xamarin.Forms.Xaml;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Quabevik.MelnoRia.Services.Helpers;
-using Quabevik.MelnoRia.Services.Constants;
 using Quabevik.MelnoRia.Views.Interfaces.Components;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 

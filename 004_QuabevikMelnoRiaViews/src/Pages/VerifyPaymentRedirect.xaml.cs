@@ -1,6 +1,5 @@
 using System;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;

@@ -12,7 +12,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;

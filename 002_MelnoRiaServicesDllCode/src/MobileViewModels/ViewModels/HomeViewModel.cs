@@ -19,7 +19,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
-using MelnoRia.Services.DllCode.ViewAbstractions.ViewExtensions;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Xamarin.Forms;

@@ -1,4 +1,3 @@
-using MelnoRia.Services.DllCode.MobileServices.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
 using Quabevik.MelnoRia.Services.Helpers;

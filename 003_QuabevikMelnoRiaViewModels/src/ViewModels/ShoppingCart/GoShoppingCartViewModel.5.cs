@@ -14,7 +14,6 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking;
-using MelnoRia.Services.DllCode.MobileServices.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Prism.Commands;
 using Prism.Mvvm;

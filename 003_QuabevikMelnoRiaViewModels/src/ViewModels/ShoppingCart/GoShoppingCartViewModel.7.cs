@@ -2,7 +2,6 @@ using System;
 using MelnoRia.Services.DllCode.MobileServices;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
-using MelnoRia.Services.DllCode.MobileServices.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;

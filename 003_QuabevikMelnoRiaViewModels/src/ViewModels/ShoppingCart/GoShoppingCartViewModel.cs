@@ -10,7 +10,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
-using Quabevik.MelnoRia.Business.DataStore;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.ViewModels.Models;

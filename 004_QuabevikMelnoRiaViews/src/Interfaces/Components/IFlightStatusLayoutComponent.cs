@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.Services.Api;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Services;

@@ -1,5 +1,4 @@
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using MelnoRia.Services.DllCode.MobileServices.Models.CheckFlightStatus;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Quabevik.MelnoRia.Services.Models;

@@ -1,25 +1,13 @@
 using Quabevik.MelnoRia.Services;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
-using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Events;
-using MelnoRia.Services.DllCode.MobileViewModels.Pages;
 using Quabevik.MelnoRia.Services.Services;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Events;
 using Xamarin.Forms;
 using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
-using MelnoRia.Services.DllCode.ViewAbstractions.Pages.Member;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Events;
-using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.CommunityToolkit.Extensions;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Data.CacheData;
-using MelnoRia.Services.DllCode.MobileServices.Resources;
 using Quabevik.MelnoRia.Views.Behaviours;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Messages;
 
 namespace Quabevik.MelnoRia.Views.Interfaces.ViewModels
 {

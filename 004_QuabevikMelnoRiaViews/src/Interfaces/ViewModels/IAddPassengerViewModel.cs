@@ -1,20 +1,10 @@
 using System.Collections.Generic;
 using Quabevik.MelnoRia.Services;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
-using MelnoRia.Services.DllCode.MobileServices.Helpers;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
-using MelnoRia.Services.DllCode.MobileServices.Resources;
-using MelnoRia.Services.DllCode.MobileViewModels.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Xamarin.Forms;
-using Quabevik.MelnoRia.Services.Extentions;
-using MelnoRia.Services.DllCode.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Messages;
-using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.Events;
 using Quabevik.MelnoRia.Services.Helpers;
 using Newtonsoft.Json;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
 using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.Views.Behaviours;
 

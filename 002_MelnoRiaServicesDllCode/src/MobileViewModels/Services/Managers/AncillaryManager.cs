@@ -1,6 +1,4 @@
-using MelnoRia.Services.DllCode.MobileServices.Managers;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using MelnoRia.Services.DllCode.MobileServices.Models.APIResults;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using System.Linq;
 using System.Collections.Generic;

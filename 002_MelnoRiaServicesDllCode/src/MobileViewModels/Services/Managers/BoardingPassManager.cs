@@ -1,6 +1,5 @@
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;

@@ -13,7 +13,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.Person;
 using MelnoRia.Services.DllCode.MobileServices.Models.Payloads.nsk.User;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.Helpers;

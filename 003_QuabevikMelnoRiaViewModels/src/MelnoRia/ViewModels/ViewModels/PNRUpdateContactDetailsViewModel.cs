@@ -5,8 +5,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.Models;
-using MelnoRia.Views.Interfaces.Services.Narratives.Pages;
-using MelnoRia.Views.Interfaces.Services.Narratives.ViewModels;
 using MelnoRia.Views.Interfaces.ViewModels;
 using MelnoRia.Views.Interfaces.Views;
 using Quabevik.MelnoRia.Services.Helpers;

@@ -20,7 +20,6 @@ using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
 using Xamarin.Essentials;
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extension;
 using HtmlAgilityPack;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;

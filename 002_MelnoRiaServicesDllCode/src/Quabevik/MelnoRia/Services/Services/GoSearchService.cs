@@ -20,7 +20,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.GoConstants;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
-using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions;
 using Newtonsoft.Json;
 using static Quabevik.MelnoRia.Services.GoConstants.GoUrls;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;

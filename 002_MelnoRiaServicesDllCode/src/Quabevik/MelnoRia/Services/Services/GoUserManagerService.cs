@@ -15,9 +15,7 @@ using Quabevik.MelnoRia.Services.Models;
 using Newtonsoft.Json.Linq;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using System.Linq;
-using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Extensions;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
-using Quabevik.MelnoRia.Services.Helpers.Extensions;
 
 namespace Quabevik.MelnoRia.Services.Services
 {

@@ -4,18 +4,13 @@ using MelnoRia.Views.Components;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Services;
-using MelnoRia.Services.DllCode.MobileServices.Models.Enums;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using System.Windows.Input;
-using MelnoRia.Services.DllCode.MobileServices.Services.Api;
-using MelnoRia.Services.DllCode.MobileViewModels.Pages;
 using Xamarin.Forms;
 using Quabevik.MelnoRia.Services;
-using MelnoRia.Services.DllCode.Abstractions.Settings;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using System.Runtime.CompilerServices;
-using MelnoRia.Services.DllCode.MobileServices.Resources;
 
 namespace MelnoRia.Views.Interfaces.ViewModels
 {
