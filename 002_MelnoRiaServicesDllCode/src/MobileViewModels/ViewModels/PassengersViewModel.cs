@@ -17,6 +17,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Xamarin.Forms;
 using System.Windows.Input;
 using NskPassenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

@@ -175,7 +175,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         {
             InitializeTitlePicker(titlePicker);
             InitializeCountryPicker(countryPicker);
-            rootStack.ConfigurePreviousAndNextActions();
+            UIHelper.ConfigurePreviousAndNextActions(rootStack, null);
         }
         #endregion
 

@@ -20,6 +20,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

@@ -6,6 +6,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Plugin.Toasts;
 using Xamarin.Forms;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

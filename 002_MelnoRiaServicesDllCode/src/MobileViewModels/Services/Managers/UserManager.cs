@@ -12,6 +12,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using Quabevik.MelnoRia.Services.Helpers;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

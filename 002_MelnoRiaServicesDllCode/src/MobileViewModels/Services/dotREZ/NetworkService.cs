@@ -19,6 +19,7 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

@@ -10,6 +10,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

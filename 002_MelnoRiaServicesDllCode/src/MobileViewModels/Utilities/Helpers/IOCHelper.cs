@@ -17,5 +17,15 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
             }
             
         }
+
+        /// <summary>
+        /// Resolves from the application's container; an empty name resolves the unnamed
+        /// registration.
+        /// </summary>
+        public virtual T Resolve<T>(string name = null)
+        {
+            var container = ((Prism.Unity.PrismApplication)Xamarin.Forms.Application.Current).Container;
+            return (T)(string.IsNullOrEmpty(name) ? container.Resolve(typeof(T), null) : container.Resolve(typeof(T), name));
+        }
     }
 }

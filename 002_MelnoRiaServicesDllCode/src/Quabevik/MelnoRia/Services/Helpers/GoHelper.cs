@@ -650,7 +650,7 @@ namespace Quabevik.MelnoRia.Services.Helpers
             return key;
         }
 
-        public static bool CheckNullString(string str, bool IsOnlyString = false)
+        public static bool CheckNullString(this string str, bool IsOnlyString = false)
         {
             try
             {

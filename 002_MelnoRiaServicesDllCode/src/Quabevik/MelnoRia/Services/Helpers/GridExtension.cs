@@ -7,7 +7,7 @@ namespace Quabevik.MelnoRia.Services.Helpers
     /// </summary>
     public static class GridExtension
     {
-        public static void AddChild(Grid grid, View view, int row, int column, int rowSpan = 1, int columnSpan = 1)
+        public static void AddChild(this Grid grid, View view, int row, int column, int rowSpan = 1, int columnSpan = 1)
         {
             Grid.SetRow(view, row);
             Grid.SetColumn(view, column);

@@ -1,5 +1,4 @@
 using Acr.UserDialogs;
-using MelnoRia.Services.DllCode.MobileAbstractions.Extensions;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
@@ -14,6 +13,7 @@ using Quabevik.MelnoRia.Services.Models;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace Quabevik.MelnoRia.Services.Services
 {
