@@ -998,7 +998,7 @@ async Task<IResult> Graph(HttpRequest r)
                     if (b == null) { error = "There is no booking in the session."; break; }
                     var seg = Arg(args, "segmentKey");
                     var res = CheckIn(b, b.Journeys.FirstOrDefault(j => j.Flight.SegmentKey == seg || j.Flight.Key == seg)?.Flight.Key ?? seg, new JsonObject { ["passengers"] = new JsonArray(ArgList(args, "passengers").Select(k => (JsonNode)k).ToArray()) });
-                    if (res is Microsoft.AspNetCore.Http.HttpResults.JsonHttpResult<object> jr && jr.StatusCode >= 400) error = "Check-in was refused."; else result = true;
+                    if (res is IStatusCodeHttpResult sc && sc.StatusCode >= 400) error = "Check-in was refused: the booking must be paid and the flight within its check-in window."; else result = true;
                     if (!b.Journeys.Any(j => j.Flight.SegmentKey == seg || j.Flight.Key == seg)) { error = "No such segment."; result = null; }
                     break;
                 case "boardingPassByJourney":
