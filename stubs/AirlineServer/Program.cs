@@ -1015,7 +1015,11 @@ async Task<IResult> Graph(HttpRequest r)
                 default:
                     Console.WriteLine($"[not served] graphql field {field} ({op})"); error = "Not served by the stand-in: " + field; break;
             }
-            if (error != null) errors.Add(new JsonObject { ["message"] = error, ["path"] = new JsonArray(field) });
+            if (error != null)
+            {
+                var code = field.StartsWith("checkin") ? "nsk:Checkin:Invalid" : field == "bookingRetrieve" ? "nsk:Booking:GeneralRestriction" : field == "boardingPassByJourney" ? "nsk:Segment:CheckedInNotFound" : "graphql:" + field;
+                errors.Add(new JsonObject { ["message"] = error, ["code"] = code, ["errorCode"] = code, ["errorMessage"] = error, ["path"] = new JsonArray(field) });
+            }
             if (op != field) data[field] = result?.DeepClone();
             if (!string.IsNullOrEmpty(op)) data[op] = new JsonObject { [field] = result?.DeepClone() };
         }
