@@ -11,6 +11,7 @@ using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 
 namespace Quabevik.MelnoRia.ViewModels
+using PayCardsPlugin;
 {
     /// <summary>
     /// Second trips screen; it shows two fixed sample trips and loads nothing from a service, so

@@ -11,6 +11,7 @@ using Quabevik.MelnoRia.Views.Pages;
 using Rg.Plugins.Popup.Extensions;
 
 namespace Quabevik.MelnoRia.Views
+using Xamarin.CommunityToolkit.ObjectModel;
 {
     /// <summary>
     /// The view hands its pickers and root layout to PageInit, so the view model fills them

@@ -24,6 +24,7 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IGoForgotPasswordViewModel : global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IForgotPasswordViewModel
     {
+using Plugin.Multilingual;
         IGoForgotPasswordPage View { get; set; }
         void PageInit(ICustomPicker isdPicker);
         /// <summary>

@@ -17,6 +17,7 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IMyOffersViewModel
     {
+using CarouselView.FormsPlugin.Abstractions;
         IMyOffersPage View { get; set; }
         void Init();
         void AddMetric();

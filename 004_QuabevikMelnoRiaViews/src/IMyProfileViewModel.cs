@@ -17,9 +17,11 @@ namespace Quabevik.MelnoRia.Views
     /// <summary>
     /// CurrentPage tells whether this is the visible page, so work such as refreshing can be
     /// limited to that page.
+using CarouselView.FormsPlugin.Abstractions;
     /// </summary>
     public interface IMyProfileViewModel
     {
+using Xamarin.CommunityToolkit.ObjectModel;
         IMyProfilePage View { get; set; }
         void Init();
 

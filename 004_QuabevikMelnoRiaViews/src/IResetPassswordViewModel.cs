@@ -23,6 +23,7 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IResetPassswordViewModel
     {
+using Plugin.Multilingual;
         Quabevik.MelnoRia.Views.Interfaces.Views.IResetPasswordPage View { get; set; }
         bool PasswordFocused { get; set; }
         bool ConfirmPasswordFocused { get; set; }

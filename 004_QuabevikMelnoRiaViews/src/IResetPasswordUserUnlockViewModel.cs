@@ -23,6 +23,7 @@ namespace Quabevik.MelnoRia.Views
     public interface IResetPasswordUserUnlockViewModel
     {
         Quabevik.MelnoRia.Views.Interfaces.Views.IResetPasswordUserUnlockPage View { get; set; }
+using Plugin.Multilingual;
         bool PasswordFocused { get; set; }
         bool ConfirmPasswordFocused { get; set; }
 

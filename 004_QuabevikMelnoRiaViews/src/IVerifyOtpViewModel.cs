@@ -6,6 +6,7 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 
+using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 
 using MelnoRia.Services.DllCode.MobileServices.Models;
@@ -30,6 +31,7 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IVerifyOtpViewModel
     {
+using Xamarin.CommunityToolkit.ObjectModel;
         IVerifyOTP View { get; set; }
         void SubscribeToNavigationEvents();
         void Unsubscribe();

@@ -26,6 +26,7 @@ using Quabevik.MelnoRia.ViewModels.Models;
 using System.Net.Http;
 using Rg.Plugins.Popup.Services;
 using Microsoft.Rest;
+using Toasts.Forms.Plugin.Abstractions;
 using CancellationToken = System.Threading.CancellationToken;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels

@@ -8,6 +8,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
+using Microsoft.AppCenter.Crashes;
 using Plugin.Toasts;
 using Xamarin.Forms;
 

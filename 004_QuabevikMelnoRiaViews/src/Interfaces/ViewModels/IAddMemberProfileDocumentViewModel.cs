@@ -12,6 +12,8 @@ using Quabevik.MelnoRia.Views.Behaviours;
 namespace Quabevik.MelnoRia.Views.Interfaces.ViewModels
 {
     /// <summary>
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.CommunityToolkit.Extensions;
     /// Adds or edits a member's travel document. PageInit receives the pickers, the date pickers
     /// and the number entry, so the view model can fill and check them.
     /// </summary>

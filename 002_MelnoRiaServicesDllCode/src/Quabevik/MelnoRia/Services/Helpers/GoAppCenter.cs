@@ -1,4 +1,5 @@
 using System;
+using Microsoft.AppCenter.Crashes;
 
 namespace Quabevik.MelnoRia.Services.Helpers
 {
