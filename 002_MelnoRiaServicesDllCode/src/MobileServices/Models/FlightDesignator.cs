@@ -9,6 +9,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
 
         public string FlightNumber { get; set; }
 
-        public string OpSuffix { get; set; }
+        public char? OpSuffix { get; set; }
     }
 }

@@ -48,6 +48,27 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
                 Errors = Errors
             };
         }
+
+        /// <summary>
+        /// The same outcome as a result of another response type; a response object of that type
+        /// is kept.
+        /// </summary>
+        public Result<T> ToObject<T>()
+        {
+            return new Result<T>
+            {
+                DidSucceed = DidSucceed,
+                IsNetworkProblem = IsNetworkProblem,
+                ResponseObject = ResponseObject is T value ? value : default(T),
+                ErrorCode = ErrorCode,
+                ErrorMessage = ErrorMessage,
+                OriginalMessage = OriginalMessage,
+                ErrorType = ErrorType,
+                Severity = Severity,
+                Exception = Exception,
+                Errors = Errors
+            };
+        }
     }
 
     /// <summary>

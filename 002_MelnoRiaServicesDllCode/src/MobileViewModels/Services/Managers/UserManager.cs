@@ -40,6 +40,16 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 
         public virtual string LaunchOption { get; set; }
 
+        /// <summary>
+        /// Names of the member messages sent through MessagingCenter.
+        /// </summary>
+        public virtual string Login_Successful => nameof(Login_Successful);
+        public virtual string Logout_Successful => nameof(Logout_Successful);
+        public virtual string Register_Successful => nameof(Register_Successful);
+        public virtual string Restore_Login_Successful => nameof(Restore_Login_Successful);
+        public virtual string Bookings_Updated => nameof(Bookings_Updated);
+        public virtual string Bookings_Refresh_Required => nameof(Bookings_Refresh_Required);
+
         public virtual bool IsLoggedIn
         {
             get
