@@ -1095,20 +1095,19 @@ app.MapPost("/api/nsk/{ver}/user/password/change", async (HttpRequest r) =>
     {
         var m = st.MemberOf(r);
         var user = body.S("credentials", "username") ?? m?.Username;
-        if (user == null || !st.Members.TryGetValue(user, out m)) return Err(404, "nsk:User:NotFound", "No such account.");
+        m = m ?? ByContact(user); if (m == null) return Err(404, "nsk:User:NotFound", "No such account.");
         return Password(m, body.S("credentials", "password") ?? body.S("currentPassword"), body.S("newPassword"));
     }
 });
-app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) { var user = body.S("credentials", "username"); if (user == null || !st.Members.TryGetValue(user, out var m)) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
+app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) { var m = ByContact(body.S("credentials", "username")); if (m == null) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
 app.MapPost("/api/nsk/{ver}/account/password/reset", async (HttpRequest r) =>
 {
     var body = await Body(r);
     lock (st.Gate)
     {
         var user = body.S("username") ?? body.S("credentials", "username");
-        if (user == null || !st.Members.TryGetValue(user, out var m)) return Err(404, "nsk:User:NotFound", "No such account.");
-        var code = State.NewOtp(); st.Otps[m.Email] = code;
-        Console.WriteLine($"[mail] password reset code for {m.Email}: {code}");
+        var m = ByContact(user); if (m == null) return Err(404, "nsk:User:NotFound", "No such account.");
+        SendOtp(m.Email, "password reset");
         return Ok(null);
     }
 });
