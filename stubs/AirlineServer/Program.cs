@@ -1510,4 +1510,5 @@ app.MapFallback(async (HttpContext ctx) =>
     return Err(404, "stub:NotServed", "This call is not served by the stand-in: " + ctx.Request.Method + " " + ctx.Request.Path);
 });
 
+app.Lifetime.ApplicationStarted.Register(() => Console.WriteLine("AirlineServer listening on " + string.Join(", ", app.Urls)));
 app.Run();
