@@ -21,6 +21,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

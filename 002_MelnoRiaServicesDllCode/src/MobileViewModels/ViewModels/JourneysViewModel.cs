@@ -17,6 +17,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using Plugin.Toasts;
 using Xamarin.Forms;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

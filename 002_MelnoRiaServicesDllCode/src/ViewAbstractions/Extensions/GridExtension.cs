@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 
-namespace Quabevik.MelnoRia.Services.Helpers
+namespace MelnoRia.Services.DllCode.ViewAbstractions.Extensions
 {
     /// <summary>
     /// Places a view in a grid cell, spanning rows and columns.
