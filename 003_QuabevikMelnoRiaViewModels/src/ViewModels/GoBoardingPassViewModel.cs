@@ -15,6 +15,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
+using Name = Quabevik.MelnoRia.Services.Name;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

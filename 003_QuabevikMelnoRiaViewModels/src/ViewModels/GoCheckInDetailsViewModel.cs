@@ -21,6 +21,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Xamarin.Forms;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Passenger;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

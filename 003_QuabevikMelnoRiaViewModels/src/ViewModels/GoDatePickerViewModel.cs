@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Xamarin.Forms;
+using CalendarRowTypes = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.CalendarPickerRowType;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

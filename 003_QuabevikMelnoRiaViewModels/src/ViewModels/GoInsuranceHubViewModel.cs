@@ -23,6 +23,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using Quabevik.MelnoRia.ViewModels.Managers;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
     using Quabevik.MelnoRia.Services.Services;
+    using Country = global::MelnoRia.Services.DllCode.MobileServices.Models.Country;
 
     #endregion
     public class GoInsuranceHubViewModel : HubViewModel, Interfaces.IGoInsuranceHubViewModel

@@ -393,7 +393,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                 Action: () =>
                                 {
                                     return new PageImplementation(DependencyService.Get<IMyProfilePage>(DependencyFetchTarget.NewInstance) as ContentPage);
-                                })));
+                                }), null));
                             }
                         }
 

@@ -21,6 +21,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
+using ServiceCharge = MelnoRia.Services.DllCode.MobileServices.Models.ServiceCharge;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

@@ -28,6 +28,8 @@ using Rg.Plugins.Popup.Services;
 using Microsoft.Rest;
 using Toasts.Forms.Plugin.Abstractions;
 using CancellationToken = System.Threading.CancellationToken;
+using Payment = MelnoRia.Services.DllCode.MobileServices.Models.Payment;
+using PaymentMethodType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.PaymentMethodType;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

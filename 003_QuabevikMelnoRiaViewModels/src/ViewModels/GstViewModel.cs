@@ -12,6 +12,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Services;
 using Xamarin.Forms;
+using PhoneNumber = MelnoRia.Services.DllCode.MobileServices.DotRezApi.PhoneNumber;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

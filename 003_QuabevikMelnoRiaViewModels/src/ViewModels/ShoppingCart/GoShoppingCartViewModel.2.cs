@@ -18,6 +18,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using Newtonsoft.Json;
 
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
+using PassengerSsr = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSsr;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
 {
