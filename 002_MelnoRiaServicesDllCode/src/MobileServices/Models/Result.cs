@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using MelnoRia.Services.DllCode.MobileServiceAbstractions.Enumerations;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
@@ -25,7 +25,10 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
 
         public string Severity { get; set; }
 
-        public Exception Exception { get; set; }
+        /// <summary>
+        /// The exception the reservation system reported with the error, if any.
+        /// </summary>
+        public ResultException Exception { get; set; }
 
         /// <summary>
         /// Further errors that came with an otherwise successful answer; null when there were none.
@@ -81,5 +84,15 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
             get { return base.ResponseObject is T value ? value : default(T); }
             set { base.ResponseObject = value; }
         }
+    }
+
+    /// <summary>
+    /// An exception the reservation system reports with an error: its kind and text.
+    /// </summary>
+    public class ResultException
+    {
+        public GeneralExceptionType Type { get; set; }
+
+        public string Message { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using MelnoRia.Services.DllCode.MobileServices.Models;
-using Contact = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Contact;
+using Contact = MelnoRia.Services.DllCode.MobileViewModels.Models.Booking.Contact;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 {

@@ -28,6 +28,7 @@ using PassengerSegment = MelnoRia.Services.DllCode.MobileServices.Models.Booking
 using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 using Leg = MelnoRia.Services.DllCode.MobileViewModels.Models.Leg;
 using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
+using Contact = MelnoRia.Services.DllCode.MobileViewModels.Models.Booking.Contact;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {
