@@ -7,6 +7,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class PassengerSeatGroupInfo
     {
+        public string PassengerKey { get; set; }
+
         public Dictionary<short, SeatGroupInfo> Groups { get; set; }
     }
 }
