@@ -24,6 +24,7 @@ using Rg.Plugins.Popup.Extensions;
 using Plugin.Toasts;
 using Xamarin.Forms;
 using PhoneNumber = Quabevik.MelnoRia.Services.PhoneNumber;
+using Address = MelnoRia.Services.DllCode.MobileServices.Models.Address;
 
 namespace Quabevik.MelnoRia.ViewModels
 {

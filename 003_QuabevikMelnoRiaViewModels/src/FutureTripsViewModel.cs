@@ -30,6 +30,10 @@ using System.Collections.Generic;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
+using Station = MelnoRia.Services.DllCode.MobileServices.Models.Station;
+using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
+using Leg = MelnoRia.Services.DllCode.MobileViewModels.Models.Leg;
+using PassengerSegment = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSegment;
 
 namespace Quabevik.MelnoRia.ViewModels
 {
@@ -169,7 +173,7 @@ namespace Quabevik.MelnoRia.ViewModels
         /// <summary>
         /// No menu or back button on this screen.
         /// </summary>
-        public FutureTripsViewModel() : base(showMenu: false, showBackButton: false)
+        public FutureTripsViewModel() : base(false, false)
         {
             ExpandCollapseCommand = new Xamarin.Forms.Command<string>(async (obj) => await ExpandCollapse(obj));
             OutBoundManageCommand = new Xamarin.Forms.Command<SubjourneysDetails>(async (obj) => await manageOutboundJourney(obj));

@@ -724,19 +724,19 @@ namespace Quabevik.MelnoRia.ViewModels
             ICarouselLayout carouselLayout = View.CreatePagesCarousel();
             _tabs = View.CreateTabs();
 
-            mainLayout.Children.Add(item: (Xamarin.Forms.View)_tabs,
+            mainLayout.Children.Add((Xamarin.Forms.View)_tabs,
             xConstraint: Constraint.Constant(0),
             yConstraint: Constraint.RelativeToParent((parent) => { return (double)0; }),
             widthConstraint: Constraint.RelativeToParent((parent) => { return parent.Width; }),
             heightConstraint: Constraint.Constant(tabsHeight));
 
-            mainLayout.Children.Add(item: (Xamarin.Forms.View)carouselLayout,
+            mainLayout.Children.Add((Xamarin.Forms.View)carouselLayout,
             xConstraint: Constraint.RelativeToParent((parent) => { return parent.X; }),
             yConstraint: Constraint.RelativeToParent((parent) => { return tabsHeight; }),
             widthConstraint: Constraint.RelativeToParent((parent) => { return parent.Width; }),
             heightConstraint: Constraint.RelativeToView((Xamarin.Forms.View)_tabs, (parent, sibling) => { return parent.Height - sibling.Height - (buttonHeight); }));
 
-            mainLayout.Children.Add(item: CreateSelectFlightButton(),
+            mainLayout.Children.Add(CreateSelectFlightButton(),
             xConstraint: Constraint.Constant(0),
             yConstraint: Constraint.RelativeToParent((parent) => { return parent.Height - buttonHeight; }),
             widthConstraint: Constraint.RelativeToParent((parent) => { return parent.Width; }),

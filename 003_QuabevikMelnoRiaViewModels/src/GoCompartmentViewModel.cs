@@ -376,12 +376,12 @@ namespace Quabevik.MelnoRia.ViewModels
                 // Two passes place every other unit first and exit markers after, so an exit label
                 // added later sits above anything sharing its cell.
                 if (svm.UnitType != MobileAbstractions.Utilities.Enumerations.UnitType.ExitRow)
-                    View.AddChild(GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
+                    ((Grid)View).AddChild(GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
             }
             foreach (var svm in seatViewModels)
             {
                 if (svm.UnitType == MobileAbstractions.Utilities.Enumerations.UnitType.ExitRow)
-                    View.AddChild(GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
+                    ((Grid)View).AddChild(GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
             }
 
             var designatorSeatsModels = seatViewModels
@@ -441,7 +441,7 @@ namespace Quabevik.MelnoRia.ViewModels
             };
 
             designatorLabel.SetDynamicResource(Label.StyleProperty, style);
-            View.AddChild(designatorLabel, top, left, rowspan, colpsan);
+            ((Grid)View).AddChild(designatorLabel, top, left, rowspan, colpsan);
         }
 
         List<ViewAbstractions.Interfaces.ViewModels.ISeatViewModel> FilterOnlyFirstColumnUnits(List<ViewAbstractions.Interfaces.ViewModels.ISeatViewModel> input)

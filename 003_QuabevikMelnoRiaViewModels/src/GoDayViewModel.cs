@@ -98,7 +98,7 @@ namespace Quabevik.MelnoRia.ViewModels
             get => _flightDateViewModel;
             set
             {
-                SetObservableProperty(ref _flightDateViewModel, value, runAfterSetting: () =>
+                SetObservableProperty(ref _flightDateViewModel, value, onChanged: () =>
                 {
                     if (_flightDateViewModel != null)
                     {

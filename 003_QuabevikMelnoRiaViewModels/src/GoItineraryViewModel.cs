@@ -28,6 +28,7 @@ using Quabevik.MelnoRia.Views.Components;
 using Prism.Common;
 using Xamarin.Forms;
 using ServiceCharge = MelnoRia.Services.DllCode.MobileServices.Models.ServiceCharge;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 
 namespace Quabevik.MelnoRia.ViewModels
 {
@@ -273,7 +274,7 @@ namespace Quabevik.MelnoRia.ViewModels
             {
                 List<BookingFlights> flights = new List<BookingFlights>();
 
-                foreach (var journey in BookingManager.Instance.BookingDetail.Journeys)
+                foreach (var journey in BookingManager.Instance.BookingDetail.CheckInJourneys)
                 {
                     int count = 0;
                     foreach (var segment in journey.Journey.Segments.Items)
@@ -358,7 +359,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 string segmentMultiCity = "";
 
                 int getSecondSegment = 0;
-                foreach (var journey in BookingManager.Instance.BookingDetail.Journeys)
+                foreach (var journey in BookingManager.Instance.BookingDetail.CheckInJourneys)
                 {
                     // One-way routing chains every stop once, e.g. DEL→BOM→GOI gives
                     // "DEL-BOM-GOI".

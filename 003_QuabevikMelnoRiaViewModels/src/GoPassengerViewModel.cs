@@ -120,7 +120,7 @@ namespace Quabevik.MelnoRia.ViewModels
             get => _paxType;
             set
             {
-                SetObservableProperty(ref _paxType, value, "", updateFunc:
+                SetObservableProperty(ref _paxType, value, "", onChanged:
                     () =>
                     {
 
@@ -907,7 +907,7 @@ namespace Quabevik.MelnoRia.ViewModels
         {
             get => nationalityCode;
             set => SetObservableProperty(ref nationalityCode, value,
-                updateFunc: () =>
+                onChanged: () =>
                 {
                     if (Info != null)
                     {
@@ -920,7 +920,7 @@ namespace Quabevik.MelnoRia.ViewModels
         {
             get => gender;
             set => SetObservableProperty(ref gender, value,
-                updateFunc: () =>
+                onChanged: () =>
                 {
                     if (Info != null)
                     {
@@ -959,7 +959,7 @@ namespace Quabevik.MelnoRia.ViewModels
             // Clearing the mobile dial code sets it back to "+91". The update callback sets the
             // property again, which re-enters the setter once with the new value.
             set => SetObservableProperty(ref _mobileIsdCode, value,
-                updateFunc: () =>
+                onChanged: () =>
                 {
                     if (string.IsNullOrEmpty(MobileIsdCode))
                     {
@@ -1540,7 +1540,7 @@ namespace Quabevik.MelnoRia.ViewModels
             var checkMark = new IconFontLabel
             {
                 FontSize = 20,
-                IconFont = theme["CheckIconFont"],
+                IconFont = (string)theme["CheckIconFont"],
                 TextColor = (Color)theme["BrandPrimary"],
                 VerticalOptions = LayoutOptions.Center
             };

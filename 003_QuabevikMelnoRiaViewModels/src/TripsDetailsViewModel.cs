@@ -141,7 +141,7 @@ namespace Quabevik.MelnoRia.ViewModels
         private bool _ChangeBookingAllowed;
         public bool ChangeBookingAllowed { get => _ChangeBookingAllowed; set => SetObservableProperty(ref _ChangeBookingAllowed, value); }
         public ICommand ProceedToChangeBookingCommand { set; get; }
-        public TripsDetailsViewModel() : base(busyVisibility: false, canVisitHelpPage: false)
+        public TripsDetailsViewModel() : base(false, false)
         {
             OutBoundManageCommand = new Command(manageOutboundJourney);
             OutBoundCheckinCommand = new Command(checkinOutboundJourney);

@@ -1,4 +1,5 @@
 using Quabevik.MelnoRia.ViewModels.Models;
+using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using System;
 
 namespace Quabevik.MelnoRia.ViewModels.Utilities

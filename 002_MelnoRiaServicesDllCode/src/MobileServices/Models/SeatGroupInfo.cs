@@ -7,7 +7,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class SeatGroupInfo
     {
-        public int? Group { get; set; }
+        public int Group { get; set; }
 
         public List<SeatMapFee> Fees { get; set; }
     }
