@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace MelnoRia.Services.DllCode.MobileAbstractions.Interfaces
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace MelnoRia.Services.DllCode.MobileAbstractions.Interfaces
     /// </summary>
     public interface ILocalize
     {
+        CultureInfo GetCurrentCultureInfo();
     }
 }

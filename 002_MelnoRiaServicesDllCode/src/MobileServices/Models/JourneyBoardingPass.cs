@@ -32,5 +32,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         public int SegmentCount { get; set; }
 
         public string EmailAddress { get; set; }
+
+        public string FlightDesignators { get; set; }
     }
 }

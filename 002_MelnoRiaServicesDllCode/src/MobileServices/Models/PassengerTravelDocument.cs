@@ -1,3 +1,4 @@
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Newtonsoft.Json;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models
@@ -7,6 +8,10 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class PassengerTravelDocument : DotRezApi.Models.PassengerTravelDocument
     {
+        public Gender? Gender { get; set; }
+
+        public string PassengerNumber { get; set; }
+
         [JsonIgnore]
         public string Key
         {

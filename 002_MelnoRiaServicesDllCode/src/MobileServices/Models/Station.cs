@@ -46,5 +46,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
 
         [OneToOne]
         public Country Country { get; set; }
+
+        [Ignore]
+        public City City { get; set; }
     }
 }

@@ -43,5 +43,19 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Extensions
 
             return navigation.PushAsync(page);
         }
+
+        /// <summary>
+        /// Shows the page modally unless a page of the same type is already the top modal page.
+        /// </summary>
+        public static Task PushModalSingleAsync(this INavigation navigation, Page page, bool animated = true)
+        {
+            var top = navigation.ModalStack.LastOrDefault();
+            if (top != null && top.GetType() == page.GetType())
+            {
+                return Task.CompletedTask;
+            }
+
+            return navigation.PushModalAsync(page, animated);
+        }
     }
 }

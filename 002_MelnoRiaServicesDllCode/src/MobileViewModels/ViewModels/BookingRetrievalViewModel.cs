@@ -566,7 +566,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         {
             // SolConditionCheck keeps only the product class of the first fare of the last segment
             // of the last journey; earlier segments are overwritten.
-            foreach (var item in BookingManager.Instance.BookingDetail.Journeys)
+            foreach (var item in BookingManager.Instance.BookingDetail.CheckInJourneys)
             {
                 foreach (var segment in item.Journey.Segments.Items)
                 {

@@ -16,5 +16,10 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Components
             get { return (string)GetValue(IconFontProperty); }
             set { SetValue(IconFontProperty, value); }
         }
+
+        public virtual void SetText(string text)
+        {
+            Text = text;
+        }
     }
 }

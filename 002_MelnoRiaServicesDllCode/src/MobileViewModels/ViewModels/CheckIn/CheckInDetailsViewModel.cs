@@ -249,7 +249,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn {
                     // Only the last segment of the last journey decides SolConditionCheck, since
                     // each iteration overwrites it; FirstOrDefault on fares throws if a segment
                     // has none.
-                    foreach (var journey in BookingManager.Instance.BookingDetail.Journeys) {
+                    foreach (var journey in BookingManager.Instance.BookingDetail.CheckInJourneys) {
                         foreach (var segment in journey.Journey.Segments.Items) {
                             SolConditionCheck = segment.Fares.Items.FirstOrDefault().ProductClass;
                         }

@@ -758,7 +758,7 @@ namespace Quabevik.MelnoRia.Services.Helpers
             }
         }
 
-        public static string GetName(Name name)
+        public static string GetName(global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Name name)
         {
             try
             {

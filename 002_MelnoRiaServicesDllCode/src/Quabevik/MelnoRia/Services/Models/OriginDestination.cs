@@ -1,4 +1,5 @@
 using System;
+using SQLite;
 
 namespace Quabevik.MelnoRia.Services.Models
 {
@@ -7,6 +8,9 @@ namespace Quabevik.MelnoRia.Services.Models
     /// </summary>
     public class OriginDestination
     {
+        [PrimaryKey, AutoIncrement]
+        public int TId { get; set; }
+
         public string Id { get; set; }
 
         public string OriginStation { get; set; }

@@ -109,11 +109,6 @@ namespace Quabevik.MelnoRia.Services.Services
         public virtual bool IsGuestTravelCertVisible { get; set; }
         public virtual List<FlightStatusJourney> GoFlightStatusJourneys { get; set; }
 
-        /// <summary>
-        /// The flight status journeys with their stations' time zones applied.
-        /// </summary>
-        public new virtual List<FlightStatusJourney> TimeZones { get; set; }
-
         public virtual string EmailAddressForBoardingPass { get; set; }
 
         #endregion
