@@ -546,7 +546,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         /// Document is created here so that UpdatePageMode, validation and the picker handlers
         /// always have an object to write into. Both dates start as null so the form opens empty.
         /// </summary>
-        public AddMemberProfileDocumentViewModel() : base(checkInternetConnectivity: false, showNoInternetErrorOnFailure: false)
+        public AddMemberProfileDocumentViewModel() : base(false, false)
         {
             UserDialogsManager.Instance.ShowLoadingDialog("Loading");
             _goResourceService = DependencyService.Get<IGoResourceService>();

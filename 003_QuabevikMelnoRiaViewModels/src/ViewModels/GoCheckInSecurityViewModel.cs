@@ -77,7 +77,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 var JourneyDetail = new MelnoRiaBoardingPassRequest();
                 JourneyDetail.RecordLocator = CheckInManager.Instance.Journey.RecordLocator;
                 JourneyDetail.Origin = CheckInManager.Instance.Journey.Origin;
-                JourneyDetail.EmailAddress = (BookingManager.Instance.BookingContact as Contact).EmailAddress;
+                JourneyDetail.EmailAddress = BookingManager.Instance.BookingContact.EmailAddress;
                 JourneyDetail.departureTime = CheckInManager.Instance.Journey.DepartureDate;
                 List<Quabevik.MelnoRia.Services.Name> PassengerNames = new List<Quabevik.MelnoRia.Services.Name>();
                 // Only passes with a segment leaving from the journey origin are mailed, so passes
@@ -305,7 +305,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {                         
                             // Sells every matching BP SSR key in one call, priced in the payment
                             // fee currency; a new service instance is fetched for this sale.
-                            var sellResult = await DependencyService.Get<IGoSsrService>(DependencyFetchTarget.NewInstance).SellBookingSsrs(ssrKeys: availableSsr?.Select(x => x.SsrKey)?.ToList(), currencyCode: BookingManager.Instance.PaymentFee.CurrencyCode);
+                            var sellResult = await DependencyService.Get<IGoSsrService>(DependencyFetchTarget.NewInstance).SellBookingSsrs(availableSsr?.Select(x => x.SsrKey)?.ToList(), BookingManager.Instance.PaymentFee.CurrencyCode);
 
                             if (sellResult?.DidSucceed ?? false)
                             {

@@ -189,7 +189,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             // below instead.
                             if ((!(CheckPromoDiscount() > 0)) && !(BookingManager.Instance?.PriceSummary?.BalanceDue < 0))
                             {
-                                await RemovePromo(country, showToast: true);
+                                await RemovePromo(country, isdiscount: true);
                             }
                             else if (BookingManager.Instance?.PriceSummary?.BalanceDue < 0)
                             {
@@ -275,9 +275,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 }
                 else
                 {
-                    // When a promo is already applied, running this command again removes it
-                    // without showing a toast.
-                    await RemovePromo(country, showToast: false);
+                    // When a promo is already applied, running this command again removes it.
+                    await RemovePromo(country, isdiscount: false);
                 }
 
                 // These run on every path that does not return early, so the promo state, the

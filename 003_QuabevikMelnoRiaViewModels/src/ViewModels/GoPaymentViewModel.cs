@@ -248,7 +248,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                     // The payment method is marked as credit card before the booking payment is
                     // built, and the conversion check reads the payment built from that state.
-                    this.SelectedPaymentMethod.PaymentMethodType = PaymentMethodType.CreditCard;
+                    this.SelectedPaymentMethod.PaymentMethodType = (int)PaymentMethodType.CreditCard;
                     this.UpdateExternalBookingPayment(payment);
                     // The currency-conversion quote is requested only when the application
                     // resources contain "EnableDcc" and it is true; a missing key skips the quote

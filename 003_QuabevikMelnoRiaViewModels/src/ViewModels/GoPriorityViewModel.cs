@@ -479,7 +479,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         private async Task<bool> sellPriorityCheckIns(Dictionary<string, int> prioritiesToSell)
         {
-            var sellSsrsResult = prioritiesToSell.Any() ? await SSRService.Instance.SellSsrsByKey(prioritiesToSell, isPackage: false, isProtectedSellForAnon: false)
+            var sellSsrsResult = prioritiesToSell.Any() ? await SSRService.Instance.SellSsrsByKey(prioritiesToSell, false, false)
                                      : new Result { DidSucceed = true };
 
             if (sellSsrsResult.DidSucceed)

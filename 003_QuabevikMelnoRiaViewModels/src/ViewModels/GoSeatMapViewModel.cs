@@ -980,7 +980,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if (e.PropertyName == nameof(SeatMapPage.PaxSelector.IsFocused) &&
                     SeatMapPage.SelectorArrow.Rotation == 180)
                 {
-                    SeatMapPage.SelectorArrow.RotateTo(0, 200, Easing.CubicInOut);
+                    ((VisualElement)SeatMapPage.SelectorArrow).RotateTo(0, 200, Easing.CubicInOut);
                 }
             };
 
@@ -1001,7 +1001,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                     SeatMapPage.PaxSelector.Focus();
 
-                    SeatMapPage.SelectorArrow.RotateTo(180, 200, Easing.CubicInOut);
+                    ((VisualElement)SeatMapPage.SelectorArrow).RotateTo(180, 200, Easing.CubicInOut);
                 });
             });
             SeatMapPage.PaxSelectorGrid.GestureRecognizers.Add(tapGestureRecognizer);

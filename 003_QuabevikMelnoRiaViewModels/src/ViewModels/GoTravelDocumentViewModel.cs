@@ -1171,10 +1171,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {
                             try
                             {
-                                DateOfBirth = Passenger.DateOfBirth;
+                                DateOfBirth = (DateTime)Passenger.DateOfBirth;
                                 if (HasInfant)
                                 {
-                                    InfantDateOfBirth = InfantPassenger.DateOfBirth;
+                                    InfantDateOfBirth = (DateTime)InfantPassenger.DateOfBirth;
                                 }
                             }
                             catch (Exception ex)

@@ -25,8 +25,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public INationalityPopup View { get; set; }
         public ICommand SubmitCommand { get; set; }
         public NationalityPopupViewModel() : base(
-                displaySettings: false,
-                hideActionBar: false)
+                false,
+                false)
         {
             SubmitCommand = new Command(SubmitMethod);
 

@@ -395,7 +395,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         private async Task<bool> sellPB(Dictionary<string, int> pbToSell)
         {
-            var sellSsrsResult = pbToSell.Any() ? await SSRService.Instance.SellSsrsByKey(pbToSell, isPackage: false, isProtectedSellForAnon: false)
+            var sellSsrsResult = pbToSell.Any() ? await SSRService.Instance.SellSsrsByKey(pbToSell, false, false)
                                      : new Result { DidSucceed = true };
 
             if (sellSsrsResult.DidSucceed)

@@ -587,14 +587,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             if (string.IsNullOrEmpty(PNROTP) || string.IsNullOrWhiteSpace(PNROTP) || this.IsOTPValid == false)
             {
-                Toast toast_ = new Toast
+                Toast otpToast = new Toast
                 {
                     Description = "Please enter the valid OTP",
                     Duration = 3,
                     Title = "Error",
                     Type = Plugin.Toasts.ToastNotificationType.Error
                 };
-                ToastManager.Instance.ShowToast(toast_);
+                ToastManager.Instance.ShowToast(otpToast);
                 return;
             }
 

@@ -1,25 +1,15 @@
-using System;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
-    /// An infant travelling on the lap of the passenger whose key is AttachedPassengerNumber.
+    /// An infant travelling on the lap of the passenger whose key is AttachedPassengerNumber; the screens
+    /// handle it as a passenger of its own.
     /// </summary>
-    public class Infant
+    public class Infant : Passenger
     {
         public string AttachedPassengerNumber { get; set; }
 
-        public Name Name { get; set; }
-
-        public string FullName { get; set; }
-
-        public DateTime? DateOfBirth { get; set; }
-
         public Gender? Gender { get; set; }
-
-        public PassengerInfo Info { get; set; }
-
-        public PassengerTravelDocuments TravelDocuments { get; set; }
     }
 }

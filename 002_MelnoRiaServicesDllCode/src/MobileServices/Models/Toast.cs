@@ -21,9 +21,9 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         /// <summary>
         /// The error toast of a failed result: its error code as title and its message as text.
         /// </summary>
-        public static Toast GenerateStandardErrorToast(Result result)
+        public static Toast GenerateStandardErrorToast(Result errorCodeResult)
         {
-            return new Toast { Type = ToastNotificationType.Error, Title = result?.ErrorCode, Description = result?.ErrorMessage };
+            return new Toast { Type = ToastNotificationType.Error, Title = errorCodeResult?.ErrorCode, Description = errorCodeResult?.ErrorMessage };
         }
     }
 }

@@ -256,7 +256,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.MyProfile
                 SetObservableProperty(ref _isSwitchToggled, value);
             }
         }
-        public AddPassengerViewModel() : base(isSignInRequired: false, isRecentAppsCheckRequired: false)
+        public AddPassengerViewModel() : base(false, false)
         {
             _goResourceService = DependencyService.Get<IGoResourceService>();
             SavePassengerCommand = new Command(AddPassenger);

@@ -19,6 +19,7 @@ using FeeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerati
 using ServiceCharge = MelnoRia.Services.DllCode.MobileServices.Models.ServiceCharge;
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
 using System.Globalization;
+using PassengerFee = MelnoRia.Services.DllCode.MobileServices.Models.Booking.PassengerFee;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
 {
