@@ -36,7 +36,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
         /// <summary>
         /// Screens that show the booking total follow the price summary that managers announce on
-        /// the PRICESUMMARY topic; member events arrive through OnMemberChanged.
+        /// the PRICESUMMARY topic; member events arrive through OnMemberChanged. Init runs last.
         /// </summary>
         public BaseViewModel(bool subscribeToPriceSummary = true, bool subscribeToMemberChanges = true)
         {
@@ -49,6 +49,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             {
                 SubscribeToMemberChangeEvents();
             }
+
+            Init();
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -210,6 +212,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             onChanged?.Invoke();
             OnPropertyChanged(propertyName);
             return true;
+        }
+
+        protected bool SetObservableProperty<T>(ref T backingStore, T value, Action additionalCode, [CallerMemberName] string propertyName = null)
+        {
+            return SetObservableProperty(ref backingStore, value, propertyName, additionalCode);
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
