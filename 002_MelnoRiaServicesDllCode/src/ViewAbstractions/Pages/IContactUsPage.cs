@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
+{
+    /// <summary>
+    /// The contact us page.
+    /// </summary>
+    public interface IContactUsPage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
+{
+    /// <summary>
+    /// The travel insurance page.
+    /// </summary>
+    public interface IInsurancePage
+    {
+    }
+}

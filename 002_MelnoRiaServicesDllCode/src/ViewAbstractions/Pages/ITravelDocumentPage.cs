@@ -1,0 +1,10 @@
+namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
+{
+    /// <summary>
+    /// The travel document page; its binding context is the travel document view model.
+    /// </summary>
+    public interface ITravelDocumentPage
+    {
+        object BindingContext { get; set; }
+    }
+}
