@@ -22,6 +22,7 @@ using Xamarin.Forms;
 using System.Web;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Quabevik.MelnoRia.Services.Services;
+using Constants = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

@@ -366,7 +366,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 // Display priority: an applied employee promo first, then the main code of a
                 // matching BIN promo, then the price-summary code. Each later branch runs only if
                 // no earlier one set the text.
-                if (BookingManager.Instance.Flow == BookingManager.Flows.Book && CheckNullString(PromotionCode))
+                if (BookingManager.Instance.Flow == BookingManager.Flows.Book && GoHelper.CheckNullString(PromotionCode))
                 {
                     // Employee codes are compared trimmed and lower-cased, so "  ABC " matches
                     // "abc".
@@ -382,7 +382,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     }
                 }
 
-                if (!isPromotionCodeTextSet && BookingManager.Instance.Flow == BookingManager.Flows.Book && CheckNullString(PromotionCode))
+                if (!isPromotionCodeTextSet && BookingManager.Instance.Flow == BookingManager.Flows.Book && GoHelper.CheckNullString(PromotionCode))
                 {
                     if (GoResourceManager.GoInstance?.BinPromoCodes?.PromoCodesList?.Count > 0 && GoResourceManager.GoInstance?.BinPromoCodes?.PromoCodesList.Any(x => x.SubCode?.ToLower() == this.PromotionCode?.ToLower()) == true)
                     {

@@ -111,7 +111,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels {
         }
 
         public string DepartureStation => ParentJourney?.DepartureStation;
-        public string FullNameWithTitle => (Name != null) ? $"{global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.ResourcesManager.Instance.GetTitleDescriptionFromTitleKey(Name.Title)} {Name.First} {Name.Last}" : string.Empty;
+        public string FullNameWithTitle => (Name != null) ? $"{(global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.ResourcesManager.Instance.GetTitleDescriptionFromTitleKey(Name.Title))} {Name.First} {Name.Last}" : string.Empty;
         public NameViewModel Name { get; set; }
         public PassengerBagJourneyViewModel ParentJourney { get; set; }
         public string PassengerKey { get; set; }

@@ -63,11 +63,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if ((PreviouslyAddedPaidLounge.FirstOrDefault() != null || PurchasedPaidLounge.FirstOrDefault() != null) || 
                     (SelectedPaidLounge?.FirstOrDefault()?.SelectedCount == SelectedPaidLoungeCount))
                 {
-                    return (Color)App.Current.Resources["BrandSecondary"];
+                    return (Color)Application.Current.Resources["BrandSecondary"];
                 }
                 
                 
-                return (Color)App.Current.Resources["BrandPrimary"];
+                return (Color)Application.Current.Resources["BrandPrimary"];
             }
         }
 
