@@ -17,6 +17,12 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
             Flag = flag;
         }
 
+        public Message(string flag, object obj)
+        {
+            Flag = flag;
+            Object = obj;
+        }
+
         public string Flag { get; set; }
         public object Object { get; set; }
     }

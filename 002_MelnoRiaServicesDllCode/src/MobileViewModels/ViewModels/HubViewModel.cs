@@ -316,7 +316,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             MessagingCenter.Unsubscribe<HubViewModel>(this, "NavigateTo_Payment");
             MessagingCenter.Unsubscribe<HubViewModel>(this, "NavigateTo_Insurance");
             
-            if (BookingManager.Instance.Flow == BookingManager.Flows.Book)
+            if (BookingManager.Instance.Flow == BookingManager.Flows.Booking)
             {
                 MessagingCenter.Unsubscribe<HubViewModel>(this, "NavigateTo_Bags");
                 MessagingCenter.Unsubscribe<HubViewModel>(this, "NavigateTo_Seats");
@@ -593,19 +593,19 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 await View.Navigation.PushSingleAsync((ContentPage)page);
             });
             
-            if (BookingManager.Instance.Flow == BookingManager.Flows.Book)
+            if (BookingManager.Instance.Flow == BookingManager.Flows.Booking)
             {
                 MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Seats", async (vm) =>
                 {
                     var page = DependencyService.Get<ISeatMapPage>();
-                    page.Init();
+                    page.Init(0, 0);
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
 
                 MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Bags", async (vm) =>
                 {
                     var page = DependencyService.Get<IBagPage>();
-                    page.Init();
+                    page.Init(0);
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
                 
@@ -618,7 +618,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 MessagingCenter.Subscribe<ManageHubViewModel>(this, "NavigateTo_Seats", async (vm) =>
                 {
                     var page = DependencyService.Get<ISeatMapPage>();
-                    page.Init(DetermineBookingIndex());
+                    page.Init(DetermineBookingIndex(), 0);
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
 
@@ -645,7 +645,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     var page = DependencyService.Get<ISeatMapPage>();
                     // The check-in flow takes the journey index from CheckInManager. JourneyIndex
                     // must be set before this message is sent, or .Value throws.
-                    page.Init(CheckInManager.Instance.JourneyIndex.Value);
+                    page.Init(CheckInManager.Instance.JourneyIndex.Value, 0);
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
 

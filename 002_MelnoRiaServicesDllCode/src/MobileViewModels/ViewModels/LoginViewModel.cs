@@ -38,7 +38,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 		}
 
 		public LoginViewModel()
-			:base(isHeaderAvailable: false)
+			:base(false)
 		{
 			Title = AppResources.LoginHeaderText;
 		}

@@ -102,7 +102,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 		virtual public System.Windows.Input.ICommand CardScannerTapGestureCommand { get; set; }
 
 		public MemberStoredPaymentViewModel()
-			:base(isHeaderAvailable: false)
+			:base(false)
 		{
 			StoredPaymentSubmitCommand = new Command(SubmitStoredPayment);
 			Title = AppResources.AddNewPayment;

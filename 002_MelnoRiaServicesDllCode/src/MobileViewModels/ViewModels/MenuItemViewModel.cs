@@ -84,7 +84,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 		/// A null pageImplementation is accepted, as MemberMenuItemViewModel passes one.
 		/// </summary>
 		public MenuItemViewModel(string id, string name, int iconFont, bool isEnabled, int count, Func<PageImplementation> pageImplementation)
-			:base(isHeaderAvailable: false, isMenuItemAvailable: true)
+			:base(false, true)
 		{
 			Name = name;
 			Id = id;
