@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using MelnoRia.Services.DllCode.MobileAbstractions.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Xamarin.Forms;
 
@@ -24,6 +25,11 @@ namespace MelnoRia.Services.DllCode.MobileAbstractions.Utilities
         public const bool AllowSeatChangePostBooking = true;
         public const bool ShouldFetchOnlineItinerary = true;
         public const string EnableUIMessageKey = "Enable_UI";
+
+        /// <summary>
+        /// The local database schema version the tables are created for.
+        /// </summary>
+        public static readonly Version RequiredDBVersion = new Version { Number = 1 };
 
         public const string PassengerTypeAdult = "ADT";
         public const string PassengerTypeChild = "CHD";

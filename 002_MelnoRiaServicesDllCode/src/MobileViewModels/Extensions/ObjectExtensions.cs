@@ -33,7 +33,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Extensions
         /// Pushes the page unless a page of the same type is already on top, so a double tap does
         /// not open a screen twice.
         /// </summary>
-        public static Task PushSingleAsync(this INavigation navigation, Page page)
+        public static Task PushSingleAsync(this INavigation navigation, Page page, bool animated = true)
         {
             var top = navigation.NavigationStack.LastOrDefault();
             if (top != null && top.GetType() == page.GetType())
@@ -41,7 +41,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Extensions
                 return Task.CompletedTask;
             }
 
-            return navigation.PushAsync(page);
+            return navigation.PushAsync(page, animated);
         }
 
         /// <summary>

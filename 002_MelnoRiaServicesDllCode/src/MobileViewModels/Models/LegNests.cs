@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 {

@@ -562,7 +562,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 			MessagingCenter.Subscribe<AvailabilityViewModel>(this, "NavigateTo_ReviewAndConfirm", (vm) =>
 			{
 				var newPage = DependencyService.Get<IReviewAndConfirmPage>(DependencyFetchTarget.NewInstance);
-				Navigation.PushAsync(newPage);
+				Navigation.PushAsync((Page)newPage);
 				ProceedEnabled = true;
 			});
 
@@ -571,7 +571,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 				var newPage = DependencyService.Get<IAvailabilityPage>(DependencyFetchTarget.NewInstance);
 				// The next availability screen shows the following leg, Direction + 1.
 				newPage.Init(vm.Direction + 1);
-				Navigation.PushAsync(newPage);
+				Navigation.PushAsync((Page)newPage);
 			});
 		}
 

@@ -3,6 +3,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Xamarin.Forms;
+using MelnoRia.Services.DllCode.MobileViewModels.Models;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

@@ -57,7 +57,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 var infoLayout = new StackLayout { Spacing = 0 };
                 var headerComponent = DependencyService.Get<IFlightLayoutHeaderComponent>();
                 headerComponent.BindingContext = leg;
-                infoLayout.Children.Add(headerComponent);
+                infoLayout.Children.Add((View)headerComponent);
                 var itemTemplate = DependencyService.Get<IFlightSummaryComponent>();
                 itemTemplate.BindingContext = leg;
                 itemTemplate.BackgroundColor = Color.White;
@@ -112,7 +112,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     // and this one.
                     View.Root.Children.Add(gridView);
                 }
-                infoLayout.Children.Add(itemTemplate);
+                infoLayout.Children.Add((View)itemTemplate);
                 View.Root.Children.Add(infoLayout);
                 if (Legs.Count > 1)
                     lastLeg = leg;

@@ -599,7 +599,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                 if (e.PropertyName == "IsFocused" && SeatMapPage.SelectorArrow.Rotation == 180)
                 {
-                    SeatMapPage.SelectorArrow.RotateTo(0, 200, Easing.CubicInOut);
+                    ((VisualElement)SeatMapPage.SelectorArrow).RotateTo(0, 200, Easing.CubicInOut);
                 }
             };
 
@@ -617,7 +617,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                         SeatMapPage.PaxSelector.Unfocus();
                     }
                     SeatMapPage.PaxSelector.Focus();
-                    SeatMapPage.SelectorArrow.RotateTo(180, 200, Easing.CubicInOut);
+                    ((VisualElement)SeatMapPage.SelectorArrow).RotateTo(180, 200, Easing.CubicInOut);
                 });
             });
             SeatMapPage.PaxSelectorGrid.GestureRecognizers.Add(paxGridTapGestureRecognizer);

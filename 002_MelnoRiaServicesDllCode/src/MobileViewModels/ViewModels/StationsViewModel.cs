@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
+using Market = MelnoRia.Services.DllCode.MobileServices.Models.Resources.Market;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

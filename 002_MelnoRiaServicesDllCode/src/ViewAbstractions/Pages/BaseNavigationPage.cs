@@ -4,6 +4,7 @@ using Prism.Navigation;
 using System.Linq;
 using System;
 using Xamarin.Forms;
+using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
 {

@@ -308,7 +308,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                 _connection.CreateTable<ProductClass>();
                 // The required database version row is written after the tables exist, so the
                 // stored version matches this schema.
-                _connection.InsertOrReplace(Utilities.Constants.RequiredDBVersion);
+                _connection.InsertOrReplace(MobileAbstractions.Utilities.Constants.RequiredDBVersion);
             }
         }
 

@@ -13,6 +13,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;
 using Newtonsoft.Json.Linq;
 using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {

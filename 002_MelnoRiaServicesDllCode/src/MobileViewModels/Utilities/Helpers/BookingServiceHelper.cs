@@ -29,6 +29,12 @@ using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 using Leg = MelnoRia.Services.DllCode.MobileViewModels.Models.Leg;
 using Segment = MelnoRia.Services.DllCode.MobileViewModels.Models.Segment;
 using Contact = MelnoRia.Services.DllCode.MobileViewModels.Models.Booking.Contact;
+using LegNest = MelnoRia.Services.DllCode.MobileViewModels.Models.LegNest;
+using PassengerFee = MelnoRia.Services.DllCode.MobileServices.Models.Booking.PassengerFee;
+using Fare = MelnoRia.Services.DllCode.MobileServices.Models.Fare;
+using Fee = MelnoRia.Services.DllCode.MobileServices.Models.Fee;
+using PassengerFare = MelnoRia.Services.DllCode.MobileServices.Models.PassengerFare;
+using PassengerSeat = MelnoRia.Services.DllCode.MobileServices.Models.PassengerSeat;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {

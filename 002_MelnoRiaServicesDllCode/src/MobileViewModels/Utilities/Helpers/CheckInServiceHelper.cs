@@ -6,6 +6,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
     using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
     using Newtonsoft.Json.Linq;
     using Xamarin.Forms;
+    using BoardingPassesCollection = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.BoardingPassesCollection;
 
     public class CheckInServiceHelper : BaseHelper
     {

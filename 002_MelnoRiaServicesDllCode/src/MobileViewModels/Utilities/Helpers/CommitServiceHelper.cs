@@ -4,6 +4,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
     using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
     using Newtonsoft.Json.Linq;
     using System.Collections.Generic;
+    using MelnoRia.Services.DllCode.MobileViewModels.Models;
 
     public class CommitServiceHelper : BaseHelper
     {

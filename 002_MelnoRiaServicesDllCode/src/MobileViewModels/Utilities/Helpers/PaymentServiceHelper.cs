@@ -6,6 +6,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;
+using MelnoRia.Services.DllCode.MobileViewModels.Models;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {

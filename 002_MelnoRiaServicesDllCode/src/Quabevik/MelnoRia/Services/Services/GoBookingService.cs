@@ -22,6 +22,10 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
+using LegSsr = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegSsr;
+using LegClass = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegClass;
+using InfantFee = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.InfantFee;
+using PassengerFee = MelnoRia.Services.DllCode.MobileServices.Models.Booking.PassengerFee;
 
 
 namespace Quabevik.MelnoRia.Services.Services

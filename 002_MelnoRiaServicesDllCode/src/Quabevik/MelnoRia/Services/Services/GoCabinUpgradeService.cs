@@ -16,6 +16,7 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Newtonsoft.Json.Linq;
+using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 
 namespace Quabevik.MelnoRia.Services.Services
 {
