@@ -107,12 +107,12 @@ namespace Quabevik.MelnoRia.ViewModels
                         _flightDateViewModel = FlightFilterBasedOnJourneyType(_flightDateViewModel);
                     }
 
-                    if (BookingManager.Instance.Booking.Direction > DirectionType.Outbound)
+                    if (BookingManager.Instance.Booking.Direction > Constants.Direction.OUTBOUND)
                     {
                         // FlightFares is keyed by direction as an int. If there is no outbound
                         // entry, FirstOrDefault gives a default pair whose Value is null, and then
                         // no return flight is removed.
-                        var firstFlight = BookingManager.Instance.Booking.FlightFares.Where(x => x.Key == (int)DirectionType.Outbound).FirstOrDefault().Value;
+                        var firstFlight = BookingManager.Instance.Booking.FlightFares.Where(x => x.Key == (int)Constants.Direction.OUTBOUND).FirstOrDefault().Value;
 
                         // This iterates over a copy because flights are removed from the same
                         // collection inside the loop.

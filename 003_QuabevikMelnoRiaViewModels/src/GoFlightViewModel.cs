@@ -3,7 +3,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;
 using System.Collections.Generic;
-using static MelnoRia.Services.DllCode.Constants.Constant;
 
 namespace Quabevik.MelnoRia.ViewModels
 {

@@ -9,9 +9,9 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
+using PayCardsPlugin;
 
 namespace Quabevik.MelnoRia.ViewModels
-using PayCardsPlugin;
 {
     /// <summary>
     /// Second trips screen; it shows two fixed sample trips and loads nothing from a service, so

@@ -10,6 +10,7 @@ namespace Quabevik.MelnoRia.ViewModels
         CheckIn,
         Manage,
         Bundle,
-        CabinUpgrade
+        CabinUpgrade,
+        Undefined
     }
 }

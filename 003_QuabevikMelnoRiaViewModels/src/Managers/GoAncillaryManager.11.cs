@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using static MelnoRia.Services.DllCode.MobileServices.Models.AncillariesSaveResponse;
 
 namespace Quabevik.MelnoRia.ViewModels.Managers
 {

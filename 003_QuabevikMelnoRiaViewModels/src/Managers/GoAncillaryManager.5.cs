@@ -155,7 +155,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
         {
             // Takes the fees of every passenger. Each fee's flight reference marks a segment that
             // counts as having a bought cabin upgrade.
-            IEnumerable<PassengerFee> passengerFees = BookingManager.Instance?.Passengers?.SelectMany(x => x.Value.PassengerFees);
+            IEnumerable<PassengerFee> passengerFees = BookingManager.Instance?.Passengers?.SelectMany(x => x.Value.Fees);
             if (passengerFees == null || !passengerFees.Any() || journeys == null)
             {
                 return;

@@ -9,7 +9,6 @@ using Quabevik.MelnoRia.ViewModels.ViewModels;
 using global::MelnoRia.Services.DllCode.MobileServices.Models;
 using global::MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Models;
-using global::MelnoRia.Services.DllCode.MobileServices.Models.Enums;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Services;
 using Toasts.Forms.Plugin.Abstractions;

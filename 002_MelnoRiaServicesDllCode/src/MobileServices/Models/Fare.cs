@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
@@ -9,6 +10,10 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     public class Fare
     {
         public string SellKey { get; set; }
+        [JsonProperty("fareKey")]
+        public string Key { get; set; }
+        public string ClassOfService { get; set; }
+        public string FareClassOfService { get; set; }
         public string ProductClass { get; set; }
         public int? RemainingSeats { get; set; }
         public List<PassengerFare> PassengerFares { get; set; }

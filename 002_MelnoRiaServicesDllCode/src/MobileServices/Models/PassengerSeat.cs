@@ -5,5 +5,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class PassengerSeat : DotRezApi.Models.PassengerSeat
     {
+        public string SeatPreference { get; set; }
     }
 }

@@ -8,6 +8,7 @@ using MelnoRia.Views.Interfaces.Views;
 
 using Quabevik.MelnoRia.Services;
 using Quabevik.MelnoRia.Services.Helpers;
+using GoConstants = Quabevik.MelnoRia.Services.GoConstants;
 
 using Xamarin.Essentials;
 using Xamarin.Forms;
