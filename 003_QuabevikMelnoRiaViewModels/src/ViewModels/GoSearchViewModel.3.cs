@@ -34,7 +34,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using Xamarin.Forms;
     using Xamarin.Forms.Internals;
     using static global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager;
-    using Station = MelnoRia.Services.DllCode.MobileServices.Models.Station;
+    using Station = global::MelnoRia.Services.DllCode.MobileServices.Models.Station;
 
     public partial class GoSearchViewModel : SearchViewModel, IGoSearchViewModel, ISearchViewModel
     {

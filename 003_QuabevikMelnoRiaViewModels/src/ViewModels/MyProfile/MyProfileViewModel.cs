@@ -508,7 +508,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.MyProfile
                         CountryName = !string.IsNullOrEmpty(CountryCode) ? ResourcesManager.Instance.CountriesOrderedByName?.Where(u => u.Code == CountryCode)?.FirstOrDefault()?.Name : "";
                         IsCountryVisible = !string.IsNullOrEmpty(CountryName) && !string.IsNullOrEmpty(City);
 
-                        ((MemberEmailAddress)UserManager.Instance.Profile.Person.PersonalEmailAddress).Key = EmailAddressKey;
+                        ((PersonEmailAddress)UserManager.Instance.Profile.Person.PersonalEmailAddress).Key = EmailAddressKey;
 
                     }
                     else
