@@ -263,7 +263,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 return "NotInCheckInWindow";
             }
 
-            if (!checkinRequirements.Values.Any(r => r.IsValid))
+            if (!checkinRequirements.Values.Any(r => r.IsValid == true))
             {
                 return "NoAvailableJourney";
             }

@@ -6,6 +6,7 @@ using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
+using MelnoRia.Services.DllCode.ViewAbstractions;
 using Xamarin.Forms;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels

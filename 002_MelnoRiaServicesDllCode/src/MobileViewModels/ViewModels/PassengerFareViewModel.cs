@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
+using Enumerations = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels

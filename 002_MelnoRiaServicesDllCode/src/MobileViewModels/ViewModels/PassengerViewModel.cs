@@ -400,7 +400,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     view.titlePicker.Items.Add(AddTitleToPicker(title));
             }
             
-            view.titlePicker.SetBinding(Picker.SelectedIndexProperty, nameof(SelectedTitleIndex));
+            ((BindableObject)view.titlePicker).SetBinding(Picker.SelectedIndexProperty, nameof(SelectedTitleIndex));
             view.titlePicker.SelectedIndexChanged += (sender, e) =>
             {
                 var picker = (Picker)sender;
@@ -419,7 +419,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             {
                 Placeholder = AppResources.FirstNameText
             };
-            view.firstNameEntry.SetBinding(Entry.TextProperty, nameof(FirstName));
+            ((BindableObject)view.firstNameEntry).SetBinding(Entry.TextProperty, nameof(FirstName));
 
             view.firstNameEntry.HeightRequest = 40;
             view.firstNameEntry.HorizontalOptions = LayoutOptions.FillAndExpand;
@@ -436,7 +436,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             view.lastNameEntry = new CustomEntry();
             view.lastNameEntry.HeightRequest = 40;
             view.lastNameEntry.Placeholder = AppResources.LastNameText;
-            view.lastNameEntry.SetBinding(Entry.TextProperty, nameof(LastName));
+            ((BindableObject)view.lastNameEntry).SetBinding(Entry.TextProperty, nameof(LastName));
             view.lastNameEntry.HorizontalOptions = LayoutOptions.FillAndExpand;
             view.lastNameEntry.StyleId = nameof(LastName);
 
@@ -454,10 +454,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             // The picker's lower bound binds to MaxDOB and its upper bound to MinDOB, because
             // MaxDOB holds the earliest allowed birth date (oldest age) and MinDOB the latest
             // (youngest age).
-            view.dobPicker.SetBinding(DatePicker.MinimumDateProperty, nameof(MaxDOB));
-            view.dobPicker.SetBinding(DatePicker.MaximumDateProperty, nameof(MinDOB));
+            ((BindableObject)view.dobPicker).SetBinding(DatePicker.MinimumDateProperty, nameof(MaxDOB));
+            ((BindableObject)view.dobPicker).SetBinding(DatePicker.MaximumDateProperty, nameof(MinDOB));
             // Two-way binding writes the picked date back to DOB, which drives IsDOBComplete.
-            view.dobPicker.SetBinding(NullableDatePicker.NullableDateProperty, nameof(DOB), BindingMode.TwoWay);
+            ((BindableObject)view.dobPicker).SetBinding(NullableDatePicker.NullableDateProperty, nameof(DOB), BindingMode.TwoWay);
             view.dobPicker.TextColor = Color.Black;
 
             var titleContainerStack = new StackLayout

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace Quabevik.MelnoRia.Services.Models
+{
+    /// <summary>
+    /// The comments on a booking.
+    /// </summary>
+    public class BookingCommentsModel
+    {
+        public List<string> ListComments { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Quabevik.MelnoRia.Services.Models
+{
+    /// <summary>
+    /// Location of the device's address.
+    /// </summary>
+    public class IPDetailsResponseModel
+    {
+    }
+}
