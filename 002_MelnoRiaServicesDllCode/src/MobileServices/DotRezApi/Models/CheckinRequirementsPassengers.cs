@@ -8,7 +8,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models
 {
     using Newtonsoft.Json;
 
-    public partial class CheckinRequirementsPassengers
+    public partial class CheckinRequirementsPassengers : System.Collections.Generic.Dictionary<string, CheckinPassengerRequirements>
     {
         /// <summary>
         /// Initializes a new instance of the CheckinRequirementsPassengers
