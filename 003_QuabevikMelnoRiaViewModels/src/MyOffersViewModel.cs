@@ -81,7 +81,7 @@ namespace Quabevik.MelnoRia.ViewModels
         {
             try
             {
-                var analytics = DependencyService.Get<ViewModels.Interfaces.INetCoreAnalytics>();
+                var analytics = DependencyService.Get<Interfaces.INetCoreAnalytics>();
                 // Any exception from the analytics service is reported and swallowed so it never
                 // blocks navigation to flight search.
                 analytics.BookFlight(string.Empty);

@@ -1,3 +1,4 @@
+using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 
 namespace Quabevik.MelnoRia.ViewModels.Models
 {
