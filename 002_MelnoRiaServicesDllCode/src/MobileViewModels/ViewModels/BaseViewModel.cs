@@ -23,6 +23,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         private static readonly string[] MemberEvents =
             { "Login_Successful", "Logout_Successful", "Register_Successful", "Restore_Login_Successful" };
 
+        /// <summary>
+        /// Text of the navigation bar's back button.
+        /// </summary>
+        public static string DefaultBackButtonTitle { get; set; } = "Back";
+
         private string _currency;
         private string _icon;
         private bool _isBusy;

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Xamarin.Forms;
+using Log = Quabevik.MelnoRia.Services.Helpers.GoLog;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
+using BaseViewModel = MelnoRia.Services.DllCode.MobileViewModels.ViewModels.BaseViewModel;
 
 namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
 {

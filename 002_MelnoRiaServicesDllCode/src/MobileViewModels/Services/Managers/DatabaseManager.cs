@@ -84,7 +84,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                 // must already hold the new data before this is called.
                 _connection.BeginTransaction();
                 foreach (ResourceEtag etag in etags) {
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceCities, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceCities, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.Cities);
                         // Each etag is stored right after its own data, inside the same
                         // transaction. A stored etag then marks data that was written along with
@@ -92,37 +92,37 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                         _connection.InsertOrReplace(etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceFees, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceFees, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.FeeTags);
                         _connection.InsertOrReplace (etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceMarkets, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceMarkets, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.Markets);
                         _connection.InsertOrReplace(etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceCountries, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceCountries, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.Countries);
                         _connection.InsertOrReplace(etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceTitles, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceTitles, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.Titles);
                         _connection.InsertOrReplace (etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourcePassengerTypes, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourcePassengerTypes, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.PassengerTypes);
                         _connection.InsertOrReplace (etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceTimeZones, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceTimeZones, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.TimeZones);
                         _connection.InsertOrReplace (etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceSsrGroups, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceSsrGroups, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.SsrGroups);
                         _connection.InsertOrReplace (etag);
                     }
@@ -131,12 +131,12 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                     // name used for the others, so any etag name containing the domain URL
                     // fragment counts. This is also the only check that reads etag.Name without a
                     // null guard.
-                    if (etag.Name.Contains (Utilities.Urls.ResourceDomainWithDomainCode)) {
+                    if (etag.Name.Contains (MobileAbstractions.Utilities.Urls.ResourceDomainWithDomainCode)) {
                         _connection.InsertOrReplace (ResourcesManager.Instance.DomainSettings);
                         _connection.InsertOrReplace (etag);
                     }
 
-                    if (String.Equals (etag.Name, Utilities.Urls.SettingsCheckin, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.SettingsCheckin, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplace (ResourcesManager.Instance.BookingCheckInSettings);
                         _connection.InsertOrReplace (etag);
                     }
@@ -145,7 +145,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                     // own errors. A failure there skips only that resource and its etag, while the
                     // loop and the final commit go on. Failures in the other branches are not
                     // caught here.
-                    if (String.Equals (etag.Name, Utilities.Urls.SettingsFlightSearch, StringComparison.OrdinalIgnoreCase)) 
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.SettingsFlightSearch, StringComparison.OrdinalIgnoreCase)) 
                     {
                         try {
                             _connection.InsertOrReplace (ResourcesManager.Instance.FlightSearchSettings);
@@ -155,7 +155,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                         }
                     }
 
-                    if (String.Equals(etag.Name, Utilities.Urls.ResourceProductClasses, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals(etag.Name, MobileAbstractions.Utilities.Urls.ResourceProductClasses, StringComparison.OrdinalIgnoreCase)) {
                         try {
                             _connection.InsertOrReplaceAllWithChildren(ResourcesManager.Instance.ProductClasses);
                             _connection.InsertOrReplace(etag);
@@ -168,7 +168,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                     // countries and cities before saving. If markets or countries are not loaded
                     // yet, they are read back from the database first, so a stations etag can be
                     // handled even when those resources were not refreshed in the same pass.
-                    if (String.Equals (etag.Name, Utilities.Urls.ResourceStations, StringComparison.OrdinalIgnoreCase)) {
+                    if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceStations, StringComparison.OrdinalIgnoreCase)) {
                         if (ResourcesManager.Instance.Markets == null) {
                             ResourcesManager.Instance.Markets = GetMarkets();
                         }

@@ -7,6 +7,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {
@@ -92,7 +93,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
                 {
                     // A method is kept only if it is allowed and its type is in the supported
                     // list; an empty result is still stored and reported as success.
-                    if (paymentMethodKvp.Value.Allowed && Constants.SupportedPaymentMethodTypes.Contains((Enumerations.PaymentMethodType)paymentMethodKvp.Value.PaymentMethodType))
+                    if (paymentMethodKvp.Value.Allowed && Constants.SupportedPaymentMethodTypes.Contains((PaymentMethodType)paymentMethodKvp.Value.PaymentMethodType))
                     {
                         paymentFactoryModel.PaymentMethods.Add(paymentMethodKvp.Value);
                     }
