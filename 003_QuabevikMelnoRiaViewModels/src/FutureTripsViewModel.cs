@@ -222,7 +222,7 @@ namespace Quabevik.MelnoRia.ViewModels
                     await BookingService.Instance.RetrieveInStateBooking();
                     await UserManagerService.Instance.GetStoredPayments();
                     // The flow is set to ReleaseBooking after RetrieveBooking has set it to
-                    // ChangeBooking. The payment page therefore sees the release flow.
+                    // Manage. The payment page therefore sees the release flow.
                     BookingManager.Instance.Flow = BookingManager.Flows.ReleaseBooking;
 
                     // Navigation goes through MessagingCenter on the main thread. It only takes
@@ -249,7 +249,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 PastFutureTripDetailsData objpastFutureTripDetailsData = futureTripsBookingDtails.Where(i => i.RecordLocator == tripDetailsData.RecordLocator).FirstOrDefault();
                 BookingRetrievalManager.Instance.Clear();
                 BookingManager.Instance.Clear();
-                BookingManager.Instance.Flow = BookingManager.Flows.ChangeBooking;
+                BookingManager.Instance.Flow = BookingManager.Flows.Manage;
 
                 BookingRetrievalManager.Instance.ClearRetrievedProperties();
                 BookingRetrievalManager.Instance.ReservationNumber = tripDetailsData.RecordLocator;
@@ -292,7 +292,7 @@ namespace Quabevik.MelnoRia.ViewModels
                     int index = BookingManager.Instance.BookingDetail.CheckInJourneys.FindIndex(j => j.Journey.SellKey == outBoundJourney.Journey.SellKey);
                     BookingManager.Instance.ManageBookingJourneyIndex = index;
                     BookingManager.Instance.ManageWholeBooking = false;
-                    BookingManager.Instance.Flow = BookingManager.Flows.ChangeBooking;
+                    BookingManager.Instance.Flow = BookingManager.Flows.Manage;
                     IGoSsrService _serviceSSR = DependencyService.Get<IGoSsrService>();
                     IsBusy = true;
 
@@ -651,7 +651,7 @@ namespace Quabevik.MelnoRia.ViewModels
                     int index = BookingManager.Instance.BookingDetail.CheckInJourneys.FindIndex(j => j.Journey.SellKey == _returnJourney.Journey.SellKey);
                     BookingManager.Instance.ManageBookingJourneyIndex = index;
                     BookingManager.Instance.ManageWholeBooking = false;
-                    BookingManager.Instance.Flow = BookingManager.Flows.ChangeBooking;
+                    BookingManager.Instance.Flow = BookingManager.Flows.Manage;
                     IGoSsrService _serviceSSR = DependencyService.Get<IGoSsrService>();
                     IsBusy = true;
                     var result = await _serviceSSR.FetchAllSSRS();
@@ -686,7 +686,7 @@ namespace Quabevik.MelnoRia.ViewModels
             IsBusy = true;
             BookingRetrievalManager.Instance.Clear();
             BookingManager.Instance.Clear();
-            BookingManager.Instance.Flow = BookingManager.Flows.ChangeBooking;
+            BookingManager.Instance.Flow = BookingManager.Flows.Manage;
 
             BookingRetrievalManager.Instance.ClearRetrievedProperties();
             BookingRetrievalManager.Instance.ReservationNumber = reservationNumber;

@@ -282,7 +282,7 @@ namespace Quabevik.MelnoRia.ViewModels
         public bool IsNewSeatAllowed(ViewAbstractions.Interfaces.ViewModels.ISeatViewModel newSeatViewModel)
         {
             // New bookings have no earlier paid seat, so any seat may be picked.
-            if (BookingManager.Instance.Flow == BookingManager.Flows.New)
+            if (BookingManager.Instance.Flow == BookingManager.Flows.Booking)
                 return true;
 
             var seatViewModel = newSeatViewModel as MobileViewModels.ViewModels.SeatViewModel;
@@ -311,10 +311,10 @@ namespace Quabevik.MelnoRia.ViewModels
         {
             try
             {
-                if (BookingManager.Instance.Flow == BookingManager.Flows.New)
+                if (BookingManager.Instance.Flow == BookingManager.Flows.Booking)
                     return null;
 
-                var journey = BookingManager.Instance.BookingDetail.Journeys[journeyIndex] as MobileViewModels.Models.CheckInJourney;
+                var journey = BookingManager.Instance.BookingDetail.CheckInJourneys[journeyIndex];
                 var compartmentSegment = journey?.Journey?.Segments.Items[segmentIndex];
                 // The paid seat matches by passenger and by this segment's departure and arrival
                 // stations, not by segment index.

@@ -93,9 +93,9 @@ namespace Quabevik.MelnoRia.ViewModels
               
 
 
-            // The booking record and employee promo are sent only in the Current booking flow.
+            // The booking record and employee promo are sent only in the Booking flow.
             // Both calls are async void, so the constructor returns before they finish.
-            if (BookingManager.Instance.Flow == global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager.Flows.Current)
+            if (BookingManager.Instance.Flow == global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager.Flows.Booking)
             {
                 SaveBookingToLocalDataBase();
                 SaveEmployeePromoInfo();
@@ -343,9 +343,9 @@ namespace Quabevik.MelnoRia.ViewModels
             {
                 // One journey means one-way. Two journeys where the first origin equals the last
                 // destination mean return. Any other case with two or more journeys is multi-city.
-                bool isOneWay = (BookingManager.Instance.BookingDetail.Journeys.Count == 1) ? true : false;
-                bool isReturn = (!isOneWay && BookingManager.Instance.BookingDetail.Journeys.Count == 2) && (BookingManager.Instance.BookingDetail.Journeys.FirstOrDefault().Origin == BookingManager.Instance.BookingDetail.Journeys.LastOrDefault().Destination) ? true : false;
-                bool isMultiCity = (BookingManager.Instance.BookingDetail.Journeys.Count >= 2 && !isReturn) ? true : false;
+                bool isOneWay = (BookingManager.Instance.BookingDetail.CheckInJourneys.Count == 1) ? true : false;
+                bool isReturn = (!isOneWay && BookingManager.Instance.BookingDetail.CheckInJourneys.Count == 2) && (BookingManager.Instance.BookingDetail.CheckInJourneys.FirstOrDefault().Origin == BookingManager.Instance.BookingDetail.CheckInJourneys.LastOrDefault().Destination) ? true : false;
+                bool isMultiCity = (BookingManager.Instance.BookingDetail.CheckInJourneys.Count >= 2 && !isReturn) ? true : false;
 
                 if(isMultiCity)
                 {

@@ -177,7 +177,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 // Only this leg is managed, not the whole booking, and the flow is switched to
                 // manage before the hub opens.
                 BookingManager.Instance.ManageWholeBooking = false;
-                BookingManager.Instance.Flow = BookingManager.Flows.MANAGE_BOOKING;
+                BookingManager.Instance.Flow = BookingManager.Flows.Manage;
                 IGoSsrService ssRService = DependencyService.Get<IGoSsrService>();
                 IsBusy = true;
                 var res = await ssRService.FetchAllSSRS();
@@ -306,7 +306,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 // save journey index for the manage cell that is clicked
                 BookingManager.Instance.ManageBookingJourneyIndex = changedIndex;
                 BookingManager.Instance.ManageWholeBooking = false;
-                BookingManager.Instance.Flow = BookingManager.Flows.MANAGE_BOOKING;
+                BookingManager.Instance.Flow = BookingManager.Flows.Manage;
                 IGoSsrService ssRService = DependencyService.Get<IGoSsrService>();
                 IsBusy = true;
                 var res = await ssRService.FetchAllSSRS();

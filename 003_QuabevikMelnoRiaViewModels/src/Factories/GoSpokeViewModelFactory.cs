@@ -16,7 +16,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         {
             switch (BookingManager.Instance.Flow)
             {
-                case BookingManager.Flows.NewBooking:
+                case BookingManager.Flows.Booking:
                     return new WeaponsCarriageViewModel();
                 case BookingManager.Flows.CheckIn:
                     return new CheckinWeaponsCarriageViewModel();
@@ -31,7 +31,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         {
             switch (BookingManager.Instance.Flow)
             {
-                case BookingManager.Flows.NewBooking:
+                case BookingManager.Flows.Booking:
                     return new GoMealsViewModel();
                 case BookingManager.Flows.CheckIn:
                     return new CheckInGoMealsViewModel();
@@ -46,7 +46,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         {
             switch (BookingManager.Instance.Flow)
             {
-                case BookingManager.Flows.NewBooking:
+                case BookingManager.Flows.Booking:
                     return new GoPriorityViewModel();
                 case BookingManager.Flows.CheckIn:
                     return new CheckInGoPriorityViewModel();
@@ -65,7 +65,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         {
             switch (BookingManager.Instance.Flow)
             {
-                case BookingManager.Flows.NewBooking:
+                case BookingManager.Flows.Booking:
                     return new CancellationProtectionViewModel();
                 case BookingManager.Flows.CheckIn:
                     return new CancellationProtectionViewModel();
@@ -83,7 +83,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         {
             switch (BookingManager.Instance.Flow)
             {
-                case BookingManager.Flows.NewBooking:
+                case BookingManager.Flows.Booking:
                     return new PaidLoungeViewModel();
                 case BookingManager.Flows.CheckIn:
                     return new PaidLoungeViewModel();
@@ -101,7 +101,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         {
             switch (BookingManager.Instance.Flow)
             {
-                case BookingManager.Flows.NewBooking:
+                case BookingManager.Flows.Booking:
                     return new PBViewModel();
                 case BookingManager.Flows.CheckIn:
                     return new PBViewModel();

@@ -21,7 +21,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
                 GoHubViewModel model;
                 switch (BookingManager.Instance.Flow)
                 {
-                    case BookingManager.Flows.NewBooking:
+                    case BookingManager.Flows.Booking:
                         model = new GoHubViewModel();
                         break;
                     case BookingManager.Flows.CheckIn:
@@ -58,7 +58,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         {
             switch (BookingManager.Instance.Flow)
             {
-                case BookingManager.Flows.NewBooking:
+                case BookingManager.Flows.Booking:
                     return new GoSeatMapViewModel(journeyIndex, segmentIndex);
                 case BookingManager.Flows.Manage:
                     return new GoManageSeatMapViewModel(journeyIndex, segmentIndex);
@@ -70,7 +70,7 @@ namespace Quabevik.MelnoRia.ViewModels.Factories
         }
         public override IPaymentViewModel CreatePaymentPageViewModel()
         {
-            if (BookingManager.Instance.Flow == BookingManager.Flows.NewBooking)
+            if (BookingManager.Instance.Flow == BookingManager.Flows.Booking)
                 return new GoPaymentViewModel();
 
             else if (BookingManager.Instance.Flow == BookingManager.Flows.Manage)

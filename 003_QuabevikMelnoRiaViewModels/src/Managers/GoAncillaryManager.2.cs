@@ -29,10 +29,10 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
         {
             var ssrAvailability = AncillaryManager.Instance.SsrAvailability;
 
-            // In the full-flight modify flow only passengers whose keys CheckInManager holds get
+            // In the check-in flow only passengers whose keys CheckInManager holds get
             // rows; every other flow lists all booking passengers. The query is deferred, so it
             // runs again for each journey.
-            var passengerList = BookingManager.Instance.Flow != BookingManager.Flows.FULLFLIGHTMODIFY ?
+            var passengerList = BookingManager.Instance.Flow != BookingManager.Flows.CheckIn ?
                 BookingManager.Instance.PassengersModel.Passengers : BookingManager.Instance.PassengersModel.Passengers.Where(
                     x => CheckInManager.Instance.PassengerKeys.Any(paxKey => paxKey == x.PassengerKey));
 
@@ -79,8 +79,8 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                                 bag.MaximumCount = (ssrDetail.LimitPerPassenger == 0) ? int.MaxValue : ssrDetail.LimitPerPassenger;
                                 var country = BookingManager.Instance?.Booking?.SelectedOriginStation?.CountryCode;
                                 var destinationStation = BookingManager.Instance?.Booking?.SelectedDestinationStation?.CountryCode;
-                                string Origin = BookingManager.Instance?.BookingDetail?.Journeys[0]?.Origin;
-                                string Destination = BookingManager.Instance?.BookingDetail?.Journeys[0]?.Destination;
+                                string Origin = BookingManager.Instance?.BookingDetail?.CheckInJourneys[0]?.Origin;
+                                string Destination = BookingManager.Instance?.BookingDetail?.CheckInJourneys[0]?.Destination;
 
                                 if (Origin != null)
                                 {
@@ -217,7 +217,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
         {
             var ssrAvailability = AncillaryManager.Instance.SsrAvailability;
 
-            var passengerList = BookingManager.Instance.Flow != BookingManager.Flows.FULLFLIGHTMODIFY ?
+            var passengerList = BookingManager.Instance.Flow != BookingManager.Flows.CheckIn ?
                 BookingManager.Instance.PassengersModel.Passengers : BookingManager.Instance.PassengersModel.Passengers.Where(x => CheckInManager.Instance.PassengerKeys.Any(paxKey =>
                 paxKey == x.PassengerKey));
 

@@ -491,7 +491,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                 {
                     // The index on Journeys is not null-guarded, so an empty list throws, and the
                     // catch reports it and leaves the code null.
-                    var origincode = BookingManager.Instance?.BookingDetail?.Journeys[0]?.Origin;
+                    var origincode = BookingManager.Instance?.BookingDetail?.CheckInJourneys[0]?.Origin;
                     if (origincode != null)
                     {
                         fromcountryCode = (ResourcesManager.Instance.Stations.FirstOrDefault(x => x.IATACode == origincode))?.CountryCode;
@@ -506,7 +506,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
             {
                 try
                 {
-                    var destinationcode = BookingManager.Instance?.BookingDetail?.Journeys[0]?.Destination;
+                    var destinationcode = BookingManager.Instance?.BookingDetail?.CheckInJourneys[0]?.Destination;
                     if (destinationcode != null)
                     {
                         toCountryCode = (ResourcesManager.Instance.Stations.FirstOrDefault(x => x.IATACode == destinationcode))?.CountryCode;
