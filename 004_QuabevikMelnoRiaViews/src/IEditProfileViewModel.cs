@@ -9,9 +9,9 @@ using Xamarin.Forms;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.Views.Pages;
 using Rg.Plugins.Popup.Extensions;
+using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Quabevik.MelnoRia.Views
-using Xamarin.CommunityToolkit.ObjectModel;
 {
     /// <summary>
     /// The view hands its pickers and root layout to PageInit, so the view model fills them

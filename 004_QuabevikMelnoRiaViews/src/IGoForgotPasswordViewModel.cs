@@ -15,6 +15,7 @@ using Acr.UserDialogs;
 using MelnoRia.Services.DllCode.MobileServices.Models.Resources;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services;
+using Plugin.Multilingual;
 
 namespace Quabevik.MelnoRia.Views
 {
@@ -24,7 +25,6 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IGoForgotPasswordViewModel : global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IForgotPasswordViewModel
     {
-using Plugin.Multilingual;
         IGoForgotPasswordPage View { get; set; }
         void PageInit(ICustomPicker isdPicker);
         /// <summary>

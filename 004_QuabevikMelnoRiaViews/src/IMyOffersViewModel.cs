@@ -9,6 +9,7 @@ using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
+using CarouselView.FormsPlugin.Abstractions;
 
 namespace Quabevik.MelnoRia.Views
 {
@@ -17,7 +18,6 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IMyOffersViewModel
     {
-using CarouselView.FormsPlugin.Abstractions;
         IMyOffersPage View { get; set; }
         void Init();
         void AddMetric();

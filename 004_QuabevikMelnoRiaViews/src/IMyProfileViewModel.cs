@@ -11,17 +11,17 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using Quabevik.MelnoRia.Views.Pages;
 using MelnoRia.Services.DllCode.MobileServices.Models.Resources;
+using CarouselView.FormsPlugin.Abstractions;
+using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Quabevik.MelnoRia.Views
 {
     /// <summary>
     /// CurrentPage tells whether this is the visible page, so work such as refreshing can be
     /// limited to that page.
-using CarouselView.FormsPlugin.Abstractions;
     /// </summary>
     public interface IMyProfileViewModel
     {
-using Xamarin.CommunityToolkit.ObjectModel;
         IMyProfilePage View { get; set; }
         void Init();
 

@@ -14,6 +14,7 @@ using Acr.UserDialogs;
 using MelnoRia.Services.DllCode.MobileServices.Models.Resources;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services;
+using Plugin.Multilingual;
 
 namespace Quabevik.MelnoRia.Views
 {
@@ -23,7 +24,6 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IResetPassswordViewModel
     {
-using Plugin.Multilingual;
         Quabevik.MelnoRia.Views.Interfaces.Views.IResetPasswordPage View { get; set; }
         bool PasswordFocused { get; set; }
         bool ConfirmPasswordFocused { get; set; }

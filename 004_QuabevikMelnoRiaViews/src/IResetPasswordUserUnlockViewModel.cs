@@ -14,6 +14,7 @@ using Acr.UserDialogs;
 using MelnoRia.Services.DllCode.MobileServices.Models.Resources;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services;
+using Plugin.Multilingual;
 
 namespace Quabevik.MelnoRia.Views
 {
@@ -23,7 +24,6 @@ namespace Quabevik.MelnoRia.Views
     public interface IResetPasswordUserUnlockViewModel
     {
         Quabevik.MelnoRia.Views.Interfaces.Views.IResetPasswordUserUnlockPage View { get; set; }
-using Plugin.Multilingual;
         bool PasswordFocused { get; set; }
         bool ConfirmPasswordFocused { get; set; }
 

@@ -22,6 +22,7 @@ using Prism.Navigation;
 using Xamarin.Forms;
 using Rg.Plugins.Popup.Extensions;
 using Newtonsoft.Json;
+using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Quabevik.MelnoRia.Views
 {
@@ -31,7 +32,6 @@ namespace Quabevik.MelnoRia.Views
     /// </summary>
     public interface IVerifyOtpViewModel
     {
-using Xamarin.CommunityToolkit.ObjectModel;
         IVerifyOTP View { get; set; }
         void SubscribeToNavigationEvents();
         void Unsubscribe();

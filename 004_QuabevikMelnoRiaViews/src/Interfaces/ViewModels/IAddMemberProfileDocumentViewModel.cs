@@ -8,12 +8,12 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using Quabevik.MelnoRia.Views.Behaviours;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.CommunityToolkit.Extensions;
 
 namespace Quabevik.MelnoRia.Views.Interfaces.ViewModels
 {
     /// <summary>
-using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.CommunityToolkit.Extensions;
     /// Adds or edits a member's travel document. PageInit receives the pickers, the date pickers
     /// and the number entry, so the view model can fill and check them.
     /// </summary>
