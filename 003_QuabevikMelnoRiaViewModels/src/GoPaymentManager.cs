@@ -36,8 +36,8 @@ namespace Quabevik.MelnoRia.ViewModels
             IsCreditFileOrVoucherUsedInFlow = new Dictionary<BookingManager.Flows, bool>()
             {
                 { BookingManager.Flows.Booking, false},
-                { BookingManager.Flows.Upgrade, false},
-                { BookingManager.Flows.ModifyTrips, false}
+                { BookingManager.Flows.CheckIn, false},
+                { BookingManager.Flows.Manage, false}
             };
             PaymentSettings = null;
         }
@@ -54,8 +54,8 @@ namespace Quabevik.MelnoRia.ViewModels
         public Dictionary<BookingManager.Flows, bool> IsCreditFileOrVoucherUsedInFlow = new Dictionary<BookingManager.Flows, bool>()
         {
             { BookingManager.Flows.Booking, false},
-            { BookingManager.Flows.Upgrade, false},
-            { BookingManager.Flows.ModifyTrips, false}
+            { BookingManager.Flows.CheckIn, false},
+            { BookingManager.Flows.Manage, false}
         };
 
         public List<string> ListPNRCreditUsedInSession { get; set; } = new List<string>();
