@@ -84,6 +84,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         
         public virtual bool ShouldProcessPaymentStatusResult { get; set; }
 
+        /// <summary>
+        /// The amount to pay in whole currency units, with group separators (12,345).
+        /// </summary>
+        public virtual string TotalWholeNumber => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,##0}", Math.Truncate(TotalCost));
+
         public virtual List<PaymentMethod> PaymentMethods
         {
             get => _paymentMethods;

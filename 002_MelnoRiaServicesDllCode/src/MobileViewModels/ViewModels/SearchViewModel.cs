@@ -241,6 +241,15 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 SelectedDestinationStation = station;
                 BookingManager.Instance.SetSelectedDestinationStation(dataMapper.Map<Station>(station));
             });
+
+            GetControlOfficeIdAndCorpCodeAsync();
+        }
+
+        /// <summary>
+        /// Loads the settings the searches of this screen need; the base needs none.
+        /// </summary>
+        protected virtual async void GetControlOfficeIdAndCorpCodeAsync()
+        {
         }
 
         public override void Init()
@@ -457,6 +466,14 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         }
 
         protected virtual async Task NavigateToNextPage()
+        {
+            await SearchAvailabilities();
+        }
+
+        /// <summary>
+        /// Opens the availability page of the search that has just succeeded.
+        /// </summary>
+        public virtual async Task SearchAvailabilities()
         {
             IAvailabilityPage availabilityPage = DependencyService.Get<IAvailabilityPage>(DependencyFetchTarget.NewInstance);
             availabilityPage.Init(Constants.Direction.OUTBOUND);

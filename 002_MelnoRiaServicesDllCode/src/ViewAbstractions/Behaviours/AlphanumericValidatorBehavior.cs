@@ -7,6 +7,11 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Behaviours
     /// </summary>
     public class AlphanumericValidatorBehavior : ValidatorBehavior
     {
+        /// <summary>
+        /// Most characters allowed; 0 sets no limit.
+        /// </summary>
+        public int CharacterLimit { get; set; }
+
         public static bool IsThisValid(string text)
         {
             return !string.IsNullOrEmpty(text) && Regex.IsMatch(text, @"^[\p{L}\d]+$");
@@ -14,7 +19,7 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Behaviours
 
         protected override bool Validate(string text)
         {
-            return IsThisValid(text);
+            return IsThisValid(text) && (CharacterLimit <= 0 || text.Length <= CharacterLimit);
         }
     }
 }
