@@ -423,7 +423,7 @@ namespace Quabevik.MelnoRia.ViewModels
             get { return _isSelected; }
             set
             {
-                SetObservableProperty(ref _isSelected, value, onChanged: () =>
+                SetObservableProperty(ref _isSelected, value, () =>
                 {
                     OnPropertyChanged(nameof(BackgroundColor));
                     OnPropertyChanged(nameof(Radius));
@@ -596,7 +596,7 @@ namespace Quabevik.MelnoRia.ViewModels
             get { return _IsSoldOut; }
             set
             {
-                SetObservableProperty(ref _IsSoldOut, value, onChanged: () =>
+                SetObservableProperty(ref _IsSoldOut, value, () =>
                 {
                     OnPropertyChanged(nameof(BackgroundColor));
                 });
