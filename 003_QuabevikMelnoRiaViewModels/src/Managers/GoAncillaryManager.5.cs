@@ -256,13 +256,13 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
 
         #region SeatFlow
         /// <summary>
-        /// Only the Ancillary flow auto-assigns seats; any other flow gets a failed Result without
+        /// Only the check-in flow auto-assigns seats; any other flow gets a failed Result without
         /// a call being made. If the seat conversion throws, it is reported and the assignment
         /// still runs with the earlier list.
         /// </summary>
         public async Task<Result> AutoAssignSeats()
         {
-            if (BookingManager.Instance.Flow == BookingManager.Flows.Ancillary)
+            if (BookingManager.Instance.Flow == BookingManager.Flows.CheckIn)
             {
                 try
                 {
