@@ -13,7 +13,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 		protected virtual MenuItemViewModel MemberItem { get; set; }
 		protected virtual MenuItemViewModel AnonymousItem { get; set; }
 
-		public MemberMenuItemViewModel(MenuItemViewModel memberItem, MenuItemViewModel anonymousItem) 
+		public MemberMenuItemViewModel(MenuItemViewModel memberItem, MenuItemViewModel anonymousItem = null) 
 			:base(string.Empty, string.Empty, 0, false, 0, null)
 		{
 			MemberItem = memberItem;

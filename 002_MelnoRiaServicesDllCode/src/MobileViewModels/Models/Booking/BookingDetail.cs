@@ -9,6 +9,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models.Booking
     using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
     using MelnoRia.Services.DllCode.MobileServices.Models.Member;
     using Newtonsoft.Json;
+    using Journey = MelnoRia.Services.DllCode.MobileViewModels.Models.Journey;
 
     /// <summary>
     /// Class BookingDetail.

@@ -27,7 +27,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.Manage
             // passenger is assigned to the seat.
             if (!HasCurrentPaxPurchasedSeat(AssignedPassengerNumber ?? CurrentPassengerKey) ||
                 Constants.AllowSeatChangePostBooking ||
-                BookingManager.Instance.Flow == BookingFlowType.CheckIn)
+                BookingManager.Instance.Flow == BookingManager.Flows.CheckIn)
             {
                 return true;
             }
