@@ -4,7 +4,7 @@ using System.Resources;
 using MelnoRia.Services.DllCode;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
-using Quabevik.MelnoRia.Resources.Resx;
+using AppResources = Quabevik.MelnoRia.Resources.Resx.AppResources;
 
 namespace Quabevik.MelnoRia.Views
 {

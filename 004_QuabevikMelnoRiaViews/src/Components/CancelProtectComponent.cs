@@ -1,7 +1,7 @@
 using System;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.ViewAbstractions;
-using Quabevik.MelnoRia.Resources.Resx;
+using AppResources = Quabevik.MelnoRia.Resources.Resx.AppResources;
 
 namespace Quabevik.MelnoRia.Views.Components
 {

@@ -54,6 +54,7 @@ namespace Quabevik.MelnoRia.Views.Components
 
         Color IFlightSummaryComponent.BackgroundColor
         {
+            get { return BackgroundColor; }
             set { BackgroundColor = value; }
         }
 

@@ -5,7 +5,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Quabevik.MelnoRia.Resources.Resx;
+using AppResources = Quabevik.MelnoRia.Resources.Resx.AppResources;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
