@@ -18,7 +18,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
     {
         private string                                           continueButtonText;
         private List<PassengerSsrAvailability>                   deselectedBags;
-        private List<SSRs>                                       filteredSSRs;
+        private List<FilteredSSR>                                filteredSSRs;
         private Journey                                          journey;
         private int                                              journeyIndex;
         private List<Passenger>                                  passengers;
