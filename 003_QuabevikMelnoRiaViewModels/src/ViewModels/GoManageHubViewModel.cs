@@ -717,7 +717,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 string AllOwJoneys = "";
 
                 int OneWayTicket = 0;
-                foreach (var j in BookingManager.Instance.BookingDetail.Journeys)
+                foreach (var j in BookingManager.Instance.BookingDetail.CheckInJourneys)
                 {
                     if (OneWayAllJourney)
                     {

@@ -27,6 +27,7 @@ using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
 using ViewModelService = MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Quabevik.MelnoRia.Services.Interfaces;
+using IStationViewModel = MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IStationViewModel;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
