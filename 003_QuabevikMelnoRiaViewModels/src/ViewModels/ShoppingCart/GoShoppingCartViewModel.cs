@@ -372,7 +372,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
 
             // Only the first fare of the first segment of the first journey is checked for an
             // infant fare, so this throws if JourneysList is empty.
-            var infantFare = JourneysList[0].Journey.Segments.Items[0]?.Fares[0]?.PassengerFares?.Where(p => p.PassengerType.Equals("Infant"))?.FirstOrDefault();
+            var infantFare = JourneysList[0].Journey.Segments.Items[0]?.Fares.Items[0]?.PassengerFares?.Where(p => p.PassengerType.Equals("Infant"))?.FirstOrDefault();
             // With a paid infant fare all items are kept, including zero amounts, and zero-amount
             // or passenger rows are renamed with the infant variable. Otherwise only items above
             // zero are shown.
