@@ -7,7 +7,7 @@ using Xamarin.Forms;
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    public partial class MealsPage : BaseContentPage, IGoMealsPage
+    public partial class MealsPage : BaseContentPage, IGoMealsPage, IPageLifeCycle
     {
         public Action DecrementMealsSegmentIndex { get; set; }
 
