@@ -81,9 +81,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 		}
 
 		/// <summary>
-		/// A null pageImplementation is accepted, as MemberMenuItemViewModel passes one.
+		/// A null Action is accepted, as MemberMenuItemViewModel passes one.
 		/// </summary>
-		public MenuItemViewModel(string id, string name, int iconFont, bool isEnabled, int count, Func<PageImplementation> pageImplementation)
+		public MenuItemViewModel(string id, string name, int iconFont, bool isEnabled, int count, Func<PageImplementation> Action)
 			:base(false, true)
 		{
 			Name = name;
@@ -93,7 +93,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 			IconFont = iconFont;
 			// Func<PageImplementation> converts to Func<object> through delegate covariance when
 			// PageImplementation is a reference type.
-			Page = pageImplementation; 
+			Page = Action; 
 		}
 	}
 }
