@@ -136,7 +136,7 @@ namespace MelnoRia.Services.DllCode.MobileAbstractions.Utilities
 
         public static class BagSSRs
         {
-            public static readonly List<string> ALLBAGS = new List<string> { "XBAG5", "XBAG15", SsrNoBagsCode };
+            public static readonly string[] ALLBAGS = { "XBAG5", "XBAG15", SsrNoBagsCode };
         }
     }
 }

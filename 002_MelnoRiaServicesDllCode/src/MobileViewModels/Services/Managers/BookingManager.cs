@@ -96,7 +96,17 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 			Booking,
 			Manage,
 			CheckIn,
-			None
+			None,
+			// Flows that change an existing booking and pay for it again.
+			AddFarecodes,
+			ChangeFlight,
+			ReShop,
+			// Other names the screens use for the same flows.
+			NewBooking = Booking,
+			Book = Booking,
+			ManageBooking = Manage,
+			MMB = Manage,
+			CheckInUsingPnr = CheckIn
 		}
 
 		#endregion

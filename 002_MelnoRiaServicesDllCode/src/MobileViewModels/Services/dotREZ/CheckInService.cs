@@ -241,7 +241,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                             .FirstOrDefault(x => x.Value.PassengerKey == passengerKey).Value;
                         
                         // A requirement was found for the key - checkin should be invalid for this now
-                        if (passengerKeyRequirement != null && !passengerKeyRequirement.IsValid)
+                        if (passengerKeyRequirement != null && passengerKeyRequirement.IsValid == false)
                         {
                             // Throw an exception to be handled by posting a check in, as opposed to a seat assignment change
                             throw new PassengerCheckinException("Cannot checkin due to invalid checkin requirements", passengerKeyRequirement);

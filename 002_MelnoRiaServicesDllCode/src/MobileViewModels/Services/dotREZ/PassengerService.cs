@@ -398,7 +398,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                 Nationality = travelDoc.Nationality,
                 Number = travelDoc.Number,
                 DocumentTypeCode = travelDoc.DocTypeCode,
-                Gender = travelDoc.Gender
+                Gender = travelDoc.Gender?.ToString()
             };
         }
 

@@ -307,7 +307,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
             {
                 if (GoResourceManager.GoInstance?.ExCountriesTax?.Enable == true &&
                     Quabevik.MelnoRia.Services.Helpers.GoHelper.CheckNullString(GoResourceManager.GoInstance?
-                    .ExCountriesTax?.UserSelectedCountryCode ?? string.Empty, blankIsNull: false))
+                    .ExCountriesTax?.UserSelectedCountryCode ?? string.Empty))
                 {
                     payload.Passengers = new PassengerSearchPayload()
                     {

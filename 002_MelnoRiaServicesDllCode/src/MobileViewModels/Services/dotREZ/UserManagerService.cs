@@ -1000,7 +1000,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                 }
                 if (pendingGender != null)
                 {
-                    personDetails.Gender = (int?)(pendingGender == Gender.None ? originalPerson.Gender : pendingGender);
+                    personDetails.Gender = (int?)(pendingGender == Gender.None ? originalPerson.Gender : pendingGender) ?? default(int);
                 }
             }
 

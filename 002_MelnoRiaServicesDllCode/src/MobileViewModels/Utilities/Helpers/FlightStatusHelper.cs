@@ -75,7 +75,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
                 {
                     CarrierCode = segment.Identifier?.CarrierCode,
                     FlightNumber = segment.Identifier?.Identifier,
-                    OpSuffix = segment.Identifier?.OpSuffix
+                    OpSuffix = string.IsNullOrEmpty(segment.Identifier?.OpSuffix) ? (char?)null : segment.Identifier.OpSuffix[0]
                 };
             }
 

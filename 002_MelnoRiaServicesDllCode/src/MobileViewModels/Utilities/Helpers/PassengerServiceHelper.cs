@@ -7,6 +7,7 @@ using Quabevik.MelnoRia.Services.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {

@@ -7,6 +7,6 @@ namespace Quabevik.MelnoRia.Services.Models
     /// </summary>
     public class BookingCommentsModel
     {
-        public List<string> ListComments { get; set; }
+        public List<BookingCommentModel> ListComments { get; set; } = new List<BookingCommentModel>();
     }
 }

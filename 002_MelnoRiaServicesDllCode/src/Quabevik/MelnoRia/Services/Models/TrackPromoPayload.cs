@@ -5,7 +5,7 @@ namespace Quabevik.MelnoRia.Services.Models
     /// </summary>
     public class TrackPromoPayload
     {
-        public string requestId { get; set; }
+        public long requestId { get; set; }
 
         public string recordLocator { get; set; }
 

@@ -26,6 +26,7 @@ using LegSsr = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegSsr;
 using LegClass = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegClass;
 using InfantFee = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.InfantFee;
 using PassengerFee = MelnoRia.Services.DllCode.MobileServices.Models.Booking.PassengerFee;
+using FlightType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.FlightType;
 
 
 namespace Quabevik.MelnoRia.Services.Services
@@ -941,7 +942,7 @@ namespace Quabevik.MelnoRia.Services.Services
 				BookingServiceHelper BookingHelper = new BookingServiceHelper();
 				// Several helpers each parse the same content on their own; a failure in any of
 				// them goes to the outer catch and returns the server's first error.
-				BookingHelper.ParseAndLoadBooking(JObject.Parse(content));
+				BookingHelper.ParseAndLoadBooking(JObject.Parse(content), false);
 				var passengerInf = DependencyService.Get<IPassengerServiceHelper>(DependencyFetchTarget.NewInstance);
 				passengerInf.ParseAndLoad(JObject.Parse(content));
 

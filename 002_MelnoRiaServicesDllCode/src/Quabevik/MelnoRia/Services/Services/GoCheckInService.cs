@@ -138,7 +138,7 @@ namespace Quabevik.MelnoRia.Services.Services
                         ?.FirstOrDefault(x => x.Value.PassengerKey == passengerKey).Value;
                     // Only a passenger found in the requirements and marked invalid throws; a
                     // passenger missing from the requirements is skipped silently.
-                    if (checkinPassengerRequirements != null && !checkinPassengerRequirements.IsValid)
+                    if (checkinPassengerRequirements != null && checkinPassengerRequirements.IsValid == false)
                     {
                         throw new PassengerCheckinException("Cannot checkin due to invalid checkin requirements",
                             checkinPassengerRequirements);
@@ -196,7 +196,7 @@ namespace Quabevik.MelnoRia.Services.Services
             try
             {
                 var data = JObject.Parse(await response.ResponseObject.Content.ReadAsStringAsync());
-                var requirements = data?.Children()?.FirstOrDefault()?.Children()?.FirstOrDefault();
+                var requirements = data?.Children().FirstOrDefault()?.Children().FirstOrDefault();
                 if (requirements != null)
                 {
                     var checkinRequirements = requirements.ToObject<CheckinRequirements>();

@@ -37,7 +37,7 @@ namespace Quabevik.MelnoRia.Services.Services
         public virtual FestivalEffects FestivalEffects { get; set; }
         public virtual GrayApp GrayAPPInstance { get; set; }
         public virtual CheckInRestrictions CheckInRestrictions { get; set; }
-        public virtual List<Sector> CheckinRestrictionSectors { get; set; }
+        public virtual List<string> CheckinRestrictionSectors { get; set; }
         public virtual MelnoRiaRestrictedflightSettings RestrictedFlights { get; set; }
         public virtual MelnoRiaStoreURLSettingsModel MelnoRiaStoreURLSettingsUrls { get; set; }
         public virtual MelnoRiaBookingSettings MelnoRiaBookingSettings { get; set; }

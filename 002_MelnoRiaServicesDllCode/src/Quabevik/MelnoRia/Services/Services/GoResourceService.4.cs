@@ -737,7 +737,7 @@ namespace Quabevik.MelnoRia.Services.Services
             bool Dev = GoHelper.GetEnvironment();
             try
             {
-                var bookinginfo = await PostRequest(string.Format(GoUrls.BookingInfoToLocalDB, Dev), signIn: true, data: infoPaylod, showLoader: true, showError: true);
+                var bookinginfo = await PostRequest(string.Format(GoUrls.BookingInfoToLocalDB, Dev), true, infoPaylod);
                 if (bookinginfo?.DidSucceed == true)
                 {
                     // Blocking on .Result reads the body synchronously inside an async method.
@@ -761,7 +761,7 @@ namespace Quabevik.MelnoRia.Services.Services
                 var json = JsonConvert.SerializeObject(model);
                 // The model object itself is posted; the serialized copy above is not used in the
                 // request.
-                var response = await PostRequest(GoUrls.SaveGoStarRecentSearches, true, model, showLoader: true);
+                var response = await PostRequest(GoUrls.SaveGoStarRecentSearches, true, model);
                 if (response?.DidSucceed == true)
                 {
                     return new Result { DidSucceed = true, ResponseObject = response.ResponseObject.Content.ReadAsStringAsync().Result };

@@ -34,7 +34,7 @@ namespace Quabevik.MelnoRia.Services.Services
             // callers always get a Result and never an exception.
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRCreditValidateOTP, CreditPNR, OTP), true, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRCreditValidateOTP, CreditPNR, OTP), true);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -103,7 +103,7 @@ namespace Quabevik.MelnoRia.Services.Services
             {
                 // The placeholders take CreditPNR, LastName and then Email, which is not the
                 // parameter order. The format string must keep that order.
-                Result<HttpResponseMessage> responseObject = await GetRequest(string.Format(GoConstants.GoUrls.PNRCreditDetails, CreditPNR, LastName, Email), true, validateBookings: false);
+                Result<HttpResponseMessage> responseObject = await GetRequest(string.Format(GoConstants.GoUrls.PNRCreditDetails, CreditPNR, LastName, Email), true);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -206,7 +206,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactPhoneOTP, PNR, Mobile), true, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactPhoneOTP, PNR, Mobile), true);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -291,7 +291,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactEmailOTP, PNR, Email), true, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactEmailOTP, PNR, Email), true);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -373,7 +373,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactValidateOTP, PNR, OTP), true, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactValidateOTP, PNR, OTP), true);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -436,7 +436,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRUpdateCount, PNR), true, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRUpdateCount, PNR), true);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -515,7 +515,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactUpdateStatus, PNR), true, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PNRContactUpdateStatus, PNR), true);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -577,8 +577,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> response = await GetRequest(GoConstants.GoUrls.FetchStates, true,
-                    validateBookings: true);
+                Result<HttpResponseMessage> response = await GetRequest(GoConstants.GoUrls.FetchStates, true);
                 if (response != null && response.DidSucceed)
                 {
                     if (response?.ResponseObject?.Content != null)
@@ -623,11 +622,11 @@ namespace Quabevik.MelnoRia.Services.Services
                 Result<HttpResponseMessage> responseObject;
                 if (!string.IsNullOrEmpty(PaxAddress))
                 {
-                    responseObject = await PutRequest(string.Format(GoConstants.GoUrls.PutHLOKForm, PaxKey, PaxAddress), true, PostData, validateBookings: false, IsGoApi: false);
+                    responseObject = await PutRequest(string.Format(GoConstants.GoUrls.PutHLOKForm, PaxKey, PaxAddress), true, PostData);
                 }
                 else
                 {
-                    responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PostHLOKForm, PaxKey), true, PostData, validateBookings: false, IsGoApi: false);
+                    responseObject = await PostRequest(string.Format(GoConstants.GoUrls.PostHLOKForm, PaxKey), true, PostData);
                 }
 
                 // For the HLOK form, any readable body counts as success. The content itself is
@@ -688,7 +687,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(GoConstants.GoUrls.G8PostHLOKForm, true, PostData, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(GoConstants.GoUrls.G8PostHLOKForm, true, PostData);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -800,7 +799,7 @@ namespace Quabevik.MelnoRia.Services.Services
             {
                 // The category path uses escaped backslashes, so the server receives single
                 // backslashes between segments.
-                Result<HttpResponseMessage> response = await PostRequest(Urls.ResourceSettings, true, new SettingsCategoryRequest("Web\\dotREZ\\Payment\\MelnoRiaCreditFileSettings"), validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> response = await PostRequest(Urls.ResourceSettings, true, new SettingsCategoryRequest("Web\\dotREZ\\Payment\\MelnoRiaCreditFileSettings"));
 
                 if (response != null && response.DidSucceed)
                 {
@@ -879,7 +878,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> response = await PostRequest(Urls.ResourceSettings, true, new SettingsCategoryRequest("Web\\dotREZ\\Common\\MelnoRiaInternationalCheckinSettings"), validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> response = await PostRequest(Urls.ResourceSettings, true, new SettingsCategoryRequest("Web\\dotREZ\\Common\\MelnoRiaInternationalCheckinSettings"));
 
                 if (response != null && response.DidSucceed)
                 {
@@ -938,7 +937,7 @@ namespace Quabevik.MelnoRia.Services.Services
             {
                 // Both endpoints take the same request body. Only the URL changes between
                 // authorize and decline.
-                Result<HttpResponseMessage> responseObject = await PostRequest(PaymentType == true ? GoConstants.GoUrls.ManuallyPaymentAuthorization : GoConstants.GoUrls.ManuallyPaymentDecline, true, request, validateBookings: false, IsGoApi: false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(PaymentType == true ? GoConstants.GoUrls.ManuallyPaymentAuthorization : GoConstants.GoUrls.ManuallyPaymentDecline, true, request);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();
@@ -999,7 +998,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(GoConstants.GoUrls.AddPreCovid, true, model, validateBookings: true, false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(GoConstants.GoUrls.AddPreCovid, true, model);
                 // The body is never read, so any successful status counts. This method shows no
                 // network toast, and every failure looks the same to the caller.
                 if (responseObject?.DidSucceed == true)
@@ -1037,7 +1036,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             try
             {
-                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.UPIPaymentInitial, PaymentKey, PNR), true, PostData,validateBookings:false, IsGoApi:false);
+                Result<HttpResponseMessage> responseObject = await PostRequest(string.Format(GoConstants.GoUrls.UPIPaymentInitial, PaymentKey, PNR), true, PostData);
                 if (responseObject?.DidSucceed == true)
                 {
                     var content = await responseObject.ResponseObject.Content.ReadAsStringAsync();

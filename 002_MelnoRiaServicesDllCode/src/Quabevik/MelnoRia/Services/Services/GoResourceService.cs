@@ -222,7 +222,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
           
             // Credentials are attached so the currency list request is authenticated.
-            var httpsResponse = await GetRequest(GoConstants.GoUrls.CurrencyList, automaticallyAttachCredentials: true);
+            var httpsResponse = await GetRequest(GoConstants.GoUrls.CurrencyList, true);
             try {
                 // Only a 404 is treated as failure here. Any other status goes on to parsing, and
                 // a body that is not JSON ends in the catch.
@@ -372,7 +372,7 @@ namespace Quabevik.MelnoRia.Services.Services
             if (lat == 0.0 && lan == 0.0)
                 ip = DependencyService.Get<IIPAddressManager>().GetIPAddress();
 
-            var httpsResponse = await GetRequest(string.Format(GoConstants.GoUrls.GetCurrencyPreference, lat, lan, ip), true, automaticallyAttachCredentials: true);
+            var httpsResponse = await GetRequest(string.Format(GoConstants.GoUrls.GetCurrencyPreference, lat, lan, ip), true);
             try
             {
                 if(httpsResponse != null && httpsResponse.DidSucceed && httpsResponse?.ResponseObject?.Content != null)

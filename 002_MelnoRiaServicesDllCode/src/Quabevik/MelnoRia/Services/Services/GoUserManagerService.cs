@@ -291,7 +291,7 @@ namespace Quabevik.MelnoRia.Services.Services
                     personDetails.DateOfBirth = (dob == null || dob == default(DateTime)) ? currentPerson.DateOfBirth : dob;
 
                 if (gender != null)
-                    personDetails.Gender = (!person.Gender.Equals(Gender.Unknown) ? person.Gender : currentPerson.Gender)?.GetHashCode() ?? default(int?);
+                    personDetails.Gender = (!person.Gender.Equals(Gender.Unknown) ? person.Gender : currentPerson.Gender).GetHashCode();
             }
 
             NamePayload personName = null;
