@@ -17,7 +17,6 @@ using System.Linq;
 using System.Windows.Input;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static MelnoRia.Services.DllCode.MobileServices.Models.MobileApiStrings;
 using Constants = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels

@@ -12,7 +12,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using global::MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
     using global::MelnoRia.Services.DllCode.ViewAbstractions;
-    using global::MelnoRia.Services.DllCode.MobileServices.Enums;
     using global::MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
     using global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
     using global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;

@@ -15,7 +15,6 @@ using Quabevik.MelnoRia.ViewModels.Interfaces;
 using Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Xamarin.Forms;
-using static Quabevik.MelnoRia.Services.Models.Constants;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

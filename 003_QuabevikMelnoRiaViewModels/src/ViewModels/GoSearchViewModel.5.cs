@@ -19,7 +19,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions;
 using Plugin.Toasts;
 using Xamarin.Forms;
 using Quabevik.MelnoRia.Views.Components;
-using static Quabevik.MelnoRia.Services.Models.ViewStateModel;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels

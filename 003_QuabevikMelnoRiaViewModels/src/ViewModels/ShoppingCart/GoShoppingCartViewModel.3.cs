@@ -14,7 +14,6 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
-using ViewModelPaymentOption = MelnoRia.Services.DllCode.MobileViewModels.Models.PaymentOption;
 using FeeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.FeeType;
 using ServiceCharge = MelnoRia.Services.DllCode.MobileServices.Models.ServiceCharge;
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
