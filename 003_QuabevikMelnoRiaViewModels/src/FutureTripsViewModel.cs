@@ -221,9 +221,9 @@ namespace Quabevik.MelnoRia.ViewModels
 
                     await BookingService.Instance.RetrieveInStateBooking();
                     await UserManagerService.Instance.GetStoredPayments();
-                    // The flow is set to ReleaseBooking after RetrieveBooking has set it to
-                    // Manage. The payment page therefore sees the release flow.
-                    BookingManager.Instance.Flow = BookingManager.Flows.ReleaseBooking;
+                    // The flow is set to Booking after RetrieveBooking has set it to
+                    // Manage. The payment page therefore sees the booking flow.
+                    BookingManager.Instance.Flow = BookingManager.Flows.Booking;
 
                     // Navigation goes through MessagingCenter on the main thread. It only takes
                     // effect while SubscribeToEvents is active.

@@ -371,8 +371,8 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                 _isPurchasedWeaponsInitialized = true;
             }
             buildWeaponJourneys();
-            // Weapons added in this session are merged back only in the add-ons flow.
-            if (BookingManager.Instance.Flow == BookingManager.Flows.Addons)
+            // Weapons added in this session are merged back only in the manage flow.
+            if (BookingManager.Instance.Flow == BookingManager.Flows.Manage)
             {
                 UpdateAddedWeapons();
             }
