@@ -777,7 +777,7 @@ app.MapPost("/api/nsk/{ver}/booking/add/ons/insurance", async (HttpRequest r) =>
     {
         var key = State.NewKey(10);
         var amount = st.Convert((decimal)(double)ins["amount"] * b.Journeys.Count, b.Currency);
-        b.AddOns[key] = new JsonObject { ["addOnKey"] = key, ["type"] = "Insurance", ["reference"] = paxKey, ["cultureCode"] = body.S("cultureCode"), ["paymentRequired"] = true, ["amount"] = amount,
+        b.AddOns[key] = new JsonObject { ["addOnKey"] = key, ["type"] = 1, ["reference"] = paxKey, ["cultureCode"] = body.S("cultureCode"), ["paymentRequired"] = true, ["amount"] = amount,
             ["charges"] = new JsonArray(new JsonObject { ["code"] = ins.S("code"), ["amount"] = amount, ["currencyCode"] = b.Currency, ["type"] = 0 }) };
     }
     return Ok(null, 201);
