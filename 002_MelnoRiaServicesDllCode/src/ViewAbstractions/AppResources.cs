@@ -131,6 +131,8 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions
         public static string Infant => ResourceManager.GetString(nameof(Infant), Culture);
         public static string InfantMarkerLbl => ResourceManager.GetString(nameof(InfantMarkerLbl), Culture);
         public static string Information => ResourceManager.GetString(nameof(Information), Culture);
+        public static string InsuranceAlreadyPurchased => ResourceManager.GetString(nameof(InsuranceAlreadyPurchased), Culture);
+        public static string InsuranceProtectYourTrip => ResourceManager.GetString(nameof(InsuranceProtectYourTrip), Culture);
         public static string InsuranceText => ResourceManager.GetString(nameof(InsuranceText), Culture);
         public static string InvalidParseOfPaxKeys => ResourceManager.GetString(nameof(InvalidParseOfPaxKeys), Culture);
         public static string InvalidParseOfPaymentMethods => ResourceManager.GetString(nameof(InvalidParseOfPaymentMethods), Culture);
@@ -193,6 +195,7 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions
         public static string OutboundPromoCodeApplicable => ResourceManager.GetString(nameof(OutboundPromoCodeApplicable), Culture);
         public static string OutboundPromoCodeNotApplicable => ResourceManager.GetString(nameof(OutboundPromoCodeNotApplicable), Culture);
         public static string OutstandingBalanceMsg => ResourceManager.GetString(nameof(OutstandingBalanceMsg), Culture);
+        public static string PaidLoungeNotAvailableText => ResourceManager.GetString(nameof(PaidLoungeNotAvailableText), Culture);
         public static string PassengerDetails => ResourceManager.GetString(nameof(PassengerDetails), Culture);
         public static string PassengersTxt => ResourceManager.GetString(nameof(PassengersTxt), Culture);
         public static string PasswordConfirmation => ResourceManager.GetString(nameof(PasswordConfirmation), Culture);
