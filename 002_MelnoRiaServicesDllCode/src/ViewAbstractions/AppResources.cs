@@ -5,14 +5,15 @@ using System.Resources;
 namespace MelnoRia.Services.DllCode.ViewAbstractions
 {
     /// <summary>
-    /// The library's strings, read from AppResources.resx beside this file (embedded under this class's full name).
+    /// The library's strings, read from AppResources.resx beside this file, which the library
+    /// project embeds under its default name (root namespace and path).
     /// </summary>
     public class AppResources
     {
         private static ResourceManager resourceManager;
 
         public static ResourceManager ResourceManager =>
-            resourceManager ?? (resourceManager = new ResourceManager(typeof(AppResources).FullName, typeof(AppResources).GetTypeInfo().Assembly));
+            resourceManager ?? (resourceManager = new ResourceManager("MelnoRia.Services.src.ViewAbstractions.AppResources", typeof(AppResources).GetTypeInfo().Assembly));
 
         public static CultureInfo Culture { get; set; }
 
