@@ -169,7 +169,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 return null;
             }
 
-            if (!Enum.TryParse(format, true, out BarcodeFormat barcodeFormat))
+            if (!Enum.TryParse(format, true, out BarcodeFormat barcodeFormat) || !Enum.IsDefined(typeof(BarcodeFormat), barcodeFormat))
             {
                 barcodeFormat = Constants.Default_Barcode_Format;
             }
