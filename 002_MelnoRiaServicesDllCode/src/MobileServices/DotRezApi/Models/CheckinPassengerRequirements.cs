@@ -42,7 +42,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models
         partial void CustomInit();
 
         [JsonProperty(PropertyName = "isValid")]
-        public bool? IsValid { get; private set; }
+        public bool? IsValid { get; set; }
 
         [JsonProperty(PropertyName = "passengerKey")]
         public string PassengerKey { get; set; }
