@@ -20,6 +20,7 @@ using System.Text;
 using Result = MelnoRia.Services.DllCode.MobileServices.Models.Result;
 using BoardingPass = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.BoardingPass;
 using BoardingPassesCollection = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.BoardingPassesCollection;
+using StringExtensions = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Extensions.StringAndResourceExtensions;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {
@@ -105,7 +106,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 
             var flightDesignators = string.Empty;
             var passengerSegmentBoardingPasses = new List<GoPassengerSegmentBoardingPass>();
-            var boardingPassesPassengerNames = new List<Name>();
+            var boardingPassesPassengerNames = new List<global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Name>();
             var journeyBoardingPass = generateJourneyBoardingPass(journey, boardingPassesCollection);
             foreach (var boardingPass in boardingPasses)
             {
@@ -254,7 +255,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
             var name = boardingPass?.Passenger?.Name;
             var bpSegmentOne = boardingPass?.Segments?.FirstOrDefault();
             var designator = bpSegmentOne?.Designator;
-            var flightDesignator = bpSegmentOne?.FlightDesignator;
+            var flightDesignator = bpSegmentOne?.Identifier;
             var legOne = boardingPass?.Segments?.FirstOrDefault()?.Legs?.FirstOrDefault();
             var barcode = boardingPass?.Passenger?.BarCode;
             var barcodeData = string.Empty;
@@ -395,8 +396,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                 FullName = (name?.Title + " " + name?.First + " " + name?.Last).Trim(),
                 FullNameSlashStyle = (name?.Last + "/" + name?.First + " " + name?.Title).Trim(),
                 HasInfant = hasInfant,
-                BPPR = (int?)legOne?.BPPR,
-                FlightDesignator = flightDesignator?.CarrierCode + " " + flightDesignator?.FlightNumber + flightDesignator?.OpSuffix,
+                BPPR = int.TryParse(legOne?.Bppr, out var bppr) ? bppr : (int?)null,
+                FlightDesignator = flightDesignator?.CarrierCode + " " + flightDesignator?.Identifier + flightDesignator?.OpSuffix,
                 Duration = durationString,
                 SeatNumber = legOne?.Seat?.Row.ToString() + legOne?.Seat?.Column,
                 BoardingZone = legOne?.Boarding?.BoardingZone?.ToString(),

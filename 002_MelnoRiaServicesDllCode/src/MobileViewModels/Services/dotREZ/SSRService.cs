@@ -14,6 +14,8 @@ using Xamarin.Forms;
 using GraphQlQuery = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GraphQlQuery;
 using SsrAvailabilityRequest = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.SsrAvailabilityRequest;
 using SsrByKeysRequest = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.SsrByKeysRequest;
+using MarketInformation = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.MarketInformation;
+using SsrByKeyRequest = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.SsrByKeyRequest;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 {
@@ -254,7 +256,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 				{
 					var designator = segment.Designator;
 
-					request.Trips.Add(new MarketInformation { Identifier = segment.FlightDesignator, Destination = designator.Destination, Origin = designator.Origin, DepartureDate = designator.Departure });
+					request.Trips.Add(new MarketInformation { Identifier = new global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.TransportationIdentifier(segment.FlightDesignator?.FlightNumber, segment.FlightDesignator?.CarrierCode, segment.FlightDesignator?.OpSuffix?.ToString()), Destination = designator.Destination, Origin = designator.Origin, DepartureDate = designator.Departure.GetValueOrDefault() });
 				}
 			}
 

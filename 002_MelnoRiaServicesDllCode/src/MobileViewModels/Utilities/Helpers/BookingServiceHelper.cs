@@ -1361,13 +1361,13 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 				var currency = servicecharges?.FirstOrDefault()?.CurrencyCode;
 
 				var serviceCharge = servicecharges?.FirstOrDefault(charge =>
-					charge.Type == ChargeType.ServiceCharge);
+					charge.Type.ToChargeType() == ChargeType.ServiceCharge);
 
 				var feesInfList = servicecharges?.Where(charge =>
-					charge.Type == ChargeType.TravelFee);
+					charge.Type.ToChargeType() == ChargeType.TravelFee);
 
 				var taxesInfList = servicecharges?.Where(charge =>
-					charge.Type == ChargeType.Tax);
+					charge.Type.ToChargeType() == ChargeType.Tax);
 
 				var feesInfSum = feesInfList?.Sum(o => o.Amount);
 				var taxesInfSum = taxesInfList?.Sum(o => o.Amount);
@@ -1375,10 +1375,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 				var paxGroup = new PaxGroup
 				{
 					PaxGroupTypeCode = "INF",
-					FareTotal = (serviceCharge?.Amount * infantPaxTypeCount) ?? 0,
+					FareTotal = (decimal)((serviceCharge?.Amount * infantPaxTypeCount) ?? 0),
 					Currency = serviceCharge?.CurrencyCode ?? string.Empty,
-					FeesTotal = feesInfSum * infantPaxTypeCount ?? 0,
-					TaxesTotal = (taxesInfSum * infantPaxTypeCount) ?? 0,
+					FeesTotal = (decimal)(feesInfSum * infantPaxTypeCount ?? 0),
+					TaxesTotal = (decimal)((taxesInfSum * infantPaxTypeCount) ?? 0),
 					PaxGroupTypeName = "Infant",
 					PaxTypeCount = infantPaxTypeCount
 				};

@@ -31,6 +31,7 @@ using Fee = MelnoRia.Services.DllCode.MobileServices.Models.Fee;
 using PassengerFare = MelnoRia.Services.DllCode.MobileServices.Models.PassengerFare;
 using PassengerSeat = MelnoRia.Services.DllCode.MobileServices.Models.PassengerSeat;
 using LegNest = MelnoRia.Services.DllCode.MobileViewModels.Models.LegNest;
+using PassengerFee = MelnoRia.Services.DllCode.MobileServices.Models.Booking.PassengerFee;
 
 namespace Quabevik.MelnoRia.Services.Helpers
 {
@@ -1319,19 +1320,19 @@ namespace Quabevik.MelnoRia.Services.Helpers
                 var currency = serviceCharge?.FirstOrDefault().CurrencyCode;
 
                 var firstServiceCharge = serviceCharge?.FirstOrDefault(charge =>
-                    charge.Type == ChargeType.ServiceCharge);
+                    charge.Type.ToChargeType() == ChargeType.ServiceCharge);
                 var totalTravelFee = serviceCharge?.Where(charge =>
-                    charge.Type == ChargeType.TravelFee).Sum(o => o.Amount);
+                    charge.Type.ToChargeType() == ChargeType.TravelFee).Sum(o => o.Amount);
                 var totalTaxes = serviceCharge?.Where(charge =>
-                    charge.Type == ChargeType.Tax).Sum(o => o.Amount);
+                    charge.Type.ToChargeType() == ChargeType.Tax).Sum(o => o.Amount);
 
                 var paxGroup = new PaxGroup
                 {
                     PaxGroupTypeCode = "INF",
-                    FareTotal = firstServiceCharge?.Amount * infantTypeCount ?? 0,
+                    FareTotal = (decimal)(firstServiceCharge?.Amount * infantTypeCount ?? 0),
                     Currency = firstServiceCharge?.CurrencyCode ?? string.Empty,
-                    FeesTotal = totalTravelFee * infantTypeCount ?? 0,
-                    TaxesTotal = totalTaxes * infantTypeCount ?? 0,
+                    FeesTotal = (decimal)(totalTravelFee * infantTypeCount ?? 0),
+                    TaxesTotal = (decimal)(totalTaxes * infantTypeCount ?? 0),
                     PaxGroupTypeName = "Infant",
                     PaxTypeCount = infantTypeCount
                 };

@@ -27,6 +27,7 @@ using LegClass = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegCl
 using InfantFee = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.InfantFee;
 using PassengerFee = MelnoRia.Services.DllCode.MobileServices.Models.Booking.PassengerFee;
 using FlightType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.FlightType;
+using static MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeTypeExtensions;
 
 
 namespace Quabevik.MelnoRia.Services.Services
@@ -478,16 +479,16 @@ namespace Quabevik.MelnoRia.Services.Services
                 // first departure station. Its charges, multiplied by the infant count, give the
                 // group totals; with no such fee, all totals are 0 and the currency is empty.
                 InfantFee infantPassegnerFee = passengers.Where(x => x.Value.Infant?.Fees != null).SelectMany(y => y.Value.Infant.Fees)?.FirstOrDefault(x => x.Code == Constants.SsrInfant && x.FlightReference.Contains(firstsegment));
-                List<global::MelnoRia.Services.DllCode.MobileServices.Models.ServiceCharge> serviceChargeList = infantPassegnerFee?.ServiceCharges;
-                decimal? feeTotal = serviceChargeList?.Where(charge => charge.Type == ChargeType.TravelFee).Sum(o => o.Amount);
-                decimal? taxesTotal = serviceChargeList?.Where(charge => charge.Type == ChargeType.Tax).Sum(o => o.Amount);
+                var serviceChargeList = infantPassegnerFee?.ServiceCharges;
+                decimal? feeTotal = (decimal?)serviceChargeList?.Where(charge => charge.Type.ToChargeType() == ChargeType.TravelFee).Sum(o => o.Amount);
+                decimal? taxesTotal = (decimal?)serviceChargeList?.Where(charge => charge.Type.ToChargeType() == ChargeType.Tax).Sum(o => o.Amount);
                 // The infant fare amount is taken from the ServiceCharge-type charge, unlike the
                 // adult and child groups, which use FarePrice.
-                var farePrice = serviceChargeList?.FirstOrDefault(charge => charge.Type == ChargeType.ServiceCharge);
+                var farePrice = serviceChargeList?.FirstOrDefault(charge => charge.Type.ToChargeType() == ChargeType.ServiceCharge);
                 PaxGroup paxGroup = new PaxGroup
                 {
                     PaxGroupTypeCode = Constants.PassengerTypeInfant,
-                    FareTotal = (farePrice?.Amount) * (decimal)countOfPassegnerType ?? 0m,
+                    FareTotal = ((decimal?)farePrice?.Amount) * (decimal)countOfPassegnerType ?? 0m,
                     Currency = farePrice?.CurrencyCode ?? string.Empty,
                     FeesTotal = (feeTotal * (decimal)countOfPassegnerType).GetValueOrDefault(),
                     TaxesTotal = (taxesTotal * (decimal)countOfPassegnerType).GetValueOrDefault(),
