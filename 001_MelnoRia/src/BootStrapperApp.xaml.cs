@@ -34,7 +34,7 @@ using Quabevik.MelnoRia.Services.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using Rg.Plugins.Popup.Extensions;
 using GAResourceType = MelnoRia.Services.Models.ResourceSettingType;
-using TaskExtensions = MelnoRia.Services.DllCode.MobileViewModels.Extensions.TaskExtensions;
+using TaskExtensions = MelnoRia.Services.DllCode.ViewAbstractions.Extensions.TaskExtensions;
 
 
 namespace MelnoRia
