@@ -1,4 +1,4 @@
-namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
+namespace MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views
 {
     /// <summary>
     /// The travel document page; its binding context is the travel document view model.
