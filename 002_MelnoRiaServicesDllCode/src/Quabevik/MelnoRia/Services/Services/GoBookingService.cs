@@ -22,6 +22,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 using ChargeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.ChargeType;
+using FeeType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.FeeType;
 using LegSsr = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegSsr;
 using LegClass = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegClass;
 using InfantFee = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.InfantFee;
