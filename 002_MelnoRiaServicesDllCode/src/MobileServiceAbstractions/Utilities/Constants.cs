@@ -138,5 +138,14 @@ namespace MelnoRia.Services.DllCode.MobileAbstractions.Utilities
         {
             public static readonly string[] ALLBAGS = { "XBAG5", "XBAG15", SsrNoBagsCode };
         }
+
+        /// <summary>
+        /// The deep-link launch options the shared app handles (UserManager.LaunchOption holds the
+        /// one the app was opened with); airline apps derive to add their own.
+        /// </summary>
+        public class LaunchOption
+        {
+            public const string ResetPasswordFlag = "ResetPasswordFlag";
+        }
     }
 }
