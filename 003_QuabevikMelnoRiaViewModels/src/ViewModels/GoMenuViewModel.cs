@@ -24,6 +24,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using Xamarin.Forms;
+using PageImplementation = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.PageImplementation;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

@@ -376,7 +376,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             // With a paid infant fare all items are kept, including zero amounts, and zero-amount
             // or passenger rows are renamed with the infant variable. Otherwise only items above
             // zero are shown.
-            if (infantFare!=null && infantFare.FareAmount > 0.0m)
+            if (infantFare!=null && infantFare.FareAmount > 0)
             {
                 foreach (var item in priceItems)
                 {
