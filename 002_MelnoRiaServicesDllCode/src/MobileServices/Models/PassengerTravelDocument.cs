@@ -12,6 +12,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
 
         public string PassengerNumber { get; set; }
 
+        public System.DateTime? DateOfBirth { get; set; }
+
         [JsonIgnore]
         public string Key
         {
