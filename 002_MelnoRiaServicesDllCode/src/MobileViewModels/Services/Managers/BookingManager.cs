@@ -101,12 +101,23 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 			AddFarecodes,
 			ChangeFlight,
 			ReShop,
+			// Other flows the airline's screens start (change at check-in, cancel, boarding pass reprint,
+			// browsing without a member).
+			CheckInChange,
+			CancelBooking,
+			GetBoardingPass,
+			Anonymous,
 			// Other names the screens use for the same flows.
 			NewBooking = Booking,
 			Book = Booking,
 			ManageBooking = Manage,
 			MMB = Manage,
-			CheckInUsingPnr = CheckIn
+			CheckInUsingPnr = CheckIn,
+			CHECKIN = CheckIn,
+			BOOKING = Booking,
+			INITIAL_BOOKING = Booking,
+			OneWay = Booking,
+			APR = Manage
 		}
 
 		#endregion

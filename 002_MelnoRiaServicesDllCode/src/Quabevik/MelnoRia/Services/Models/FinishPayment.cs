@@ -6,5 +6,11 @@ namespace Quabevik.MelnoRia.Services.Models
     public class FinishPayment
     {
         public string gst { get; set; }
+
+        public string pnr { get; set; }
+
+        public string location { get; set; }
+
+        public string eligibilityResponseId { get; set; }
     }
 }

@@ -1,9 +1,12 @@
 namespace Quabevik.MelnoRia.Services.Models
 {
     /// <summary>
-    /// A meal SSR the airline API offers.
+    /// An SSR of the airline API's SSR list: its code and the name shown for it.
     /// </summary>
     public class GoMealsSSRitem
     {
+        public string ssrCode { get; set; }
+
+        public string name { get; set; }
     }
 }

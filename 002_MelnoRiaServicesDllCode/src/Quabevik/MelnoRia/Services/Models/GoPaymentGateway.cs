@@ -13,8 +13,13 @@ namespace Quabevik.MelnoRia.Services.Models
 
         public List<string> supportedCurrencies { get; set; }
 
-        public List<string> supportedCountries { get; set; }
+        public List<GoSupportedCountries> supportedCountries { get; set; }
 
         public List<GoAllowedPaymentGateways> paymentTypes { get; set; }
+
+        /// <summary>
+        /// Seconds the app waits for a UPI payment to be confirmed.
+        /// </summary>
+        public int UPITimeOut { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace Quabevik.MelnoRia.Services.Models
     /// </summary>
     public class IPDetailsResponseModel
     {
+
+        public string city { get; set; }
+
+        public string country { get; set; }
     }
 }

@@ -10,5 +10,9 @@ namespace Quabevik.MelnoRia.Services.Models
         public string reason { get; set; }
 
         public string code { get; set; }
+
+        public bool isEligible { get; set; }
+
+        public string eligibilityResponseId { get; set; }
     }
 }

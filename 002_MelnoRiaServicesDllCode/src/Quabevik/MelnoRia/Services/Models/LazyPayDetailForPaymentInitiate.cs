@@ -12,5 +12,7 @@ namespace Quabevik.MelnoRia.Services.Models
         public decimal amount { get; set; }
 
         public string currency { get; set; }
+
+        public string eligibilityResponseId { get; set; }
     }
 }

@@ -8,5 +8,9 @@ namespace Quabevik.MelnoRia.Services.Models
         public string txnRefNo { get; set; }
 
         public string otp { get; set; }
+
+        public string eligibilityResponseId { get; set; }
+
+        public string mobile { get; set; }
     }
 }

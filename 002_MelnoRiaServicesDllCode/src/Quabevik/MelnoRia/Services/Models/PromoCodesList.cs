@@ -12,5 +12,11 @@ namespace Quabevik.MelnoRia.Services.Models
         public string SubCode { get; set; }
 
         public List<string> Bins { get; set; }
+
+        public decimal MinBaseFare { get; set; }
+
+        public decimal FlatAmount { get; set; }
+
+        public string FailedMessage { get; set; }
     }
 }

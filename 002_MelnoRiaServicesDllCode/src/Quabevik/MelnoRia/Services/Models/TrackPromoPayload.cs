@@ -22,5 +22,7 @@ namespace Quabevik.MelnoRia.Services.Models
         public string status { get; set; }
 
         public string remarks { get; set; }
+
+        public decimal discount { get; set; }
     }
 }

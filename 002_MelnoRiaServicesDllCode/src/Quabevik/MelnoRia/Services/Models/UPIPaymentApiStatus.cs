@@ -8,6 +8,8 @@ namespace Quabevik.MelnoRia.Services.Models
     {
         Success,
         Failed,
-        NetworkIssue
+        NetworkIssue,
+        Processing,
+        Timeout
     }
 }
