@@ -1,5 +1,6 @@
 using System;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces;

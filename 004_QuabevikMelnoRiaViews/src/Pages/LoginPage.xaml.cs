@@ -11,6 +11,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 
 namespace Quabevik.MelnoRia.Views.Pages

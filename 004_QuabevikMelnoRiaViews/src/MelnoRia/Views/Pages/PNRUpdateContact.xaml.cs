@@ -8,6 +8,7 @@ using MelnoRia.Views.Interfaces;
 using MelnoRia.Views.Interfaces.Views;
 using MelnoRia.Views.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace MelnoRia.Views.Pages
 {
