@@ -6,6 +6,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Newtonsoft.Json;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
+using System.Linq;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 {
@@ -31,5 +32,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models
 
         public CoreCheckInStatus CoreCheckInStatus { get; set; }
         public Journey Journey { get; set; }
+
+        /// <summary>
+        /// The first segment of the booked journey (of this journey when no booked journey is set).
+        /// </summary>
+        [JsonIgnore]
+        public Segment FirstSegment => (Journey ?? this).Segments?.Items?.FirstOrDefault();
     }
 }

@@ -33,6 +33,16 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models
         }
 
         /// <summary>
+        /// The STD, under the name the airline's screens use.
+        /// </summary>
+        [JsonIgnore]
+        public DateTime STD
+        {
+            get { return Std; }
+            set { Std = value; }
+        }
+
+        /// <summary>
         /// the STD.
         /// </summary>
         public DateTime StandardTimeOfDeparture

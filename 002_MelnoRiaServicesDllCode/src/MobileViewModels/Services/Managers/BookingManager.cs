@@ -89,6 +89,14 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 		public virtual ServerInfo ServerInfo { get; set; }
 
 		public virtual List<FareRule> FareRules { get; set; } = new List<FareRule>();
+
+		/// <summary>
+		/// The departure time (STD) and carrier code of the first sector of the selected flights, and of
+		/// the return sector; the shopping cart finds the matching check-in journeys by them.
+		/// </summary>
+		public virtual System.Tuple<System.DateTime, string> FirstSectorInfo { get; set; }
+
+		public virtual System.Tuple<System.DateTime, string> SecondSectorInfo { get; set; }
 		public virtual Flows Flow { get; set; }
 
 		public enum Flows
