@@ -10,7 +10,8 @@ namespace MelnoRia.Services.Models
         General,
         RetailSettings,
         RestrictedFlight,
-        RestrictedFlights
+        RestrictedFlights,
+        GeolocationItemData
     }
 
 }

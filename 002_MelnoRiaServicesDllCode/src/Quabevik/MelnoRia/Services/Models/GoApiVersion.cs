@@ -5,13 +5,13 @@ namespace Quabevik.MelnoRia.Services.Models
     /// </summary>
     public class GoApiVersion
     {
-        public string androidMinimumVersion { get; set; }
+        public long androidMinimumVersion { get; set; }
 
-        public string iosMinimumVersion { get; set; }
+        public long iosMinimumVersion { get; set; }
 
-        public string androidBuildNumber { get; set; }
+        public long androidBuildNumber { get; set; }
 
-        public string iosBuildNumber { get; set; }
+        public long iosBuildNumber { get; set; }
 
         public bool androidCriticalBuild { get; set; }
 

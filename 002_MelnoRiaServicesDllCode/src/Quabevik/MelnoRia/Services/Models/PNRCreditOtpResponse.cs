@@ -7,6 +7,6 @@ namespace Quabevik.MelnoRia.Services.Models
     {
         public bool isSuccess { get; set; }
 
-        public string status { get; set; }
+        public bool status { get; set; }
     }
 }

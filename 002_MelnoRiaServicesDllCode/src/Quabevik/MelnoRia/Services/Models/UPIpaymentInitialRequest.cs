@@ -5,7 +5,7 @@ namespace Quabevik.MelnoRia.Services.Models
     /// </summary>
     public class UPIpaymentInitialRequest
     {
-        public decimal amount { get; set; }
+        public string amount { get; set; }
 
         public string vpa { get; set; }
 

@@ -5,7 +5,10 @@ namespace Quabevik.MelnoRia.Services.Models
     /// </summary>
     public class WalletPass
     {
-        public string data { get; set; }
+        /// <summary>
+        /// The .pkpass file (sent base64-encoded in the JSON).
+        /// </summary>
+        public byte[] data { get; set; }
 
         public string SignedBarcodeData { get; set; }
 
