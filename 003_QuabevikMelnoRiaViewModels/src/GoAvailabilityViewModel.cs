@@ -19,7 +19,6 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Plugin.Toasts;
 
 
-using Prism.Forms;
 using Xamarin.Forms;
 
 using Quabevik.MelnoRia.Services.Models;

@@ -9,7 +9,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
-using PayCardsPlugin;
 
 namespace Quabevik.MelnoRia.ViewModels
 {

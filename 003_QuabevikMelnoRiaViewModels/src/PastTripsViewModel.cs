@@ -12,7 +12,6 @@ using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.Views;
 using Plugin.Toasts;
 using Prism.Navigation;
-using PayCardsPlugin;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -9,7 +9,6 @@ using Xamarin.Forms;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.Views.Pages;
 using Rg.Plugins.Popup.Extensions;
-using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Quabevik.MelnoRia.Views
 {

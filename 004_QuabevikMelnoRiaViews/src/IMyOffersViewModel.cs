@@ -9,7 +9,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
-using CarouselView.FormsPlugin.Abstractions;
 
 namespace Quabevik.MelnoRia.Views
 {

@@ -11,8 +11,6 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using Quabevik.MelnoRia.Views.Pages;
 using MelnoRia.Services.DllCode.MobileServices.Models.Resources;
-using CarouselView.FormsPlugin.Abstractions;
-using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Quabevik.MelnoRia.Views
 {

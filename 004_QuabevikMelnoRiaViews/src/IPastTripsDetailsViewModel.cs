@@ -1,9 +1,7 @@
-using CarouselView.FormsPlugin.Abstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Models;
 using Quabevik.MelnoRia.Services.Services;
 using Xamarin.Essentials;
 
-using Plugin.FirebasePushNotification;
 namespace Quabevik.MelnoRia.Views
 {
     /// <summary>

@@ -14,7 +14,6 @@ using Acr.UserDialogs;
 using MelnoRia.Services.DllCode.MobileServices.Models.Resources;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services;
-using Plugin.Multilingual;
 
 namespace Quabevik.MelnoRia.Views
 {

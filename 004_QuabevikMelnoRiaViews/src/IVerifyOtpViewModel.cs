@@ -6,7 +6,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 
-using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 
 using MelnoRia.Services.DllCode.MobileServices.Models;
@@ -22,7 +21,6 @@ using Prism.Navigation;
 using Xamarin.Forms;
 using Rg.Plugins.Popup.Extensions;
 using Newtonsoft.Json;
-using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Quabevik.MelnoRia.Views
 {

@@ -11,7 +11,6 @@ using global::MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Models;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using global::MelnoRia.Services.DllCode.MobileViewModels.Services;
-using Toasts.Forms.Plugin.Abstractions;
 using Plugin.Vibrate;
 
 namespace Quabevik.MelnoRia.ViewModels.Managers

@@ -26,7 +26,6 @@ using Quabevik.MelnoRia.ViewModels.Models;
 using System.Net.Http;
 using Rg.Plugins.Popup.Services;
 using Microsoft.Rest;
-using Toasts.Forms.Plugin.Abstractions;
 using CancellationToken = System.Threading.CancellationToken;
 using Payment = MelnoRia.Services.DllCode.MobileServices.Models.Payment;
 using PaymentMethodType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.PaymentMethodType;

@@ -4,7 +4,6 @@ using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Essentials;
-using Toasts.Forms.Plugin.Abstractions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
