@@ -57,7 +57,7 @@ namespace SQLiteNetExtensions.Extensions
                 else
                 {
                     var rows = conn.Query(targetMap, $"select * from \"{targetMap.TableName}\" where \"{Column(targetMap, r.RemoteKey)}\" = ?",
-                        ConvertKey(map.PK.GetValue(element), r.RemoteKey.PropertyType));
+                        ConvertKey(PrimaryKey(map).GetValue(element), r.RemoteKey.PropertyType));
                     value = r.Many ? ToCollection(r.Property.PropertyType, r.Target, rows) : rows.FirstOrDefault();
                 }
                 r.Property.SetValue(element, value);
@@ -77,11 +77,11 @@ namespace SQLiteNetExtensions.Extensions
                     continue;
                 if (recursive && r.Cascades(CascadeOperation.CascadeInsert))
                     Write(conn, target, true, e => conn.InsertOrReplace(e));
-                r.LocalKey.SetValue(element, ConvertKey(conn.GetMapping(r.Target).PK.GetValue(target), r.LocalKey.PropertyType));
+                r.LocalKey.SetValue(element, ConvertKey(PrimaryKey(conn.GetMapping(r.Target)).GetValue(target), r.LocalKey.PropertyType));
             }
             save(element);
 
-            var key = conn.GetMapping(element.GetType()).PK?.GetValue(element);
+            var map = conn.GetMapping(element.GetType());
             foreach (var r in relations.Where(r => r.RemoteKey != null))
             {
                 var value = r.Property.GetValue(element);
@@ -89,7 +89,7 @@ namespace SQLiteNetExtensions.Extensions
                     continue;
                 var targetMap = conn.GetMapping(r.Target);
                 var column = Column(targetMap, r.RemoteKey);
-                var childKey = ConvertKey(key, r.RemoteKey.PropertyType);
+                var childKey = ConvertKey(PrimaryKey(map).GetValue(element), r.RemoteKey.PropertyType);
                 // Rows no longer in the relationship are unlinked, those in it linked to this row.
                 conn.Execute($"update \"{targetMap.TableName}\" set \"{column}\" = null where \"{column}\" = ?", childKey);
                 foreach (var child in Items(value))
@@ -98,7 +98,7 @@ namespace SQLiteNetExtensions.Extensions
                     if (recursive && r.Cascades(CascadeOperation.CascadeInsert))
                         Write(conn, child, true, e => conn.InsertOrReplace(e));
                     else
-                        conn.Execute($"update \"{targetMap.TableName}\" set \"{column}\" = ? where \"{targetMap.PK.Name}\" = ?", childKey, targetMap.PK.GetValue(child));
+                        conn.Execute($"update \"{targetMap.TableName}\" set \"{column}\" = ? where \"{PrimaryKey(targetMap).Name}\" = ?", childKey, targetMap.PK.GetValue(child));
                 }
             }
         }
@@ -137,6 +137,11 @@ namespace SQLiteNetExtensions.Extensions
         static PropertyInfo KeyTo(Type owner, Type target)
         {
             return owner.GetProperties().FirstOrDefault(p => p.GetCustomAttribute<ForeignKeyAttribute>(true)?.ForeignType == target);
+        }
+
+        static TableMapping.Column PrimaryKey(TableMapping map)
+        {
+            return map.PK ?? throw new InvalidOperationException($"{map.MappedType.Name} has no [PrimaryKey] to link its rows by.");
         }
 
         static string Column(TableMapping map, PropertyInfo property)
