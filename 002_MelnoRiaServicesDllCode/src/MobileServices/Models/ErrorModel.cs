@@ -8,6 +8,13 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class ErrorModel
     {
+        public ErrorModel(string titleKey, string messageKey, ErrorType errorType)
+        {
+            TitleKey = titleKey;
+            MessageKey = messageKey;
+            ErrorType = errorType;
+        }
+
         public ErrorType ErrorType { get; set; }
         public string TitleKey { get; set; }
         public string TitleValue { get; set; }

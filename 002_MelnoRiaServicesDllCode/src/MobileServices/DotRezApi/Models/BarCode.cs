@@ -25,6 +25,12 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models
         
         [JsonProperty(PropertyName = "hmac")]
         public string Hmac { get; set; }
+
+        [JsonProperty(PropertyName = "signedData")]
+        public string SignedData { get; set; }
+
+        [JsonProperty(PropertyName = "barcodeFormat")]
+        public string BarcodeFormat { get; set; }
         
         /// <summary>
         /// Validate the object.

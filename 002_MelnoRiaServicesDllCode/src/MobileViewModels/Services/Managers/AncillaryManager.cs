@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileViewModels.Models.Booking;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
+using PassengerSSR = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSsr;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {

@@ -23,6 +23,7 @@ using PaymentStatus = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enu
 using FlightType = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.FlightType;
 using UserData = MelnoRia.Services.DllCode.MobileServices.Models.User.User;
 using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
+using PersonStoredPaymentModel = MelnoRia.Services.DllCode.MobileServices.Models.User.Person.PersonModel.StoredPaymentModel;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 {

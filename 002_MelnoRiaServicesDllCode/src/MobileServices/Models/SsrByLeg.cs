@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace MelnoRia.Services.DllCode.MobileServices.Models
+{
+    /// <summary>
+    /// The SSRs on offer for one leg of the booking, with the leg's market.
+    /// </summary>
+    public class SsrByLeg
+    {
+        public DotRezApi.Models.MarketInformation LegDetails { get; set; }
+        public List<SsrDetail> Ssrs { get; set; }
+    }
+}
