@@ -7,6 +7,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class SsrByLeg
     {
+        public string LegKey { get; set; }
         public DotRezApi.Models.MarketInformation LegDetails { get; set; }
         public List<SsrDetail> Ssrs { get; set; }
     }

@@ -10,7 +10,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     {
         public string SsrCode { get; set; }
         public string Name { get; set; }
-        public int Available { get; set; }
+        public int? Available { get; set; }
         public int LimitPerPassenger { get; set; }
         public Dictionary<string, PassengerSsrAvailability> PassengersAvailability { get; set; }
     }

@@ -115,6 +115,14 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 			CancelBooking,
 			GetBoardingPass,
 			Anonymous,
+			// Flows that only some screens check for: paying from the travel bank, changing an existing
+			// booking (from manage booking or not), changing seats, updating the contact.
+			TravelBank,
+			Modification,
+			Alteration,
+			AlterationNonMmb,
+			ChangeSeats,
+			UpdateContact,
 			// Other names the screens use for the same flows.
 			NewBooking = Booking,
 			Book = Booking,
@@ -125,7 +133,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 			BOOKING = Booking,
 			INITIAL_BOOKING = Booking,
 			OneWay = Booking,
-			APR = Manage
+			APR = Manage,
+			// A search started from a fare link is a new booking.
+			Fare = Booking
 		}
 
 		#endregion

@@ -33,6 +33,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 
 		public virtual List<string> PassengerKeys { get; set; }
 
+		public virtual int CheckedInPassengerCount => PassengerKeys?.Count ?? 0;
+
 		public virtual List<string> PassengersWithoutDocument
 		{
 			get { return _passengersWithoutDocument; }

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Dynamic;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.Models;
+using Quabevik.MelnoRia.Services.Models;
 
 namespace Quabevik.MelnoRia.Services.Interfaces
 {
@@ -16,5 +18,6 @@ namespace Quabevik.MelnoRia.Services.Interfaces
         Task<Result> AddTravelDocument(string passengerKey);
         Task<Result> AddPassengerNationality(string passengerKey);
         Task<Result> AddInfantTravelDocument(string passengerKey);
+        Task<Result> SellPassengerWheelChairSsr(List<PassengerWheelChair> passengersWithWheelChair);
     }
 }

@@ -154,6 +154,14 @@ namespace Quabevik.MelnoRia.Services.Interfaces
         Task<Result<MelnoRiaSectorsCFEESettings>> GetMelnoRiaSectorsCFEESettings();
         Task<Result<MelnoRiaBaggageSettings>> GetBaggageSSRCodes();
         Task<Result> GetALlSSRFromResources();
+        /// <summary>
+        /// The names of the SSRs (baggage among them) from the SSR resources; null when the call fails.
+        /// </summary>
+        Task<SSRsTypeBaggageNames> GetBaggageNamesFromLocalFile();
+        /// <summary>
+        /// The passengers whose wheelchair SSR is sold.
+        /// </summary>
+        List<PassengerWheelChair> WheelChairsPaxWithWheelChairList { get; set; }
 
         Task<Result> SendBookingInfo(BookingInformationsModel infoPaylod);
 

@@ -504,5 +504,13 @@ namespace Quabevik.MelnoRia.Services.Services
         return new Result { DidSucceed = false };
       }
     }
+
+    /// <summary>
+    /// Sells the wheelchair SSR of each passenger on every segment.
+    /// </summary>
+    public async Task<Result> SellPassengerWheelChairSsr(List<Models.PassengerWheelChair> passengersWithWheelChair)
+    {
+      return await GoSsrService.GoInstance.SellWheelChairsAsync(passengersWithWheelChair);
+    }
   }
 }

@@ -730,6 +730,24 @@ namespace Quabevik.MelnoRia.Services.Services
                 return new Result { DidSucceed = false, ResponseObject = null };
             }
         }
+        public List<PassengerWheelChair> WheelChairsPaxWithWheelChairList { get; set; } = new List<PassengerWheelChair>();
+
+        public async Task<SSRsTypeBaggageNames> GetBaggageNamesFromLocalFile()
+        {
+            try
+            {
+                var response = await GetRequest(GoUrls.GetSSRList, true);
+                if (response?.DidSucceed == true)
+                {
+                    return JsonConvert.DeserializeObject<SSRsTypeBaggageNames>(await response.ResponseObject.Content.ReadAsStringAsync());
+                }
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+            return null;
+        }
         public async Task<Result> SendBookingInfo(BookingInformationsModel infoPaylod)
         {
             // The environment flag is formatted into the URL, so the booking info goes to the
