@@ -9,6 +9,9 @@ namespace MelnoRia.Services.Models
         Diwali,
         Christmas,
         Anniversary,
+        Snow,
+        // A custom effect whose image comes from the effect's URL.
+        URL,
         None
     }
 }

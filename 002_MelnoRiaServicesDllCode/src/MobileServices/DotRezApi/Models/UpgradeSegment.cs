@@ -14,10 +14,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models
         public List<Upgrade> Upgrades { get; set; }
 
         /// <summary>
-        /// An upgrade of the segment: the class of service and its fee.
+        /// An upgrade of the segment: its key, the class of service and its fee.
         /// </summary>
         public class Upgrade
         {
+            public string UpgradeKey { get; set; }
             public string UpgradeClassOfService { get; set; }
             public PassengerFee Fee { get; set; }
         }

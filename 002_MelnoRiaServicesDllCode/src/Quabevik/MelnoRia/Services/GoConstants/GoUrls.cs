@@ -1158,6 +1158,23 @@ namespace Quabevik.MelnoRia.Services.GoConstants
             }
         }
 
+        public static string UpdateSSRDetails
+        {
+            get
+            {
+                return BaseUrl.Replace("/api", "") + "G8Common/UpdateSSRDetails?IsProdEnv={0}";
+            }
+        }
+
+        public static string BP05EmailService
+        {
+            get
+            {
+                // Pass (PNR id, IsProdEnv).
+                return BaseUrl.Replace("/api", "") + "G8Common/BP05EmailService?PNR_Id={0}&IsProdEnv={1}";
+            }
+        }
+
         public static string CheckinException
         {
             get

@@ -11,5 +11,6 @@ namespace Quabevik.MelnoRia.Services.Interfaces
     public interface IGoOperationService : INetworkService
     {
         Task<Result> SendBoardingPass(MelnoRiaBoardingPassRequest PayloadRequest);
+        Task<Result> BP05EmailService(long pnrCheckInId);
     }
 }

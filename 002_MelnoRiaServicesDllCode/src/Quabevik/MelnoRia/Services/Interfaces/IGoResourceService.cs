@@ -250,6 +250,7 @@ namespace Quabevik.MelnoRia.Services.Interfaces
         /// Updates one named field of the stored check-in record with a string value.
         /// </summary>
         Task<Result> UpdateCheckinDetails(string Field, string Value);
+        Task<Result> UpdateSSRDetails(string SSRCode, string Remarks, string CurrencyCode, decimal? SubTotal, string Status);
         Task<Result> CheckinException();
 
         Task<Result> SaveEmployeePromoInfo(string PNR, string employeeid);

@@ -38,5 +38,22 @@ namespace Quabevik.MelnoRia.Services.Services
             // A non-success status ends here as a failure without a crash report.
             return new Result { DidSucceed = false };
         }
+
+        /// <summary>
+        /// Asks the backend to e-mail the BP05 record of the check-in.
+        /// </summary>
+        public async Task<Result> BP05EmailService(long pnrCheckInId)
+        {
+            try
+            {
+                var response = await PostRequest(string.Format(GoUrls.BP05EmailService, pnrCheckInId, GoHelper.GetEnvironment()), true, null, false, false);
+                return new Result { DidSucceed = response?.ResponseObject?.IsSuccessStatusCode == true };
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+                return new Result { DidSucceed = false };
+            }
+        }
     }
 }

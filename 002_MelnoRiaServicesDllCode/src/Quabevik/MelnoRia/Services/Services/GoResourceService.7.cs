@@ -308,6 +308,24 @@ namespace Quabevik.MelnoRia.Services.Services
     }
 
     /// <summary>
+    /// Records an SSR bought at check-in (its code, remarks, currency, subtotal and status) against the check-in.
+    /// </summary>
+    public async Task<Result> UpdateSSRDetails(string SSRCode, string Remarks, string CurrencyCode, decimal? SubTotal, string Status)
+    {
+      try
+      {
+        var payload = new { PNR_Id = SaveCheckinModel.Instance?.pnrCheckIn_ID, SSRCode, Remarks, CurrencyCode, SubTotal, Status };
+        var response = await this.PostRequest(string.Format(GoUrls.UpdateSSRDetails, GoHelper.GetEnvironment()), true, payload, false, false);
+        return new Result() {DidSucceed = response?.DidSucceed == true};
+      }
+      catch (Exception ex)
+      {
+        GoAppCenter.Instance.SendException(ex);
+        return new Result() {DidSucceed = false};
+      }
+    }
+
+    /// <summary>
     /// Update_Checkin_Details
     /// </summary>
     /// <returns></returns>
