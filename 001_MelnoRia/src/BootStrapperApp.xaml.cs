@@ -25,6 +25,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities;
 using MelnoRia.Services.DllCode.MobileViewModels.Extensions;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
