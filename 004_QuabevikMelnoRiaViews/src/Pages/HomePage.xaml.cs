@@ -310,10 +310,10 @@ namespace Quabevik.MelnoRia.Views.Pages
                 // Both sides are lowercased, so EffectType matches the enum names regardless of
                 // case. Unknown types fall back to page.png.
                 var effectType = festivalEffect.EffectType.ToLower();
-                if (effectType == FestiveEffects.DUSSHERA.ToString().ToLower()) BackgroundImageComponent.Source = "Dushhera.gif";
-                else if (effectType == FestiveEffects.SNOW.ToString().ToLower()) BackgroundImageComponent.Source = "Snow.gif";
-                else if (effectType == FestiveEffects.ANUIVERSARY.ToString().ToLower()) BackgroundImageComponent.Source = "Anniversary.gif";
-                else if (effectType == FestiveEffects.CUSTOM.ToString().ToLower()) BackgroundImageComponent.Source = !string.IsNullOrEmpty(festivalEffect?.URL) ? festivalEffect.URL : "page.png";
+                if (effectType == FestiveEffects.Dusshera.ToString().ToLower()) BackgroundImageComponent.Source = "Dushhera.gif";
+                else if (effectType == FestiveEffects.Snow.ToString().ToLower()) BackgroundImageComponent.Source = "Snow.gif";
+                else if (effectType == FestiveEffects.Anniversary.ToString().ToLower()) BackgroundImageComponent.Source = "Anniversary.gif";
+                else if (effectType == FestiveEffects.URL.ToString().ToLower()) BackgroundImageComponent.Source = !string.IsNullOrEmpty(festivalEffect?.URL) ? festivalEffect.URL : "page.png";
                 else BackgroundImageComponent.Source = "page.png";
             }
             else
