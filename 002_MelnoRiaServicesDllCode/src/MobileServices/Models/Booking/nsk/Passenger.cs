@@ -1,6 +1,7 @@
 using MelnoRia.Services.DllCode.MobileServices.Models.Member;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk
@@ -13,6 +14,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk
         public string PassengerKey { get; set; }
         internal long? PassengerId { get; set; }
         public IEnumerable<PassengerFee> Fees { get; set; }
+        /// <summary>
+        /// The service charges of all the passenger's fees.
+        /// </summary>
+        [JsonIgnore]
+        public IEnumerable<Models.ServiceCharge> Charges => Fees?.SelectMany(f => f.ServiceCharges ?? new List<Models.ServiceCharge>()) ?? Enumerable.Empty<Models.ServiceCharge>();
         [JsonProperty(PropertyName = "passengerTypeCode", NullValueHandling = NullValueHandling.Ignore)]
         public string TypeCode { get; set; }
         public IEnumerable<PassengerTravelDocument> TravelDocuments { get; set; }
