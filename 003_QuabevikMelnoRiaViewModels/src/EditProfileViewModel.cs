@@ -811,7 +811,7 @@ namespace Quabevik.MelnoRia.ViewModels
                     {
                         // This call is not awaited, so the try only catches errors thrown before
                         // its first await.
-                        _goResourceService.UpdateEmailInBelsaVoProfile(personEmailAddressKey, Email);
+                        _goResourceService.UpdateEmailInGoStarProfile(personEmailAddressKey, Email);
                     }
                     catch (Exception ex)
                     {
