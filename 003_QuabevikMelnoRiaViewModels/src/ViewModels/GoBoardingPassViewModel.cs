@@ -356,7 +356,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             try
             {
-                if ((await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.HomeScreen.ToString(), status))?.DidSucceed == true)
+                if ((await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.IsBoardingPass.ToString(), status))?.DidSucceed == true)
                 {
                     // The pass-shown flag is updated only when the server accepts the log; any
                     // failure is silently ignored.

@@ -385,7 +385,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {
                             if (CheckInPassengerVmList.FirstOrDefault()?.DForm?.IsInternational == false)
                             {
-                                var update = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.Success.ToString(), "yes");
+                                var update = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.IsAddress.ToString(), "yes");
                                 if (update?.DidSucceed ?? false)
                                     SaveCheckinModel.Instance.isAddressFilled = true;
                             }
@@ -645,7 +645,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
 
                     View.PassengerList.Children.Clear();
-                    checkinRequirements.TryGetValue(journey.SellKey, out global::MelnoRia.Services.DllCode.MobileServices.Models.CheckinRequirements passengerRequirements);
+                    checkinRequirements.TryGetValue(journey.SellKey, out global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.CheckinRequirements passengerRequirements);
                     if (passengerRequirements?.Passengers != null)
                     {
                         SaveCheckinModel.Instance.isRestricted = false;

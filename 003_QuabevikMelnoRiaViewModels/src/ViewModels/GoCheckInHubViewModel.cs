@@ -219,7 +219,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 // Takes the busy flag only if it was free, and releases it only in that case, so a
                 // busy state owned by another operation is left untouched.
                 if (IsBusy == false) { IsLoadingCalled = IsBusy = true; }
-                var response = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.PaymentDue.ToString(), status);
+                var response = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.IsPaymentDue.ToString(), status);
                 if (response?.DidSucceed ?? false)
                 {
                     SaveCheckinModel.Instance.paymentDue = status == "yes" ? true : false;

@@ -60,7 +60,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             try
             {
-                var checkinUpdate = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.paymentsuccess.ToString(), status);
+                var checkinUpdate = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.IsPaymentSuceess.ToString(), status);
                 if (checkinUpdate?.DidSucceed == true)
                 {
                     SaveCheckinModel.Instance.paymentSuccess = status == "yes";

@@ -117,7 +117,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             try
             {
-                var response = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.FurtherInformation.ToString(), status);
+                var response = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.IsSecurity.ToString(), status);
                 if(response?.DidSucceed == true)
                 {
                     // The flag is only updated once the server accepts the log, so a failed call

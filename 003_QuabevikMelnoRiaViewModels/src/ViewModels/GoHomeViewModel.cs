@@ -18,6 +18,7 @@ using System.Windows.Input;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Constants = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

@@ -20,6 +20,7 @@ using Plugin.Toasts;
 using Xamarin.Forms;
 using Quabevik.MelnoRia.Views.Components;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
+using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {

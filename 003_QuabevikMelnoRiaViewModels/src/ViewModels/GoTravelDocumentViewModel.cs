@@ -1305,7 +1305,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             try
             {
-                var result = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.IsPassportDetails.ToString(), status);
+                var result = await DependencyService.Get<IGoResourceService>().UpdateCheckinDetails(CheckinLogStatus.PassportDetails.ToString(), status);
                 if (result?.DidSucceed ?? false)
                 {
                     SaveCheckinModel.Instance.IsPassportDetails = status == "yes";
