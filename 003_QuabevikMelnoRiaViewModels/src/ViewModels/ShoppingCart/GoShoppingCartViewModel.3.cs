@@ -86,7 +86,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                     // Checks hand baggage rather than check-in. An international segment with zero
                     // hand allowance overrides the wording with NIL, and the format argument is
                     // then ignored.
-                    if (journey?.Journey?.Segments?.Items?.Any(x => x.IsInternational) == true &&
+                    if (journey?.Journey?.Segments?.Items?.Any(x => GoHelper.CheckIsInternational(x.Origin, x.Destination)) == true &&
                         AllowedHandBaggage == 0)
                     {
                         message = "Check-in: NIL";
