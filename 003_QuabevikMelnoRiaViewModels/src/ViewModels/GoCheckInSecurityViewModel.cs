@@ -54,7 +54,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
             // Only the contact's country code is read here, and it is passed as the currency code
             // for the BP05 record.
-            string currency = (CheckInManager.Instance.BookingContact as Contact)?.CountryCode;
+            string currency = BookingManager.Instance.BookingContact?.CountryCode;
 
             await DependencyService.Get<IGoResourceService>().UpdateSSRDetails(
                SSRCode: GoHelper.BP05SSRCode,
