@@ -577,7 +577,7 @@ app.MapPost("/api/nsk/{ver}/booking/ssrs/availability", (HttpRequest r) =>
         ssrCode = x.S("code"), name = x.S("name"), ssrType = x.S("group"), limitPerPassenger = 1, available = 50, feeCode = x.S("code"), inventoryControlled = false, seatDependent = false,
         passengersAvailability = b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, ssrCode = x.S("code"), ssrKey = x.S("code") + "|" + p.Key + "|" + j.Flight.SegmentKey, price = st.Convert((decimal)(double)x["amount"], b.Currency) })
     }).ToList();
-    object Details(Flight f) => new { origin = f.Origin, destination = f.Destination, departureDate = f.Departure.ToString("s"), identifier = f.Number, carrierCode = f.Carrier };
+    object Details(Flight f) => new { origin = f.Origin, destination = f.Destination, departureDate = f.Departure.ToString("s"), identifier = Shapes.Identifier(f) };
     lock (st.Gate)
         return Ok(new
         {
