@@ -10,6 +10,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
     {
         [SQLite.PrimaryKey]
         public string MemberPaxID { get; set; }
+        [SQLiteNetExtensions.Attributes.ForeignKey(typeof(MemberBooking))]
         public string RecordLocator { get; set; }
         public string PaxKey { get; set; }
         public string Title { get; set; }

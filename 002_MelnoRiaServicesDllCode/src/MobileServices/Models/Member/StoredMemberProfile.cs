@@ -18,6 +18,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
 		public string AuthorizationKey { get; set; }
 		public string DaysToLive { get; set; }
 		public DateTime ValidFromDate { get; set; }
+		[ForeignKey(typeof(Title))]
 		public string TitleKey { get; set; }
 		/// <summary>
 		/// CascadeRead loads Title together with the profile, but writing the profile does not

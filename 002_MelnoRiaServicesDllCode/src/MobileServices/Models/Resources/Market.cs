@@ -8,6 +8,12 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
     /// </summary>
     public class Market
     {
+        [SQLite.PrimaryKey, SQLite.AutoIncrement]
+        public int MarketId { get; set; }
+
+        [SQLiteNetExtensions.Attributes.ForeignKey(typeof(Station))]
+        public string StationCode { get; set; }
+
         public string IATACode { get; set; }
     }
 }
