@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
@@ -29,7 +30,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
 
         public Infant Infant { get; set; }
 
-        public PassengerTravelDocuments TravelDocuments { get; set; }
+        /// <summary>
+        /// Filled from the answer's travelDocuments list by the passenger service helper.
+        /// </summary>
+        [JsonIgnore]
+        public PassengerTravelDocuments TravelDocuments { get; set; } = new PassengerTravelDocuments();
 
         public Dictionary<short, SeatGroupInfo> SeatGroups { get; set; }
     }
