@@ -15,6 +15,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Quabevik.MelnoRia.ViewModels.Managers;
 using System.Collections.ObjectModel;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
+using Quabevik.MelnoRia.Services.Extensions;
 using Quabevik.MelnoRia.Services.Interfaces;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels

@@ -6,10 +6,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     using System.Threading.Tasks;
     using System.Timers;
     using System.Xml.Linq;
-    using global::MelnoRia.Services.DllCode.DataServices.DataContracts.Interfaces;
-    using global::MelnoRia.Services.DllCode.DataServices.DataProvider;
     using global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
-    using global::MelnoRia.Services.DllCode.MobileServices.DotRezApi2.Models;
     using global::MelnoRia.Services.DllCode.MobileServices.Models;
     using global::MelnoRia.Services.DllCode.MobileServices.ServiceContracts;
     using global::MelnoRia.Services.DllCode.MobileViewModels.Models;
@@ -548,6 +545,22 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             var site = isReturn ? 1 : 0;
 
             return (passedDate.Date != defaultDate.Date ? defaultDate : passedDate).AddDays(site);
+        }
+
+        /// <summary>
+        /// The fare code kept while the search runs.
+        /// </summary>
+        public string TemporaryFareCode { get; set; }
+
+        /// <summary>
+        /// Sets the booking's special fare from the promo code the search applied, else from the
+        /// kept fare code, and returns that code (null when there is none).
+        /// </summary>
+        private Task<string> assignSpircalFareOperation()
+        {
+            var code = !string.IsNullOrWhiteSpace(BookingManager.Instance.PriceSummary?.PromotionCode) ? BookingManager.Instance.PriceSummary.PromotionCode : TemporaryFareCode;
+            BookingManager.Instance.Booking.SpecialFare = string.IsNullOrWhiteSpace(code) ? null : new SpecialFare { PromoCode = code };
+            return Task.FromResult(code);
         }
 
         public async void BuildFareCode()

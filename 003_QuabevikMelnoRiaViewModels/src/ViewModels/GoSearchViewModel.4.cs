@@ -23,6 +23,7 @@ using Quabevik.MelnoRia.Services.Helpers;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using Newtonsoft.Json;
+using MelnoRia.Services.DllCode.Models.ECommerceObjects;
 using Constants = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels

@@ -135,5 +135,27 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models.Booking
         /// </summary>
         /// <value>The discount code.</value>
         public string DiscountCode { get; set; } = string.Empty;
+
+        /// <summary>
+        /// The special fare (promo code) applied to the current search, or null.
+        /// </summary>
+        public SpecialFare SpecialFare { get; set; }
+
+        /// <summary>
+        /// Whether the booking needs the EMI-related verification.
+        /// </summary>
+        public bool EmiRelatedVerification { get; set; }
+
+        /// <summary>
+        /// The itinerary being priced: the selected stations and search dates (the return date
+        /// for a round trip, else the departure date).
+        /// </summary>
+        public PriceItinerary PriceSelectedItinerary => new PriceItinerary
+        {
+            DepartureStation = SelectedOriginStation?.IATACode,
+            ArrivalStation = SelectedDestinationStation?.IATACode,
+            DepartureDate = DepartureDate,
+            ArrivalDate = IsRoundTrip ? ReturnDate : DepartureDate
+        };
     }
 }
