@@ -322,6 +322,8 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
             PurchasedPriorityCheckIns.Clear();
             PurchasedPriorityCheckInJourneys.Clear();
             BoughtCabinUpgrades.Clear();
+            IsCabinUpgradeChecked = false;
+            CountDiscountedFreeUpgrades = null;
             // GetPurchasedPriorityCheckIns runs after the purchased collections are cleared and
             // before its initialized flag is cleared; the cancel protection, paid lounge and PB
             // blocks follow the same order, so keep this order when changing the method.

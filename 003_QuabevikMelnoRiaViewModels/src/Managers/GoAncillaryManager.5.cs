@@ -181,6 +181,61 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
         }
 
         /// <summary>
+        /// Set while the cabin upgrades chosen on the upgrade page are still to be checked and
+        /// their fee added to the cart.
+        /// </summary>
+        public bool IsCabinUpgradeChecked { get; set; }
+
+        /// <summary>
+        /// How many cabin upgrades were added free (discounted); null when none are tracked.
+        /// </summary>
+        public int? CountDiscountedFreeUpgrades { get; set; }
+
+        /// <summary>
+        /// The booking's cart, which holds the cabin upgrades added and their fee.
+        /// </summary>
+        public global::MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart.ShoppingCart ShoppingCart => BookingManager.Instance.ShoppingCart;
+
+        /// <summary>
+        /// Sets the cabin upgrade fee of the cart.
+        /// </summary>
+        public void AddFeeCabinUpgrade(decimal amount)
+        {
+            ShoppingCart.CabinUpgradeFeeTotal = amount;
+        }
+
+        /// <summary>
+        /// Adds the cabin upgrade of the segment to the cart with a zero fee.
+        /// </summary>
+        public void AddCabinUpgrade(Segment segment, int journeyIndex, string upgradeKey)
+        {
+            ShoppingCart.Cabins.Add(new global::MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart.CabinUpgradeAdded
+            {
+                CabinKey = upgradeKey,
+                SegmentKey = segment.SellKey,
+                JourneyIndex = journeyIndex,
+                Amount = 0
+            });
+        }
+
+        /// <summary>
+        /// The fees of the cabin upgrades in the cart on the segments of the journey.
+        /// </summary>
+        public decimal GetCabinUpgradeDueAmount(Journey journey)
+        {
+            return ShoppingCart.Cabins.Where(x => journey.Segments.Items.Any(s => s.SellKey == x.SegmentKey)).Sum(x => x.Amount);
+        }
+
+        /// <summary>
+        /// Takes the free (zero fee) cabin upgrades out of the cart and resets their count.
+        /// </summary>
+        public void UndoDiscountedAdd()
+        {
+            ShoppingCart.Cabins.RemoveAll(x => x.Amount == 0);
+            CountDiscountedFreeUpgrades = 0;
+        }
+
+        /// <summary>
         /// Despite the return type, each Journey here stands for a single leg, holding only its
         /// stations and scheduled times.
         /// </summary>

@@ -1,6 +1,7 @@
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.Services.Models;
@@ -291,8 +292,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                                 // The payment page is popped before the success page is pushed, so
                                 // going back from the success page does not return to payment.
-                                await NavigationService.GoBackAsync();
-                                await NavigationService.NavigateAsync("IndianUPIPaymentSuccessPage");
+                                await NavigableViewModel.NavigationService.GoBackAsync();
+                                await NavigableViewModel.NavigationService.NavigateAsync("IndianUPIPaymentSuccessPage");
                             }
                             break;
                         case UPIPaymentApiStatus.Failed:

@@ -336,6 +336,15 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
 
+        /// <summary>
+        /// The availability entry of the journey, matched by its departure and arrival stations as
+        /// in createVmList.
+        /// </summary>
+        private UpgradeSegment GetUpgradeSegment(Journey journey)
+        {
+            return UpgradeSegments.FirstOrDefault(x => x.ArrivalStation == journey.ArrivalStation && x.DepartureStation == journey.DepartureStation);
+        }
+
         private List<GoUpgradeCabinSegmentViewModel> createVmList()
         {
             var vmList = new List<GoUpgradeCabinSegmentViewModel>();

@@ -346,6 +346,16 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models
             return LegItems.Items.Count - 1;
         }
 
+        /// <summary>
+        /// The cabin upgrades offered for this segment: those of the availability entry with its
+        /// origin, arrival station and departure time.
+        /// </summary>
+        [JsonIgnore]
+        public virtual List<MobileServices.DotRezApi.Models.UpgradeSegment.Upgrade> Upgrades =>
+            AncillaryManager.Instance.UpgradeCabinAvailability
+                .Where(u => u.DepartureStation == Origin && u.ArrivalStation == ArrivalStation && u.DepartureTime == DepartureTime)
+                .SelectMany(u => u.Upgrades).ToList();
+
         private string _DestinationCityTerminal;
 
         /// <summary>

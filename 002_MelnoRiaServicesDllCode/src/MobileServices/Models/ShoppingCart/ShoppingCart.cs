@@ -5,7 +5,7 @@ using MelnoRia.Services.DllCode.MobileServices.Models;
 namespace MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart
 {
     /// <summary>
-    /// What the booking adds up to by journey: passenger groups, bag and seat fees, and the bags and seats added.
+    /// What the booking adds up to by journey: passenger groups, bag, seat and cabin upgrade fees, and the bags, seats and cabin upgrades added.
     /// </summary>
     public class ShoppingCart
     {
@@ -17,5 +17,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.ShoppingCart
         public decimal ReturnSeatFeeTotal { get; set; }
         public List<List<PassengerSsrAvailability>> BagsAdded { get; set; }
         public List<List<PassengerSeat>> SeatsAdded { get; set; }
+        public List<CabinUpgradeAdded> Cabins { get; set; } = new List<CabinUpgradeAdded>();
+        public decimal CabinUpgradeFeeTotal { get; set; }
     }
 }
