@@ -1204,6 +1204,10 @@ bool Verified(Member m)
 }
 object OtpSent(string to) => new { ResponceCode = "200", ReqID = State.NewKey(10), TId = State.NewKey(8), SubmittedDate = DateTime.UtcNow.ToString("s"), Status = true, IsSuccess = true, Message = "Code sent to " + to };
 // Test-only: the last one-time code sent to a phone number, email or record locator (the stand-in has no SMS or mail).
+// The public-address lookup the app makes at start ({"ip": ...}, no envelope): the caller's own address.
+app.MapGet("/ip", (HttpContext c) => Results.Json(new { ip = c.Connection.RemoteIpAddress?.MapToIPv4().ToString() }));
+// The app's remote log (GoLog): taken and dropped.
+app.MapPost("/inputs/{token}/tag/http", () => Results.Ok());
 app.MapGet("/test/otp", (HttpRequest r) => { lock (st.Gate) return st.Otps.TryGetValue(OtpKey(Q(r, "to")) ?? "", out var c) ? Ok(new { to = Q(r, "to"), code = c }) : Err(404, "Otp:None", "No code was sent there."); });
 Web("/api/user/SendOTP", (HttpRequest r) => { var to = Q(r, "To"); if (string.IsNullOrEmpty(to)) return GoFail("A phone number is needed."); lock (st.Gate) if (Q(r, "RegisterFlow") == "True" && ByContact(to) != null) return GoOk(new { Status = false, IsSuccess = false, Message = "An account uses this number." }); SendOtp(to, Q(r, "RegisterFlow") == "True" ? "register" : "login"); return GoOk(OtpSent(to)); });
 Web("/api/custom/CustomSendOTP", (HttpRequest r) => { var to = Q(r, "Mobile"); lock (st.Gate) if (ByContact(to) == null) return GoOk(new { Status = false, IsSuccess = false, Message = "No account uses this number." }); SendOtp(to, Q(r, "OTPFlow")); return GoOk(OtpSent(to)); });

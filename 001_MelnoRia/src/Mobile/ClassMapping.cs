@@ -13,6 +13,10 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 
 using Quabevik.MelnoRia.ViewModels;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
+using DepartureEvent = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.DepartureEvent;
+using GateInformation = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.GateInformation;
+using LegSsr = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.LegSsr;
+using Market = MelnoRia.Services.DllCode.MobileServices.Models.Resources.Market;
 
 namespace MelnoRia.Mobile
 {

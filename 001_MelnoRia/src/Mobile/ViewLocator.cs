@@ -224,7 +224,7 @@ namespace MelnoRia.Mobile
             container.RegisterTypeForNavigation<GoPriorityPage, GoPriorityViewModel>();
             container.RegisterTypeForNavigation<PaymentPage, GoPaymentViewModel>();
             container.RegisterTypeForNavigation<MealsPage, GoMealsViewModel>();
-            container.RegisterTypeForNavigation<InsuranceInfoPage, InsurancePageViewModel>();
+            container.RegisterTypeForNavigation<InsuranceInfoPage, InsuranceInfoViewModel>();
             container.RegisterTypeForNavigation<TravelDocumentPage, GoTravelDocumentViewModel>();
             container.RegisterTypeForNavigation<ExitRowMessagePage, ExitRowMessageViewModel>();
             // ResetPasswordPage and ResetPasswordUserUnlockPage share one view model type, so both

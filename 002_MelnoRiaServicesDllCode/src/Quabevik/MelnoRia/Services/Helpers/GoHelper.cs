@@ -6,6 +6,7 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Extensions;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Services.Services;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -483,7 +484,7 @@ namespace Quabevik.MelnoRia.Services.Helpers
             {
                 var httpClient = new HttpClient();
 
-                var res = await httpClient.GetAsync("https://api.ipify.org/?format=json");
+                var res = await httpClient.GetAsync(Urls.ServerAddress + "ip?format=json");
 
                 var JsonResult = await res.Content.ReadAsStringAsync();
 

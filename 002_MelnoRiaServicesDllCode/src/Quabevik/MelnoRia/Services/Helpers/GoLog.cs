@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using System.Net.Http;
 using Newtonsoft.Json;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 
 namespace Quabevik.MelnoRia.Services.Helpers
 {
@@ -60,7 +61,7 @@ namespace Quabevik.MelnoRia.Services.Helpers
                 {
                     return;
                 }
-                var httpRequest = new HttpRequestMessage(HttpMethod.Post, "https://logs-01.loggly.com/inputs/" + token + "/tag/http/");
+                var httpRequest = new HttpRequestMessage(HttpMethod.Post, Urls.ServerAddress + "inputs/" + token + "/tag/http/");
                 // JsonConvert.ToString quotes and escapes the message, so quotes or newlines in it
                 // keep the body valid JSON.
                 httpRequest.Content = new StringContent("{\"message\": " + JsonConvert.ToString(message) + ", \"id\":\"" + LogID + "\"}");
