@@ -64,6 +64,8 @@ namespace MelnoRia.Mobile
             DependencyService.Register<IFlightStatusPage, FlightStatusPage>();
             DependencyService.Register<IFlightStatusResultsPage, FlightStatusResultsPage>();
             DependencyService.Register<IGoForgotPasswordPage, ForgotPasswordPage>();
+            DependencyService.Register<IForgotPasswordPage, ForgotPasswordPage>();
+            DependencyService.Register<IFlightInfoPage, FlightInfoPage>();
             DependencyService.Register<IHomePage, HomePage>();
             DependencyService.Register<IHubPage, HubPage>();
             DependencyService.Register<IInsurancePage, InsuranceInfoPage>();
