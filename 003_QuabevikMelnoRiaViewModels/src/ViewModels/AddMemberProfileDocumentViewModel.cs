@@ -1006,7 +1006,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         private void InitializeCountryPicker(ICustomPicker picker)
         {
             picker.Items.Clear();
-            var defaultNationality = SessionServices.Instance?.UserDetails?.nationality;
+            var defaultNationality = GoResourceManager.GoInstance?.UserDetails?.details?.nationality?.ToString();
             var defaultCountry = Countries.FirstOrDefault(x => x.Code == defaultNationality);
             if (defaultCountry != null)
             {
@@ -1058,7 +1058,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         void InitializeIssueCountryPicker(ICustomPicker picker)
         {
             picker.Items.Clear();
-            var defaultNationality = SessionServices.Instance?.UserDetails?.nationality;
+            var defaultNationality = GoResourceManager.GoInstance?.UserDetails?.details?.nationality?.ToString();
             var defaultCountry = IssueCountries.FirstOrDefault(x => x.Code == defaultNationality);
             if (defaultCountry != null)
             {

@@ -467,9 +467,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         public virtual async Task<Result> RegisterUser()
         {
-            // The account is submitted with the "STD" argument. The result is returned unchanged;
+            // The account is posted through the resource service. The result is returned unchanged;
             // no validation runs here, so callers are expected to call ValidateViewModel first.
-            var saveUserResponse = await GoResourceManager.GoInstance.GoManageUserAccountClient.AddUserByVendorSyncAsync(BuildRegisterPayload(),"STD");
+            var saveUserResponse = await DependencyService.Get<IGoResourceService>().RegisterUser(BuildRegisterPayload());
 
             // Kick the login page if it's up.
             MessagingCenter.Send<GoRegisterViewModel, string>(this, "OnSuccessfulSignup", "newuser@signup.example");
@@ -560,7 +560,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {
                             Default = true,
                             Number = ISD.Substring(1)+"-"+MobileNumber,
-                            Type = (int) NsuTypes.PhoneTypes.Mobile
+                            Type = (int) global::MelnoRia.Services.DllCode.MobileServiceAbstractions.Enumerations.PhoneNumber.Mobile
                         }
                     },
                     Name = new NamePayload

@@ -468,7 +468,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
             if (passengerMeals == null)
             {
-                var paxMeals = new PassengerMealsViewModel(isFromCabinUpgrade: true)
+                var paxMeals = new PassengerMealsViewModel(true)
                 {
                     PassengerKey = passengerKey
                 };

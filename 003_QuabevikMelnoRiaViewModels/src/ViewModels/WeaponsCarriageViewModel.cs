@@ -486,7 +486,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             foreach (var segment in journey.Segments.Items)
             {
                 var passengerSsrs = segment.PassengerSegments.FirstOrDefault(x => x.PassengerKey == passengerKey)?.Ssrs
-                    ?? new BindableCollection<PassengerSsr>();
+                    ?? Enumerable.Empty<PassengerSsr>();
 
                 // Example: with Ssrs [A, B, A2] all of one code and count 2, this takes A2 then B.
                 foreach (var ssr in passengerSsrs.Reverse().Where(x => x.SsrCode == ssrCode).Take(count))

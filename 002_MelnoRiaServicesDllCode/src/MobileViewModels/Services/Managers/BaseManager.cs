@@ -3,6 +3,11 @@ using MelnoRia.Services.DllCode.MobileServices.Models.Booking;
 using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+using Quabevik.MelnoRia.Services.Interfaces;
+using Quabevik.MelnoRia.Services.Models;
+using Xamarin.Forms;
 
 namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 {
@@ -69,6 +74,21 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 
         public virtual void Clear()
         {
+        }
+
+        /// <summary>
+        /// Loads the signed-in member's refreshment preferences from the server.
+        /// </summary>
+        public virtual async Task<PreferenceListResult> GetAllPrefrenceRefreshmentList()
+        {
+            var refreshmentList = await DependencyService.Get<IGoResourceService>().GetRefreshmentList();
+            var result = new PreferenceListResult { Success = refreshmentList?.data?.preference != null };
+            if (result.Success)
+            {
+                result.T.Add(new PreferenceList { Data = new ObservableCollection<Preference>(refreshmentList.data.preference) });
+            }
+
+            return result;
         }
 
         protected virtual void NotifyPriceSummaryChanged()

@@ -9,6 +9,6 @@ namespace Quabevik.MelnoRia.Services.Models
     {
         public string pnr { get; set; }
 
-        public List<PassengerAddressRequest> passengerAddresses { get; set; }
+        public List<PassengerAddressRequest> passengerAddresses { get; set; } = new List<PassengerAddressRequest>();
     }
 }

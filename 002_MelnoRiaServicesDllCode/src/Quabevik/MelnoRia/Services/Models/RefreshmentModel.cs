@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using Newtonsoft.Json;
 
 namespace Quabevik.MelnoRia.Services.Models
@@ -33,4 +34,18 @@ namespace Quabevik.MelnoRia.Services.Models
         public Object error { get; set; }
     }
 
+    /// <summary>
+    /// The member's refreshment preferences as the managers hand them on: one entry per
+    /// loaded list. Success is false when nothing could be loaded.
+    /// </summary>
+    public class PreferenceListResult
+    {
+        public bool Success { get; set; }
+        public List<PreferenceList> T { get; set; } = new List<PreferenceList>();
+    }
+
+    public class PreferenceList
+    {
+        public ObservableCollection<Preference> Data { get; set; }
+    }
 }
