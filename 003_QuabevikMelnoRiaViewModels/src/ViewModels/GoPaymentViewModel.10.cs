@@ -22,12 +22,17 @@ using Xamarin.Forms;
 using System.Web;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using Quabevik.MelnoRia.Services.Services;
+using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Constants = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants;
 
 namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
     public partial class GoPaymentViewModel : PaymentViewModel
     {
+        /// <summary>
+        /// The page as the payment hub, whose payment options and actions are shown and hidden here.
+        /// </summary>
+        private IGoPaymentPage PaymentHubPage => View as IGoPaymentPage;
      
         public async void AddStoredFOP()
         {
@@ -58,9 +63,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 {
                     Device.BeginInvokeOnMainThread(()=> {
                         /** Hide current controls, and payment options and show payment action buttons. */
-                        this.SubContainer.IsVisible = this.PaymentText.IsVisible = this.PaymentOptions.IsVisible = this.PaymentButtons.IsVisible = this.MakePayment.IsVisible = false;
-                        this.PaymentActions.IsVisible = this.RetryPayment.IsVisible = this.BookingPayment.IsVisible = true;
-                        this.ContinueBtn.IsVisible = false;
+                        PaymentHubPage.SubContainer.IsVisible = PaymentHubPage.PaymentText.IsVisible = PaymentHubPage.PaymentOptions.IsVisible = PaymentHubPage.PaymentButtons.IsVisible = PaymentHubPage.MakePayment.IsVisible = false;
+                        PaymentHubPage.PaymentActions.IsVisible = PaymentHubPage.RetryPayment.IsVisible = PaymentHubPage.BookingPayment.IsVisible = true;
+                        PaymentHubPage.ContinueBtn.IsVisible = false;
                     });
                 }
                 else
@@ -146,7 +151,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                                 Type = Plugin.Toasts.ToastNotificationType.Error
                                             });
                                             IsUPICompleted = true;
-                                            Device.BeginInvokeOnMainThread(() => PaymentActionButtons());
+                                            Device.BeginInvokeOnMainThread(() => PaymentHubPage.PaymentActionButtons());
                                         }
                                     }
                                     else if (paymentStatus.status?.ToLower() == "failure")
@@ -162,7 +167,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                         IsUPICompleted = true;
                                         await UpdatePaymentStatus(false);
                                         FinalUPIStatusDB(TransactionID);
-                                        Device.BeginInvokeOnMainThread(() => PollingTimeout());
+                                        Device.BeginInvokeOnMainThread(() => PaymentHubPage.PollingTimeout());
                                     }
                                     else if (paymentStatus.status?.ToLower() == "Not Found".ToLower())
                                     {
@@ -175,7 +180,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                         // "Not Found" ends polling without updating the booking
                                         // payment. It only removes the loader.
                                         IsUPICompleted = true;
-                                        Device.BeginInvokeOnMainThread(() => RemoveFullScreenLoader());
+                                        Device.BeginInvokeOnMainThread(() => PaymentHubPage.RemoveFullScreenLoader());
                                     }
                                     else //pending
                                     {

@@ -4,13 +4,15 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Factories;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
 using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using Quabevik.MelnoRia.Views.Interfaces.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 
 namespace Quabevik.MelnoRia.Views.Pages
 {
-    public partial class PaymentPage : BaseContentPage, IPaymentPage
+    public partial class PaymentPage : BaseContentPage, IGoPaymentPage
     {
         IPaymentViewModel _vm;
         
@@ -65,6 +67,46 @@ namespace Quabevik.MelnoRia.Views.Pages
         
         public void OnPaymentTapped(object sender, EventArgs e) {
 
+        }
+
+        StackLayout IGoPaymentPage.SubContainer => SubContainer;
+        Label IGoPaymentPage.PaymentText => PaymentText;
+        StackLayout IGoPaymentPage.PaymentOptions => PaymentOptions;
+        StackLayout IGoPaymentPage.PaymentButtons => PaymentButtons;
+        Button IGoPaymentPage.MakePayment => MakePayment;
+        StackLayout IGoPaymentPage.PaymentActions => PaymentActions;
+        Button IGoPaymentPage.RetryPayment => RetryPayment;
+        Button IGoPaymentPage.BookingPayment => BookingPayment;
+        Button IGoPaymentPage.ContinueBtn => ContinueBtn;
+
+        /// <summary>
+        /// Hides the payment options and buttons and shows the retry and booking payment actions.
+        /// </summary>
+        public void PaymentActionButtons() {
+            SubContainer.IsVisible = PaymentText.IsVisible = PaymentOptions.IsVisible = PaymentButtons.IsVisible = MakePayment.IsVisible = false;
+            PaymentActions.IsVisible = RetryPayment.IsVisible = BookingPayment.IsVisible = true;
+            ContinueBtn.IsVisible = false;
+        }
+
+        /// <summary>
+        /// The payment status polling ended without a payment: the loader goes and the payment
+        /// actions are shown.
+        /// </summary>
+        public void PollingTimeout() {
+            RemoveFullScreenLoader();
+            PaymentActionButtons();
+        }
+
+        public void RemoveFullScreenLoader() {
+            UserDialogsManager.Instance.HideLoadingDialog();
+        }
+
+        /// <summary>
+        /// Shows the payment options again in place of the payment actions.
+        /// </summary>
+        public void OnRetryPaymentClicked(object sender, EventArgs e) {
+            PaymentActions.IsVisible = false;
+            SubContainer.IsVisible = PaymentText.IsVisible = PaymentOptions.IsVisible = true;
         }
     }
 }
