@@ -38,5 +38,13 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models
         /// </summary>
         [JsonIgnore]
         public Segment FirstSegment => (Journey ?? this).Segments?.Items?.FirstOrDefault();
+
+        /// <summary>
+        /// The SSRs of all passengers on the booked journey's segments.
+        /// </summary>
+        [JsonIgnore]
+        public List<MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSsr> PassengerSsrs =>
+            (Journey ?? this).Segments?.Items?.SelectMany(s => s.PassengerSegments).Where(p => p.Ssrs != null).SelectMany(p => p.Ssrs).ToList()
+            ?? new List<MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.PassengerSsr>();
     }
 }

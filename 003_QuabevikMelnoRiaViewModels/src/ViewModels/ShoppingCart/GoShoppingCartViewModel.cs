@@ -368,7 +368,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             BookingJourneys = BookingManager.Instance.PriceSummary.Journeys;
             PricingDetails = new ObservableCollection<PricingDetailItemViewModel>();
 
-            var priceItems = PriceBreakdown.ToPriceItemList();
+            var priceItems = BookingManager.Instance.PriceBreakdown.ToPriceItemList();
 
             // Only the first fare of the first segment of the first journey is checked for an
             // infant fare, so this throws if JourneysList is empty.
@@ -430,7 +430,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                         // A passenger total of exactly 2 across all journeys adds the return seat
                         // amount as well. If either seat amount is still null the sum is null and
                         // the split below is skipped.
-                        amount = global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager.Instance.PriceSummary.Journeys.Sum(c => c.Passengers.Count) == 2 ? _seatAmountOutbound + _seatAmountReturn : _seatAmountOutbound;
+                        amount = global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager.Instance.PriceSummary.Journeys.Sum(c => c.PaxGroups.Sum(p => p.PaxTypeCount)) == 2 ? _seatAmountOutbound + _seatAmountReturn : _seatAmountOutbound;
 
                         if (amount != null)
                         {
