@@ -42,6 +42,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
 
 		public virtual BookingDetail BookingDetail { get; set; } = new BookingDetail();
 
+		/// <summary>
+		/// The extras of the booking shown as one row of the shopping cart; none until a flow sets them.
+		/// </summary>
+		public virtual IList<BookingExtra> Extras { get; set; }
+
 		public virtual Models.AvailabilityModel Availability { get; set; }
 
 		public virtual PassengersModel PassengersModel { get; set; }

@@ -20,6 +20,14 @@ namespace Quabevik.MelnoRia.Services.Helpers
             return Task.FromResult(string.IsNullOrEmpty(text) ? key : text);
         }
 
+        /// <summary>
+        /// A meal's text in the app's words for the member's meal preference; the text itself when the resources have none.
+        /// </summary>
+        public static Task<string> TranslateWithMealPreferenceAsync(this string text)
+        {
+            return text.TranslateAsync();
+        }
+
         public static bool EqualsIgnoreCase(this string value, string other)
         {
             return string.Equals(value, other, StringComparison.OrdinalIgnoreCase);
