@@ -4,6 +4,7 @@
 //   dotnet run -- [--server http://127.0.0.1:5080/] [--data folder] [--launch option]
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -14,13 +15,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MelnoRia;
+using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
+using MelnoRia.Services.DllCode.ViewAbstractions.Pages;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Plugin.Toasts;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.ViewModels.Interfaces;
 using Quabevik.MelnoRia.Views.Converter;
 using Rg.Plugins.Popup.Services;
+using SQLite;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -38,6 +42,7 @@ namespace PhoneHost
             var server = Arg(args, "--server") ?? Environment.GetEnvironmentVariable("MELNORIA_SERVER");
             DataFolder = Arg(args, "--data") ?? DataFolder;
             Directory.CreateDirectory(DataFolder);
+            Environment.SetEnvironmentVariable("MELNORIA_PHONE_DATA", DataFolder);
 
             var loop = new MainLoop();
             loop.Attach();
@@ -50,6 +55,12 @@ namespace PhoneHost
             DependencyService.RegisterSingleton<IPassKit>(new PassKit());
             DependencyService.RegisterSingleton(DispatchProxy.Create<IFirebaseAnalytics, Recorder>());
             DependencyService.RegisterSingleton(DispatchProxy.Create<INetCoreAnalytics, Recorder>());
+            DependencyService.RegisterSingleton(DispatchProxy.Create<IGoogleAnalyticsService, Recorder>());
+            DependencyService.RegisterSingleton(DispatchProxy.Create<ISearchIndexing, Recorder>());
+            DependencyService.RegisterSingleton<IPlatformVersioning>(new PlatformVersioning());
+            DependencyService.RegisterSingleton<ILocalize>(new Localize());
+            DependencyService.RegisterSingleton<ISQLite>(new SQLiteFile());
+            DependencyService.RegisterSingleton<ISendMailService>(new SendMailService());
             if (server != null)
                 Urls.ServerAddress = server.TrimEnd('/') + "/";
             Screen.Attach();
@@ -135,6 +146,48 @@ namespace PhoneHost
                 .Select(a => a.Address)
                 .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
             return (address ?? IPAddress.Loopback).ToString();
+        }
+    }
+
+    /// <summary>
+    /// The installed app's version: that of the app assembly.
+    /// </summary>
+    class PlatformVersioning : IPlatformVersioning
+    {
+        static readonly Version version = typeof(BootStrapperApp).Assembly.GetName().Version;
+
+        public string GetMajorVersion() => version.Major.ToString();
+
+        public string GetMinorVersion() => version.Minor.ToString();
+
+#if DEBUG
+        public string GetMode() => "Debug";
+#else
+        public string GetMode() => "Release";
+#endif
+    }
+
+    class Localize : ILocalize
+    {
+        public CultureInfo GetCurrentCultureInfo() => CultureInfo.CurrentUICulture;
+    }
+
+    /// <summary>
+    /// The app's database: a file in the data folder.
+    /// </summary>
+    class SQLiteFile : ISQLite
+    {
+        public SQLiteConnection GetConnection() => new SQLiteConnection(Path.Combine(Program.DataFolder, "melnoria.db3"));
+    }
+
+    /// <summary>
+    /// The mail composer: shown on the screen as opened.
+    /// </summary>
+    class SendMailService : ISendMailService
+    {
+        public void ComposeMail(string[] recipients, string subject, string message)
+        {
+            Screen.Opened($"mail to {string.Join(", ", recipients ?? new string[0])}: {subject}");
         }
     }
 
