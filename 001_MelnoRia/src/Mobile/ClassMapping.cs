@@ -33,6 +33,9 @@ namespace MelnoRia.Mobile
         {
             MapperConfiguration config = new MapperConfiguration(cfg =>
             {
+                // LINQ's own extension methods are no mapping sources: on a current .NET runtime, AutoMapper 10
+                // fails while scanning their private generic helpers.
+                cfg.ShouldMapMethod = method => method.DeclaringType != typeof(Enumerable);
                 #region Database Models To ViewModels
                 cfg.CreateMap<Station, StationViewModel>();
                 // Each Markets element must be a Market at run time, or Cast throws while mapping.

@@ -8,7 +8,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
     /// </summary>
     public class MemberProfile
     {
-        public User.User User { get; set; }
+        public User.User User { get; set; } = new User.User();
         public Person Person { get; set; }
         public string Password { get; set; }
         public string OldPassword { get; set; }
