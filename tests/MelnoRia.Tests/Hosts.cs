@@ -16,7 +16,7 @@ namespace MelnoRia.Tests
     public sealed class Hosts : IDisposable
     {
         static readonly string Root = FindRoot();
-        static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent.Parent.Name;
+        static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
         readonly Process server;
 
         public string ServerAddress { get; }
