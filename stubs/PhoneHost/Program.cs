@@ -65,6 +65,9 @@ namespace PhoneHost
                 Urls.ServerAddress = server.TrimEnd('/') + "/";
             Screen.Attach();
 
+            // A phone installs the app with its database seeded; here the first run makes its tables.
+            if (!File.Exists(SQLiteFile.Path))
+                DatabaseManager.Instance.createDefaultTables();
             BootStrapperApp.Init();
             var app = new BootStrapperApp();
             if (Arg(args, "--launch") is string launch)
@@ -177,7 +180,9 @@ namespace PhoneHost
     /// </summary>
     class SQLiteFile : ISQLite
     {
-        public SQLiteConnection GetConnection() => new SQLiteConnection(Path.Combine(Program.DataFolder, "melnoria.db3"));
+        public static string Path => System.IO.Path.Combine(Program.DataFolder, "melnoria.db3");
+
+        public SQLiteConnection GetConnection() => new SQLiteConnection(Path);
     }
 
     /// <summary>

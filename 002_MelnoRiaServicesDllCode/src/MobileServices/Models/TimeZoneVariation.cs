@@ -8,6 +8,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class TimeZoneVariation
     {
-
+        [SQLite.PrimaryKey]
+        public string TimeZoneCode { get; set; }
     }
 }

@@ -8,6 +8,10 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
     /// </summary>
     public class SsrGroupItem
     {
+        [SQLite.PrimaryKey, SQLite.AutoIncrement]
+        public int SsrGroupItemId { get; set; }
+        [SQLiteNetExtensions.Attributes.ForeignKey(typeof(SsrGroupResource))]
+        public string SsrGroupCode { get; set; }
         public string SsrCode { get; set; }
     }
 }

@@ -8,7 +8,9 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
     /// </summary>
     public class SsrGroupResource
     {
+        [SQLite.PrimaryKey]
         public string SsrGroupCode { get; set; }
+        [SQLiteNetExtensions.Attributes.OneToMany(CascadeOperations = SQLiteNetExtensions.Attributes.CascadeOperation.All)]
         public List<SsrGroupItem> Ssrs { get; set; }
     }
 }

@@ -10,8 +10,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Settings
     {
         public TimeSpan? CheckedInOpenOffset { get; set; }
         public TimeSpan? CheckedInCloseOffset { get; set; }
+        [SQLite.Ignore]
         public List<AllowedSsrCode> AllowedSsrCodes { get; set; } = new List<AllowedSsrCode>();
+        [SQLite.Ignore]
         public List<RequiredSsrCode> RequiredSsrCodes { get; set; } = new List<RequiredSsrCode>();
+        [SQLite.Ignore]
         public List<RestrictedSsrCode> RestrictedSsrCodes { get; set; } = new List<RestrictedSsrCode>();
     }
 }
