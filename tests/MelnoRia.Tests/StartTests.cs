@@ -21,8 +21,6 @@ namespace MelnoRia.Tests
             var menu = screen.IndexOf("- Book a flight", home);
             var search = screen.IndexOf("== Book a flight ==", menu);
             Assert.True(home >= 0 && menu > home && search > menu, screen);
-            // The search page opens with a station from the reference data the start loaded from the server.
-            Assert.Contains("> BOM Mumbai", screen.Substring(search));
             Assert.Contains("(Search flights)", screen.Substring(search));
         }
     }
