@@ -180,7 +180,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 {
                     // Each market is cast to Market, so any other element type throws. A code that
                     // several markets share adds its station only once.
-                    if (st.IATACode == ((Market)market).IATACode && !(stations.Exists(o => o.IATACode == st.IATACode)))
+                    if (st.IATACode == ((Market)market).Code && !(stations.Exists(o => o.IATACode == st.IATACode)))
                     {
                         StationViewModel skyStation = DependencyService.Get<IClassMapping>().Map<StationViewModel>(st);
                         stations.Add(skyStation);

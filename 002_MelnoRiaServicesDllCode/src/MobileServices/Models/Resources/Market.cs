@@ -15,5 +15,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Resources
         public string StationCode { get; set; }
 
         public string IATACode { get; set; }
+
+        /// <summary>
+        /// The station the market travels to.
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("travelLocationCode")]
+        public string Code { get; set; }
     }
 }
