@@ -108,7 +108,7 @@ object Resource(string name, string code)
         case "timezones":
             return d["timeZones"].AsArray().Select(z => new { timeZoneCode = z.S("code"), code = z.S("code"), name = z.S("name"), utcOffset = (int)z["utcOffsetMinutes"], standardVariation = (int)z["utcOffsetMinutes"], inActive = false });
         case "passengertypes":
-            return d["passengerTypes"].AsArray().Select(p => new { passengerTypeCode = (string)p[0], code = (string)p[0], name = (string)p[1], description = (string)p[1], minimumAge = (int)p[2], maximumAge = (int)p[3], inActive = false });
+            return d["passengerTypes"].AsArray().Select(p => new { passengerTypeCode = (string)p[0], typeCode = (string)p[0], code = (string)p[0], name = (string)p[1], description = (string)p[1], minimumAge = (int)p[2], maximumAge = (int)p[3], inActive = false });
         case "titles":
             return d["titles"].AsArray().Select(p => new { titleKey = (string)p[0], code = (string)p[0], description = (string)p[1], name = (string)p[1], gender = (string)p[2], weightCategory = (string)p[2], inActive = false });
         case "suffixes": return new object[0];
