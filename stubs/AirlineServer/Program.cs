@@ -1035,7 +1035,7 @@ app.MapPost("/api/v2/graph/QueryName", Graph);
 int PhoneType(string t) => int.TryParse(t, out var i) ? i : t?.ToLowerInvariant() switch { "home" => 1, "work" => 2, "mobile" => 3, "fax" => 4, _ => 0 };
 object Person(Member m) => new
 {
-    personKey = m.PersonKey, customerNumber = m.CustomerNumber, type = 1, status = m.Disabled ? 1 : 0, notificationPreference = 0,
+    personKey = m.PersonKey, key = m.PersonKey, customerNumber = m.CustomerNumber, type = 1, status = m.Disabled ? 1 : 0, notificationPreference = 0,
     name = new { personNameKey = m.PersonKey + "N", first = m.First, last = m.Last, title = m.Title, middle = (string)null, suffix = (string)null },
     details = new { gender = Shapes.GenderCode(m.Gender), dateOfBirth = (m.Dob ?? DateTime.MinValue).ToString("yyyy-MM-ddT00:00:00"), nationality = m.Nationality, residentCountry = m.Nationality, passengerType = "ADT", preferredCultureCode = st.Data.S("cultureCode"), preferredCurrencyCode = st.Data.S("defaultCurrency"), nationalIdNumber = (string)null },
     emailAddresses = new[] { new { personEmailKey = m.PersonKey + "E", emailAddressKey = m.PersonKey + "E", email = m.Email, @default = true, type = "P" } },
