@@ -31,6 +31,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
         /// </summary>
         public virtual async Task<Result> CreateNewToken()
         {
+            // The start-up token request and the first resource request ask at once, from two threads.
+            lock (this)
             if (TokenCreationTask == null || TokenCreationTask.IsCompleted || TokenCreationTask.IsCanceled)
             {
                 // Clearing Token also broadcasts Session_Updated. Success below then requires
