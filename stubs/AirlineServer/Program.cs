@@ -1060,7 +1060,7 @@ app.MapPost("/api/nsk/{ver}/user", async (HttpRequest r) =>
     lock (st.Gate)
     {
         if (st.Members.ContainsKey(user) || st.Members.Values.Any(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase))) return Err(409, "nsk:User:Exists", "An account with this username already exists.");
-        var m = new Member { Username = user, Password = pass, Email = email, Phone = phone, PersonKey = State.NewKey(10), CustomerNumber = State.NewKey(9, "0123456789") };
+        var m = new Member { Username = user, Password = pass, Email = email, Phone = phone, PersonKey = State.NewKey(10, "0123456789"), CustomerNumber = State.NewKey(9, "0123456789") };
         m.First = person.S("name", "first"); m.Last = person.S("name", "last"); m.Title = person.S("name", "title");
         var det = person.G("details"); m.Gender = det.S("gender"); m.Nationality = det.S("nationality");
         if (DateTime.TryParse(det.S("dateOfBirth"), out var dob)) m.Dob = dob;
