@@ -43,6 +43,6 @@ namespace Quabevik.MelnoRia.Services.Models
         public string TripTypeIconFont { get; set; }
 
         [Ignore]
-        public List<OriginDestination> OriginDestinationslst { get; set; }
+        public List<OriginDestination> OriginDestinationslst { get; set; } = new List<OriginDestination>();
     }
 }
