@@ -25,13 +25,13 @@ namespace SQLiteNetExtensions.Extensions
 
         public static void InsertOrReplaceWithChildren(this SQLiteConnection conn, object element, bool recursive = false)
         {
-            Write(conn, element, recursive, e => conn.InsertOrReplace(e));
+            Write(conn, element, recursive, e => InsertOrReplace(conn, e));
         }
 
         public static void InsertOrReplaceAllWithChildren(this SQLiteConnection conn, IEnumerable elements, bool recursive = false)
         {
             foreach (var element in elements)
-                Write(conn, element, recursive, e => conn.InsertOrReplace(e));
+                Write(conn, element, recursive, e => InsertOrReplace(conn, e));
         }
 
         /// <summary>Updates the row and the keys that link it to its related rows (these must be stored already).</summary>
@@ -76,7 +76,7 @@ namespace SQLiteNetExtensions.Extensions
                 if (target == null)
                     continue;
                 if (recursive && r.Cascades(CascadeOperation.CascadeInsert))
-                    Write(conn, target, true, e => conn.InsertOrReplace(e));
+                    Write(conn, target, true, e => InsertOrReplace(conn, e));
                 r.LocalKey.SetValue(element, ConvertKey(PrimaryKey(conn.GetMapping(r.Target)).GetValue(target), r.LocalKey.PropertyType));
             }
             save(element);
@@ -96,7 +96,7 @@ namespace SQLiteNetExtensions.Extensions
                 {
                     r.RemoteKey.SetValue(child, childKey);
                     if (recursive && r.Cascades(CascadeOperation.CascadeInsert))
-                        Write(conn, child, true, e => conn.InsertOrReplace(e));
+                        Write(conn, child, true, e => InsertOrReplace(conn, e));
                     else
                         conn.Execute($"update \"{targetMap.TableName}\" set \"{column}\" = ? where \"{PrimaryKey(targetMap).Name}\" = ?", childKey, targetMap.PK.GetValue(child));
                 }
@@ -137,6 +137,16 @@ namespace SQLiteNetExtensions.Extensions
         static PropertyInfo KeyTo(Type owner, Type target)
         {
             return owner.GetProperties().FirstOrDefault(p => p.GetCustomAttribute<ForeignKeyAttribute>(true)?.ForeignType == target);
+        }
+
+        /// <summary>A row whose auto-increment key is not set yet is inserted (getting its key), any other replaced.</summary>
+        static void InsertOrReplace(SQLiteConnection conn, object element)
+        {
+            var pk = conn.GetMapping(element.GetType()).PK;
+            if (pk != null && pk.IsAutoInc && Equals(pk.GetValue(element), Activator.CreateInstance(pk.ColumnType)))
+                conn.Insert(element);
+            else
+                conn.InsertOrReplace(element);
         }
 
         static TableMapping.Column PrimaryKey(TableMapping map)
