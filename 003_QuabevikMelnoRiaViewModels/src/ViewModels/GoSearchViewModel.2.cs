@@ -36,6 +36,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 		public async void pageload(ICustomPicker currencyPickerTest)
 		{
 			OnPaxSelectCommand = new Command(OnPaxSelectMethod);
+			OnPropertyChanged(nameof(OnPaxSelectCommand));
 			CalculatePaxLimitsCommand = new Command(calculatePassengerLimits);
 			AddRouteCommand = new Command(AddRoute);
 			DeleteRouteCommand = new Command<MultiCitySourceModel>(DeleteRoute);
