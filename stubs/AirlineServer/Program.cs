@@ -141,10 +141,26 @@ object Resource(string name, string code)
     return null;
 }
 app.MapGet("/api/nsk/{ver}/resources/{name}", (string name) => Resource(name, null) is { } o ? Ok(o) : Err(404, "nsk:Resource:NotFound", "No such resource: " + name));
+// A fee's details: its options for domestic and international trips (a rule property of type 23 with operator 2 on IN marks
+// the international one), each ruled for the anonymous app role (MAPP) and the members' role (WWWM), at the fee's amount in INR.
 app.MapGet("/api/nsk/{ver}/resources/{name}/{code}/details", (string code) =>
 {
     var f = st.Data["fees"].AsArray().Concat(st.Data["ssrs"].AsArray()).FirstOrDefault(x => x.S("code").Equals(code, StringComparison.OrdinalIgnoreCase));
-    return f == null ? Err(404, "nsk:Fee:NotFound", "No such fee.") : Ok(new[] { new { feeCode = f.S("code"), description = f.S("name"), amount = (decimal)(double)f["amount"], currencyCode = "INR" } });
+    if (f == null) return Err(404, "nsk:Fee:NotFound", "No such fee.");
+    object Option(int number, bool international) => new
+    {
+        number,
+        name = f.S("name"),
+        feeRules = new[] { "MAPP", "WWWM" }.Select((role, i) => new
+        {
+            number,
+            ruleNumber = i + 1,
+            properties = new[] { new { propertyNumber = 1, ruleNumber = i + 1, type = "10", @operator = "1", propertyValue = role },
+                new { propertyNumber = 2, ruleNumber = i + 1, type = "23", @operator = "2", propertyValue = "IN" } }.Take(international ? 2 : 1)
+        }),
+        regionFees = new[] { new { id = (long)number, feeOptionNumber = number, defaultCurrencyCode = "INR", regionCode = "IN", regionRates = new[] { new { regionCode = "IN", currencyCode = "INR", rateAmount = (double)f["amount"], regionFeeId = (long)number, regionRateId = (long)number } } } }
+    };
+    return Ok(new[] { Option(1, false), Option(2, true) });
 });
 app.MapGet("/api/nsk/{ver}/resources/{name}/{code}", (string name, string code) =>
 {
@@ -301,7 +317,7 @@ IResult LowFare(JsonNode body)
             markets.Add(new
             {
                 origin = o, destination = d, departureDate = day.ToString("yyyy-MM-ddT00:00:00"), noFlights = flights.Count == 0, soldOut = flights.Count > 0 && fares.Count == 0,
-                lowestFareAmount = low == null ? (decimal?)null : fareAmt, taxesAndFeesAmount = taxAmt, totalAmount = fareAmt + taxAmt, productClass = low?.pc,
+                lowestFareAmount = low == null ? null : new { fareAmount = fareAmt, farePointAmount = 0m, taxesAndFeesAmount = taxAmt }, taxesAndFeesAmount = taxAmt, totalAmount = fareAmt + taxAmt, productClass = low?.pc,
                 lowFares = fares.Select(x => new
                 {
                     passengers = types.ToDictionary(t => t.type, t => new { type = t.type, discountCode = "", fareAmount = st.Convert(st.FareAmount(x.f, x.pc, t.type), cur), taxesAndFeesAmount = t.type == "INFT" ? 0 : st.Convert(st.Tax(st.FareAmount(x.f, x.pc, t.type), x.f), cur), farePointAmount = 0 }),

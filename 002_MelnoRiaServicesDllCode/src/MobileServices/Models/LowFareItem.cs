@@ -13,11 +13,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
         public string Destination { get; set; }
         public List<LowFare> LowFares { get; set; }
         public decimal TaxesAndFeesAmount { get; set; }
-        public decimal? LowestFareAmount { get; set; }
+        public LowestFareAmount LowestFareAmount { get; set; }
 
         /// <summary>
         /// The lowest fare of the day, nothing when there is none.
         /// </summary>
-        public decimal FareAmount => LowestFareAmount ?? 0m;
+        public decimal FareAmount => LowestFareAmount?.FareAmount ?? 0m;
     }
 }

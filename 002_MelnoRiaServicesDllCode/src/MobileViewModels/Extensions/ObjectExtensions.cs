@@ -12,7 +12,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Extensions
     public static class ObjectExtensions
     {
         /// <summary>
-        /// A deep copy made through JSON, so the copy shares nothing with the source.
+        /// A deep copy made through JSON, so the copy shares nothing with the source. A member that leads back to
+        /// an object being copied (a flight's fare selection names its flight) is left out of the copy.
         /// </summary>
         public static T Clone<T>(this T source)
         {
@@ -21,7 +22,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Extensions
                 return default(T);
             }
 
-            return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(source));
+            return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(source, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore }));
         }
 
         public static bool ContainsIgnoreCase(this string text, string value)
