@@ -104,11 +104,12 @@ namespace Quabevik.MelnoRia.ViewModels
             else if (Device.RuntimePlatform == "Android")
             {
                 // On Android the day and fare are set after a 5 ms delay on a continuation rather
-                // than directly as on iOS. The setter code then runs off the calling thread.
+                // than directly as on iOS. The continuation runs on the calling (main) thread, where
+                // the carousel's binding sets the same day and sorts the same flight list.
                 Task.Delay(5).ContinueWith((d) =>
                 {
                     SetDayAndFare();
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
         public override void SetDayAndFare()

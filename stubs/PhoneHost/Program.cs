@@ -103,7 +103,12 @@ namespace PhoneHost
             return 0;
         }
 
-        static void Settle(MainLoop loop) => loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+        static void Settle(MainLoop loop)
+        {
+            do
+                loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+            while (Screen.Appear());
+        }
 
         static string Arg(string[] args, string name)
         {
