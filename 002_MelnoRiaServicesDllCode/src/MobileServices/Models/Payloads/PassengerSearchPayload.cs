@@ -8,7 +8,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Payloads
     /// </summary>
     public class PassengerSearchPayload
     {
-        public List<PassengerTypeSearchPayload> Types { get; set; }
+        public List<PassengerTypeSearchPayload> Types { get; set; } = new List<PassengerTypeSearchPayload>();
         public string ResidentCountry { get; set; }
     }
 }
