@@ -110,7 +110,7 @@ object Resource(string name, string code)
         case "passengertypes":
             return d["passengerTypes"].AsArray().Select(p => new { passengerTypeCode = (string)p[0], typeCode = (string)p[0], code = (string)p[0], name = (string)p[1], description = (string)p[1], minimumAge = (int)p[2], maximumAge = (int)p[3], inActive = false });
         case "titles":
-            return d["titles"].AsArray().Select(p => new { titleKey = (string)p[0], code = (string)p[0], description = (string)p[1], name = (string)p[1], gender = (string)p[2], weightCategory = (string)p[2], inActive = false });
+            return d["titles"].AsArray().Select(p => new { titleKey = (string)p[0], code = (string)p[0], description = (string)p[1], name = (string)p[1], gender = (string)p[2], weightCategory = (string)p[3], inActive = false });
         case "suffixes": return new object[0];
         case "fees":
             return d["fees"].AsArray().Concat(d["ssrs"].AsArray()).Select(f => { var t = f.S("type") ?? (f["group"] != null ? "SsrFee" : "ServiceFee"); return new { feeCode = f.S("code"), code = f.S("code"), name = f.S("name"), description = f.S("name"), displayCode = f.S("code"), feeType = t, type = t, inActive = false }; });
