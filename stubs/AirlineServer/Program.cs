@@ -268,7 +268,12 @@ Web("/api/v1/Payment/{gateways}", (string gateways) =>
     return Ok(st.Data["paymentGateways"].AsArray().Select(g => new
     {
         code = g.S("code"), name = g.S("name"), allowed = true, supportedCurrencies = new[] { "ANY" }, UPITimeOut = 300,
-        paymentTypes = g["methods"].AsArray().Select(m => new { code = (string)m[0], name = (string)m[1], allowedPayments = new[] { (string)m[0] } }).ToArray(),
+        // A gateway's payment types (CreditDebit, NetBank, UPI, Wallet), each with the payment methods allowed under it.
+        paymentTypes = g["methods"].AsArray().GroupBy(m => (string)m[2]).Select(t => new
+        {
+            code = t.Key, name = t.Key, allowed = true, supportedCurrencies = new[] { "ANY" },
+            allowedPayments = t.Select(m => new { code = (string)m[0], name = (string)m[1], allowed = true, supportedCurrencies = new[] { "ANY" } }).ToArray()
+        }).ToArray(),
         currency = cur
     }));
 });
@@ -694,11 +699,11 @@ app.MapDelete("/api/nsk/{ver}/booking/payments/{key}", (HttpRequest r, string ke
 Dictionary<string, object> PaymentMethods()
 {
     object Field(string code, string name, int min, int max, string type) => new { paymentMethodFieldCode = code, name, valueMinLength = min, valueMaxLength = max, valueType = type, requiredType = 1, persistData = false };
-    return st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (g, code: (string)m[0], name: (string)m[1])))
+    return st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (type: (string)m[2], code: (string)m[0], name: (string)m[1])))
         .ToDictionary(x => x.code, x => (object)new
         {
             paymentMethodCode = x.code, name = x.name, allowed = true, inActive = false, paymentMethodType = 0, feeCode = "CONV", maxInstallments = 1, allowZeroAmount = false, dccType = 0, paymentRefundType = 0, refundCurrencyControl = 0, restrictionHours = 0,
-            paymentMethodFields = x.g.S("code") == "PAYU"
+            paymentMethodFields = x.type == "CreditDebit"
                 ? new Dictionary<string, object> { ["ACCTNO"] = Field("ACCTNO", "Card number", 13, 19, "Numeric"), ["EXPDAT"] = Field("EXPDAT", "Expiry", 4, 7, "Date"), ["CC::VerificationCode"] = Field("CC::VerificationCode", "CVV", 3, 4, "Numeric"), ["CC::AccountHolderName"] = Field("CC::AccountHolderName", "Name on card", 1, 64, "Text") }
                 : new Dictionary<string, object>()
         });
