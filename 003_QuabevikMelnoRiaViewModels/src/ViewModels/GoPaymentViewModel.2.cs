@@ -321,6 +321,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             resetDCCState();
             selectPaymentMethodType(PaymentMethodType.ExternalAccount);
             ActionType = "NB";
+            InitializeBankList();
             showPaymentPage(new PaymentNetBankingPage { _vm = this }, page => page.Init());
         }
 

@@ -18,6 +18,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         private ICommand _removeCommand;
         private bool _shouldIncludeConvenienceFeeCost;
 
+        /// <summary>
+        /// A line starts at the booking's current balance due, as later price summary changes set it.
+        /// </summary>
+        public TotalCostSummaryItemViewModel()
+        {
+            OnPriceSummaryChanged();
+        }
+
         public string Description
         {
             get => _description;
