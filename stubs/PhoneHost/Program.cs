@@ -94,7 +94,8 @@ namespace PhoneHost
                     break;
                 if (Console.IsInputRedirected)
                     Console.WriteLine("> " + line);
-                var problem = Screen.Execute(line, () => Back(app));
+                // "wait <text>": the user waits (up to two minutes) until the screen shows the text.
+                var problem = line.Trim().StartsWith("wait ") ? Wait(loop, line.Trim().Substring(5).Trim()) : Screen.Execute(line, () => Back(app));
                 if (problem != null)
                     Console.WriteLine("! " + problem);
                 Settle(loop);
@@ -108,6 +109,18 @@ namespace PhoneHost
             do
                 loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
             while (Screen.Appear());
+        }
+
+        static string Wait(MainLoop loop, string text)
+        {
+            var end = DateTime.UtcNow.AddMinutes(2);
+            while (Screen.Render().IndexOf(text, StringComparison.OrdinalIgnoreCase) < 0)
+            {
+                if (DateTime.UtcNow > end)
+                    return $"'{text}' did not show";
+                Settle(loop);
+            }
+            return null;
         }
 
         static string Arg(string[] args, string name)

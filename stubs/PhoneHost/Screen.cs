@@ -449,7 +449,7 @@ namespace PhoneHost
                     return null;
                 }
                 default:
-                    return "commands: tap <text|name|number>, type <name|number> <text>, pick <name|number> <item>, back, menu, quit (an empty line shows the screen again)";
+                    return "commands: tap <text|name|number>, type <name|number> <text>, pick <name|number> <item>, wait <text>, back, menu, quit (an empty line shows the screen again)";
             }
         }
     }

@@ -37,6 +37,7 @@ namespace Quabevik.MelnoRia.Views.Pages
                 // page is already attached when the bindings first read from it.
                 _vm.View = this;
                 BindingContext = _vm;
+                _vm.SubscribeToNavigationEvents();
             } catch (Exception ex) {
                 GoAppCenter.Instance.SendException(ex);
             }
