@@ -801,8 +801,9 @@ namespace Quabevik.MelnoRia.ViewModels
 
         public override void BuildItineraryJourneyComponents()
         {
-            // Relies on MulticityjourneysList holding an entry at each PriceSummary journey index.
-            // A shorter list throws here.
+            // Relies on MulticityjourneysList holding an entry at each PriceSummary journey index,
+            // which the cart's pricing details add (one per journey, before their first wait).
+            _ = ShoppingCartViewModel.getPricingDetails();
             for (int i = 0; i < PriceSummary.Journeys.Count; i++)
             {
                 var flightLabelText = string.Format("Flight {0}", i + 1);
