@@ -1,0 +1,40 @@
+using System;
+using Xunit;
+
+namespace MelnoRia.Tests
+{
+    /// <summary>
+    /// Booking a flight, as the phone host runs it against the server stand-in: from the search to the gateway's
+    /// unpaid answer.
+    /// </summary>
+    [Collection("hosts")]
+    public class BookAFlightTests
+    {
+        readonly Hosts hosts;
+
+        public BookAFlightTests(Hosts hosts) => this.hosts = hosts;
+
+        [Fact]
+        public void AOneWayBookingIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPending()
+        {
+            var screen = hosts.Phone(
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(3).ToString("yyyy-MM-dd"),
+                "tap Search flights", "tap Select fare", "tap Continue",
+                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "tap Continue", "tap No",
+                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
+                "wait Payment pending", "tap OK");
+
+            var results = screen.IndexOf("== Results ==");
+            var review = screen.IndexOf("== Review and confirm ==", Math.Max(results, 0));
+            var passengers = screen.IndexOf("== Passengers ==", Math.Max(review, 0));
+            var extras = screen.IndexOf("== GoXtras ==", Math.Max(passengers, 0));
+            var payment = screen.IndexOf("Balance due", Math.Max(extras, 0));
+            var pending = screen.IndexOf("*** Payment pending", Math.Max(payment, 0));
+            Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
+            Assert.Contains("Saver", screen.Substring(results, review - results));
+            Assert.Contains("Mr Ravi Kumar", screen.Substring(pending));
+            Assert.Contains("Pending", screen.Substring(pending));
+        }
+    }
+}
