@@ -1,0 +1,63 @@
+using System.Linq;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using MelnoRia.Services.DllCode.ViewAbstractions.Components;
+using Quabevik.MelnoRia.Views.Pages;
+using Xamarin.Forms;
+using Xunit;
+
+namespace MelnoRia.Tests
+{
+    /// <summary>
+    /// The search page's rules a flight search rests on: the passenger counts its popup allows.
+    /// </summary>
+    [Collection("app")]
+    public class SearchRulesTests
+    {
+        readonly InProcessApp app;
+
+        public SearchRulesTests(InProcessApp app) => this.app = app;
+
+        /// <summary>
+        /// Taps a count's "+" (a positive number of times) or "-" on the passenger popup.
+        /// </summary>
+        static void Tap(PaxSelectPopUpPage popup, string count, int times)
+        {
+            var spinner = popup.FindByName<NumericInputSpinner>(count);
+            var buttons = ((StackLayout)spinner.Content).Children.OfType<Button>().ToList();
+            var button = times > 0 ? buttons.Last() : buttons.First();
+            for (var i = 0; i < System.Math.Abs(times); i++)
+                ((IButtonController)button).SendClicked();
+        }
+
+        [Theory]
+        // infants: not more than the adults
+        [InlineData(1, 0, 0, "CalculateInfant", 3, 1, 0, 1)]
+        [InlineData(3, 0, 0, "CalculateInfant", 3, 3, 0, 3)]
+        // infants: not more than the infant limit (4) however many adults
+        [InlineData(6, 0, 0, "CalculateInfant", 6, 6, 0, 4)]
+        // adults: not fewer than the infants they hold
+        [InlineData(2, 0, 2, "CalculateAdult", -1, 2, 0, 2)]
+        // adults: at least one
+        [InlineData(1, 2, 0, "CalculateAdult", -1, 1, 2, 0)]
+        // children: not more than the child limit (4)
+        [InlineData(1, 0, 0, "CalculateChild", 6, 1, 4, 0)]
+        // children and adults share the total of 9
+        [InlineData(7, 0, 0, "CalculateChild", 4, 7, 2, 0)]
+        [InlineData(2, 4, 0, "CalculateAdult", 6, 5, 4, 0)]
+        public void ThePassengerPopupKeepsTheCountsWithinTheLimits(int adults, int children, int infants, string count, int taps, int adultsAfter, int childrenAfter, int infantsAfter)
+        {
+            var (a, c, i) = app.Run(() =>
+            {
+                BookingManager.Instance.Booking.AdultCount = adults;
+                BookingManager.Instance.Booking.ChildCount = children;
+                BookingManager.Instance.Booking.InfantCount = infants;
+                var popup = new PaxSelectPopUpPage(true, true, true);
+                Tap(popup, count, taps);
+                var spinner = new[] { "CalculateAdult", "CalculateChild", "CalculateInfant" }.Select(n => popup.FindByName<NumericInputSpinner>(n).Value).ToArray();
+                return (spinner[0], spinner[1], spinner[2]);
+            });
+
+            Assert.Equal((adultsAfter, childrenAfter, infantsAfter), (a, c, i));
+        }
+    }
+}
