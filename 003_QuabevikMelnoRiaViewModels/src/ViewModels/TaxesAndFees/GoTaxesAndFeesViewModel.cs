@@ -81,9 +81,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.TaxesAndFees
                         {
                             foreach (var serviceCharge in item.ServiceCharges.Where(sc => !string.IsNullOrEmpty(sc.Code)))
                             {
-                                // Taxes and discount offers are shown with a leading minus sign
+                                // Discounts and discount offers are shown with a leading minus sign
                                 // before the amount.
-                                var isTax = serviceCharge.Type == ChargeType.Tax
+                                var isTax = serviceCharge.Type == ChargeType.Discount
                                             || serviceCharge.Type == ChargeType.DiscountOffer
                                             || serviceCharge.Type == ChargeType.DiscountOffer;
 
