@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
+using MelnoRia.Services.DllCode.MobileServices.Models;
+using MelnoRia.Services.DllCode.MobileViewModels.Models;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
+using Newtonsoft.Json;
+using Quabevik.MelnoRia.ViewModels.ViewModels.Factories;
+using Xamarin.Forms;
+using Xunit;
+
+namespace MelnoRia.Tests
+{
+    /// <summary>
+    /// The fare lines a booking's price rests on: the taxes and fees table of the journeys' charges.
+    /// </summary>
+    [Collection("app")]
+    public class FareTotalsTests
+    {
+        readonly InProcessApp app;
+
+        public FareTotalsTests(InProcessApp app) => this.app = app;
+
+        /// <summary>
+        /// One journey of one segment whose adult fare carries the given charges, as the booking answer gives it.
+        /// </summary>
+        static List<CheckInJourney> Journeys(params (ChargeType type, string code, int amount)[] charges)
+        {
+            var segment = JsonConvert.DeserializeObject<Segment>(JsonConvert.SerializeObject(new
+            {
+                departureStation = "BOM",
+                designator = new { origin = "BOM", destination = "DEL", departure = "2026-12-20T06:00:00" },
+                identifier = new { carrierCode = "MR", flightNumber = "101" },
+            }));
+            segment.Fares.Items = JsonConvert.DeserializeObject<List<Fare>>(JsonConvert.SerializeObject(new[]
+            {
+                new
+                {
+                    passengerFares = new[]
+                    {
+                        new
+                        {
+                            passengerType = "ADT",
+                            serviceCharges = charges.Select(c => new { type = (int)c.type, code = c.code, amount = c.amount, currencyCode = "INR" }).ToArray()
+                        }
+                    }
+                }
+            }));
+            var journey = new CheckInJourney { Journey = new Journey() };
+            journey.Journey.Segments.Items.Add(segment);
+            return new List<CheckInJourney> { journey };
+        }
+
+        [Theory]
+        // a tax or fee is a charge of its fee tag; a discount is taken off
+        [InlineData(ChargeType.Tax, "YQ", 250, "INR 250", "tag")]
+        [InlineData(ChargeType.TravelFee, "UDF", 120, "INR 120", "tag")]
+        [InlineData(ChargeType.Discount, "PRM", 90, "INR -90", "Discount")]
+        [InlineData(ChargeType.DiscountOffer, "OFR", 40, "INR -40", "Discount")]
+        [InlineData(ChargeType.Dcip, "DCIP", 30, "INR 30", "Surcharge")]
+        public void EachChargeOfTheJourneysIsALineOfTheTaxesAndFees(ChargeType type, string code, int amount, string shown, string description)
+        {
+            var lines = app.Run(() =>
+            {
+                BookingManager.Instance.Flow = BookingManager.Flows.NewBooking;
+                BookingManager.Instance.BookingDetail.CheckInJourneys = Journeys((type, code, amount));
+                return GoTaxesAndFeesViewModelFactory.CreateTaxesAndFeesViewModel().TaxesAndFees.Skip(1).ToList();
+            });
+
+            var line = Assert.Single(lines);
+            Assert.Equal((code, "ADT", "BOM", "MR-101", "2026-12-20", shown), (line.Code, line.PaxType, line.Airport, line.Flight, line.Date, line.Amount));
+            var expected = description == "tag"
+                ? app.Run(() => ResourcesManager.Instance.FeeTags?.FirstOrDefault(f => f.FeeCode == code)?.Description)
+                : app.Run(() => DependencyService.Get<IResources>().GetString(description));
+            Assert.Equal(expected, line.Description);
+        }
+
+        [Fact]
+        public void TheConvenienceFeeIsLeftOutOfTheTaxesAndFeesBeforeThePaymentPage()
+        {
+            var codes = app.Run(() =>
+            {
+                BookingManager.Instance.Flow = BookingManager.Flows.NewBooking;
+                BookingManager.Instance.BookingDetail.CheckInJourneys = Journeys((ChargeType.Tax, "YQ", 250), (ChargeType.TravelFee, "CONV", 150));
+                return GoTaxesAndFeesViewModelFactory.CreateTaxesAndFeesViewModel().TaxesAndFees.Skip(1).Select(l => l.Code).ToList();
+            });
+
+            Assert.Equal(new[] { "YQ" }, codes);
+        }
+    }
+}
