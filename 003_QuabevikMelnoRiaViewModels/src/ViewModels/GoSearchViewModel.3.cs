@@ -40,6 +40,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             if (itm != null)
             {
                 MultiCitySourceV.Remove(itm);
+                // The legs' handlers index the list by Id - 1, so the legs after the removed one move up.
+                for (var i = 0; i < MultiCitySourceV.Count; i++) MultiCitySourceV[i].Id = i + 1;
                 // Removing a leg always frees a slot, so adding legs is allowed again.
                 CanAddMore = true;
                 // The handlers are set again so they work on the list without the removed leg.
