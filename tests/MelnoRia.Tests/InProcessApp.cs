@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileAbstractions.Interfaces;
@@ -92,11 +93,32 @@ namespace MelnoRia.Tests
         public T Run<T>(Func<T> step)
         {
             T result = default;
-            loop.Send(_ => result = step(), null);
+            ExceptionDispatchInfo failure = null;
+            loop.Send(_ =>
+            {
+                try { result = step(); }
+                catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); }
+            }, null);
+            failure?.Throw();
             return result;
         }
 
-        public void Run(Action step) => loop.Send(_ => step(), null);
+        public void Run(Action step) => Run(() => { step(); return true; });
+
+        /// <summary>
+        /// Waits until <paramref name="done"/>, read on the main thread, is true: for what the app does in the
+        /// background (its reference data at start, a page's loading).
+        /// </summary>
+        public void WaitFor(Func<bool> done, string what)
+        {
+            var end = DateTime.UtcNow.AddSeconds(90);
+            while (!Run(done))
+            {
+                if (DateTime.UtcNow > end)
+                    throw new TimeoutException("the app did not get to: " + what);
+                Thread.Sleep(50);
+            }
+        }
 
         public void Dispose() => server.Dispose();
     }

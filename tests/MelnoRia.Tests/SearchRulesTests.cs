@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using Quabevik.MelnoRia.ViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using Quabevik.MelnoRia.Views.Pages;
 using Xamarin.Forms;
@@ -8,7 +10,8 @@ using Xunit;
 namespace MelnoRia.Tests
 {
     /// <summary>
-    /// The search page's rules a flight search rests on: the passenger counts its popup allows.
+    /// The search page's rules a flight search rests on: the passenger counts its popup allows, the order of the
+    /// multi-city legs' dates.
     /// </summary>
     [Collection("app")]
     public class SearchRulesTests
@@ -58,6 +61,41 @@ namespace MelnoRia.Tests
             });
 
             Assert.Equal((adultsAfter, childrenAfter, infantsAfter), (a, c, i));
+        }
+
+        [Theory]
+        // a leg moved later pushes the later legs that would fall before it; moved earlier, it pulls back the
+        // earlier legs that would fall after it ("n:+d": the leg at position n to today + d days)
+        [InlineData("1:+10", "10 10 10")]
+        [InlineData("1:+10 3:+15 2:+12", "10 12 15")]
+        [InlineData("1:+10 3:+15 2:+12 1:+13", "13 13 15")]
+        [InlineData("1:+10 3:+15 2:+12 3:+11", "10 11 11")]
+        // also after a leg is taken out of the middle
+        [InlineData("add del:3 2:+20", "0 20 20")]
+        [InlineData("add del:3 1:+5 3:+4", "4 4 4")]
+        public void TheMultiCityLegsKeepTheirDatesInOrder(string steps, string days)
+        {
+            app.WaitFor(() => ResourcesManager.Instance.Stations?.Any(s => s.IATACode == "BOM") == true, "the stations loaded at start");
+            var search = app.Run(() => (GoSearchViewModel)new SearchPage().BindingContext);
+            app.WaitFor(() => search.MultiCitySourceV?.Count == 2, "the search page's legs");
+
+            var dates = app.Run(() =>
+            {
+                var today = DateTime.Today;
+                search.AddRouteCommand.Execute(null);
+                foreach (var step in steps.Split(' '))
+                {
+                    if (step == "add")
+                        search.AddRouteCommand.Execute(null);
+                    else if (step.StartsWith("del:"))
+                        search.DeleteRouteCommand.Execute(search.MultiCitySourceV[int.Parse(step.Substring(4)) - 1]);
+                    else
+                        search.MultiCitySourceV[int.Parse(step.Split(':')[0]) - 1].DepartureDateSetter(today.AddDays(int.Parse(step.Split(':')[1])));
+                }
+                return string.Join(" ", search.MultiCitySourceV.Select(leg => (leg.SearchDepartureDate.Date - today).Days));
+            });
+
+            Assert.Equal(days, dates);
         }
     }
 }
