@@ -8,7 +8,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class PassengersModel
     {
-        public List<Passenger> Passengers { get; set; }
+        public List<Passenger> Passengers { get; set; } = new List<Passenger>();
 
         /// <summary>
         /// The same passengers as a Passengers list.

@@ -89,7 +89,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
                 // the whole journey.
                 foreach (var passengerSegment in journey["segments"].First()["passengerSegment"].Children())
                 {
-                    var ssrs = passengerSegment.First().First()["ssrs"].Children().ToList();
+                    var ssrs = passengerSegment.First()["ssrs"].Children().ToList();
 
                     // At most one bag SSR is kept per passenger segment; any further bag SSRs for
                     // that passenger are ignored.
