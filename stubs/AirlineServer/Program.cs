@@ -927,7 +927,9 @@ Web("/api/v1/flightstatus", (HttpRequest r) =>
 });
 Web("/api/v1/GetflightSchedules", (HttpRequest r) =>
 {
-    var o = Q(r, "origin"); var d = Q(r, "destination");
+    // The schedule screen names the stations as it shows them (their short names); codes are taken too.
+    string Code(string x) => st.Data["stations"].AsArray().FirstOrDefault(s => string.Equals(s.S("shortName"), x, StringComparison.OrdinalIgnoreCase))?.S("code") ?? x;
+    var o = Code(Q(r, "origin")); var d = Code(Q(r, "destination"));
     if (o == null || d == null || !st.Serves(o, d)) return Err(404, "Schedule:NotFound", "The route is not flown.");
     var today = DateTime.UtcNow.Date;
     int id = 0;
