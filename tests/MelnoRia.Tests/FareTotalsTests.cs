@@ -7,13 +7,16 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.ViewModels.ViewModels.Factories;
+using Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart;
+using Passenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 using Xamarin.Forms;
 using Xunit;
 
 namespace MelnoRia.Tests
 {
     /// <summary>
-    /// The fare lines a booking's price rests on: the taxes and fees table of the journeys' charges.
+    /// The fare lines and totals a booking's price rests on: the taxes and fees table of the journeys' charges, the
+    /// cart's amount due.
     /// </summary>
     [Collection("app")]
     public class FareTotalsTests
@@ -88,5 +91,32 @@ namespace MelnoRia.Tests
 
             Assert.Equal(new[] { "YQ" }, codes);
         }
-    }
+    
+        [Theory]
+        // before the payment page the cart's amount due leaves out the convenience fee (CFEE, charged per
+        // passenger and journey), unless the booking has it paid already; the payment fee is added
+        [InlineData(5000, 5000, 0, 0, 2, 1, 5000)]
+        [InlineData(5300, 5300, 0, 150, 2, 1, 5000)]
+        [InlineData(5600, 5600, 0, 150, 2, 2, 5000)]
+        [InlineData(5600, 5600, 80, 150, 2, 2, 5080)]
+        [InlineData(3000, 5600, 0, 150, 2, 2, 3000)]
+        public void TheCartsAmountDueLeavesTheConvenienceFeeToThePaymentPage(int balanceDue, int total, int paymentFee, int fee, int passengers, int journeys, int due)
+        {
+            var amount = app.Run(() =>
+            {
+                var booking = BookingManager.Instance;
+                booking.Flow = BookingManager.Flows.NewBooking;
+                booking.PriceSummary.BalanceDue = balanceDue;
+                booking.PriceBreakdown.BalanceDue = balanceDue;
+                booking.PriceBreakdown.TotalAmount = total;
+                booking.PaymentFee = new PaymentFee { FeeAmount = paymentFee };
+                booking.Passengers = Enumerable.Range(1, passengers).ToDictionary(i => "P" + i, i => new Passenger());
+                booking.BookingDetail.CheckInJourneys = Enumerable.Range(0, journeys)
+                    .SelectMany(j => fee > 0 ? Journeys((ChargeType.TravelFee, "CFEE", fee)) : Journeys((ChargeType.Tax, "YQ", 250))).ToList();
+                return GoShoppingCartViewModelFactory.CreateShoppingCartViewModel().PriceComponentViewModel.AmountDecimal;
+            });
+
+            Assert.Equal(due, amount);
+        }
+}
 }
