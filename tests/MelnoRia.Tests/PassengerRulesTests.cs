@@ -5,14 +5,15 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Quabevik.MelnoRia.ViewModels;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
+using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
 using Xamarin.Forms;
 using Xunit;
 
 namespace MelnoRia.Tests
 {
     /// <summary>
-    /// The passenger page's field rules a booking rests on: the lead passenger's phone numbers, a senior's age at
-    /// the last flight, and the GST details.
+    /// The passenger and document field rules a booking rests on: the lead passenger's phone numbers, a senior's
+    /// age at the last flight, the GST details, a member's travel document number.
     /// </summary>
     [Collection("app")]
     public class PassengerRulesTests
@@ -138,5 +139,25 @@ namespace MelnoRia.Tests
             if (error != null)
                 Assert.Equal(app.Run(() => DependencyService.Get<IResources>().GetString(error)), result.ErrorMessage);
         }
-    }
+    
+        [Theory]
+        // a member's travel document number: 5 to 30 letters and digits
+        [InlineData("K1234567", true)]
+        [InlineData("k12345", true)]
+        [InlineData("K123", false)]
+        [InlineData("K1234-567", false)]
+        [InlineData("K 1234567", false)]
+        [InlineData("", false)]
+        public void AMembersDocumentNumberHasFiveToThirtyLettersAndDigits(string number, bool valid)
+        {
+            var result = app.Run(() =>
+            {
+                var document = (AddMemberProfileDocumentViewModel)DependencyService.Get<IAddMemberProfileDocumentViewModel>(DependencyFetchTarget.NewInstance);
+                document.Document.DocumentNumber = number;
+                return document.IsDocumentNumberValid;
+            });
+
+            Assert.Equal(valid, result);
+        }
+}
 }
