@@ -30,8 +30,6 @@ namespace MelnoRia.Tests
         readonly MainLoop loop = new MainLoop();
         readonly Thread main;
 
-        public BootStrapperApp App { get; private set; }
-
         public InProcessApp()
         {
             Program.DataFolder = Path.Combine(Path.GetTempPath(), "melnoria-rules-" + Guid.NewGuid().ToString("N"));
@@ -83,8 +81,7 @@ namespace MelnoRia.Tests
 
             DatabaseManager.Instance.createDefaultTables();
             BootStrapperApp.Init();
-            App = new BootStrapperApp();
-            App.SendStart();
+            new BootStrapperApp().SendStart();
         }
 
         /// <summary>
