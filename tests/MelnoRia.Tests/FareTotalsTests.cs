@@ -58,12 +58,13 @@ namespace MelnoRia.Tests
         [Theory]
         // a tax or fee is a charge of its fee tag; a discount is taken off
         [InlineData(ChargeType.Tax, "YQ", 250, "INR 250", "tag")]
-        [InlineData(ChargeType.TravelFee, "UDF", 120, "INR 120", "tag")]
+        [InlineData(ChargeType.TravelFee, "CHG", 120, "INR 120", "tag")]
         [InlineData(ChargeType.Discount, "PRM", 90, "INR -90", "Discount")]
         [InlineData(ChargeType.DiscountOffer, "OFR", 40, "INR -40", "Discount")]
         [InlineData(ChargeType.Dcip, "DCIP", 30, "INR 30", "Surcharge")]
         public void EachChargeOfTheJourneysIsALineOfTheTaxesAndFees(ChargeType type, string code, int amount, string shown, string description)
         {
+            app.WaitFor(() => ResourcesManager.Instance.FeeTags?.Any(f => f.FeeCode == "YQ") == true, "the fee tags loaded at start");
             var lines = app.Run(() =>
             {
                 BookingManager.Instance.Flow = BookingManager.Flows.NewBooking;
@@ -76,6 +77,7 @@ namespace MelnoRia.Tests
             var expected = description == "tag"
                 ? app.Run(() => ResourcesManager.Instance.FeeTags?.FirstOrDefault(f => f.FeeCode == code)?.Description)
                 : app.Run(() => DependencyService.Get<IResources>().GetString(description));
+            Assert.NotNull(expected);
             Assert.Equal(expected, line.Description);
         }
 
