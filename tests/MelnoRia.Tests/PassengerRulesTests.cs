@@ -6,14 +6,16 @@ using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Quabevik.MelnoRia.ViewModels;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using Quabevik.MelnoRia.Views.Interfaces.ViewModels;
+using NskPassenger = MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk.Passenger;
 using Xamarin.Forms;
 using Xunit;
 
 namespace MelnoRia.Tests
 {
     /// <summary>
-    /// The passenger and document field rules a booking rests on: the lead passenger's phone numbers, a senior's
-    /// age at the last flight, the GST details, a member's travel document number.
+    /// The passenger and document field rules a booking rests on: the passengers' dates of birth by type, the lead
+    /// passenger's phone numbers, a senior's age at the last flight, the GST details, a member's travel document
+    /// number.
     /// </summary>
     [Collection("app")]
     public class PassengerRulesTests
@@ -24,6 +26,37 @@ namespace MelnoRia.Tests
 
         static GoPassengerViewModel NewPassenger() =>
             (GoPassengerViewModel)DependencyService.Get<IPassengerViewModel>(DependencyFetchTarget.NewInstance);
+
+        [Theory]
+        // each passenger of the booking gets a numbered form whose date of birth makes the passenger the type's
+        // age (adult 12 to 120, child 2 to 11) from the departure until the last flight; an infant (on an
+        // adult's lap) is at most 2 at the last flight
+        [InlineData("OneTrip", "2027-06-10", "2027-06-10",
+            "Adult 1: 2015-06-10 1906-06-11|Adult 2: 2015-06-10 1906-06-11|Child 1: 2025-06-10 2015-06-11|Infant 1: 2025-06-10")]
+        [InlineData("RoundTrip", "2027-06-10", "2027-06-20",
+            "Adult 1: 2015-06-10 1906-06-21|Adult 2: 2015-06-10 1906-06-21|Child 1: 2025-06-10 2015-06-21|Infant 1: 2025-06-20")]
+        public void EachPassengersDateOfBirthFitsTheirTypeOverTheTrip(string trip, string departure, string ret, string forms)
+        {
+            app.WaitFor(() => ResourcesManager.Instance.PassengerTypes?.Any(t => t.TypeCode == "CHD") == true, "the passenger types loaded at start");
+            var result = app.Run(() =>
+            {
+                var booking = BookingManager.Instance.Booking;
+                booking.AdultCount = 2;
+                booking.ChildCount = 1;
+                booking.InfantCount = 1;
+                booking.IsRoundTrip = trip == "RoundTrip";
+                booking.DepartureDate = DateTime.Parse(departure);
+                booking.ReturnDate = DateTime.Parse(ret);
+                Application.Current.Properties["SelectedTrip"] = trip;
+                BookingManager.Instance.Passengers = new[] { ("P1", "ADT"), ("P2", "CHD"), ("P3", "ADT") }
+                    .ToDictionary(p => p.Item1, p => new NskPassenger { PassengerKey = p.Item1, TypeCode = p.Item2 });
+                var passengers = (GoPassengersViewModel)DependencyService.Get<IGoPassengersViewModel>(DependencyFetchTarget.NewInstance);
+                // an infant is born by today at the latest
+                return string.Join("|", passengers.PassengerViewModels.Select(p => p.PaxType.TypeCode == "INF" ? $"{p.PaxTypeAndNumber}{p.MaxDOB:yyyy-MM-dd}" : $"{p.PaxTypeAndNumber}{p.MinDOB:yyyy-MM-dd} {p.MaxDOB:yyyy-MM-dd}"));
+            });
+
+            Assert.Equal(forms, result);
+        }
 
         [Theory]
         // an Indian mobile number has exactly 10 digits; another country's 4 to 13
