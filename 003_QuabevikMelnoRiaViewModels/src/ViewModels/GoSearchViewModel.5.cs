@@ -135,7 +135,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             SearchId += mc.SelectedOriginStation.IATACode + mc.SelectedDestinationStation.IATACode + mc.SearchDepartureDate.ToString();
                         }
                         string TripTypeSearchId = "MultiCity", temp = "";
-                        int Adult = BookingManager.Instance.Booking.AdultCount, Child = BookingManager.Instance.Booking.ChildCount, Infant = BookingManager.Instance.Booking.ChildCount;
+                        int Adult = BookingManager.Instance.Booking.AdultCount, Child = BookingManager.Instance.Booking.ChildCount, Infant = BookingManager.Instance.Booking.InfantCount;
                         // SearchId is a string, so the counts that follow are appended as text,
                         // not added together.
                         temp = SearchId + TripTypeSearchId + Adult + Child + Infant;
@@ -184,12 +184,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             recentsearc.OriginDestinationslst.Add(new OriginDestination() { OriginStation = BookingManager.Instance.Booking.SelectedOriginStation.IATACode, DestinationStation = BookingManager.Instance.Booking.SelectedDestinationStation.IATACode, DepartureDate = BookingManager.Instance.Booking.DepartureDate, IsRoundTrip = BookingManager.Instance.Booking.IsRoundTrip, TripTypeIconFont = (string)Application.Current.Resources["OneWayIconFont"] });
                         }
                         // The expression starts with a string, so the counts are appended as text.
-                        // For example, origin "DEL", destination "BOM" and counts 2 and 1 give
-                        // "DELBOM", then the trip-type constant, then "2", "1", "1" and the date
+                        // For example, origin "DEL", destination "BOM" and counts 2, 1 and 0 give
+                        // "DELBOM", then the trip-type constant, then "2", "1", "0" and the date
                         // text.
                         string OneWayRoundtripSearchId = BookingManager.Instance.Booking.SelectedOriginStation.IATACode + BookingManager.Instance.Booking.SelectedDestinationStation.IATACode +
                         (BookingManager.Instance.Booking.IsRoundTrip ? global::MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants.TripTypes.ROUNDTRIP : global::MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Constants.TripTypes.ONEWAY) +
-                        BookingManager.Instance.Booking.AdultCount + BookingManager.Instance.Booking.ChildCount + BookingManager.Instance.Booking.ChildCount + BookingManager.Instance.Booking.SearchDepartureDate.ToString();
+                        BookingManager.Instance.Booking.AdultCount + BookingManager.Instance.Booking.ChildCount + BookingManager.Instance.Booking.InfantCount + BookingManager.Instance.Booking.SearchDepartureDate.ToString();
                         OriginDestination = new GoRecentSearches()
                         {
                             Id = OneWayRoundtripSearchId,
