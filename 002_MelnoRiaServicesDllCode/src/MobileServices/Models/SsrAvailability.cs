@@ -7,8 +7,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     /// </summary>
     public class SsrAvailability
     {
-        public List<SsrByJourney> JourneySsrs { get; set; }
-        public List<SsrBySegment> SegmentSsrs { get; set; }
-        public List<SsrByLeg> LegSsrs { get; set; }
+        public List<SsrByJourney> JourneySsrs { get; set; } = new List<SsrByJourney>();
+        public List<SsrBySegment> SegmentSsrs { get; set; } = new List<SsrBySegment>();
+        public List<SsrByLeg> LegSsrs { get; set; } = new List<SsrByLeg>();
     }
 }
