@@ -8,7 +8,8 @@ namespace MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations
         NotYetOpen,
         Open,
         Closed,
-        Checkin,
-        Available
+        // The screens read the open state under these names too (a journey that can be checked in).
+        Checkin = Open,
+        Available = Open
     }
 }
