@@ -70,6 +70,7 @@ namespace PhoneHost
                 DatabaseManager.Instance.createDefaultTables();
             BootStrapperApp.Init();
             var app = new BootStrapperApp();
+            Screen.Follow(app);
             if (Arg(args, "--launch") is string launch)
                 UserManager.Instance.LaunchOption = launch;
             app.SendStart();
@@ -103,7 +104,11 @@ namespace PhoneHost
             return 0;
         }
 
-        static void Settle(MainLoop loop) => loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+        static void Settle(MainLoop loop)
+        {
+            do loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+            while (Screen.Appear());
+        }
 
         static string Arg(string[] args, string name)
         {

@@ -66,18 +66,7 @@ namespace PhoneHost
             // A platform shows these pages, so they may raise their alerts.
             foreach (var shown in new[] { main }.Concat(main.Navigation.ModalStack).Concat(PopupNavigation.Instance.PopupStack))
                 EnablePlatform(shown);
-            var stack = main.Navigation.ModalStack.LastOrDefault() ?? main;
-            var page = stack;
-            while (true)
-            {
-                if (page is MasterDetailPage md && !md.IsPresented && md.Detail != null) page = md.Detail;
-                else if (page is FlyoutPage fp && !fp.IsPresented && fp.Detail != null) page = fp.Detail;
-                else if (page is MasterDetailPage mdm && mdm.IsPresented) page = mdm.Master;
-                else if (page is FlyoutPage fpm && fpm.IsPresented) page = fpm.Flyout;
-                else if (page is NavigationPage np && np.CurrentPage != null) page = np.CurrentPage;
-                else if (page is TabbedPage tp && tp.CurrentPage != null) page = tp.CurrentPage;
-                else break;
-            }
+            var page = Shown(main, true);
             var depth = page.Parent is NavigationPage nav ? nav.Navigation.NavigationStack.Count : 1;
             Line($"== {page.Title ?? page.GetType().Name} ==" + (depth > 1 ? $"  (stack {depth})" : "") + (main.Navigation.ModalStack.Count > 0 ? "  (modal)" : ""));
 
@@ -107,6 +96,68 @@ namespace PhoneHost
                 Line($"(opened {uri})");
             opened.Clear();
             return output.ToString();
+        }
+
+        /// <summary>
+        /// The page on top: of the top modal page, else of the main page, through flyouts (their menu when open,
+        /// if asked), navigation and tabs.
+        /// </summary>
+        static Page Shown(Page main, bool menu)
+        {
+            var page = main.Navigation.ModalStack.LastOrDefault() ?? main;
+            while (true)
+            {
+                if (page is MasterDetailPage md && !(menu && md.IsPresented) && md.Detail != null) page = md.Detail;
+                else if (page is FlyoutPage fp && !(menu && fp.IsPresented) && fp.Detail != null) page = fp.Detail;
+                else if (page is MasterDetailPage mdm && mdm.IsPresented) page = mdm.Master;
+                else if (page is FlyoutPage fpm && fpm.IsPresented) page = fpm.Flyout;
+                else if (page is NavigationPage np && np.CurrentPage != null) page = np.CurrentPage;
+                else if (page is TabbedPage tp && tp.CurrentPage != null) page = tp.CurrentPage;
+                else break;
+            }
+            return page;
+        }
+
+        static Page appeared;
+        static readonly HashSet<NavigationPage> followed = new HashSet<NavigationPage>();
+
+        /// <summary>
+        /// Pages appear as they are pushed or popped, before the code that navigated goes on, as on a phone.
+        /// </summary>
+        public static void Follow(Application app)
+        {
+            app.ModalPushed += (s, e) => { Follow(e.Modal); Appear(); };
+            app.ModalPopped += (s, e) => Appear();
+            app.DescendantAdded += (s, e) => Follow(e.Element);
+            Follow(app.MainPage);
+        }
+
+        static void Follow(Element element)
+        {
+            if (element is NavigationPage np && followed.Add(np))
+            {
+                np.Pushed += (s, e) => Appear();
+                np.Popped += (s, e) => Appear();
+                np.PoppedToRoot += (s, e) => Appear();
+            }
+            foreach (var child in ((IElementController)element)?.LogicalChildren ?? Enumerable.Empty<Element>())
+                Follow(child);
+        }
+
+        /// <summary>
+        /// As a platform does when another page comes on top (the menu opens over a page, which stays shown): the page
+        /// that leaves disappears and the new one appears. Says whether that happened.
+        /// </summary>
+        public static bool Appear()
+        {
+            var main = Application.Current?.MainPage;
+            var page = main == null ? null : Shown(main, false);
+            if (page == appeared)
+                return false;
+            appeared?.SendDisappearing();
+            appeared = page;
+            page?.SendAppearing();
+            return true;
         }
 
         static void RenderDialogs(ConfirmConfig[] open)
