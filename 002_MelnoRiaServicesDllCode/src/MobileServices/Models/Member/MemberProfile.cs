@@ -9,7 +9,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
     public class MemberProfile
     {
         public User.User User { get; set; } = new User.User();
-        public Person Person { get; set; }
+        public Person Person { get; set; } = new Person();
         public string Password { get; set; }
         public string OldPassword { get; set; }
     }

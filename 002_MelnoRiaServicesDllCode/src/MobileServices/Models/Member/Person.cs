@@ -14,7 +14,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
         public string PersonId { get; set; }
         public string CustomerNumber { get; set; }
         public string PersonType { get; set; }
-        public PersonNameInfo Name { get; set; }
+        public PersonNameInfo Name { get; set; } = new PersonNameInfo();
         public Gender Gender { get; set; }
         public DateTime? DateOfBirth { get; set; }
         public string Nationality { get; set; }

@@ -8,6 +8,6 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
     /// </summary>
     public class PersonNameInfo
     {
-        public PersonName Name { get; set; }
+        public PersonName Name { get; set; } = new PersonName();
     }
 }
