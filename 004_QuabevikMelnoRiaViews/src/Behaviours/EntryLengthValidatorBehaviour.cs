@@ -3,21 +3,22 @@ using Xamarin.Forms;
 
 namespace Quabevik.MelnoRia.Views.Behaviours
 {
-    public class EntryLengthValidatorBehaviour : Behavior<Entry>
+    public class EntryLengthValidatorBehaviour : Behavior<View>
     {
         public int MaxLength { get; set; }
 
 
-        protected override void OnAttachedTo(Entry bindable)
+        protected override void OnAttachedTo(View bindable)
         {
             base.OnAttachedTo(bindable);
-            bindable.TextChanged += OnEntryTextChanged;
+            // The change-password page also sets it on the grids around its entries, where it has nothing to trim.
+            if (bindable is Entry entry) entry.TextChanged += OnEntryTextChanged;
         }
 
-        protected override void OnDetachingFrom(Entry bindable)
+        protected override void OnDetachingFrom(View bindable)
         {
             base.OnDetachingFrom(bindable);
-            bindable.TextChanged -= OnEntryTextChanged;
+            if (bindable is Entry entry) entry.TextChanged -= OnEntryTextChanged;
         }
 
         /// <summary>
