@@ -70,6 +70,7 @@ namespace PhoneHost
                 DatabaseManager.Instance.createDefaultTables();
             BootStrapperApp.Init();
             var app = new BootStrapperApp();
+            Screen.Follow(app);
             if (Arg(args, "--launch") is string launch)
                 UserManager.Instance.LaunchOption = launch;
             app.SendStart();
