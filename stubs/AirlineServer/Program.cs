@@ -1101,7 +1101,10 @@ app.MapPost("/api/nsk/{ver}/user/password/change", async (HttpRequest r) =>
         return Password(m, body.S("credentials", "password") ?? body.S("currentPassword"), body.S("newPassword"));
     }
 });
-app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) { var m = ByContact(body.S("credentials", "username")); if (m == null) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
+app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) {
+    // The member's own change-password screen sends {data: {username (their email), password (the new one)}} in their session.
+    if (body.G("data") is JsonObject d) { var me = st.MemberOf(r); return me == null || ByContact(d.S("username")) != me ? NotMember() : Password(me, me.Password, d.S("password")); }
+    var m = ByContact(body.S("credentials", "username")); if (m == null) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
 app.MapPost("/api/nsk/{ver}/account/password/reset", async (HttpRequest r) =>
 {
     var body = await Body(r);

@@ -103,10 +103,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.User.Person
             public string PersonEmailAddressKey { get; set; }
             public string Email { get; set; }
             public char Type { get; set; }
+            public bool Default { get; set; }
 
             public PersonEmailAddress ToPersonEmailAddress()
             {
-                return new PersonEmailAddress { Key = PersonEmailAddressKey, EmailAddress = Email, TypeCode = Type };
+                return new PersonEmailAddress { Key = PersonEmailAddressKey, EmailAddress = Email, TypeCode = Type, Default = Default };
             }
         }
 
