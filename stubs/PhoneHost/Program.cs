@@ -70,6 +70,7 @@ namespace PhoneHost
                 DatabaseManager.Instance.createDefaultTables();
             BootStrapperApp.Init();
             var app = new BootStrapperApp();
+            Screen.Follow(app);
             if (Arg(args, "--launch") is string launch)
                 UserManager.Instance.LaunchOption = launch;
             app.SendStart();
@@ -105,8 +106,7 @@ namespace PhoneHost
 
         static void Settle(MainLoop loop)
         {
-            do
-                loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+            do loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
             while (Screen.Appear());
         }
 

@@ -54,34 +54,6 @@ namespace PhoneHost
 
         public static void Opened(string uri) => opened.Add(uri);
 
-        static Page shown;
-
-        /// <summary>
-        /// As a platform does when another page comes on top (pushed, popped, a new detail or modal page): the page
-        /// that left gets its Disappearing, the new one its Appearing. Answers whether the page on top changed.
-        /// </summary>
-        public static bool Appear()
-        {
-            var main = Application.Current?.MainPage;
-            if (main == null)
-                return false;
-            var page = main.Navigation.ModalStack.LastOrDefault() ?? main;
-            while (true)
-            {
-                if (page is MasterDetailPage md && md.Detail != null) page = md.Detail;
-                else if (page is FlyoutPage fp && fp.Detail != null) page = fp.Detail;
-                else if (page is NavigationPage np && np.CurrentPage != null) page = np.CurrentPage;
-                else if (page is TabbedPage tp && tp.CurrentPage != null) page = tp.CurrentPage;
-                else break;
-            }
-            if (page == shown)
-                return false;
-            shown?.SendDisappearing();
-            shown = page;
-            page.SendAppearing();
-            return true;
-        }
-
         public static string Render()
         {
             output = new StringBuilder();
