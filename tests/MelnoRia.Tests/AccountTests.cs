@@ -1,0 +1,131 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.Json;
+using System.Threading;
+using Xunit;
+
+namespace MelnoRia.Tests
+{
+    /// <summary>
+    /// The member account (register, log in and out, the one-time code paths, change password), as the phone host
+    /// runs it against the server stand-in.
+    /// </summary>
+    [Collection("hosts")]
+    public class AccountTests
+    {
+        readonly Hosts hosts;
+
+        public AccountTests(Hosts hosts) => this.hosts = hosts;
+
+        [Fact]
+        public void AMemberRegistersIsLockedOutUnlocksResetsAndChangesThePasswordWithTheAppsMessages()
+        {
+            var number = "98" + new Random().Next(10000000, 99999999);
+            var screen = PhoneReadingCodes(number,
+                new[]
+                {
+                    "menu", "tap Register login", "tap 6",
+                    "type UsernameEntry1 " + number, "tap 9", "pick titlePicker Mr", "type 2 Asha", "type 3 Rao",
+                    "type 4 " + number + "@example.com", "type PasswordEntry Secret123", "type ConfirmPasswordEntry Secret123",
+                    "tap 11", "back", "back",
+                    "type PasswordEntry Wrong1234", "tap 6", "tap 6", "tap 6", "tap 6", "tap 6", "tap 6",
+                    "tap Unlock account", "type 1 " + number, "tap Unlock",
+                },
+                new[]
+                {
+                    "type 1 {code}", "tap Verify", "type ResetPasswordEntry Unlock789", "type ResetConfirmPasswordEntry Unlock789",
+                    "tap Reset password", "tap Forgot password", "type UsernameEntry1 " + number, "tap Continue",
+                },
+                new[]
+                {
+                    "type 1 {code}", "tap Verify", "type ResetPasswordEntry Forgot789", "type ResetConfirmPasswordEntry Forgot789",
+                    "tap Reset password", "type PasswordEntry Forgot789", "tap 6",
+                    "menu", "tap 1", "tap Change Password", "type OldPasswordEntry Forgot789",
+                    "type ChangePasswordEntry Changed789", "type ChangeConfirmPasswordEntry Changed789", "tap 6",
+                    "tap Logout", "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Changed789", "tap 6", "menu",
+                });
+
+            Assert.Contains("(toast Warning: Required fields Required login fields error)", Between(screen, "tap Register login", "type UsernameEntry1"));
+            var lockedOut = Between(screen, "type PasswordEntry Wrong1234", "tap Unlock account");
+            Assert.Contains("(toast Error: Error The username or password is incorrect.)", lockedOut);
+            Assert.Contains("(toast Error: Error The account is locked.)", lockedOut);
+            Assert.Contains("Your account is unlocked successfully", Between(screen, "type ResetConfirmPasswordEntry Unlock789", "tap Forgot password"));
+            var forgot = Between(screen, "type ResetConfirmPasswordEntry Forgot789", "menu");
+            Assert.Contains("Password changed.", forgot);
+            Assert.Contains("(toast Info: Login successful Login successful)", forgot);
+            Assert.Contains(number + "@example.com", Between(screen, "tap 1", "tap Change Password"));
+            Assert.Contains("Password is changed successfully", Between(screen, "type ChangeConfirmPasswordEntry Changed789", "tap Logout"));
+            var last = Between(screen, "type PasswordEntry Changed789", "quit");
+            Assert.Contains("(toast Info: Login successful Login successful)", last);
+            Assert.Contains("- Log out", last);
+        }
+
+        /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
+        static string Between(string screen, string from, string to)
+        {
+            var start = screen.IndexOf("> " + from + "\n", StringComparison.Ordinal);
+            Assert.True(start >= 0, "no " + from + " in:\n" + screen);
+            var end = screen.IndexOf("> " + to + "\n", start, StringComparison.Ordinal);
+            return end < 0 ? screen.Substring(start) : screen.Substring(start, end - start);
+        }
+
+        /// <summary>
+        /// Runs the phone host as <see cref="Hosts.Phone"/> does, typing the parts one after another; before each part
+        /// after the first it reads the one-time code the server stand-in last sent to <paramref name="to"/> (as the
+        /// member reads it off their phone) and types it where a command says {code}.
+        /// </summary>
+        string PhoneReadingCodes(string to, params string[][] parts)
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "MelnoRia.sln")))
+                dir = dir.Parent;
+            var configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
+            var dll = Path.Combine(dir.FullName, "stubs", "PhoneHost", "bin", configuration, "net10.0", "PhoneHost.dll");
+            var data = Path.Combine(Path.GetTempPath(), "melnoria-test-" + Guid.NewGuid().ToString("N"));
+            var info = new ProcessStartInfo("dotnet", $"\"{dll}\" --server {hosts.ServerAddress} --data {data}")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+                WorkingDirectory = Path.GetDirectoryName(dll),
+            };
+            using var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) };
+            using var phone = Process.Start(info);
+            var output = phone.StandardOutput.ReadToEndAsync();
+            string code = null;
+            foreach (var (part, index) in parts.Select((p, i) => (p, i)))
+            {
+                if (index > 0)
+                    code = SentCode(http, to, code);
+                foreach (var command in part)
+                    phone.StandardInput.WriteLine(command.Replace("{code}", code));
+                phone.StandardInput.Flush();
+            }
+            phone.StandardInput.WriteLine("quit");
+            phone.StandardInput.Close();
+            if (!phone.WaitForExit(300000))
+                phone.Kill(true);
+            return output.Result;
+        }
+
+        /// <summary>Waits for a code other than the last one typed (which the phone may not have sent back yet).</summary>
+        static string SentCode(HttpClient http, string to, string last)
+        {
+            var end = DateTime.UtcNow.AddMinutes(3);
+            while (DateTime.UtcNow < end)
+            {
+                using (var answer = http.GetAsync("test/otp?to=" + to).Result)
+                    if (answer.StatusCode == HttpStatusCode.OK
+                        && JsonDocument.Parse(answer.Content.ReadAsStringAsync().Result).RootElement.GetProperty("data").GetProperty("code").GetString() is var code
+                        && code != last)
+                        return code;
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException("no one-time code was sent to " + to);
+        }
+    }
+}
