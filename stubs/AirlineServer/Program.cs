@@ -642,7 +642,9 @@ IResult AutoAssign(Booking b, string key, bool free = false)
             }
     return Ok(Shapes.Booking(st, b));
 }
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, key); });
+// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; a waived fee leaves the seats free.
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, null, body.S("waiveFee") == "true"); });
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, key, body.S("waiveFee") == "true"); });
 app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
