@@ -103,7 +103,16 @@ namespace PhoneHost
             return 0;
         }
 
-        static void Settle(MainLoop loop) => loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+        static void Settle(MainLoop loop)
+        {
+            // A page that comes on top gets its Appearing once the screen is quiet; what that starts is settled in turn.
+            for (var i = 0; i < 5; i++)
+            {
+                loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+                if (!Screen.Appear())
+                    break;
+            }
+        }
 
         static string Arg(string[] args, string name)
         {

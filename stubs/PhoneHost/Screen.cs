@@ -66,18 +66,7 @@ namespace PhoneHost
             // A platform shows these pages, so they may raise their alerts.
             foreach (var shown in new[] { main }.Concat(main.Navigation.ModalStack).Concat(PopupNavigation.Instance.PopupStack))
                 EnablePlatform(shown);
-            var stack = main.Navigation.ModalStack.LastOrDefault() ?? main;
-            var page = stack;
-            while (true)
-            {
-                if (page is MasterDetailPage md && !md.IsPresented && md.Detail != null) page = md.Detail;
-                else if (page is FlyoutPage fp && !fp.IsPresented && fp.Detail != null) page = fp.Detail;
-                else if (page is MasterDetailPage mdm && mdm.IsPresented) page = mdm.Master;
-                else if (page is FlyoutPage fpm && fpm.IsPresented) page = fpm.Flyout;
-                else if (page is NavigationPage np && np.CurrentPage != null) page = np.CurrentPage;
-                else if (page is TabbedPage tp && tp.CurrentPage != null) page = tp.CurrentPage;
-                else break;
-            }
+            var page = Top(main);
             var depth = page.Parent is NavigationPage nav ? nav.Navigation.NavigationStack.Count : 1;
             Line($"== {page.Title ?? page.GetType().Name} ==" + (depth > 1 ? $"  (stack {depth})" : "") + (main.Navigation.ModalStack.Count > 0 ? "  (modal)" : ""));
 
@@ -107,6 +96,40 @@ namespace PhoneHost
                 Line($"(opened {uri})");
             opened.Clear();
             return output.ToString();
+        }
+
+        static Page Top(Page main, bool flyout = true)
+        {
+            var page = main.Navigation.ModalStack.LastOrDefault() ?? main;
+            while (true)
+            {
+                if (page is MasterDetailPage md && !(flyout && md.IsPresented) && md.Detail != null) page = md.Detail;
+                else if (page is FlyoutPage fp && !(flyout && fp.IsPresented) && fp.Detail != null) page = fp.Detail;
+                else if (page is MasterDetailPage mdm && mdm.IsPresented) page = mdm.Master;
+                else if (page is FlyoutPage fpm && fpm.IsPresented) page = fpm.Flyout;
+                else if (page is NavigationPage np && np.CurrentPage != null) page = np.CurrentPage;
+                else if (page is TabbedPage tp && tp.CurrentPage != null) page = tp.CurrentPage;
+                else break;
+            }
+            return page;
+        }
+
+        static Page shown;
+
+        /// <summary>
+        /// Tells the page that came on top that it appears, and the one it covers that it disappears, as a platform's
+        /// renderers do (the menu sliding over a page leaves it shown); answers whether the page on top changed.
+        /// </summary>
+        public static bool Appear()
+        {
+            var main = Application.Current?.MainPage;
+            var page = main == null ? null : Top(main, false);
+            if (page == shown)
+                return false;
+            shown?.SendDisappearing();
+            shown = page;
+            page?.SendAppearing();
+            return true;
         }
 
         static void RenderDialogs(ConfirmConfig[] open)
