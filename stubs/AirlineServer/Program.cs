@@ -663,7 +663,9 @@ IResult AutoAssign(Booking b, string key, bool free = false)
             }
     return Ok(Shapes.Booking(st, b));
 }
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, key); });
+// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; a waived fee leaves the seats free.
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, null, body.S("waiveFee") == "true"); });
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, key, body.S("waiveFee") == "true"); });
 app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
@@ -948,7 +950,9 @@ Web("/api/v1/flightstatus", (HttpRequest r) =>
 });
 Web("/api/v1/GetflightSchedules", (HttpRequest r) =>
 {
-    var o = Q(r, "origin"); var d = Q(r, "destination");
+    // The schedule screen names the stations as it shows them (their short names); codes are taken too.
+    string Code(string x) => st.Data["stations"].AsArray().FirstOrDefault(s => string.Equals(s.S("shortName"), x, StringComparison.OrdinalIgnoreCase))?.S("code") ?? x;
+    var o = Code(Q(r, "origin")); var d = Code(Q(r, "destination"));
     if (o == null || d == null || !st.Serves(o, d)) return Err(404, "Schedule:NotFound", "The route is not flown.");
     var today = DateTime.UtcNow.Date;
     int id = 0;
@@ -1120,7 +1124,10 @@ app.MapPost("/api/nsk/{ver}/user/password/change", async (HttpRequest r) =>
         return Password(m, body.S("credentials", "password") ?? body.S("currentPassword"), body.S("newPassword"));
     }
 });
-app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) { var m = ByContact(body.S("credentials", "username")); if (m == null) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
+app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) {
+    // The member's own change-password screen sends {data: {username (their email), password (the new one)}} in their session.
+    if (body.G("data") is JsonObject d) { var me = st.MemberOf(r); return me == null || ByContact(d.S("username")) != me ? NotMember() : Password(me, me.Password, d.S("password")); }
+    var m = ByContact(body.S("credentials", "username")); if (m == null) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
 app.MapPost("/api/nsk/{ver}/account/password/reset", async (HttpRequest r) =>
 {
     var body = await Body(r);

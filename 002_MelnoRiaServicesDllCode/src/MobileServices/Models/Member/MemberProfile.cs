@@ -10,7 +10,7 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models.Member
     public class MemberProfile
     {
         public User.User User { get; set; } = new User.User();
-        public Person Person { get; set; } = new Person { Name = new PersonNameInfo { Name = new PersonName() }, EmailAddresses = new User.Person.EmailAddresses() };
+        public Person Person { get; set; } = new Person { EmailAddresses = new User.Person.EmailAddresses() };
         public string Password { get; set; }
         public string OldPassword { get; set; }
     }
