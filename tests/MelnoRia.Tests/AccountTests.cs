@@ -64,6 +64,29 @@ namespace MelnoRia.Tests
             Assert.Contains("- Log out", last);
         }
 
+        [Fact]
+        public void AMembersProfileShowsTheirDetailsAndKeepsTheirSavedPassengers()
+        {
+            var number = "97" + new Random().Next(10000000, 99999999);
+            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+            using (var answer = http.PostAsync("api/nsk/v1/user", new StringContent(
+                "{\"username\":\"91" + number + "\",\"password\":\"Secret123\",\"person\":{\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\"},"
+                + "\"emailAddresses\":[{\"email\":\"" + number + "@example.com\"}],\"phoneNumbers\":[{\"number\":\"91-" + number + "\"}]}}",
+                System.Text.Encoding.UTF8, "application/json")).Result)
+                Assert.Equal(HttpStatusCode.Created, answer.StatusCode);
+
+            var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "menu", "tap 1", "tap Passenger Details", "pick TitlePicker Mr", "type 2 Arun", "type 3 Iyer", "pick GenderPicker Male",
+                "tap Add passenger", "back", "tap Passenger Details");
+
+            var profile = Between(screen, "tap 1", "tap Passenger Details");
+            Assert.Contains("Ravi", profile);
+            Assert.Contains(number + "@example.com", profile);
+            Assert.Contains("(toast Info: Passengers Passenger added.)", Between(screen, "tap Add passenger", "back"));
+            var reopened = screen.Substring(screen.LastIndexOf("> tap Passenger Details", StringComparison.Ordinal));
+            Assert.Contains("- Arun Iyer Edit Delete", reopened);
+        }
+
         /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
         static string Between(string screen, string from, string to)
         {

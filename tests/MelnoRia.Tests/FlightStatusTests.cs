@@ -3,7 +3,8 @@ using Xunit;
 namespace MelnoRia.Tests
 {
     /// <summary>
-    /// Flight status and flight schedule, as the phone host runs them against the server stand-in.
+    /// Flight status, flight schedule and the contact and information pages the menu opens, as the phone host runs
+    /// them against the server stand-in.
     /// </summary>
     [Collection("hosts")]
     public class FlightStatusTests
@@ -28,6 +29,18 @@ namespace MelnoRia.Tests
             Assert.Contains("06:00", numberResults);
             Assert.DoesNotContain("14:00", numberResults);
             Assert.Contains("(toast Error: Flight search title No flights available)", screen.Substring(byNumber));
+        }
+
+        [Fact]
+        public void ContactUsCallsMailsAndOpensTheSiteAndTheMenuOpensTheAirlinesPages()
+        {
+            var screen = hosts.Phone("menu", "tap Contact us", "tap 1", "tap 2", "tap 3", "menu", "tap State wise guidelines", "menu", "tap GoXtras");
+
+            Assert.Contains("(opened tel:", screen);
+            Assert.Contains("(opened mailto:", screen);
+            Assert.Contains("(opened https://", screen);
+            Assert.Contains("(web https://www.airline.example/travel-information/state-wise-guidelines)", screen);
+            Assert.Contains("(web https://www.airline.example/goxtras)", screen);
         }
 
         [Fact]
