@@ -152,3 +152,53 @@ namespace MelnoRia.Tests
         }
     }
 }
+
+namespace MelnoRia.Tests
+{
+    using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
+    using Quabevik.MelnoRia.ViewModels.ViewModels;
+
+    /// <summary>
+    /// The rules the account screens rest on: the password policy (register, reset, change), the mobile number a
+    /// one-time code is sent to.
+    /// </summary>
+    [Collection("app")]
+    public class AccountRulesTests
+    {
+        readonly InProcessApp app;
+
+        public AccountRulesTests(InProcessApp app) => this.app = app;
+
+        [Theory]
+        [InlineData("Secret123", true)]
+        [InlineData("Secre12", false)]
+        [InlineData("SecretWord", false)]
+        [InlineData("12345678", false)]
+        [InlineData("Secret1234567890x", false)]
+        [InlineData("", false)]
+        public void APasswordHasEightToSixteenCharactersWithALetterAndADigit(string password, bool valid)
+        {
+            Assert.Equal(valid, PasswordValidatorBehavior.IsThisValid(password));
+        }
+
+        [Theory]
+        [InlineData("+91", "9876543210", true)]
+        [InlineData("+91", "987654321", false)]
+        [InlineData("+91", "98765432101", false)]
+        [InlineData("+971", "5012", true)]
+        [InlineData("+971", "501", false)]
+        [InlineData("+971", "50123456789012", false)]
+        [InlineData("+91", "98765abcde", false)]
+        [InlineData("+91", "", false)]
+        public void TheForgotPasswordCodeGoesToTenDigitsInIndiaAndFourToThirteenElsewhere(string isd, string number, bool valid)
+        {
+            var result = app.Run(() =>
+            {
+                var vm = new GoForgotPasswordViewModel { ISDCode = isd, UserName = number };
+                return vm.IsMobilePhoneValid;
+            });
+
+            Assert.Equal(valid, result);
+        }
+    }
+}

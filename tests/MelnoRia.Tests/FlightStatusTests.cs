@@ -54,3 +54,46 @@ namespace MelnoRia.Tests
         }
     }
 }
+
+namespace MelnoRia.Tests
+{
+    using System.Linq;
+    using MelnoRia.Services.DllCode.ViewAbstractions.Components;
+    using Quabevik.MelnoRia.ViewModels.ViewModels;
+    using Quabevik.MelnoRia.Views.Components;
+    using Quabevik.MelnoRia.Views.Pages;
+    using Xamarin.Forms;
+
+    /// <summary>
+    /// The flight status search's rule: the option chosen on its selector decides what the search needs.
+    /// </summary>
+    [Collection("app")]
+    public class FlightStatusRulesTests
+    {
+        readonly InProcessApp app;
+
+        public FlightStatusRulesTests(InProcessApp app) => this.app = app;
+
+        [Theory]
+        [InlineData("", "100", true, false)]
+        [InlineData("buttonB", "", false, false)]
+        [InlineData("buttonB", "100", false, true)]
+        [InlineData("buttonB buttonA", "100", true, false)]
+        public void ByRouteTheSearchNeedsBothStationsAndByNumberAFlightNumber(string taps, string number, bool byRoute, bool valid)
+        {
+            var (cities, ok) = app.Run(() =>
+            {
+                var page = new FlightStatusPage();
+                var selector = page.FindByName<TwoWayButtonSelector>("SearchType");
+                foreach (var name in taps.Split(' ').Where(n => n.Length > 0))
+                    ((IButtonController)selector.FindByName<Button>(name)).SendClicked();
+                var vm = (GoFlightStatusSearchViewModel)page.BindingContext;
+                vm.FlightNumber = number;
+                return (vm.IsSearchByCities, vm.ValidateViewModel());
+            });
+
+            Assert.Equal(byRoute, cities);
+            Assert.Equal(valid, ok);
+        }
+    }
+}
