@@ -1188,18 +1188,22 @@ object TripRow(Booking b, BookedJourney j) => new
     name = new { first = b.Passengers.FirstOrDefault()?.First, last = b.Passengers.FirstOrDefault()?.Last }, LastName = b.Passengers.FirstOrDefault()?.Last, emailaddress = b.Contacts.GetValueOrDefault("P").S("emailAddress"),
     passengers = b.Passengers.Select(p => new { p.Key, firstName = p.First, lastName = p.Last, type = p.Type })
 };
-IResult Trips(HttpRequest r, bool future)
+// The airline's own trip lists (custom/...) answer in its envelope (isSuccess, data), which the trips screens check.
+IResult Trips(HttpRequest r, bool future, bool airline = false)
 {
     var m = st.MemberOf(r); if (m == null) return NotMember();
     lock (st.Gate)
-        return Ok(MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (x.j.Flight.Arrival >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList());
+    {
+        var rows = MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (x.j.Flight.Arrival >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList();
+        return airline ? GoOk(rows) : Ok(rows);
+    }
 }
 app.MapGet("/api/nsk/{ver}/user/bookings", (HttpRequest r) => Trips(r, true));
 app.MapGet("/api/nsk/{ver}/user/bookingsbyPassenger", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));
-foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, true));
-foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, false));
+foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, true, true));
+foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, false, true));
 Web("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(b.Journeys.Select(j => TripRow(b, j)).ToList()); } });
 
 // The airline web API's account calls: one-time codes, validation, reset and unlock, stored passengers.
