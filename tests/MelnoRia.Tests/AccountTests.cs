@@ -65,7 +65,7 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void AMembersProfileShowsTheirDetailsAndKeepsTheirSavedPassengers()
+        public void AMembersProfileShowsTheirDetailsAndKeepsTheirSavedPassengersAndDocuments()
         {
             var number = "97" + new Random().Next(10000000, 99999999);
             using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
@@ -77,14 +77,19 @@ namespace MelnoRia.Tests
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
                 "menu", "tap 1", "tap Passenger Details", "pick TitlePicker Mr", "type 2 Arun", "type 3 Iyer", "pick GenderPicker Male",
-                "tap Add passenger", "back", "tap Passenger Details");
+                "tap Add passenger", "back", "tap Passenger Details", "back",
+                "tap My Document", "pick DocPicker Passport", "type DocNumber K1234567", "pick IssueCountryPicker India", "pick CountryPicker India",
+                "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document");
 
             var profile = Between(screen, "tap 1", "tap Passenger Details");
             Assert.Contains("Ravi", profile);
             Assert.Contains(number + "@example.com", profile);
             Assert.Contains("(toast Info: Passengers Passenger added.)", Between(screen, "tap Add passenger", "back"));
             var reopened = screen.Substring(screen.LastIndexOf("> tap Passenger Details", StringComparison.Ordinal));
-            Assert.Contains("- Arun Iyer Edit Delete", reopened);
+            Assert.Contains("- Arun Iyer Edit Delete", Between(reopened, "tap Passenger Details", "back"));
+            var document = Between(screen, "tap Save document", "quit");
+            Assert.Contains("(toast Info: Documents Passport is added successfully)", document);
+            Assert.Contains("K1XXXX67", document);
         }
 
         /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
