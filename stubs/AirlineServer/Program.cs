@@ -1346,7 +1346,7 @@ Web("/G8Common/GetResourceSettings", (HttpRequest r) =>
 });
 
 // Offers, meals, preferences, recent searches.
-Web("/api/custom/GetMelnoRiaOffers", () => GoOk(new { isSuccess = true, message = "", content = "", imgurl = "", offersdata = (st.Data["promotions"]?.AsArray() ?? new JsonArray()).Select(p => new { title = p.S("title"), description = p.S("title"), promoCode = p.S("code"), imageUrl = "" }).ToList() }));
+Web("/api/custom/GetMelnoRiaOffers", () => GoOk(new { isSuccess = true, message = "", content = "", imgurl = "", offersdata = (st.Data["promotions"]?.AsArray() ?? new JsonArray()).Select(p => new { title = p.S("title"), description = p.S("title"), promoCode = p.S("code"), content = p.S("title") + ": code " + p.S("code") }).ToList() }));
 Web("/api/custom/SSR", () => Results.Json(new { Data = st.Data["ssrs"].AsArray().Where(x => x.S("group") == "MEAL").Select(x => new { ssrCode = x.S("code"), name = x.S("name"), description = x.S("name"), amount = (decimal)(double)x["amount"] }).ToList(), isSuccess = true }, J.Web));
 object Preferences(Member m) { var prefs = m?.Preferences.Select(x => x.DeepClone()).ToList() ?? new(); var d = new { loginPersonID = 0, preference = prefs }; return new { loginPersonID = 0, preference = prefs, data = d, responseType = "Success", isSuccess = true }; }
 Web("/api/custom/GetPreferences", (HttpRequest r) => { var m = MemberByKey(r); return m == null ? GoFail("No such member.") : GoOk(((dynamic)Preferences(m)).data); });
