@@ -65,7 +65,7 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void AMembersProfileShowsTheirDetailsAndKeepsTheirSavedPassengersAndDocuments()
+        public void AMembersProfileShowsTheirDetailsKeepsTheirPassengersAndDocumentsAndListsTheirOffers()
         {
             var number = "97" + new Random().Next(10000000, 99999999);
             using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
@@ -79,7 +79,7 @@ namespace MelnoRia.Tests
                 "menu", "tap 1", "tap Passenger Details", "pick TitlePicker Mr", "type 2 Arun", "type 3 Iyer", "pick GenderPicker Male",
                 "tap Add passenger", "back", "tap Passenger Details", "back",
                 "tap My Document", "pick DocPicker Passport", "type DocNumber K1234567", "pick IssueCountryPicker India", "pick CountryPicker India",
-                "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document");
+                "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers");
 
             var profile = Between(screen, "tap 1", "tap Passenger Details");
             Assert.Contains("Ravi", profile);
@@ -87,9 +87,10 @@ namespace MelnoRia.Tests
             Assert.Contains("(toast Info: Passengers Passenger added.)", Between(screen, "tap Add passenger", "back"));
             var reopened = screen.Substring(screen.LastIndexOf("> tap Passenger Details", StringComparison.Ordinal));
             Assert.Contains("- Arun Iyer Edit Delete", Between(reopened, "tap Passenger Details", "back"));
-            var document = Between(screen, "tap Save document", "quit");
+            var document = Between(screen, "tap Save document", "back");
             Assert.Contains("(toast Info: Documents Passport is added successfully)", document);
             Assert.Contains("K1XXXX67", document);
+            Assert.Matches(@"== MY OFFERS ==[^\n]*\n.+: code \w+\n", Between(screen, "tap My offers", "quit"));
         }
 
         /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
