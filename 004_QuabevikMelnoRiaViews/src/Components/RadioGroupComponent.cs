@@ -36,23 +36,28 @@ namespace Quabevik.MelnoRia.Views.Components
         /// Setting the options replaces the ones shown; the option whose Value equals
         /// CurrentSelectedValue, else DefaultValue, starts checked.
         /// </summary>
+        public static readonly BindableProperty ItemSourceProperty = BindableProperty.Create(nameof(ItemSource), typeof(IList<IRadioComponent>), typeof(RadioGroupComponent), null,
+            propertyChanged: (bindable, oldValue, newValue) => ((RadioGroupComponent)bindable).Show((IList<IRadioComponent>)newValue));
+
         public IList<IRadioComponent> ItemSource
         {
             get { return _itemSource; }
-            set
+            set { SetValue(ItemSourceProperty, value); }
+        }
+
+        void Show(IList<IRadioComponent> value)
+        {
+            _itemSource = value ?? new List<IRadioComponent>();
+            OptionsContainer.Children.Clear();
+            foreach (var radio in _itemSource)
             {
-                _itemSource = value ?? new List<IRadioComponent>();
-                OptionsContainer.Children.Clear();
-                foreach (var radio in _itemSource)
-                {
-                    radio.OnCheckedChanged = SetSelection;
-                    OptionsContainer.Children.Add((View)radio);
-                }
-                if (CurrentSelectedValue != null)
-                    checkValue(CurrentSelectedValue);
-                else if (DefaultValue != null)
-                    CurrentSelectedValue = DefaultValue;
+                radio.OnCheckedChanged = SetSelection;
+                OptionsContainer.Children.Add((View)radio);
             }
+            if (CurrentSelectedValue != null)
+                checkValue(CurrentSelectedValue);
+            else if (DefaultValue != null)
+                CurrentSelectedValue = DefaultValue;
         }
 
         public RadioGroupComponent()
