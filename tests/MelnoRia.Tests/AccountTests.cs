@@ -65,7 +65,7 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void AMembersProfileShowsTheirDetailsKeepsTheirPassengersAndDocumentsAndListsTheirOffers()
+        public void AMembersProfileShowsTheirDetailsOffersAndKeepsTheirPassengersDocumentsAndSeatPreference()
         {
             var number = "97" + new Random().Next(10000000, 99999999);
             using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
@@ -79,7 +79,8 @@ namespace MelnoRia.Tests
                 "menu", "tap 1", "tap Passenger Details", "pick TitlePicker Mr", "type 2 Arun", "type 3 Iyer", "pick GenderPicker Male",
                 "tap Add passenger", "back", "tap Passenger Details", "back",
                 "tap My Document", "pick DocPicker Passport", "type DocNumber K1234567", "pick IssueCountryPicker India", "pick CountryPicker India",
-                "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers");
+                "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers", "back",
+                "tap Manage Seat Preference", "tap Front", "tap Window", "tap Save");
 
             var profile = Between(screen, "tap 1", "tap Passenger Details");
             Assert.Contains("Ravi", profile);
@@ -90,7 +91,8 @@ namespace MelnoRia.Tests
             var document = Between(screen, "tap Save document", "back");
             Assert.Contains("(toast Info: Documents Passport is added successfully)", document);
             Assert.Contains("K1XXXX67", document);
-            Assert.Matches(@"== MY OFFERS ==[^\n]*\n.+: code \w+\n", Between(screen, "tap My offers", "quit"));
+            Assert.Matches(@"== MY OFFERS ==[^\n]*\n.+: code \w+\n", Between(screen, "tap My offers", "back"));
+            Assert.Contains("Seat preference added successfully", Between(screen, "tap Save", "quit"));
         }
 
         /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
