@@ -52,6 +52,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
             var Commit = await BookingService.Instance.CommitBooking(null);
 
+            // The check-in itself: requirements, the check-in post, the boarding passes and their page.
+            await base.checkInJourney();
+
             // Only the contact's country code is read here, and it is passed as the currency code
             // for the BP05 record.
             string currency = BookingManager.Instance.BookingContact?.CountryCode;

@@ -68,7 +68,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn
         {
             // Init always swaps in the check-in journey, whatever was set in the constructor, and
             // clears the agreement so each visit starts unaccepted.
-            ProceedCommand = new Command(checkInJourney);
+            ProceedCommand = new Command(async () => await checkInJourney());
             SecurityInformationAgreementOK = false;
         }
 
@@ -211,10 +211,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn
         }
 
         /// <summary>
-        /// This is async void, so exceptions from the service calls are not caught here; each
-        /// failure branch must reset IsBusy itself before returning.
+        /// Exceptions from the service calls are not caught here; each failure branch must reset
+        /// IsBusy itself before returning.
         /// </summary>
-        private async void checkInJourney()
+        protected async Task checkInJourney()
         {
             IsBusy = true;
 
