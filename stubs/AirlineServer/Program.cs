@@ -642,9 +642,10 @@ IResult AutoAssign(Booking b, string key, bool free = false)
             }
     return Ok(Shapes.Booking(st, b));
 }
-// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; a waived fee leaves the seats free.
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, null, body.S("waiveFee") == "true"); });
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, key, body.S("waiveFee") == "true"); });
+// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; seats given
+// without a choice are not charged, as at check-in.
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null, free: true); });
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, key, free: true); });
 app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
@@ -1382,8 +1383,7 @@ IResult Wallet(string rl, string journeyKey, string name)
         var b = BookingByRl(rl); var j = b?.Journeys.FirstOrDefault(x => x.Flight.Key == journeyKey) ?? b?.Journeys.FirstOrDefault();
         var p = b?.Passengers.FirstOrDefault(x => string.Equals((x.First + " " + x.Last).Trim(), name?.Trim(), StringComparison.OrdinalIgnoreCase) || string.Equals(x.Last, name?.Split(' ').Last(), StringComparison.OrdinalIgnoreCase));
         if (j == null || p == null || !b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey)) return GoFail("No boarding pass for this passenger.");
-        dynamic bp = Shapes.BoardingPass(st, b, j, p);
-        string bar = bp.passenger.barCode.data;
+        var bar = Shapes.BarText(b, j, p);
         return Results.Json(new { data = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(bar)), SignedBarcodeData = bar, isSuccess = true }, J.Web);
     }
 }

@@ -241,6 +241,23 @@ public static class Shapes
         };
     }
 
+    /// <summary>The boarding pass bar code's text (the usual fields: name, record locator, route, flight, day, seat, sequence).</summary>
+    public static string BarText(Booking b, BookedJourney j, Pax p)
+    {
+        var f = j.Flight;
+        var seat = b.Seats.TryGetValue(p.Key + "|" + f.SegmentKey, out var s) ? s : "";
+        var seq = b.Passengers.IndexOf(p) + 1;
+        return $"M1{(p.Last + "/" + p.First).ToUpperInvariant(),-20}E{b.RecordLocator,-7}{f.Origin}{f.Destination}{f.Carrier} {f.Number.PadLeft(4, '0')} {f.Departure.DayOfYear:000}Y{seat.PadLeft(4, '0')}{seq:00000} 100";
+    }
+
+    /// <summary>Bar code data as the reservation system sends it: URL-safe base64 without its '=' padding, then the count of '=' dropped.</summary>
+    static string BarData(string text)
+    {
+        var b64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text));
+        var body = b64.TrimEnd('=');
+        return body.Replace('+', '-').Replace('/', '_') + (b64.Length - body.Length);
+    }
+
     /// <summary>One passenger's boarding pass on one journey, in the BoardingPass model's shape; the bar code carries the usual boarding pass fields.</summary>
     public static object BoardingPass(State st, Booking b, BookedJourney j, Pax p)
     {
@@ -248,14 +265,14 @@ public static class Shapes
         var seat = b.Seats.TryGetValue(p.Key + "|" + f.SegmentKey, out var s) ? s : "";
         int row = seat.Length > 0 ? int.Parse(new string(seat.Where(char.IsDigit).ToArray())) : 0;
         var seq = b.Passengers.IndexOf(p) + 1;
-        var bar = $"M1{(p.Last + "/" + p.First).ToUpperInvariant(),-20}E{b.RecordLocator,-7}{f.Origin}{f.Destination}{f.Carrier} {f.Number.PadLeft(4, '0')} {f.Departure.DayOfYear:000}Y{seat.PadLeft(4, '0')}{seq:00000} 100";
+        var bar = BarText(b, j, p);
         var name = new { first = p.First, last = p.Last, title = p.Title, middle = p.Middle };
         var fare = st.Convert(st.FareAmount(f, j.ProductClass, p.Type), b.Currency); var tax = st.Convert(st.Tax(st.FareAmount(f, j.ProductClass, p.Type), f), b.Currency);
         return new
         {
             userName = b.Owner ?? "", iataCode = f.Origin, fareBasisCode = j.ProductClass + "SAVE", fareClass = j.ProductClass[..1], baseFare = fare, totalFare = fare + tax, totalCost = fare + tax, discountedFare = fare, totalTax = tax, receiptNumber = b.RecordLocator,
             serviceCharges = new object[0],
-            passenger = new { type = p.Type, name, isoName = name, customerNumber = "", dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), gender = GenderCode(p.Gender), infant = p.Infant == null ? null : new { name = p.Infant["name"], isoName = p.Infant["name"], dateOfBirth = p.Infant["dateOfBirth"], gender = p.Infant["gender"] }, documents = p.Documents, barCode = new { data = bar, hmac = "" } },
+            passenger = new { type = p.Type, name, isoName = name, customerNumber = "", dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), gender = GenderCode(p.Gender), infant = p.Infant == null ? null : new { name = p.Infant["name"], isoName = p.Infant["name"], dateOfBirth = p.Infant["dateOfBirth"], gender = p.Infant["gender"] }, documents = p.Documents, barCode = new { data = BarData(bar), hmac = "", barcodeFormat = "AZTEC" } },
             segments = new[] { new
             {
                 designator = new { origin = f.Origin, destination = f.Destination, originStationName = st.Station(f.Origin)?.S("shortName"), destinationStationName = st.Station(f.Destination)?.S("shortName"), departure = f.Departure.ToString("s"), arrival = f.Arrival.ToString("s") },
