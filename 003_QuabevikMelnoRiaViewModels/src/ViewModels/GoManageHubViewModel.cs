@@ -352,6 +352,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if ((!value && GoInsuranceHub != null && GoInsuranceHub.IsInitialized) || value)
                 {
                     base.IsBusy = value;
+                    // The loading shown while the hub is built closes once it is no longer busy.
+                    if (!value)
+                        UserDialogsManager.Instance.HideLoadingDialog();
                     ((Command)ProceedToMeals)?.ChangeCanExecute();
                     ((Command)ProceedToPriority)?.ChangeCanExecute();
                     ((Command)ProceedToWeaponsCarriage)?.ChangeCanExecute();
