@@ -110,7 +110,7 @@ object Resource(string name, string code)
         case "passengertypes":
             return d["passengerTypes"].AsArray().Select(p => new { passengerTypeCode = (string)p[0], typeCode = (string)p[0], code = (string)p[0], name = (string)p[1], description = (string)p[1], minimumAge = (int)p[2], maximumAge = (int)p[3], inActive = false });
         case "titles":
-            return d["titles"].AsArray().Select(p => new { titleKey = (string)p[0], code = (string)p[0], description = (string)p[1], name = (string)p[1], gender = (string)p[2], weightCategory = (string)p[2], inActive = false });
+            return d["titles"].AsArray().Select(p => new { titleKey = (string)p[0], code = (string)p[0], description = (string)p[1], name = (string)p[1], gender = (string)p[2], weightCategory = (string)p[3], inActive = false });
         case "suffixes": return new object[0];
         case "fees":
             return d["fees"].AsArray().Concat(d["ssrs"].AsArray()).Select(f => { var t = f.S("type") ?? (f["group"] != null ? "SsrFee" : "ServiceFee"); return new { feeCode = f.S("code"), code = f.S("code"), name = f.S("name"), description = f.S("name"), displayCode = f.S("code"), feeType = t, type = t, inActive = false }; });
@@ -141,10 +141,26 @@ object Resource(string name, string code)
     return null;
 }
 app.MapGet("/api/nsk/{ver}/resources/{name}", (string name) => Resource(name, null) is { } o ? Ok(o) : Err(404, "nsk:Resource:NotFound", "No such resource: " + name));
+// A fee's details: its options for domestic and international trips (a rule property of type 23 with operator 2 on IN marks
+// the international one), each ruled for the anonymous app role (MAPP) and the members' role (WWWM), at the fee's amount in INR.
 app.MapGet("/api/nsk/{ver}/resources/{name}/{code}/details", (string code) =>
 {
     var f = st.Data["fees"].AsArray().Concat(st.Data["ssrs"].AsArray()).FirstOrDefault(x => x.S("code").Equals(code, StringComparison.OrdinalIgnoreCase));
-    return f == null ? Err(404, "nsk:Fee:NotFound", "No such fee.") : Ok(new[] { new { feeCode = f.S("code"), description = f.S("name"), amount = (decimal)(double)f["amount"], currencyCode = "INR" } });
+    if (f == null) return Err(404, "nsk:Fee:NotFound", "No such fee.");
+    object Option(int number, bool international) => new
+    {
+        number,
+        name = f.S("name"),
+        feeRules = new[] { "MAPP", "WWWM" }.Select((role, i) => new
+        {
+            number,
+            ruleNumber = i + 1,
+            properties = new[] { new { propertyNumber = 1, ruleNumber = i + 1, type = "10", @operator = "1", propertyValue = role },
+                new { propertyNumber = 2, ruleNumber = i + 1, type = "23", @operator = "2", propertyValue = "IN" } }.Take(international ? 2 : 1)
+        }),
+        regionFees = new[] { new { id = (long)number, feeOptionNumber = number, defaultCurrencyCode = "INR", regionCode = "IN", regionRates = new[] { new { regionCode = "IN", currencyCode = "INR", rateAmount = (double)f["amount"], regionFeeId = (long)number, regionRateId = (long)number } } } }
+    };
+    return Ok(new[] { Option(1, false), Option(2, true) });
 });
 app.MapGet("/api/nsk/{ver}/resources/{name}/{code}", (string name, string code) =>
 {
@@ -301,7 +317,7 @@ IResult LowFare(JsonNode body)
             markets.Add(new
             {
                 origin = o, destination = d, departureDate = day.ToString("yyyy-MM-ddT00:00:00"), noFlights = flights.Count == 0, soldOut = flights.Count > 0 && fares.Count == 0,
-                lowestFareAmount = low == null ? (decimal?)null : fareAmt, taxesAndFeesAmount = taxAmt, totalAmount = fareAmt + taxAmt, productClass = low?.pc,
+                lowestFareAmount = low == null ? null : new { fareAmount = fareAmt, farePointAmount = 0m, taxesAndFeesAmount = taxAmt }, taxesAndFeesAmount = taxAmt, totalAmount = fareAmt + taxAmt, productClass = low?.pc,
                 lowFares = fares.Select(x => new
                 {
                     passengers = types.ToDictionary(t => t.type, t => new { type = t.type, discountCode = "", fareAmount = st.Convert(st.FareAmount(x.f, x.pc, t.type), cur), taxesAndFeesAmount = t.type == "INFT" ? 0 : st.Convert(st.Tax(st.FareAmount(x.f, x.pc, t.type), x.f), cur), farePointAmount = 0 }),
@@ -930,7 +946,9 @@ Web("/api/v1/flightstatus", (HttpRequest r) =>
 });
 Web("/api/v1/GetflightSchedules", (HttpRequest r) =>
 {
-    var o = Q(r, "origin"); var d = Q(r, "destination");
+    // The schedule screen names the stations as it shows them (their short names); codes are taken too.
+    string Code(string x) => st.Data["stations"].AsArray().FirstOrDefault(s => string.Equals(s.S("shortName"), x, StringComparison.OrdinalIgnoreCase))?.S("code") ?? x;
+    var o = Code(Q(r, "origin")); var d = Code(Q(r, "destination"));
     if (o == null || d == null || !st.Serves(o, d)) return Err(404, "Schedule:NotFound", "The route is not flown.");
     var today = DateTime.UtcNow.Date;
     int id = 0;
@@ -1102,7 +1120,10 @@ app.MapPost("/api/nsk/{ver}/user/password/change", async (HttpRequest r) =>
         return Password(m, body.S("credentials", "password") ?? body.S("currentPassword"), body.S("newPassword"));
     }
 });
-app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) { var m = ByContact(body.S("credentials", "username")); if (m == null) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
+app.MapPost("/api/nsk/{ver}/account/password/change", async (HttpRequest r) => { var body = await Body(r); lock (st.Gate) {
+    // The member's own change-password screen sends {data: {username (their email), password (the new one)}} in their session.
+    if (body.G("data") is JsonObject d) { var me = st.MemberOf(r); return me == null || ByContact(d.S("username")) != me ? NotMember() : Password(me, me.Password, d.S("password")); }
+    var m = ByContact(body.S("credentials", "username")); if (m == null) return Err(404, "nsk:User:NotFound", "No such account."); return Password(m, body.S("credentials", "password"), body.S("newPassword")); } });
 app.MapPost("/api/nsk/{ver}/account/password/reset", async (HttpRequest r) =>
 {
     var body = await Body(r);

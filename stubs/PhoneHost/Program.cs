@@ -70,6 +70,7 @@ namespace PhoneHost
                 DatabaseManager.Instance.createDefaultTables();
             BootStrapperApp.Init();
             var app = new BootStrapperApp();
+            Screen.Follow(app);
             if (Arg(args, "--launch") is string launch)
                 UserManager.Instance.LaunchOption = launch;
             app.SendStart();
@@ -105,13 +106,8 @@ namespace PhoneHost
 
         static void Settle(MainLoop loop)
         {
-            // A page that comes on top gets its Appearing once the screen is quiet; what that starts is settled in turn.
-            for (var i = 0; i < 5; i++)
-            {
-                loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
-                if (!Screen.Appear())
-                    break;
-            }
+            do loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+            while (Screen.Appear());
         }
 
         static string Arg(string[] args, string name)
