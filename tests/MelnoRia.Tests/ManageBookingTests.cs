@@ -3,6 +3,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json.Nodes;
+using MelnoRia.Services.DllCode.MobileServices.Models;
+using MelnoRia.Services.DllCode.MobileViewModels.Services;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using Quabevik.MelnoRia.Views;
 using Xunit;
 
 namespace MelnoRia.Tests
@@ -92,6 +96,43 @@ namespace MelnoRia.Tests
             Assert.Contains("Verma/Asha MS", screen.Substring(pass));
             Assert.Contains(locator, screen.Substring(pass));
             Assert.Contains("Seat ", screen.Substring(pass));
+        }
+    }
+
+    /// <summary>
+    /// Rules the retrieval's messages and the boarding passes rest on.
+    /// </summary>
+    [Collection("app")]
+    public class ManageBookingRulesTests
+    {
+        readonly InProcessApp app;
+
+        public ManageBookingRulesTests(InProcessApp app) => this.app = app;
+
+        sealed class Passes : BoardingPassManager
+        {
+            public byte[] Decode(string data) => decodeBarCodeData(data);
+        }
+
+        [Theory]
+        [InlineData("nsk:Booking:GeneralRestriction", "Error", "Booking not found")]
+        [InlineData("nsk:Checkin:Invalid", "Check-in failed", "Check-in invalid")]
+        [InlineData("nsk:Segment:CheckedInNotFound", "Check-in segment not found", "Check-in segment not found")]
+        [InlineData("nsk-server:ClassNotAvailable", "Cabin upgrade error", "Cabin upgrade not available")]
+        public void ServerErrorCodesShowTheAppsOwnTitleAndMessageTheLaterMappingWinning(string code, string title, string message)
+        {
+            var error = new ErrorMessageProvider(new GoErrorResources()).GetError(new Result { ErrorCode = code, ErrorMessage = "the server's text" });
+
+            Assert.Equal((title, message), (error.TitleValue, error.MessageValue));
+        }
+
+        [Theory]
+        [InlineData("QUJD0", new byte[] { 0x41, 0x42, 0x43 })]
+        [InlineData("QUI1", new byte[] { 0x41, 0x42 })]
+        [InlineData("-_81", new byte[] { 0xfb, 0xff })]
+        public void BarCodeDataIsUrlSafeBase64EndingInTheCountOfPaddingDropped(string data, byte[] bytes)
+        {
+            Assert.Equal(bytes, app.Run(() => new Passes().Decode(data)));
         }
     }
 }
