@@ -268,7 +268,12 @@ Web("/api/v1/Payment/{gateways}", (string gateways) =>
     return Ok(st.Data["paymentGateways"].AsArray().Select(g => new
     {
         code = g.S("code"), name = g.S("name"), allowed = true, supportedCurrencies = new[] { "ANY" }, UPITimeOut = 300,
-        paymentTypes = g["methods"].AsArray().Select(m => new { code = (string)m[0], name = (string)m[1], allowedPayments = new[] { (string)m[0] } }).ToArray(),
+        // A gateway's payment types (CreditDebit, NetBank, UPI, Wallet), each with the payment methods allowed under it.
+        paymentTypes = g["methods"].AsArray().GroupBy(m => (string)m[2]).Select(t => new
+        {
+            code = t.Key, name = t.Key, allowed = true, supportedCurrencies = new[] { "ANY" },
+            allowedPayments = t.Select(m => new { code = (string)m[0], name = (string)m[1], allowed = true, supportedCurrencies = new[] { "ANY" } }).ToArray()
+        }).ToArray(),
         currency = cur
     }));
 });
@@ -658,9 +663,10 @@ IResult AutoAssign(Booking b, string key, bool free = false)
             }
     return Ok(Shapes.Booking(st, b));
 }
-// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; a waived fee leaves the seats free.
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, null, body.S("waiveFee") == "true"); });
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, key, body.S("waiveFee") == "true"); });
+// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; seats given
+// without a choice are not charged, as at check-in.
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null, free: true); });
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, key, free: true); });
 app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
@@ -696,11 +702,11 @@ app.MapDelete("/api/nsk/{ver}/booking/payments/{key}", (HttpRequest r, string ke
 Dictionary<string, object> PaymentMethods()
 {
     object Field(string code, string name, int min, int max, string type) => new { paymentMethodFieldCode = code, name, valueMinLength = min, valueMaxLength = max, valueType = type, requiredType = 1, persistData = false };
-    return st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (g, code: (string)m[0], name: (string)m[1])))
+    return st.Data["paymentGateways"].AsArray().SelectMany(g => g["methods"].AsArray().Select(m => (type: (string)m[2], code: (string)m[0], name: (string)m[1])))
         .ToDictionary(x => x.code, x => (object)new
         {
             paymentMethodCode = x.code, name = x.name, allowed = true, inActive = false, paymentMethodType = 0, feeCode = "CONV", maxInstallments = 1, allowZeroAmount = false, dccType = 0, paymentRefundType = 0, refundCurrencyControl = 0, restrictionHours = 0,
-            paymentMethodFields = x.g.S("code") == "PAYU"
+            paymentMethodFields = x.type == "CreditDebit"
                 ? new Dictionary<string, object> { ["ACCTNO"] = Field("ACCTNO", "Card number", 13, 19, "Numeric"), ["EXPDAT"] = Field("EXPDAT", "Expiry", 4, 7, "Date"), ["CC::VerificationCode"] = Field("CC::VerificationCode", "CVV", 3, 4, "Numeric"), ["CC::AccountHolderName"] = Field("CC::AccountHolderName", "Name on card", 1, 64, "Text") }
                 : new Dictionary<string, object>()
         });
@@ -1407,8 +1413,7 @@ IResult Wallet(string rl, string journeyKey, string name)
         var b = BookingByRl(rl); var j = b?.Journeys.FirstOrDefault(x => x.Flight.Key == journeyKey) ?? b?.Journeys.FirstOrDefault();
         var p = b?.Passengers.FirstOrDefault(x => string.Equals((x.First + " " + x.Last).Trim(), name?.Trim(), StringComparison.OrdinalIgnoreCase) || string.Equals(x.Last, name?.Split(' ').Last(), StringComparison.OrdinalIgnoreCase));
         if (j == null || p == null || !b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey)) return GoFail("No boarding pass for this passenger.");
-        dynamic bp = Shapes.BoardingPass(st, b, j, p);
-        string bar = bp.passenger.barCode.data;
+        var bar = Shapes.BarText(b, j, p);
         return Results.Json(new { data = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(bar)), SignedBarcodeData = bar, isSuccess = true }, J.Web);
     }
 }
