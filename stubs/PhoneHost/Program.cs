@@ -65,9 +65,17 @@ namespace PhoneHost
                 Urls.ServerAddress = server.TrimEnd('/') + "/";
             Screen.Attach();
 
-            // A phone installs the app with its database seeded; here the first run makes its tables.
+            // A phone installs the app with its database seeded; here the first run makes its tables (the default ones,
+            // and the two the seed holds beyond them: the last known location and the stored boarding passes).
             if (!File.Exists(SQLiteFile.Path))
+            {
                 DatabaseManager.Instance.createDefaultTables();
+                using (var seed = new SQLiteFile().GetConnection())
+                {
+                    seed.CreateTable<MelnoRia.Services.DllCode.MobileViewModels.Models.DeviceLocation>();
+                    seed.CreateTable<MelnoRia.Services.DllCode.MobileServices.Models.GoPassengerSegmentBoardingPass>();
+                }
+            }
             BootStrapperApp.Init();
             var app = new BootStrapperApp();
             Screen.Follow(app);
