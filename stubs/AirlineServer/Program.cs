@@ -663,9 +663,10 @@ IResult AutoAssign(Booking b, string key, bool free = false)
             }
     return Ok(Shapes.Booking(st, b));
 }
-// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; a waived fee leaves the seats free.
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, null, body.S("waiveFee") == "true"); });
-app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return AutoAssign(b, key, body.S("waiveFee") == "true"); });
+// The path names the primary passenger (seated first, the others near), then optionally the journey or segment; seats given
+// without a choice are not charged, as at check-in.
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null, free: true); });
+app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, key, free: true); });
 app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
@@ -1193,18 +1194,22 @@ object TripRow(Booking b, BookedJourney j) => new
     name = new { first = b.Passengers.FirstOrDefault()?.First, last = b.Passengers.FirstOrDefault()?.Last }, LastName = b.Passengers.FirstOrDefault()?.Last, emailaddress = b.Contacts.GetValueOrDefault("P").S("emailAddress"),
     passengers = b.Passengers.Select(p => new { p.Key, firstName = p.First, lastName = p.Last, type = p.Type })
 };
-IResult Trips(HttpRequest r, bool future)
+// The airline's own trip lists (custom/...) answer in its envelope (isSuccess, data), which the trips screens check.
+IResult Trips(HttpRequest r, bool future, bool airline = false)
 {
     var m = st.MemberOf(r); if (m == null) return NotMember();
     lock (st.Gate)
-        return Ok(MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (x.j.Flight.Arrival >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList());
+    {
+        var rows = MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (x.j.Flight.Arrival >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList();
+        return airline ? GoOk(rows) : Ok(rows);
+    }
 }
 app.MapGet("/api/nsk/{ver}/user/bookings", (HttpRequest r) => Trips(r, true));
 app.MapGet("/api/nsk/{ver}/user/bookingsbyPassenger", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));
-foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, true));
-foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, false));
+foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, true, true));
+foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, false, true));
 Web("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(b.Journeys.Select(j => TripRow(b, j)).ToList()); } });
 
 // The airline web API's account calls: one-time codes, validation, reset and unlock, stored passengers.
@@ -1347,7 +1352,7 @@ Web("/G8Common/GetResourceSettings", (HttpRequest r) =>
 });
 
 // Offers, meals, preferences, recent searches.
-Web("/api/custom/GetMelnoRiaOffers", () => GoOk(new { isSuccess = true, message = "", content = "", imgurl = "", offersdata = (st.Data["promotions"]?.AsArray() ?? new JsonArray()).Select(p => new { title = p.S("title"), description = p.S("title"), promoCode = p.S("code"), imageUrl = "" }).ToList() }));
+Web("/api/custom/GetMelnoRiaOffers", () => GoOk(new { isSuccess = true, message = "", content = "", imgurl = "", offersdata = (st.Data["promotions"]?.AsArray() ?? new JsonArray()).Select(p => new { title = p.S("title"), description = p.S("title"), promoCode = p.S("code"), content = p.S("title") + ": code " + p.S("code") }).ToList() }));
 Web("/api/custom/SSR", () => Results.Json(new { Data = st.Data["ssrs"].AsArray().Where(x => x.S("group") == "MEAL").Select(x => new { ssrCode = x.S("code"), name = x.S("name"), description = x.S("name"), amount = (decimal)(double)x["amount"] }).ToList(), isSuccess = true }, J.Web));
 object Preferences(Member m) { var prefs = m?.Preferences.Select(x => x.DeepClone()).ToList() ?? new(); var d = new { loginPersonID = 0, preference = prefs }; return new { loginPersonID = 0, preference = prefs, data = d, responseType = "Success", isSuccess = true }; }
 Web("/api/custom/GetPreferences", (HttpRequest r) => { var m = MemberByKey(r); return m == null ? GoFail("No such member.") : GoOk(((dynamic)Preferences(m)).data); });
@@ -1408,8 +1413,7 @@ IResult Wallet(string rl, string journeyKey, string name)
         var b = BookingByRl(rl); var j = b?.Journeys.FirstOrDefault(x => x.Flight.Key == journeyKey) ?? b?.Journeys.FirstOrDefault();
         var p = b?.Passengers.FirstOrDefault(x => string.Equals((x.First + " " + x.Last).Trim(), name?.Trim(), StringComparison.OrdinalIgnoreCase) || string.Equals(x.Last, name?.Split(' ').Last(), StringComparison.OrdinalIgnoreCase));
         if (j == null || p == null || !b.CheckedIn.Contains(p.Key + "|" + j.Flight.SegmentKey)) return GoFail("No boarding pass for this passenger.");
-        dynamic bp = Shapes.BoardingPass(st, b, j, p);
-        string bar = bp.passenger.barCode.data;
+        var bar = Shapes.BarText(b, j, p);
         return Results.Json(new { data = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(bar)), SignedBarcodeData = bar, isSuccess = true }, J.Web);
     }
 }
