@@ -115,7 +115,7 @@ namespace PhoneHost
 
         static void Settle(MainLoop loop)
         {
-            do loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null);
+            do loop.RunUntilQuiet(quiet, TimeSpan.FromSeconds(30), () => UserDialogs.Loading != null || ModernHttpClient.NativeMessageHandler.Pending);
             while (Screen.Appear());
         }
 
