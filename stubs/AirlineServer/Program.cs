@@ -1368,9 +1368,20 @@ foreach (var (path, kind) in new[] { ("/G8Common/SaveExperienceLogs", "experienc
     ("/G8Common/SaveCheckinException", "checkinException"), ("/G8Common/SaveAutoCheckInPassengerDetails", "autoCheckin"), ("/G8Common/SaveBookingToLocalDB", "booking"), ("/G8Common/SaveCovidTestDetails", "health") })
     Web(path, (HttpRequest r) => Log(r, kind));
 // The check-in passenger and update logs answer a bare "true" (the app compares the text).
-foreach (var (path, kind) in new[] { ("/G8Common/SaveCheckinPassenger", "checkinPassenger"), ("/G8Common/UpdateCheckinDetails", "checkinUpdate") })
+foreach (var (path, kind) in new[] { ("/G8Common/SaveCheckinPassenger", "checkinPassenger"), ("/G8Common/UpdateCheckinDetails", "checkinUpdate"), ("/G8Common/UpdateSSRDetails", "checkinSsr") })
     Web(path, async (HttpRequest r) => { await Log(r, kind); return Results.Text("true"); });
 Web("/G8Common/SaveCheckinDetails", async (HttpRequest r) => { await Log(r, "checkin"); lock (st.Gate) return Results.Text(logs.Count.ToString()); });
+// The BP05 record of a saved check-in (its id is the one SaveCheckinDetails answered) goes to the console as its mail.
+Web("/G8Common/BP05EmailService", (HttpRequest r) =>
+{
+    lock (st.Gate)
+    {
+        var ok = int.TryParse(Q(r, "PNR_Id"), out var id) && id >= 1 && id <= logs.Count && logs[id - 1].S("kind") == "checkin";
+        if (!ok) return GoFail("No such check-in.");
+        Console.WriteLine($"[mail] BP05 record of check-in {id} ({logs[id - 1].S("body", "pnr")})");
+        return GoOk(true);
+    }
+});
 // Checked-in passengers per flight asked (all bookings), with the aircraft's seat count.
 Web("/G8Common/GetCheckinPassengerCount", async (HttpRequest r) =>
 {
