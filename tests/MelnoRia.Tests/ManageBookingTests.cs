@@ -84,18 +84,23 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void CheckInFromTheMenuEndsOnTheBoardingPass()
+        public void CheckInFromTheMenuEndsOnTheBoardingPassWhichMyPassesOpensAgain()
         {
             var locator = Book("Verma");
 
             var screen = hosts.Phone("menu", "tap Check in", "type LastNameEntry Verma", "type reservationNumberEntry " + locator, "tap Retrieve booking",
-                "tap off", "tap Checkin", "tap insuranceSwitch", "tap Continue", "tap Proceed");
+                "tap off", "tap Checkin", "tap insuranceSwitch", "tap Continue", "tap Proceed", "menu", "tap My boarding passes", "tap 1");
 
-            var pass = screen.LastIndexOf("== BoardingPassPage ==");
-            Assert.True(pass >= 0, screen);
-            Assert.Contains("Verma/Asha MS", screen.Substring(pass));
-            Assert.Contains(locator, screen.Substring(pass));
-            Assert.Contains("Seat ", screen.Substring(pass));
+            var proceed = screen.IndexOf("> tap Proceed");
+            var myPasses = screen.IndexOf("> tap My boarding passes");
+            Assert.True(proceed >= 0 && myPasses > proceed, screen);
+            foreach (var shown in new[] { screen.Substring(proceed, myPasses - proceed), screen.Substring(screen.LastIndexOf("> tap 1")) })
+            {
+                Assert.Contains("== BoardingPassPage ==", shown);
+                Assert.Contains("Verma/Asha MS", shown);
+                Assert.Contains(locator, shown);
+                Assert.Contains("Seat ", shown);
+            }
         }
     }
 
