@@ -1,9 +1,10 @@
 // Stands in for the phone that runs the app: sets up the platform (Platform.cs), registers the platform's services
 // that the app asks DependencyService for, points the app at the server, starts BootStrapperApp as a platform does
 // and runs the text screen (Screen.cs) on typed commands until "quit" or the end of the input.
-//   dotnet run -- [--server http://127.0.0.1:5080/] [--data folder] [--launch option]
+//   dotnet run -- [--server http://127.0.0.1:5080/] [--data folder] [--launch option or link, e.g. checkin?pnr=ABC123&email=a@b.c]
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -22,6 +23,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using Plugin.Toasts;
 using Quabevik.MelnoRia.Services.Interfaces;
 using Quabevik.MelnoRia.ViewModels.Interfaces;
+using Quabevik.MelnoRia.ViewModels.Models;
 using Quabevik.MelnoRia.Views.Converter;
 using Rg.Plugins.Popup.Services;
 using SQLite;
@@ -72,7 +74,19 @@ namespace PhoneHost
             var app = new BootStrapperApp();
             Screen.Follow(app);
             if (Arg(args, "--launch") is string launch)
+            {
+                // A link is read as the phone's activity reads it: the check-in link ("checkin?pnr=..&email=..") names the
+                // booking whose boarding passes open.
+                var link = launch.Split('?');
+                if (link[0] == GoLaunchOption.RetrieveBoardingPassIntent && link.Length > 1)
+                {
+                    var query = link[1].Split('&').Select(p => p.Split('=')).ToDictionary(p => p[0], p => Uri.UnescapeDataString(p.Length > 1 ? p[1] : ""));
+                    BookingRetrievalManager.Instance.ReservationNumber = query.GetValueOrDefault(GoLaunchOption.QueryParamPnr);
+                    BookingRetrievalManager.Instance.Email = query.GetValueOrDefault(GoLaunchOption.QueryParamEmail);
+                    launch = GoLaunchOption.RetrieveBoardingPassFlag;
+                }
                 UserManager.Instance.LaunchOption = launch;
+            }
             app.SendStart();
 
             var lines = new BlockingCollection<string>();
