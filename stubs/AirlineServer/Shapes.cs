@@ -148,7 +148,7 @@ public static class Shapes
                 status = b.Status switch { "Hold" => 1, "Confirmed" => 2, "Closed" => 3, _ => 0 }, paidStatus = paid >= total && total > 0 ? 1 : 0, priceStatus = 2, profileStatus = 0,
                 bookedDate = D(b.Created), createdDate = D(b.Created), expirationDate = (string)null, modifiedDate = D(DateTime.UtcNow), owningCarrierCode = st.Carrier, channelType = 2, changeAllowed = true
             }),
-            ["sales"] = J.Node(new { created = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier } }),
+            ["sales"] = J.Node(new { created = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier }, source = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier } }),
             ["typeOfSale"] = J.Node(new { promotionCode = b.PromoCode, fareTypes = new[] { "R" } }),
             ["hold"] = null,
             ["breakdown"] = J.Node(new
