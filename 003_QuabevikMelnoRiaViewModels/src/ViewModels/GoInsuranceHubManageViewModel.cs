@@ -52,8 +52,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
             finally
             {
-                // Clearing busy here covers both the success and the failure path.
+                // Clearing busy here covers both the success and the failure path, and ends the
+                // loading dialog the manage hub opened while this initialized.
                 this.GoHubInstance.IsBusy = false;
+                UserDialogsManager.Instance.HideLoadingDialog();
             }
         }
     }
