@@ -237,7 +237,7 @@ public static class Shapes
                 decks = new Dictionary<string, object> { ["1"] = new { number = 1, compartments = new Dictionary<string, object> { ["Y"] = new { availableUnits = units.Count, designator = "Y", length = 300, width = 60, sequence = 1, orientation = 0, units = units.Select(u => u.Value).ToArray() } } } }
             },
             ssrLookup = new { },
-            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { serviceCharges = new[] { ServiceCharge(6, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
+            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { code = "SEAT", totalCharges = st.Convert(g == 1 ? 600 : 150, cur), serviceCharges = new[] { ServiceCharge(6, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
         };
     }
 
