@@ -323,7 +323,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             } else if (BookingManager.Instance.Flow == BookingManager.Flows.Manage)
             {
                 MessagingCenter.Unsubscribe<ManageHubViewModel>(this, "NavigateTo_Home");
-                MessagingCenter.Unsubscribe<ManageHubViewModel>(this, "NavigateTo_Bags");
+                MessagingCenter.Unsubscribe<HubViewModel>(this, "NavigateTo_Bags");
                 MessagingCenter.Unsubscribe<ManageHubViewModel>(this, "NavigateTo_Seats");
             } else if (BookingManager.Instance.Flow == BookingManager.Flows.CheckIn)
             {
@@ -577,7 +577,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         /// <summary>
         /// MessagingCenter keys the messages on the sender type. The Manage and CheckIn flows
         /// listen for messages sent by ManageHubViewModel and CheckInHubViewModel, so only those
-        /// subclasses can trigger them.
+        /// subclasses can trigger them; the Manage flow's bags come from FetchBagOptions here,
+        /// which sends as a HubViewModel.
         /// </summary>
         public virtual void SubscribeToNavigationEvents()
         {
@@ -622,7 +623,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
 
-                MessagingCenter.Subscribe<ManageHubViewModel>(this, "NavigateTo_Bags", async (vm) =>
+                MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Bags", async (vm) =>
                 {
                     var page = DependencyService.Get<IBagPage>();
                     page.Init(DetermineBookingIndex());
