@@ -64,6 +64,37 @@ namespace MelnoRia.Tests
             Assert.Contains("- Log out", last);
         }
 
+        [Fact]
+        public void AMembersProfileShowsTheirDetailsOffersAndKeepsTheirPassengersDocumentsAndSeatPreference()
+        {
+            var number = "97" + new Random().Next(10000000, 99999999);
+            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+            using (var answer = http.PostAsync("api/nsk/v1/user", new StringContent(
+                "{\"username\":\"91" + number + "\",\"password\":\"Secret123\",\"person\":{\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\"},"
+                + "\"emailAddresses\":[{\"email\":\"" + number + "@example.com\"}],\"phoneNumbers\":[{\"number\":\"91-" + number + "\"}]}}",
+                System.Text.Encoding.UTF8, "application/json")).Result)
+                Assert.Equal(HttpStatusCode.Created, answer.StatusCode);
+
+            var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "menu", "tap 1", "tap Passenger Details", "pick TitlePicker Mr", "type 2 Arun", "type 3 Iyer", "pick GenderPicker Male",
+                "tap Add passenger", "back", "tap Passenger Details", "back",
+                "tap My Document", "pick DocPicker Passport", "type DocNumber K1234567", "pick IssueCountryPicker India", "pick CountryPicker India",
+                "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers", "back",
+                "tap Manage Seat Preference", "tap Front", "tap Window", "tap Save");
+
+            var profile = Between(screen, "tap 1", "tap Passenger Details");
+            Assert.Contains("Ravi", profile);
+            Assert.Contains(number + "@example.com", profile);
+            Assert.Contains("(toast Info: Passengers Passenger added.)", Between(screen, "tap Add passenger", "back"));
+            var reopened = screen.Substring(screen.LastIndexOf("> tap Passenger Details", StringComparison.Ordinal));
+            Assert.Contains("- Arun Iyer Edit Delete", Between(reopened, "tap Passenger Details", "back"));
+            var document = Between(screen, "tap Save document", "back");
+            Assert.Contains("(toast Info: Documents Passport is added successfully)", document);
+            Assert.Contains("K1XXXX67", document);
+            Assert.Matches(@"== MY OFFERS ==[^\n]*\n.+: code \w+\n", Between(screen, "tap My offers", "back"));
+            Assert.Contains("Seat preference added successfully", Between(screen, "tap Save", "quit"));
+        }
+
         /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
         static string Between(string screen, string from, string to)
         {
@@ -126,6 +157,56 @@ namespace MelnoRia.Tests
                 Thread.Sleep(200);
             }
             throw new TimeoutException("no one-time code was sent to " + to);
+        }
+    }
+}
+
+namespace MelnoRia.Tests
+{
+    using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
+    using Quabevik.MelnoRia.ViewModels.ViewModels;
+
+    /// <summary>
+    /// The rules the account screens rest on: the password policy (register, reset, change), the mobile number a
+    /// one-time code is sent to.
+    /// </summary>
+    [Collection("app")]
+    public class AccountRulesTests
+    {
+        readonly InProcessApp app;
+
+        public AccountRulesTests(InProcessApp app) => this.app = app;
+
+        [Theory]
+        [InlineData("Secret123", true)]
+        [InlineData("Secre12", false)]
+        [InlineData("SecretWord", false)]
+        [InlineData("12345678", false)]
+        [InlineData("Secret1234567890x", false)]
+        [InlineData("", false)]
+        public void APasswordHasEightToSixteenCharactersWithALetterAndADigit(string password, bool valid)
+        {
+            Assert.Equal(valid, PasswordValidatorBehavior.IsThisValid(password));
+        }
+
+        [Theory]
+        [InlineData("+91", "9876543210", true)]
+        [InlineData("+91", "987654321", false)]
+        [InlineData("+91", "98765432101", false)]
+        [InlineData("+971", "5012", true)]
+        [InlineData("+971", "501", false)]
+        [InlineData("+971", "50123456789012", false)]
+        [InlineData("+91", "98765abcde", false)]
+        [InlineData("+91", "", false)]
+        public void TheForgotPasswordCodeGoesToTenDigitsInIndiaAndFourToThirteenElsewhere(string isd, string number, bool valid)
+        {
+            var result = app.Run(() =>
+            {
+                var vm = new GoForgotPasswordViewModel { ISDCode = isd, UserName = number };
+                return vm.IsMobilePhoneValid;
+            });
+
+            Assert.Equal(valid, result);
         }
     }
 }

@@ -3,7 +3,8 @@ using Xunit;
 namespace MelnoRia.Tests
 {
     /// <summary>
-    /// Flight status and flight schedule, as the phone host runs them against the server stand-in.
+    /// Flight status, flight schedule and the contact and information pages the menu opens, as the phone host runs
+    /// them against the server stand-in.
     /// </summary>
     [Collection("hosts")]
     public class FlightStatusTests
@@ -31,6 +32,18 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
+        public void ContactUsCallsMailsAndOpensTheSiteAndTheMenuOpensTheAirlinesPages()
+        {
+            var screen = hosts.Phone("menu", "tap Contact us", "tap 1", "tap 2", "tap 3", "menu", "tap State wise guidelines", "menu", "tap GoXtras");
+
+            Assert.Contains("(opened tel:", screen);
+            Assert.Contains("(opened mailto:", screen);
+            Assert.Contains("(opened https://", screen);
+            Assert.Contains("(web https://www.airline.example/travel-information/state-wise-guidelines)", screen);
+            Assert.Contains("(web https://www.airline.example/goxtras)", screen);
+        }
+
+        [Fact]
         public void FlightScheduleListsTheFlightsOfARoute()
         {
             var screen = hosts.Phone("menu", "tap Flight schedule", "tap To", "tap DEL", "tap Check flight schedule");
@@ -38,6 +51,49 @@ namespace MelnoRia.Tests
             var list = screen.IndexOf("> tap Check flight schedule");
             Assert.True(list > 0, screen);
             Assert.Contains("- MR 101 06:35 08:40 02:05 BOM-DEL", screen.Substring(list));
+        }
+    }
+}
+
+namespace MelnoRia.Tests
+{
+    using System.Linq;
+    using MelnoRia.Services.DllCode.ViewAbstractions.Components;
+    using Quabevik.MelnoRia.ViewModels.ViewModels;
+    using Quabevik.MelnoRia.Views.Components;
+    using Quabevik.MelnoRia.Views.Pages;
+    using Xamarin.Forms;
+
+    /// <summary>
+    /// The flight status search's rule: the option chosen on its selector decides what the search needs.
+    /// </summary>
+    [Collection("app")]
+    public class FlightStatusRulesTests
+    {
+        readonly InProcessApp app;
+
+        public FlightStatusRulesTests(InProcessApp app) => this.app = app;
+
+        [Theory]
+        [InlineData("", "100", true, false)]
+        [InlineData("buttonB", "", false, false)]
+        [InlineData("buttonB", "100", false, true)]
+        [InlineData("buttonB buttonA", "100", true, false)]
+        public void ByRouteTheSearchNeedsBothStationsAndByNumberAFlightNumber(string taps, string number, bool byRoute, bool valid)
+        {
+            var (cities, ok) = app.Run(() =>
+            {
+                var page = new FlightStatusPage();
+                var selector = page.FindByName<TwoWayButtonSelector>("SearchType");
+                foreach (var name in taps.Split(' ').Where(n => n.Length > 0))
+                    ((IButtonController)selector.FindByName<Button>(name)).SendClicked();
+                var vm = (GoFlightStatusSearchViewModel)page.BindingContext;
+                vm.FlightNumber = number;
+                return (vm.IsSearchByCities, vm.ValidateViewModel());
+            });
+
+            Assert.Equal(byRoute, cities);
+            Assert.Equal(valid, ok);
         }
     }
 }
