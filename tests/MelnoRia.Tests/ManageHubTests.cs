@@ -92,7 +92,7 @@ namespace MelnoRia.Tests
                 criteria = new[] { new { stations = new { originStationCodes = new[] { "DEL" }, destinationStationCodes = new[] { "BOM" } }, dates = new { beginDate = DateTime.UtcNow.AddDays(5).ToString("yyyy-MM-dd") } } },
                 passengers,
             });
-            var fareKey = search["faresAvailable"].AsObject().First().Key;
+            var fareKey = search["faresAvailable"].AsObject().First(f => f.Key.EndsWith("!EC")).Key;
             Call(HttpMethod.Post, "api/nsk/v4/trip/sell", new { keys = new[] { new { fareAvailabilityKey = fareKey } }, passengers, currencyCode = "INR" });
             var passengerKey = Call(HttpMethod.Get, "api/nsk/v1/booking", null)["passengers"].AsObject().First().Key;
             Call(HttpMethod.Put, "api/nsk/v1/booking/passengers/" + passengerKey, new
