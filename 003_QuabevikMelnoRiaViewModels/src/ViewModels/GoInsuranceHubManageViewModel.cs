@@ -52,10 +52,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
             finally
             {
-                // Clearing busy here covers both the success and the failure path, and ends the
-                // loading dialog the manage hub opened while this initialized.
+                // Clearing busy here covers both the success and the failure path.
                 this.GoHubInstance.IsBusy = false;
-                UserDialogsManager.Instance.HideLoadingDialog();
             }
         }
     }
