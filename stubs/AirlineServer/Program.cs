@@ -1142,7 +1142,7 @@ app.MapPost("/api/nsk/{ver}/account/password/reset", async (HttpRequest r) =>
 });
 
 // Stored travel documents, payments, phone numbers, addresses of the signed-in member.
-// A stored card keeps its number under "_number" and shows only its last four digits.
+// A stored card keeps its number under "_number" and shows only its last four digits (accountNumberMasked).
 JsonObject Shown(JsonObject o)
 {
     var c = (JsonObject)o.DeepClone();
@@ -1152,7 +1152,7 @@ JsonObject Shown(JsonObject o)
 void Keep(JsonObject o)
 {
     foreach (var kv in o.Where(kv => kv.Key.Equals("accountNumber", StringComparison.OrdinalIgnoreCase)).ToList())
-        if (kv.Value?.ToString() is { Length: > 4 } n && !n.StartsWith("XXXX")) { o["_number"] = n; o[kv.Key] = "XXXX" + n[^4..]; }
+        if (kv.Value?.ToString() is { Length: > 4 } n && !n.StartsWith("XXXX")) { o["_number"] = n; o.Remove(kv.Key); o["accountNumberMasked"] = "XXXX" + n[^4..]; }
 }
 void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
 {
@@ -1178,12 +1178,12 @@ void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
     app.MapDelete(path + "/{key}", (HttpRequest r, string key) => { var m = st.MemberOf(r); if (m == null) return NotMember(); lock (st.Gate) return list(m).RemoveAll(x => x.S(keyName) == key) > 0 ? Ok(null) : Err(404, "nsk:Item:NotFound", "No such item."); });
 }
 MapList("/api/nsk/{ver}/user/person/travelDocuments", m => m.Documents, "personTravelDocumentKey");
-MapList("/api/nsk/{ver}/user/person/storedPayments", m => m.StoredPayments, "storedPaymentKey");
+MapList("/api/nsk/{ver}/user/person/storedPayments", m => m.StoredPayments, "personStoredPaymentKey");
 app.MapGet("/api/nsk/{ver}/Test/storedPayments", (HttpRequest r) => st.MemberOf(r) is { } m ? Results.Json(m.StoredPayments.Select(Shown).ToList(), J.Web) : NotMember());
 MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey");
 MapList("/api/nsk/{ver}/user/person/addresses", m => m.Addresses, "personAddressKey");
 app.MapMethods("/api/nsk/{ver}/user/person/emails/{key}", new[] { "PUT", "PATCH" }, async (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); var body = await Body(r); lock (st.Gate) m.Email = body.S("email") ?? m.Email; return Ok(Person(m)); });
-Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("storedPaymentKey") == key); var acct = sp.S("_number"); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1 }); } });
+Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("personStoredPaymentKey") == key); var acct = sp.S("_number"); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1 }); } });
 
 // Member bookings and trips (future and past), from the bookings the member made or is a passenger on.
 IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b.Owner == m.Username || b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), m.Email, StringComparison.OrdinalIgnoreCase)));
