@@ -1190,6 +1190,7 @@ IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b
 object TripRow(Booking b, BookedJourney j) => new
 {
     recordLocator = b.RecordLocator, bookingKey = b.Key, origin = j.Flight.Origin, destination = j.Flight.Destination, flightDate = j.Flight.Departure.ToString("s"), expiredDate = j.Flight.Arrival.ToString("s"),
+    FromCity = j.Flight.Origin, ToCity = j.Flight.Destination, ScheduledDepature = j.Flight.Departure.ToString("s"),
     journeyKey = j.Flight.Key, flightNumber = j.Flight.Carrier + " " + j.Flight.Number, arrivalDate = j.Flight.Arrival.ToString("s"), status = b.Status,
     name = new { first = b.Passengers.FirstOrDefault()?.First, last = b.Passengers.FirstOrDefault()?.Last }, LastName = b.Passengers.FirstOrDefault()?.Last, emailaddress = b.Contacts.GetValueOrDefault("P").S("emailAddress"),
     passengers = b.Passengers.Select(p => new { p.Key, firstName = p.First, lastName = p.Last, type = p.Type })
