@@ -1,0 +1,174 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.Json.Nodes;
+using Quabevik.MelnoRia.ViewModels.ViewModels;
+using Xunit;
+
+namespace MelnoRia.Tests
+{
+    /// <summary>
+    /// A member's trips (future trips, managing one, the travel certificate) and stored cards, as the phone host runs
+    /// them against the server stand-in, on a booking made through the stand-in's own booking routes.
+    /// </summary>
+    [Collection("hosts")]
+    public class MemberTripsTests
+    {
+        readonly Hosts hosts;
+
+        public MemberTripsTests(Hosts hosts) => this.hosts = hosts;
+
+        /// <summary>Registers a member through the server stand-in; answers the mobile number they log in with.</summary>
+        string Register()
+        {
+            var number = "96" + new Random().Next(10000000, 99999999);
+            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+            using (var answer = http.PostAsync("api/nsk/v1/user", new StringContent(
+                "{\"username\":\"91" + number + "\",\"password\":\"Secret123\",\"person\":{\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\"},"
+                + "\"emailAddresses\":[{\"email\":\"" + number + "@example.com\"}],\"phoneNumbers\":[{\"number\":\"91-" + number + "\"}]}}",
+                Encoding.UTF8, "application/json")).Result)
+                Assert.Equal(HttpStatusCode.Created, answer.StatusCode);
+            return number;
+        }
+
+        /// <summary>
+        /// Books one adult on the first Delhi-Mumbai flight leaving 3 to 46 hours from now, with the given contact email,
+        /// in the order the app's booking flow calls the routes (token, availability, sell, passengers, contact,
+        /// commit); answers the record locator.
+        /// </summary>
+        string Book(string email)
+        {
+            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+            {
+                JsonNode post(string method, string path, string body, bool mayFail = false)
+                {
+                    var request = new HttpRequestMessage(new HttpMethod(method), path) { Content = new StringContent(body ?? "{}", Encoding.UTF8, "application/json") };
+                    var answer = http.SendAsync(request).Result;
+                    var text = answer.Content.ReadAsStringAsync().Result;
+                    Assert.True(answer.IsSuccessStatusCode || mayFail, path + ": " + text);
+                    return JsonNode.Parse(text)["data"];
+                }
+
+                var token = (string)post("POST", "api/nsk/v1/token", null)["token"];
+                http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", token);
+                JsonNode journey = null;
+                foreach (var day in new[] { DateTime.UtcNow.Date, DateTime.UtcNow.Date.AddDays(1), DateTime.UtcNow.Date.AddDays(2) })
+                {
+                    var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]}}", true)?["trips"];
+                    journey = trips?[0]["journeysAvailable"].AsArray().FirstOrDefault(j =>
+                    {
+                        var leaves = DateTime.Parse((string)j["segments"][0]["legs"][0]["legInfo"]["departureTimeUtc"]) - DateTime.UtcNow;
+                        return leaves > TimeSpan.FromHours(3) && leaves < TimeSpan.FromHours(46);
+                    });
+                    if (journey != null)
+                        break;
+                }
+                Assert.NotNull(journey);
+                var fareKey = journey["fares"].AsObject().First().Key;
+                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + journey["journeyKey"] + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]},\"currencyCode\":\"INR\"}");
+                var passengerKey = booking["passengers"].AsObject().First().Key;
+                post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, "{\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\",\"title\":\"MR\"},\"info\":{\"gender\":\"Male\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}");
+                post("POST", "api/nsk/v1/booking/contacts", "{\"contactTypeCode\":\"P\",\"emailAddress\":\"" + email + "\",\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\"},\"phoneNumbers\":[{\"type\":\"Mobile\",\"number\":\"919876543210\"}]}");
+                return (string)post("POST", "api/nsk/v3/booking", null)["recordLocator"];
+            }
+        }
+
+        [Fact]
+        public void AMembersBookingShowsUnderFutureTripsOpensItsHubAndItsTravelCertificate()
+        {
+            var number = Register();
+            var locator = Book(number + "@example.com");
+
+            var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "back",
+                "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate");
+
+            var future = Between(screen, "tap My Future Trips", "tap Manage");
+            Assert.Contains(locator + "\nDEL\nBOM\n", future);
+            Assert.Contains("== GoXtras ==", Between(screen, "tap Manage", "back"));
+            Assert.Contains("== Travel Certificate ==", Between(screen, "tap Travel Certificate", "type PnrEntry"));
+            Assert.Contains("(opened ", Between(screen, "tap View certificate", "quit"));
+            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Between(screen, "tap View certificate", "quit"));
+        }
+
+        [Fact]
+        public void AMemberAddsACardToTheVaultIsToldOfTheSameCardAgainAndFindsItThereLater()
+        {
+            var number = Register();
+            string[] add(string type, string card) => new[] { "tap Add payment", "pick PaymentPicker " + type, "type 2 " + card, "type 3 Ravi Iyer", "pick MonthPicker 08", "pick YearPicker " + (DateTime.Today.Year + 3), "tap SAVE" };
+
+            var screen = hosts.Phone(new[] { "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6", "menu", "tap 1", "tap My Cards" }
+                .Concat(add("Visa", "4111111111111111")).Concat(add("Visa", "4111111111111111")).Concat(new[] { "tap Continue", "tap My Cards" }).ToArray());
+
+            var first = screen.IndexOf("> tap SAVE\n", StringComparison.Ordinal);
+            var second = screen.LastIndexOf("> tap SAVE\n", StringComparison.Ordinal);
+            Assert.True(first >= 0 && second > first, screen);
+            Assert.Contains("(toast Success: Success Card is added successfully)", screen.Substring(first, second - first));
+            Assert.Contains("XXXX1111", screen.Substring(first, second - first));
+            Assert.Contains("(toast Info: Error Card already exist)", Between(screen.Substring(second), "tap SAVE", "tap Continue"));
+            var reopened = screen.Substring(screen.LastIndexOf("> tap My Cards\n", StringComparison.Ordinal));
+            Assert.Contains("Ravi Iyer\nXXXX1111\n", reopened);
+        }
+
+        /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
+        static string Between(string screen, string from, string to)
+        {
+            var start = screen.IndexOf("> " + from + "\n", StringComparison.Ordinal);
+            Assert.True(start >= 0, "no " + from + " in:\n" + screen);
+            var end = screen.IndexOf("> " + to + "\n", start, StringComparison.Ordinal);
+            return end < 0 ? screen.Substring(start) : screen.Substring(start, end - start);
+        }
+    }
+
+    /// <summary>
+    /// The rules the vault's add form rests on: which numbers are taken as which card, and until when the expiry the
+    /// pickers give is accepted.
+    /// </summary>
+    [Collection("app")]
+    public class StoredCardRulesTests
+    {
+        readonly InProcessApp app;
+
+        public StoredCardRulesTests(InProcessApp app) => this.app = app;
+
+        [Theory]
+        [InlineData("4111111111111111", true, "VC")]
+        [InlineData("5555555555554444", true, "MA")]
+        [InlineData("4111111111111112", false, null)]
+        [InlineData("378282246310005", false, null)]
+        public void ACardNumberMustMatchAVisaMastercardOrRupayPatternAndPassTheLuhnCheck(string number, bool valid, string type)
+        {
+            var result = app.Run(() =>
+            {
+                var vm = new GoMemberStoredPaymentViewModel { CreditCard = number };
+                var ok = vm.ValidateCard();
+                return (ok, vm.CardType);
+            });
+
+            Assert.Equal((valid, type), result);
+        }
+
+        sealed class Form : GoMemberStoredPaymentViewModel
+        {
+            /// <summary>Picks the month and year as the pickers would and checks the expiry as SAVE does.</summary>
+            public bool Accepts(DateTime month)
+            {
+                PickerYears = new System.Collections.Generic.List<int> { DateTime.Today.Year - 1, DateTime.Today.Year };
+                ExpirationYearIndex = PickerYears.IndexOf(month.Year);
+                ExpirationMonthIndex = month.Month - 1;
+                SetExpDate();
+                return ValidateExpiryDate();
+            }
+        }
+
+        [Theory]
+        [InlineData(0, true)]
+        [InlineData(-1, false)]
+        public void ACardIsValidThroughTheLastDayOfItsExpiryMonth(int monthsFromNow, bool accepted)
+        {
+            Assert.Equal(accepted, app.Run(() => new Form().Accepts(DateTime.Today.AddMonths(monthsFromNow))));
+        }
+    }
+}
