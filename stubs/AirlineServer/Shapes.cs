@@ -148,7 +148,8 @@ public static class Shapes
                 status = b.Status switch { "Hold" => 1, "Confirmed" => 2, "Closed" => 3, _ => 0 }, paidStatus = paid >= total && total > 0 ? 1 : 0, priceStatus = 2, profileStatus = 0,
                 bookedDate = D(b.Created), createdDate = D(b.Created), expirationDate = (string)null, modifiedDate = D(DateTime.UtcNow), owningCarrierCode = st.Carrier, channelType = 2, changeAllowed = true
             }),
-            ["sales"] = J.Node(new { created = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier } }),
+            // Where the booking was sold: created (who made it) and source (the channel), which the app reads.
+            ["sales"] = J.Node(new { created = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier }, source = new { agentCode = b.Owner ?? "WWW", domainCode = "WWW", organizationCode = st.Carrier } }),
             ["typeOfSale"] = J.Node(new { promotionCode = b.PromoCode, fareTypes = new[] { "R" } }),
             ["hold"] = null,
             ["breakdown"] = J.Node(new
@@ -237,7 +238,7 @@ public static class Shapes
                 decks = new Dictionary<string, object> { ["1"] = new { number = 1, compartments = new Dictionary<string, object> { ["Y"] = new { availableUnits = units.Count, designator = "Y", length = 300, width = 60, sequence = 1, orientation = 0, units = units.Select(u => u.Value).ToArray() } } } }
             },
             ssrLookup = new { },
-            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { serviceCharges = new[] { ServiceCharge(6, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
+            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { code = "SEAT", totalCharges = st.Convert(g == 1 ? 600 : 150, cur), serviceCharges = new[] { ServiceCharge(6, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
         };
     }
 
