@@ -40,10 +40,15 @@ namespace MelnoRia.Tests
         /// <summary>
         /// Starts the phone host, types each command, quits, and returns all that its screen printed.
         /// </summary>
-        public string Phone(params string[] commands)
+        public string Phone(params string[] commands) => Launched(null, commands);
+
+        /// <summary>
+        /// The same, the app launched with a launch option or link (the phone host's --launch).
+        /// </summary>
+        public string Launched(string launch, params string[] commands)
         {
             var data = Path.Combine(Path.GetTempPath(), "melnoria-test-" + Guid.NewGuid().ToString("N"));
-            using (var phone = Start(Program("PhoneHost"), "--server " + ServerAddress + " --data " + data))
+            using (var phone = Start(Program("PhoneHost"), "--server " + ServerAddress + " --data " + data + (launch == null ? "" : $" --launch \"{launch}\"")))
             {
                 var output = phone.StandardOutput.ReadToEndAsync();
                 foreach (var command in commands.Concat(new[] { "quit" }))

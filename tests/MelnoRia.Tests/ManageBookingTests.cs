@@ -84,7 +84,7 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void CheckInFromTheMenuEndsOnTheBoardingPassWhichMyPassesOpensAgain()
+        public void CheckInFromTheMenuEndsOnTheBoardingPassWhichMyPassesAndTheCheckInLinkOpenAgain()
         {
             var locator = Book("Verma");
 
@@ -101,6 +101,10 @@ namespace MelnoRia.Tests
                 Assert.Contains(locator, shown);
                 Assert.Contains("Seat ", shown);
             }
+
+            var launched = hosts.Launched($"checkin?pnr={locator}&email=asha@example.org");
+            Assert.Contains("== BoardingPassPage ==", launched);
+            Assert.Contains("Verma/Asha MS", launched);
         }
     }
 
