@@ -791,6 +791,8 @@ namespace Quabevik.MelnoRia.ViewModels
                 GoResourceManager.GoInstance.LazyPayOTP = null;
                 GoResourceManager.GoInstance.LazyPayPayment = null;
                 NavigateHomeCommand.Execute(null);
+                // The itinerary is shown modally and swallows back, so Home also closes it, as the base does.
+                Device.BeginInvokeOnMainThread(async () => await View.Navigation.PopModalAsync());
             });
         }
 
