@@ -5,7 +5,7 @@ namespace MelnoRia.Tests
 {
     /// <summary>
     /// Booking a flight, as the phone host runs it against the server stand-in: from the search to the gateway's
-    /// unpaid answer.
+    /// unpaid answer, then home and the search again from the recent searches.
     /// </summary>
     [Collection("hosts")]
     public class BookAFlightTests
@@ -15,15 +15,17 @@ namespace MelnoRia.Tests
         public BookAFlightTests(Hosts hosts) => this.hosts = hosts;
 
         [Fact]
-        public void AOneWayBookingIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPending()
+        public void AOneWayBookingIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPendingAndItsSearchIsRecent()
         {
+            var date = DateTime.Today.AddDays(3).ToString("yyyy-MM-dd");
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(3).ToString("yyyy-MM-dd"),
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date,
                 "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No",
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
-                "wait Payment pending", "tap OK");
+                "wait Payment pending", "tap OK",
+                "tap Home", "menu", "tap Book a flight", "tap Recent searches", "tap Mumbai");
 
             var results = screen.IndexOf("== Results ==");
             var review = screen.IndexOf("== Review and confirm ==", Math.Max(results, 0));
@@ -35,6 +37,10 @@ namespace MelnoRia.Tests
             Assert.Contains("Saver", screen.Substring(results, review - results));
             Assert.Contains("Mr Ravi Kumar", screen.Substring(pending));
             Assert.Contains("Pending", screen.Substring(pending));
+            var again = screen.Substring(screen.LastIndexOf("> tap Mumbai"));
+            Assert.Contains("== Book a flight ==", again);
+            Assert.Contains("DEL Delhi", again);
+            Assert.Contains("{" + date + "}", again);
         }
     }
 }
