@@ -57,7 +57,10 @@ namespace MelnoRia.Tests
             var hub = Between(screen, "tap Retrieve booking", "tap Bags");
             Assert.Contains("== GoXtras ==", hub);
             Assert.DoesNotContain("(loading", hub);
-            Assert.Contains("== Baggage (DEL - BOM) ==", Between(screen, "tap Bags", "back"));
+            var bags = Between(screen, "tap Bags", "back");
+            Assert.Contains("== Baggage (DEL - BOM) ==", bags);
+            Assert.Contains("Ms Asha Verma", bags);
+            Assert.Contains("1500 INR - Extra baggage 5 kg", bags);
             var map = Between(screen, "tap Seats", "tap 16");
             Assert.Contains("Please note : Seats displayed", map);
             Assert.Contains("\n30\n", map);
