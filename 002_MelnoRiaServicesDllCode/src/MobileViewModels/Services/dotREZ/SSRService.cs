@@ -133,7 +133,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 			// below.
 			try
 			{
-				var request = new SsrByKeysRequest();
+				var request = new SsrByKeysRequest { Keys = new List<SsrByKeyRequest>() };
 				// Each dictionary entry becomes one key with its count, e.g. {"K1": 2} sells two
 				// of K1.
 				foreach (var item in ssrKeys)
