@@ -25,7 +25,7 @@ namespace MelnoRia.Tests
         public void AMemberRegistersIsLockedOutUnlocksResetsAndChangesThePasswordWithTheAppsMessages()
         {
             var number = "98" + new Random().Next(10000000, 99999999);
-            var screen = PhoneReadingCodes(number,
+            var screen = hosts.PhoneReadingCodes(number,
                 new[]
                 {
                     "menu", "tap Register login", "tap 6",
@@ -49,17 +49,17 @@ namespace MelnoRia.Tests
                     "tap Logout", "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Changed789", "tap 6", "menu",
                 });
 
-            Assert.Contains("(toast Warning: Required fields Required login fields error)", Between(screen, "tap Register login", "type UsernameEntry1"));
-            var lockedOut = Between(screen, "type PasswordEntry Wrong1234", "tap Unlock account");
+            Assert.Contains("(toast Warning: Required fields Required login fields error)", Hosts.Between(screen, "tap Register login", "type UsernameEntry1"));
+            var lockedOut = Hosts.Between(screen, "type PasswordEntry Wrong1234", "tap Unlock account");
             Assert.Contains("(toast Error: Error The username or password is incorrect.)", lockedOut);
             Assert.Contains("(toast Error: Error The account is locked.)", lockedOut);
-            Assert.Contains("Your account is unlocked successfully", Between(screen, "type ResetConfirmPasswordEntry Unlock789", "tap Forgot password"));
-            var forgot = Between(screen, "type ResetConfirmPasswordEntry Forgot789", "menu");
+            Assert.Contains("Your account is unlocked successfully", Hosts.Between(screen, "type ResetConfirmPasswordEntry Unlock789", "tap Forgot password"));
+            var forgot = Hosts.Between(screen, "type ResetConfirmPasswordEntry Forgot789", "menu");
             Assert.Contains("Password changed.", forgot);
             Assert.Contains("(toast Info: Login successful Login successful)", forgot);
-            Assert.Contains(number + "@example.com", Between(screen, "tap 1", "tap Change Password"));
-            Assert.Contains("Password is changed successfully", Between(screen, "type ChangeConfirmPasswordEntry Changed789", "tap Logout"));
-            var last = Between(screen, "type PasswordEntry Changed789", "quit");
+            Assert.Contains(number + "@example.com", Hosts.Between(screen, "tap 1", "tap Change Password"));
+            Assert.Contains("Password is changed successfully", Hosts.Between(screen, "type ChangeConfirmPasswordEntry Changed789", "tap Logout"));
+            var last = Hosts.Between(screen, "type PasswordEntry Changed789", "quit");
             Assert.Contains("(toast Info: Login successful Login successful)", last);
             Assert.Contains("- Log out", last);
         }
@@ -82,82 +82,19 @@ namespace MelnoRia.Tests
                 "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers", "back",
                 "tap Manage Seat Preference", "tap Front", "tap Window", "tap Save");
 
-            var profile = Between(screen, "tap 1", "tap Passenger Details");
+            var profile = Hosts.Between(screen, "tap 1", "tap Passenger Details");
             Assert.Contains("Ravi", profile);
             Assert.Contains(number + "@example.com", profile);
-            Assert.Contains("(toast Info: Passengers Passenger added.)", Between(screen, "tap Add passenger", "back"));
+            Assert.Contains("(toast Info: Passengers Passenger added.)", Hosts.Between(screen, "tap Add passenger", "back"));
             var reopened = screen.Substring(screen.LastIndexOf("> tap Passenger Details", StringComparison.Ordinal));
-            Assert.Contains("- Arun Iyer Edit Delete", Between(reopened, "tap Passenger Details", "back"));
-            var document = Between(screen, "tap Save document", "back");
+            Assert.Contains("- Arun Iyer Edit Delete", Hosts.Between(reopened, "tap Passenger Details", "back"));
+            var document = Hosts.Between(screen, "tap Save document", "back");
             Assert.Contains("(toast Info: Documents Passport is added successfully)", document);
             Assert.Contains("K1XXXX67", document);
-            Assert.Matches(@"== MY OFFERS ==[^\n]*\n.+: code \w+\n", Between(screen, "tap My offers", "back"));
-            Assert.Contains("Seat preference added successfully", Between(screen, "tap Save", "quit"));
+            Assert.Matches(@"== MY OFFERS ==[^\n]*\n.+: code \w+\n", Hosts.Between(screen, "tap My offers", "back"));
+            Assert.Contains("Seat preference added successfully", Hosts.Between(screen, "tap Save", "quit"));
         }
 
-        /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
-        static string Between(string screen, string from, string to)
-        {
-            var start = screen.IndexOf("> " + from + "\n", StringComparison.Ordinal);
-            Assert.True(start >= 0, "no " + from + " in:\n" + screen);
-            var end = screen.IndexOf("> " + to + "\n", start, StringComparison.Ordinal);
-            return end < 0 ? screen.Substring(start) : screen.Substring(start, end - start);
-        }
-
-        /// <summary>
-        /// Runs the phone host as <see cref="Hosts.Phone"/> does, typing the parts one after another; before each part
-        /// after the first it reads the one-time code the server stand-in last sent to <paramref name="to"/> (as the
-        /// member reads it off their phone) and types it where a command says {code}.
-        /// </summary>
-        string PhoneReadingCodes(string to, params string[][] parts)
-        {
-            var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "MelnoRia.sln")))
-                dir = dir.Parent;
-            var configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
-            var dll = Path.Combine(dir.FullName, "stubs", "PhoneHost", "bin", configuration, "net10.0", "PhoneHost.dll");
-            var data = Path.Combine(Path.GetTempPath(), "melnoria-test-" + Guid.NewGuid().ToString("N"));
-            var info = new ProcessStartInfo("dotnet", $"\"{dll}\" --server {hosts.ServerAddress} --data {data}")
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-                WorkingDirectory = Path.GetDirectoryName(dll),
-            };
-            using var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) };
-            using var phone = Process.Start(info);
-            var output = phone.StandardOutput.ReadToEndAsync();
-            string code = null;
-            foreach (var (part, index) in parts.Select((p, i) => (p, i)))
-            {
-                if (index > 0)
-                    code = SentCode(http, to, code);
-                foreach (var command in part)
-                    phone.StandardInput.WriteLine(command.Replace("{code}", code));
-                phone.StandardInput.Flush();
-            }
-            phone.StandardInput.WriteLine("quit");
-            phone.StandardInput.Close();
-            if (!phone.WaitForExit(300000))
-                phone.Kill(true);
-            return output.Result;
-        }
-
-        /// <summary>Waits for a code other than the last one typed (which the phone may not have sent back yet).</summary>
-        static string SentCode(HttpClient http, string to, string last)
-        {
-            var end = DateTime.UtcNow.AddMinutes(3);
-            while (DateTime.UtcNow < end)
-            {
-                using (var answer = http.GetAsync("test/otp?to=" + to).Result)
-                    if (answer.StatusCode == HttpStatusCode.OK
-                        && JsonDocument.Parse(answer.Content.ReadAsStringAsync().Result).RootElement.GetProperty("data").GetProperty("code").GetString() is var code
-                        && code != last)
-                        return code;
-                Thread.Sleep(200);
-            }
-            throw new TimeoutException("no one-time code was sent to " + to);
-        }
     }
 }
 

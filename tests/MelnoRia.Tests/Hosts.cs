@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Text.Json;
 using System.Threading;
 using Xunit;
 
@@ -45,19 +47,62 @@ namespace MelnoRia.Tests
         /// <summary>
         /// The same, the app launched with a launch option or link (the phone host's --launch).
         /// </summary>
-        public string Launched(string launch, params string[] commands)
+        public string Launched(string launch, params string[] commands) => Run(launch, null, 180000, commands);
+
+        /// <summary>
+        /// Runs the phone host typing the parts one after another; before each part after the first it reads the
+        /// one-time code the server stand-in last sent to <paramref name="to"/> (as the user reads it off their phone)
+        /// and types it where a command says {code}.
+        /// </summary>
+        public string PhoneReadingCodes(string to, params string[][] parts) => Run(null, to, 300000, parts);
+
+        string Run(string launch, string to, int wait, params string[][] parts)
         {
             var data = Path.Combine(Path.GetTempPath(), "melnoria-test-" + Guid.NewGuid().ToString("N"));
+            using (var http = new HttpClient { BaseAddress = new Uri(ServerAddress) })
             using (var phone = Start(Program("PhoneHost"), "--server " + ServerAddress + " --data " + data + (launch == null ? "" : $" --launch \"{launch}\"")))
             {
                 var output = phone.StandardOutput.ReadToEndAsync();
-                foreach (var command in commands.Concat(new[] { "quit" }))
-                    phone.StandardInput.WriteLine(command);
+                string code = null;
+                foreach (var (part, index) in parts.Select((p, i) => (p, i)))
+                {
+                    if (index > 0)
+                        code = SentCode(http, to, code);
+                    foreach (var command in part)
+                        phone.StandardInput.WriteLine(command.Replace("{code}", code));
+                    phone.StandardInput.Flush();
+                }
+                phone.StandardInput.WriteLine("quit");
                 phone.StandardInput.Close();
-                if (!phone.WaitForExit(180000))
+                if (!phone.WaitForExit(wait))
                     phone.Kill(true);
                 return output.Result;
             }
+        }
+
+        /// <summary>Waits for a code other than the last one typed (which the phone may not have sent back yet).</summary>
+        static string SentCode(HttpClient http, string to, string last)
+        {
+            var end = DateTime.UtcNow.AddMinutes(3);
+            while (DateTime.UtcNow < end)
+            {
+                using (var answer = http.GetAsync("test/otp?to=" + to).Result)
+                    if (answer.StatusCode == HttpStatusCode.OK
+                        && JsonDocument.Parse(answer.Content.ReadAsStringAsync().Result).RootElement.GetProperty("data").GetProperty("code").GetString() is var code
+                        && code != last)
+                        return code;
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException("no one-time code was sent to " + to);
+        }
+
+        /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
+        public static string Between(string screen, string from, string to)
+        {
+            var start = screen.IndexOf("> " + from + "\n", StringComparison.Ordinal);
+            Assert.True(start >= 0, "no " + from + " in:\n" + screen);
+            var end = screen.IndexOf("> " + to + "\n", start + 1, StringComparison.Ordinal);
+            return end < 0 ? screen.Substring(start) : screen.Substring(start, end - start);
         }
 
         public void Dispose()

@@ -28,7 +28,7 @@ namespace MelnoRia.Tests
         public void TheMenusUpdateContactVerifiesTheBookingByACodeAndSavesTheNewEmail()
         {
             var rl = Book("Sharma");
-            var screen = PhoneReadingCode(rl,
+            var screen = hosts.PhoneReadingCodes(rl,
                 new[]
                 {
                     "menu", "tap Update PNR Contact", "type LastNameEntry Sharma", "type reservationNumberEntry " + rl,
@@ -36,13 +36,13 @@ namespace MelnoRia.Tests
                 },
                 new[] { "type OTP {code}", "tap Submit", "tap 1", "type 2 new.asha@example.com", "tap Submit", "" });
 
-            var verify = Between(screen, "tap Retrieve booking", "tap 1");
+            var verify = Hosts.Between(screen, "tap Retrieve booking", "tap 1");
             Assert.Contains("== Verify Contact Details ==", verify);
             Assert.Contains("XXha@example.com", verify);
             Assert.Contains("+91XXXXXX5678", verify);
-            Assert.Contains("OTP successfully sent", Between(screen, "tap Send OTP", "type OTP"));
-            Assert.Contains("== Update Contact Details ==", Between(screen, "tap Submit", "tap 1"));
-            Assert.Contains("Contact details are successfully updated", Between(screen, "type 2 new.asha@example.com", "quit"));
+            Assert.Contains("OTP successfully sent", Hosts.Between(screen, "tap Send OTP", "type OTP"));
+            Assert.Contains("== Update Contact Details ==", Hosts.Between(screen, "tap Submit", "tap 1"));
+            Assert.Contains("Contact details are successfully updated", Hosts.Between(screen, "type 2 new.asha@example.com", "quit"));
             Assert.Equal("new.asha@example.com", Retrieved(rl, "Sharma")["contacts"]["P"]["emailAddress"].GetValue<string>());
         }
 
@@ -54,23 +54,23 @@ namespace MelnoRia.Tests
                 "tap Retrieve booking", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue", "tap Proceed to payment",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
-            var hub = Between(screen, "tap Retrieve booking", "tap Bags");
+            var hub = Hosts.Between(screen, "tap Retrieve booking", "tap Bags");
             Assert.Contains("== GoXtras ==", hub);
             Assert.DoesNotContain("(loading", hub);
-            var bags = Between(screen, "tap Bags", "back");
+            var bags = Hosts.Between(screen, "tap Bags", "back");
             Assert.Contains("== Baggage (DEL - BOM) ==", bags);
             Assert.Contains("Ms Asha Verma", bags);
             Assert.Contains("1500 INR - Extra baggage 5 kg", bags);
-            var map = Between(screen, "tap Seats", "tap 16");
+            var map = Hosts.Between(screen, "tap Seats", "tap 16");
             Assert.Contains("Please note : Seats displayed", map);
             Assert.Contains("\n30\n", map);
             Assert.Contains("\nF\n", map);
-            var picked = Between(screen, "tap 16", "tap Continue");
+            var picked = Hosts.Between(screen, "tap 16", "tap Continue");
             Assert.Contains("[16] (AV)", picked);
             Assert.Contains("Asha Verma 3A - 600 INR", picked);
-            Assert.Contains("== GoXtras ==", Between(screen, "tap Continue", "tap Proceed to payment"));
-            Assert.Contains("(Net banking)", Between(screen, "tap Proceed to payment", "tap Net banking"));
-            Assert.Contains("Payment pending", Between(screen, "wait Payment pending", "quit"));
+            Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Continue", "tap Proceed to payment"));
+            Assert.Contains("(Net banking)", Hosts.Between(screen, "tap Proceed to payment", "tap Net banking"));
+            Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
         }
 
         /// <summary>Makes a one-way, one-adult booking through the server stand-in's booking routes and answers its record locator.</summary>
@@ -117,62 +117,5 @@ namespace MelnoRia.Tests
             return JsonNode.Parse(http.GetStringAsync($"api/nsk/v1/bookings/{rl}?LastName={lastName}").Result)["data"];
         }
 
-        /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
-        static string Between(string screen, string from, string to)
-        {
-            var start = screen.IndexOf("> " + from + "\n", StringComparison.Ordinal);
-            Assert.True(start >= 0, "no " + from + " in:\n" + screen);
-            var end = screen.IndexOf("> " + to + "\n", start + 1, StringComparison.Ordinal);
-            return end < 0 ? screen.Substring(start) : screen.Substring(start, end - start);
-        }
-
-        /// <summary>
-        /// Runs the phone host as <see cref="Hosts.Phone"/> does, typing the first part, then reading the one-time
-        /// code the server stand-in sent for the booking (as its contact reads it) and typing the second part with the
-        /// code where a command says {code}.
-        /// </summary>
-        string PhoneReadingCode(string rl, string[] before, string[] after)
-        {
-            var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "MelnoRia.sln")))
-                dir = dir.Parent;
-            var configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
-            var dll = Path.Combine(dir.FullName, "stubs", "PhoneHost", "bin", configuration, "net10.0", "PhoneHost.dll");
-            var data = Path.Combine(Path.GetTempPath(), "melnoria-test-" + Guid.NewGuid().ToString("N"));
-            var info = new ProcessStartInfo("dotnet", $"\"{dll}\" --server {hosts.ServerAddress} --data {data}")
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-                WorkingDirectory = Path.GetDirectoryName(dll),
-            };
-            using var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) };
-            using var phone = Process.Start(info);
-            var output = phone.StandardOutput.ReadToEndAsync();
-            foreach (var command in before)
-                phone.StandardInput.WriteLine(command);
-            phone.StandardInput.Flush();
-            var code = SentCode(http, rl);
-            foreach (var command in after)
-                phone.StandardInput.WriteLine(command.Replace("{code}", code));
-            phone.StandardInput.WriteLine("quit");
-            phone.StandardInput.Close();
-            if (!phone.WaitForExit(300000))
-                phone.Kill(true);
-            return output.Result;
-        }
-
-        static string SentCode(HttpClient http, string rl)
-        {
-            var end = DateTime.UtcNow.AddMinutes(3);
-            while (DateTime.UtcNow < end)
-            {
-                using (var answer = http.GetAsync("test/otp?to=" + rl).Result)
-                    if (answer.StatusCode == HttpStatusCode.OK)
-                        return JsonDocument.Parse(answer.Content.ReadAsStringAsync().Result).RootElement.GetProperty("data").GetProperty("code").GetString();
-                Thread.Sleep(200);
-            }
-            throw new TimeoutException("no one-time code was sent for " + rl);
-        }
     }
 }

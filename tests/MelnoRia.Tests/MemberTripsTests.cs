@@ -85,12 +85,12 @@ namespace MelnoRia.Tests
                 "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "back",
                 "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate");
 
-            var future = Between(screen, "tap My Future Trips", "tap Manage");
+            var future = Hosts.Between(screen, "tap My Future Trips", "tap Manage");
             Assert.Contains(locator + "\nDEL\nBOM\n", future);
-            Assert.Contains("== GoXtras ==", Between(screen, "tap Manage", "back"));
-            Assert.Contains("== Travel Certificate ==", Between(screen, "tap Travel Certificate", "type PnrEntry"));
-            Assert.Contains("(opened ", Between(screen, "tap View certificate", "quit"));
-            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Between(screen, "tap View certificate", "quit"));
+            Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Manage", "back"));
+            Assert.Contains("== Travel Certificate ==", Hosts.Between(screen, "tap Travel Certificate", "type PnrEntry"));
+            Assert.Contains("(opened ", Hosts.Between(screen, "tap View certificate", "quit"));
+            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Hosts.Between(screen, "tap View certificate", "quit"));
         }
 
         [Fact]
@@ -107,19 +107,11 @@ namespace MelnoRia.Tests
             Assert.True(first >= 0 && second > first, screen);
             Assert.Contains("(toast Success: Success Card is added successfully)", screen.Substring(first, second - first));
             Assert.Contains("XXXX1111", screen.Substring(first, second - first));
-            Assert.Contains("(toast Info: Error Card already exist)", Between(screen.Substring(second), "tap SAVE", "tap Continue"));
+            Assert.Contains("(toast Info: Error Card already exist)", Hosts.Between(screen.Substring(second), "tap SAVE", "tap Continue"));
             var reopened = screen.Substring(screen.LastIndexOf("> tap My Cards\n", StringComparison.Ordinal));
             Assert.Contains("Ravi Iyer\nXXXX1111\n", reopened);
         }
 
-        /// <summary>The screens from a typed command up to the first later one (or the end).</summary>
-        static string Between(string screen, string from, string to)
-        {
-            var start = screen.IndexOf("> " + from + "\n", StringComparison.Ordinal);
-            Assert.True(start >= 0, "no " + from + " in:\n" + screen);
-            var end = screen.IndexOf("> " + to + "\n", start, StringComparison.Ordinal);
-            return end < 0 ? screen.Substring(start) : screen.Substring(start, end - start);
-        }
     }
 
     /// <summary>
