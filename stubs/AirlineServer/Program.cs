@@ -749,7 +749,7 @@ app.MapGet("/api/nsk/{ver}/trip/upgrade", (HttpRequest r) =>
             segmentKey = j.Flight.SegmentKey, journeyKey = j.Flight.Key, designator = Shapes.Designator(j.Flight), identifier = Shapes.Identifier(j.Flight), classOfService = j.ProductClass[..1],
             departureStation = j.Flight.Origin, arrivalStation = j.Flight.Destination, departureTime = j.Flight.Departure.ToString("s"),
             upgrades = new[] { new { upgradeKey = j.Flight.SegmentKey + "!BU", classOfService = "B", upgradeClassOfService = "B", productClass = "BU", available = st.SeatsLeft(j.Flight, "BU"),
-                price = b.Passengers.Sum(p => st.Convert(st.FareAmount(j.Flight, "BU", p.Type) - st.FareAmount(j.Flight, j.ProductClass, p.Type), b.Currency)), currencyCode = b.Currency } }
+                fee = new { serviceCharges = new[] { new { amount = b.Passengers.Sum(p => st.Convert(st.FareAmount(j.Flight, "BU", p.Type) - st.FareAmount(j.Flight, j.ProductClass, p.Type), b.Currency)), currencyCode = b.Currency, type = "ServiceCharge" } } } } }
         }).ToList());
 });
 app.MapPost("/api/nsk/{ver}/trip/upgrade", async (HttpRequest r) =>

@@ -117,7 +117,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             _goAncillaryManager = GoAncillaryManager.Instance;
 
             _errorMessageService =
-                IOCHelper.Instance.Resolve<IErrorMessageService>(nameof(IErrorMessageService));
+                IOCHelper.Instance.Resolve<IErrorMessageService>();
         }
 
         private void setValues()
