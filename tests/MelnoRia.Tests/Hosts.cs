@@ -5,7 +5,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using System.Threading;
 using Xunit;
 
@@ -77,6 +79,54 @@ namespace MelnoRia.Tests
                 if (!phone.WaitForExit(wait))
                     phone.Kill(true);
                 return output.Result;
+            }
+        }
+
+        /// <summary>
+        /// Books one adult on the first Delhi-Mumbai flight leaving <paramref name="fromHours"/> to <paramref name="toHours"/>
+        /// hours from now (3 to 46 is the check-in window) through the server stand-in's booking routes, in the order the
+        /// app's booking flow calls them (token, availability, sell, passenger, contact, commit); with
+        /// <paramref name="paid"/> the gateway's test call approves its payment. Answers the record locator.
+        /// </summary>
+        public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46)
+        {
+            using (var http = new HttpClient { BaseAddress = new Uri(ServerAddress) })
+            {
+                JsonNode post(string method, string path, string body, bool mayFail = false)
+                {
+                    var request = new HttpRequestMessage(new HttpMethod(method), path) { Content = new StringContent(body ?? "{}", Encoding.UTF8, "application/json") };
+                    var answer = http.SendAsync(request).Result;
+                    var text = answer.Content.ReadAsStringAsync().Result;
+                    Assert.True(answer.IsSuccessStatusCode || mayFail, path + ": " + text);
+                    return JsonNode.Parse(text)["data"];
+                }
+
+                var token = (string)post("POST", "api/nsk/v1/token", null)["token"];
+                http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", token);
+                JsonNode journey = null;
+                for (var day = DateTime.UtcNow.AddHours(fromHours).Date; journey == null && day <= DateTime.UtcNow.AddHours(toHours).Date; day = day.AddDays(1))
+                {
+                    // A day whose flights have all left answers no flights.
+                    var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]}}", true)?["trips"];
+                    journey = trips?[0]["journeysAvailable"].AsArray().FirstOrDefault(j =>
+                    {
+                        var leaves = DateTime.Parse((string)j["segments"][0]["legs"][0]["legInfo"]["departureTimeUtc"]) - DateTime.UtcNow;
+                        return leaves > TimeSpan.FromHours(fromHours) && leaves < TimeSpan.FromHours(toHours);
+                    });
+                }
+                Assert.NotNull(journey);
+                var fareKey = journey["fares"].AsObject().First().Key;
+                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + journey["journeyKey"] + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]},\"currencyCode\":\"INR\"}");
+                var passengerKey = booking["passengers"].AsObject().First().Key;
+                var gender = title == "MR" ? "Male" : "Female";
+                post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, $"{{\"name\":{{\"first\":\"{first}\",\"last\":\"{last}\",\"title\":\"{title}\"}},\"info\":{{\"gender\":\"{gender}\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}}}");
+                post("POST", "api/nsk/v1/booking/contacts", $"{{\"contactTypeCode\":\"P\",\"emailAddress\":\"{email}\",\"name\":{{\"first\":\"{first}\",\"last\":\"{last}\"}},\"phoneNumbers\":[{{\"type\":\"Home\",\"number\":\"+919812345678\"}}]}}");
+                if (paid)
+                {
+                    var payment = (string)post("POST", "api/nsk/v1/booking/payments", "{\"paymentMethodCode\":\"MC\"}")["paymentKey"];
+                    post("POST", "test/gateway/" + payment + "?status=Approved", null);
+                }
+                return (string)post("POST", "api/nsk/v3/booking", null)["recordLocator"];
             }
         }
 

@@ -1,8 +1,4 @@
 using System;
-using System.Linq;
-using System.Net.Http;
-using System.Text;
-using System.Text.Json.Nodes;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
@@ -13,7 +9,7 @@ namespace MelnoRia.Tests
 {
     /// <summary>
     /// Manage a booking and check in, as the phone host runs them against the server stand-in, on a booking made
-    /// through the stand-in's own booking routes.
+    /// through the stand-in's own booking routes (Hosts.Book).
     /// </summary>
     [Collection("hosts")]
     public class ManageBookingTests
@@ -22,55 +18,10 @@ namespace MelnoRia.Tests
 
         public ManageBookingTests(Hosts hosts) => this.hosts = hosts;
 
-        /// <summary>
-        /// Books one adult on the first Delhi-Mumbai flight that leaves inside the check-in window (3 to 46 hours
-        /// from now), in the order the app's booking flow calls the routes, paid through the gateway's test call;
-        /// answers the record locator.
-        /// </summary>
-        string Book(string lastName)
-        {
-            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
-            {
-                JsonNode post(string method, string path, string body, bool mayFail = false)
-                {
-                    var request = new HttpRequestMessage(new HttpMethod(method), path) { Content = new StringContent(body ?? "{}", Encoding.UTF8, "application/json") };
-                    var answer = http.SendAsync(request).Result;
-                    var text = answer.Content.ReadAsStringAsync().Result;
-                    Assert.True(answer.IsSuccessStatusCode || mayFail, path + ": " + text);
-                    return JsonNode.Parse(text)["data"];
-                }
-
-                var token = (string)post("POST", "api/nsk/v1/token", null)["token"];
-                http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", token);
-                JsonNode journey = null;
-                foreach (var day in new[] { DateTime.UtcNow.Date, DateTime.UtcNow.Date.AddDays(1), DateTime.UtcNow.Date.AddDays(2) })
-                {
-                    // A day whose flights have all left answers no flights.
-                    var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]}}", true)?["trips"];
-                    journey = trips?[0]["journeysAvailable"].AsArray().FirstOrDefault(j =>
-                    {
-                        var leaves = DateTime.Parse((string)j["segments"][0]["legs"][0]["legInfo"]["departureTimeUtc"]) - DateTime.UtcNow;
-                        return leaves > TimeSpan.FromHours(3) && leaves < TimeSpan.FromHours(46);
-                    });
-                    if (journey != null)
-                        break;
-                }
-                Assert.NotNull(journey);
-                var fareKey = journey["fares"].AsObject().First().Key;
-                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + journey["journeyKey"] + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]},\"currencyCode\":\"INR\"}");
-                var passengerKey = booking["passengers"].AsObject().First().Key;
-                post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, "{\"name\":{\"first\":\"Asha\",\"last\":\"" + lastName + "\",\"title\":\"MS\"},\"info\":{\"gender\":\"Female\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}");
-                post("POST", "api/nsk/v1/booking/contacts", "{\"contactTypeCode\":\"P\",\"emailAddress\":\"asha@example.org\",\"name\":{\"first\":\"Asha\",\"last\":\"" + lastName + "\"},\"phoneNumbers\":[{\"type\":\"Mobile\",\"number\":\"919876543210\"}]}");
-                var payment = (string)post("POST", "api/nsk/v1/booking/payments", "{\"paymentMethodCode\":\"MC\"}")["paymentKey"];
-                post("POST", "test/gateway/" + payment + "?status=Approved", null);
-                return (string)post("POST", "api/nsk/v3/booking", null)["recordLocator"];
-            }
-        }
-
         [Fact]
         public void ManageBookingShowsTheAppsMessageForAWrongLocatorAndOpensTheHubForTheRightOne()
         {
-            var locator = Book("Sharma");
+            var locator = hosts.Book("MS", "Asha", "Sharma", "asha@example.org", paid: true);
 
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Sharma", "type reservationNumberEntry ZZZZZ9", "tap Retrieve booking",
                 "type reservationNumberEntry " + locator, "tap Retrieve booking");
@@ -86,7 +37,7 @@ namespace MelnoRia.Tests
         [Fact]
         public void CheckInFromTheMenuEndsOnTheBoardingPassWhichMyPassesAndTheCheckInLinkOpenAgain()
         {
-            var locator = Book("Verma");
+            var locator = hosts.Book("MS", "Asha", "Verma", "asha@example.org", paid: true);
 
             var screen = hosts.Phone("menu", "tap Check in", "type LastNameEntry Verma", "type reservationNumberEntry " + locator, "tap Retrieve booking",
                 "tap off", "tap Checkin", "tap insuranceSwitch", "tap Continue", "tap Proceed", "menu", "tap My boarding passes", "tap 1");

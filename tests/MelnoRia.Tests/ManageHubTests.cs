@@ -1,13 +1,6 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Linq;
-using System.Net;
 using System.Net.Http;
-using System.Text;
-using System.Text.Json;
 using System.Text.Json.Nodes;
-using System.Threading;
 using Xunit;
 
 namespace MelnoRia.Tests
@@ -27,7 +20,7 @@ namespace MelnoRia.Tests
         [Fact]
         public void TheMenusUpdateContactVerifiesTheBookingByACodeAndSavesTheNewEmail()
         {
-            var rl = Book("Sharma");
+            var rl = hosts.Book("MS", "Asha", "Sharma", "asha@example.com", fromHours: 100, toHours: 148);
             var screen = hosts.PhoneReadingCodes(rl,
                 new[]
                 {
@@ -49,7 +42,7 @@ namespace MelnoRia.Tests
         [Fact]
         public void TheManageHubOfARetrievedBookingOpensItsBagsAndSellsASeatWhosePaymentTheGatewayLeavesPending()
         {
-            var rl = Book("Verma");
+            var rl = hosts.Book("MS", "Asha", "Verma", "asha@example.com", fromHours: 100, toHours: 148);
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Verma", "type reservationNumberEntry " + rl,
                 "tap Retrieve booking", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue", "tap Proceed to payment",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
@@ -71,44 +64,6 @@ namespace MelnoRia.Tests
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Continue", "tap Proceed to payment"));
             Assert.Contains("(Net banking)", Hosts.Between(screen, "tap Proceed to payment", "tap Net banking"));
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
-        }
-
-        /// <summary>Makes a one-way, one-adult booking through the server stand-in's booking routes and answers its record locator.</summary>
-        string Book(string lastName)
-        {
-            using var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) };
-            JsonNode Call(HttpMethod method, string path, object body)
-            {
-                using var request = new HttpRequestMessage(method, path);
-                if (body != null)
-                    request.Content = new StringContent(JsonSerializer.Serialize(body), Encoding.UTF8, "application/json");
-                using var answer = http.Send(request);
-                var text = answer.Content.ReadAsStringAsync().Result;
-                Assert.True(answer.IsSuccessStatusCode, path + ": " + text);
-                return JsonNode.Parse(text)?["data"];
-            }
-            var token = Call(HttpMethod.Post, "api/nsk/v1/token", new { })["token"].GetValue<string>();
-            http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", token);
-            var passengers = new { types = new[] { new { type = "ADT", count = 1 } } };
-            var search = Call(HttpMethod.Post, "api/nsk/v4/availability/search", new
-            {
-                criteria = new[] { new { stations = new { originStationCodes = new[] { "DEL" }, destinationStationCodes = new[] { "BOM" } }, dates = new { beginDate = DateTime.UtcNow.AddDays(5).ToString("yyyy-MM-dd") } } },
-                passengers,
-            });
-            var fareKey = search["faresAvailable"].AsObject().First(f => f.Key.EndsWith("!EC")).Key;
-            Call(HttpMethod.Post, "api/nsk/v4/trip/sell", new { keys = new[] { new { fareAvailabilityKey = fareKey } }, passengers, currencyCode = "INR" });
-            var passengerKey = Call(HttpMethod.Get, "api/nsk/v1/booking", null)["passengers"].AsObject().First().Key;
-            Call(HttpMethod.Put, "api/nsk/v1/booking/passengers/" + passengerKey, new
-            {
-                name = new { first = "Asha", last = lastName, title = "MS" },
-                info = new { gender = "Female", nationality = "IN", dateOfBirth = "1990-01-01" },
-            });
-            Call(HttpMethod.Post, "api/nsk/v1/booking/contacts", new
-            {
-                contactTypeCode = "P", emailAddress = "asha@example.com", name = new { first = "Asha", last = lastName },
-                phoneNumbers = new[] { new { type = "Home", number = "+919812345678" } },
-            });
-            return Call(HttpMethod.Post, "api/nsk/v3/booking", new { })["recordLocator"].GetValue<string>();
         }
 
         JsonNode Retrieved(string rl, string lastName)

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Text.Json.Nodes;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using Xunit;
 
@@ -33,53 +32,11 @@ namespace MelnoRia.Tests
             return number;
         }
 
-        /// <summary>
-        /// Books one adult on the first Delhi-Mumbai flight leaving 3 to 46 hours from now, with the given contact email,
-        /// in the order the app's booking flow calls the routes (token, availability, sell, passengers, contact,
-        /// commit); answers the record locator.
-        /// </summary>
-        string Book(string email)
-        {
-            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
-            {
-                JsonNode post(string method, string path, string body, bool mayFail = false)
-                {
-                    var request = new HttpRequestMessage(new HttpMethod(method), path) { Content = new StringContent(body ?? "{}", Encoding.UTF8, "application/json") };
-                    var answer = http.SendAsync(request).Result;
-                    var text = answer.Content.ReadAsStringAsync().Result;
-                    Assert.True(answer.IsSuccessStatusCode || mayFail, path + ": " + text);
-                    return JsonNode.Parse(text)["data"];
-                }
-
-                var token = (string)post("POST", "api/nsk/v1/token", null)["token"];
-                http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", token);
-                JsonNode journey = null;
-                foreach (var day in new[] { DateTime.UtcNow.Date, DateTime.UtcNow.Date.AddDays(1), DateTime.UtcNow.Date.AddDays(2) })
-                {
-                    var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]}}", true)?["trips"];
-                    journey = trips?[0]["journeysAvailable"].AsArray().FirstOrDefault(j =>
-                    {
-                        var leaves = DateTime.Parse((string)j["segments"][0]["legs"][0]["legInfo"]["departureTimeUtc"]) - DateTime.UtcNow;
-                        return leaves > TimeSpan.FromHours(3) && leaves < TimeSpan.FromHours(46);
-                    });
-                    if (journey != null)
-                        break;
-                }
-                Assert.NotNull(journey);
-                var fareKey = journey["fares"].AsObject().First().Key;
-                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + journey["journeyKey"] + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]},\"currencyCode\":\"INR\"}");
-                var passengerKey = booking["passengers"].AsObject().First().Key;
-                post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, "{\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\",\"title\":\"MR\"},\"info\":{\"gender\":\"Male\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}");
-                post("POST", "api/nsk/v1/booking/contacts", "{\"contactTypeCode\":\"P\",\"emailAddress\":\"" + email + "\",\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\"},\"phoneNumbers\":[{\"type\":\"Mobile\",\"number\":\"919876543210\"}]}");
-                return (string)post("POST", "api/nsk/v3/booking", null)["recordLocator"];
-            }
-        }
-
         [Fact]
         public void AMembersBookingShowsUnderFutureTripsOpensItsHubAndItsTravelCertificate()
         {
             var number = Register();
-            var locator = Book(number + "@example.com");
+            var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com");
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
                 "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "back",
