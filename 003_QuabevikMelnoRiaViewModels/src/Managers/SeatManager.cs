@@ -32,7 +32,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
             {
                 var seatMapPage = DependencyService.Get<ISeatMapPage>(DependencyFetchTarget.NewInstance);
                 seatMapPage.Init(journeyIndex, 0);
-                await Application.Current.MainPage.Navigation.PushSingleAsync((ContentPage)seatMapPage, animated);
+                await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PushSingleAsync((ContentPage)seatMapPage, animated);
             }
             else
             {

@@ -612,6 +612,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                     {
                                         removeSeatsFromManager(successfullyProcessed,
                                             GoAncillaryManager.Instance.SelectedSeats);
+                                        GoAncillaryManager.Instance.AddToPreviouslyAssignedSeats(
+                                            successfullyProcessed);
                                     }
                                 }
                             }
