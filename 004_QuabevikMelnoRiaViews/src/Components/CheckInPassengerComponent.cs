@@ -17,8 +17,10 @@ namespace Quabevik.MelnoRia.Views.Components
 
         public CheckInPassengerComponent()
         {
+            var first = new Label { VerticalOptions = LayoutOptions.Center };
+            first.SetBinding(Label.TextProperty, "Passenger.Name.First");
             var name = new Label { VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.FillAndExpand };
-            name.SetBinding(Label.TextProperty, "Passenger.FullName");
+            name.SetBinding(Label.TextProperty, "Passenger.Name.Last");
             _switch.SetBinding(Switch.IsToggledProperty, "IsSwitchToggled", BindingMode.TwoWay);
             _switch.SetBinding(IsEnabledProperty, "IsCheckedIn", converter: new InverseBooleanConverter());
             _switch.Toggled += onToggled;
@@ -29,7 +31,7 @@ namespace Quabevik.MelnoRia.Views.Components
                 Padding = new Thickness(15, 5),
                 Children =
                 {
-                    new StackLayout { Orientation = StackOrientation.Horizontal, Children = { name, _switch } },
+                    new StackLayout { Orientation = StackOrientation.Horizontal, Children = { first, name, _switch } },
                     _addEditButton
                 }
             };
