@@ -12,7 +12,6 @@ var st = new State(Path.Combine(AppContext.BaseDirectory, "data.json"));
 // Paths such as "api//custom/x" or "api/v1/booking//comment" come from the app's URL joins: one slash is meant.
 app.Use(async (ctx, next) =>
 {
-    Console.WriteLine("[req] " + ctx.Request.Method + " " + ctx.Request.Path + ctx.Request.QueryString); // DEBUG-TEMP
     var p = ctx.Request.Path.Value ?? "/";
     if (p.Contains("//")) ctx.Request.Path = Regex.Replace(p, "/{2,}", "/");
     // The app sends PATCH as POST with the method in X-HTTP-Method-Override.
@@ -1243,7 +1242,7 @@ object OtpSent(string to) => new { ResponceCode = "200", ReqID = State.NewKey(10
 // The public-address lookup the app makes at start ({"ip": ...}, no envelope): the caller's own address.
 app.MapGet("/ip", (HttpContext c) => Results.Json(new { ip = c.Connection.RemoteIpAddress?.MapToIPv4().ToString() }));
 // The app's remote log (GoLog): taken and dropped.
-app.MapPost("/inputs/{token}/tag/http", async (HttpRequest r) => { Console.WriteLine("[inputs] " + await new StreamReader(r.Body).ReadToEndAsync()); return Results.Ok(); }); // DEBUG-TEMP
+app.MapPost("/inputs/{token}/tag/http", () => Results.Ok());
 app.MapGet("/test/otp", (HttpRequest r) => { lock (st.Gate) return st.Otps.TryGetValue(OtpKey(Q(r, "to")) ?? "", out var c) ? Ok(new { to = Q(r, "to"), code = c }) : Err(404, "Otp:None", "No code was sent there."); });
 Web("/api/user/SendOTP", (HttpRequest r) => { var to = Q(r, "To"); if (string.IsNullOrEmpty(to)) return GoFail("A phone number is needed."); lock (st.Gate) if (Q(r, "RegisterFlow") == "True" && ByContact(to) != null) return GoOk(new { Status = false, IsSuccess = false, Message = "An account uses this number." }); SendOtp(to, Q(r, "RegisterFlow") == "True" ? "register" : "login"); return GoOk(OtpSent(to)); });
 Web("/api/custom/CustomSendOTP", (HttpRequest r) => { var to = Q(r, "Mobile"); lock (st.Gate) if (ByContact(to) == null) return GoOk(new { Status = false, IsSuccess = false, Message = "No account uses this number." }); SendOtp(to, Q(r, "OTPFlow")); return GoOk(OtpSent(to)); });
