@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using Quabevik.MelnoRia.Services.Services;
 using Quabevik.MelnoRia.Views;
 using Xunit;
 
@@ -57,6 +60,25 @@ namespace MelnoRia.Tests
             Assert.Contains("== BoardingPassPage ==", launched);
             Assert.Contains("Verma/Asha MS", launched);
         }
+
+        [Fact]
+        public void ASeatChosenAtCheckInIsPaidThroughTheGatewayWhichLeavesItPending()
+        {
+            var locator = hosts.Book("MS", "Asha", "Kapoor", "asha@example.org", paid: true);
+
+            var screen = hosts.Phone("menu", "tap Check in", "type LastNameEntry Kapoor", "type reservationNumberEntry " + locator, "tap Retrieve booking",
+                "tap off", "tap Checkin", "tap Seats", "tap 16", "tap Continue", "tap Proceed to payment", "tap Net banking", "pick BankPicker State",
+                "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+
+            Assert.Contains("\nAsha\nKapoor\n", Hosts.Between(screen, "tap Retrieve booking", "tap off"));
+            Assert.Contains("Please note : Seats displayed", Hosts.Between(screen, "tap Seats", "tap 16"));
+            Assert.Contains("Asha Kapoor 3A - 600 INR", Hosts.Between(screen, "tap 16", "tap Continue"));
+            var due = Hosts.Between(screen, "tap Proceed to payment", "tap Net banking");
+            Assert.Contains("== Payment ==", due);
+            Assert.Contains("600  #PaymentText", due);
+            Assert.Contains("Balance due", Hosts.Between(screen, "tap Net banking", "pick BankPicker"));
+            Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+        }
     }
 
     /// <summary>
@@ -84,6 +106,29 @@ namespace MelnoRia.Tests
             var error = new ErrorMessageProvider(new GoErrorResources()).GetError(new Result { ErrorCode = code, ErrorMessage = "the server's text" });
 
             Assert.Equal((title, message), (error.TitleValue, error.MessageValue));
+        }
+
+        /// <summary>
+        /// The stand-in's reserve-flight settings open the cabin upgrade two days before departure (station time) and its
+        /// cabin upgrade settings name class B.
+        /// </summary>
+        [Theory]
+        [InlineData(40, "B", true)]
+        [InlineData(60, "B", false)]
+        [InlineData(40, "F", false)]
+        public void ASegmentIsOfferedAnUpgradeOnceItsWindowOpensAndOnlyToTheAirlinesUpgradeClass(int hoursToDeparture, string upgradeClass, bool offered)
+        {
+            app.WaitFor(() => DatabaseManager.Instance.GetStationByIATACode("DEL")?.TimeZoneCode != null, "the stations loaded at start");
+            var segment = new UpgradeSegment
+            {
+                DepartureStation = "DEL", ArrivalStation = "BOM", DepartureTime = DateTime.UtcNow.AddHours(5.5 + hoursToDeparture),
+                Upgrades = new List<UpgradeSegment.Upgrade> { new UpgradeSegment.Upgrade { UpgradeKey = "k!BU", UpgradeClassOfService = upgradeClass } },
+            };
+
+            var window = app.Run(() => new GoCabinUpgradeService().FlightsInUpgradeWindow(new List<UpgradeSegment> { segment }, "B"));
+            app.WaitFor(() => window.IsCompleted, "the upgrade window read");
+
+            Assert.Equal(offered, window.Result.Contains(segment));
         }
 
         [Theory]

@@ -66,6 +66,26 @@ namespace MelnoRia.Tests
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
         }
 
+        [Fact]
+        public void ACabinUpgradeOfAFlightLeavingWithinTwoDaysIsSoldAndItsFareDifferenceIsDueAtPayment()
+        {
+            var rl = hosts.Book("MS", "Asha", "Rao", "asha@example.com");
+            var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Rao", "type reservationNumberEntry " + rl,
+                "tap Retrieve booking", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment");
+
+            var offer = Hosts.Between(screen, "tap Cabin upgrade", "tap Upgrade to go more");
+            Assert.Contains("== GoUpgradeCabinPage ==", offer);
+            Assert.Contains("- DEL - BOM ", offer);
+            var upgraded = Hosts.Between(screen, "tap Upgrade to go more", "tap Continue");
+            Assert.Contains("(Cancel upgrade)", upgraded);
+            Assert.Contains("Go more cabin upgrade success", upgraded);
+            var due = Hosts.Between(screen, "tap Proceed to payment", "quit");
+            Assert.Contains("== Payment ==", due);
+            Assert.DoesNotContain("[2] 0  #PaymentText", due);
+            Assert.Contains("(Net banking)", due);
+            Assert.Contains("\"productClass\":\"BU\"", Retrieved(rl, "Rao").ToJsonString());
+        }
+
         JsonNode Retrieved(string rl, string lastName)
         {
             using var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) };
