@@ -33,6 +33,8 @@ namespace MelnoRia.Tests
             listener.Stop();
             ServerAddress = $"http://127.0.0.1:{port}/";
             server = Start(Program("AirlineServer"), "--urls " + ServerAddress.TrimEnd('/'));
+            // What the server prints (the routes it does not serve) is read and dropped: a full pipe would stop it.
+            server.BeginOutputReadLine();
             for (var i = 0; i < 200; i++)
             {
                 try { using (new TcpClient("127.0.0.1", port)) return; }
