@@ -157,7 +157,7 @@ public static class Shapes
                 balanceDue = total - paid, pointsBalanceDue = 0, authorizedBalanceDue = total - authorized, totalAmount = total, totalPoints = 0, totalToCollect = total - paid, totalCharged = total,
                 passengerTotals = new
                 {
-                    services = new { total = fareTotal + taxTotal, taxes = taxTotal, adjustments = 0 },
+                    services = new { total = ssrTotal + seatTotal + infantTotal, taxes = 0, adjustments = 0 },
                     specialServices = new { total = ssrTotal, taxes = 0, adjustments = 0 },
                     seats = new { total = seatTotal, taxes = 0, adjustments = 0 },
                     infant = new { total = infantTotal, taxes = 0, adjustments = 0 }

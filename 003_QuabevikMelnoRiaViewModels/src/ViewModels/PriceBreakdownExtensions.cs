@@ -5,7 +5,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 {
     /// <summary>
     /// Turns a booking's price breakdown into pricing detail rows, one per charge group, each
-    /// described by its charge code.
+    /// described by its charge code. The passengers' services total is the sum of their charge
+    /// groups listed here, so it is no row of its own.
     /// </summary>
     public static class PriceBreakdownExtensions
     {
@@ -28,7 +29,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             var totals = priceBreakdown.PassengerTotals;
             if (totals != null)
             {
-                addCharge(items, "SVC", totals.Services);
                 addCharge(items, "SSR", totals.SpecialServices);
                 addCharge(items, "SEAT", totals.Seats);
                 addCharge(items, "UPG", totals.Upgrades);

@@ -361,12 +361,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
 
         /// <summary>
         /// Reassigning PricingDetails runs updatePricingDetailsTotalPrice at once, before any item
-        /// is added; items added later do not run it again.
+        /// is added; each item added later runs it again.
         /// </summary>
         private async Task<bool> setUpPricingDetails()
         {
             BookingJourneys = BookingManager.Instance.PriceSummary.Journeys;
             PricingDetails = new ObservableCollection<PricingDetailItemViewModel>();
+            PricingDetails.CollectionChanged += OnPricingDetailsCollectionChanged;
 
             var priceItems = BookingManager.Instance.PriceBreakdown.ToPriceItemList();
 
