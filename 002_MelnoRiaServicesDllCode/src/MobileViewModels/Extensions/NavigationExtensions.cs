@@ -25,12 +25,13 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Extensions
         }
 
         /// <summary>
-        /// Shows the page modally unless a page of the same type is already the top modal page.
+        /// Shows the page modally unless a page of the same type is already the top modal page; a
+        /// navigation page counts as the page it shows, since modal screens come wrapped in one.
         /// </summary>
         public static Task PushModalSingleAsync(this INavigation navigation, Page page, bool animated = true)
         {
             var top = navigation.ModalStack.LastOrDefault();
-            if (top != null && top.GetType() == page.GetType())
+            if (top != null && ((top as NavigationPage)?.CurrentPage ?? top).GetType() == ((page as NavigationPage)?.CurrentPage ?? page).GetType())
             {
                 return Task.CompletedTask;
             }
