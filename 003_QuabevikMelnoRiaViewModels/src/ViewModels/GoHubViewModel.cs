@@ -183,16 +183,18 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         #region Life cycle
 
         /// <summary>
-        /// A new booking builds its extras here; the manage and check-in hubs build theirs in
-        /// their own Init.
+        /// A new booking builds its extras here, from the airline's meal and bag names as the
+        /// manage hub does; the manage and check-in hubs build theirs in their own Init.
         /// </summary>
-        public override void Init()
+        public override async void Init()
         {
             base.Init();
 
             if (BookingManager.Instance.Flow != BookingManager.Flows.NewBooking)
                 return;
 
+            await _goAncillaryManager.ShowMealsImages();
+            await _goAncillaryManager.ShowBaggageNames();
             _goAncillaryManager.SetUpMeals(true, SsrBoughtFrom.NewBooking);
             _goAncillaryManager.UpdateAddedMeals();
             _goAncillaryManager.SetUpWeapons();
