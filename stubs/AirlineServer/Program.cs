@@ -589,11 +589,11 @@ app.MapMethods("/api/nsk/{ver}/booking/contacts/{type}", new[] { "PUT", "PATCH",
     return BookingOk(b);
 });
 
-// SSRs (bags, meals, services): available per segment and passenger, priced from the data file.
+// SSRs (bags, meals, services): available per segment and passenger, priced from the data file; the meals also per leg.
 app.MapPost("/api/nsk/{ver}/booking/ssrs/availability", (HttpRequest r) =>
 {
     var b = Cart(r); if (b == null) return NoBooking();
-    object Ssrs(BookedJourney j) => st.Data["ssrs"].AsArray().Select(x => new
+    object Ssrs(BookedJourney j, string group = null) => st.Data["ssrs"].AsArray().Where(x => group == null || x.S("group") == group).Select(x => new
     {
         ssrCode = x.S("code"), name = x.S("name"), ssrType = x.S("group"), limitPerPassenger = 1, available = 50, feeCode = x.S("code"), inventoryControlled = false, seatDependent = false,
         passengersAvailability = b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, ssrCode = x.S("code"), ssrKey = x.S("code") + "|" + p.Key + "|" + j.Flight.SegmentKey, price = st.Convert((decimal)(double)x["amount"], b.Currency) })
@@ -604,7 +604,7 @@ app.MapPost("/api/nsk/{ver}/booking/ssrs/availability", (HttpRequest r) =>
         {
             journeySsrs = b.Journeys.Select(j => new { journeyKey = j.Flight.Key, journeyDetails = Details(j.Flight), ssrs = Ssrs(j) }).ToList(),
             segmentSsrs = b.Journeys.Select(j => new { segmentKey = j.Flight.SegmentKey, segmentDetails = Details(j.Flight), ssrs = Ssrs(j) }).ToList(),
-            legSsrs = new object[0]
+            legSsrs = b.Journeys.Select(j => new { legKey = j.Flight.LegKey, legDetails = Details(j.Flight), ssrs = Ssrs(j, "MEAL") }).ToList()
         });
 });
 IResult SellSsrs(Booking b, JsonNode body)
