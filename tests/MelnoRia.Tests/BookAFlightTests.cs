@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace MelnoRia.Tests
@@ -41,6 +42,32 @@ namespace MelnoRia.Tests
             Assert.Contains("== Book a flight ==", again);
             Assert.Contains("DEL Delhi", again);
             Assert.Contains("{" + date + "}", again);
+        }
+
+        [Fact]
+        public void ASeatABagAndAMealChosenOnTheHubAreInTheCartWithTheTaxesAndTheTotalThePaymentAsksFor()
+        {
+            var screen = hosts.Phone(
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"),
+                "tap Search flights", "tap Select fare", "tap Continue",
+                "pick Title Mr", "type 4 Arjun", "type 5 Mehta", "pick 6 1985-02-20", "type 10 9812345678", "type 11 arjun@example.com",
+                "tap Continue", "tap No",
+                "tap Seats", "tap 4", "tap Continue",
+                "tap Bags", "tap Add", "tap Continue",
+                "tap Meals", "tap Add", "tap Continue",
+                "tap 1", "tap Taxes and fees", "tap 1", "tap 1",
+                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+
+            // the first seat (1A, 1200), the 15 kg bag (4500) and the vegetarian meal (300)
+            var cart = Hosts.Between(screen, "tap 1", "tap Taxes and fees");
+            int row(string name) => int.Parse(Regex.Match(cart, "\\n" + name + "\\n([\\d,]+) INR\\n").Groups[1].Value.Replace(",", ""));
+            Assert.Equal((1200, 4800), (row("SEAT"), row("SSR")));
+            var total = row("PAX") + row("TAX") + 1200 + 4800;
+            Assert.Equal(total, row("Total price"));
+            Assert.Contains("YQ ADT Taxes and fees INR " + row("TAX"), Hosts.Between(screen, "tap Taxes and fees", "tap 1"));
+            var payment = Hosts.Between(screen, "tap Net banking", "pick BankPicker State");
+            Assert.Contains("Balance due INR " + total, payment);
+            Assert.Contains("*** Payment pending", screen.Substring(screen.LastIndexOf("> wait Payment pending")));
         }
     }
 }
