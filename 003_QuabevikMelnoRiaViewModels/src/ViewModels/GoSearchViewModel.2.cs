@@ -51,6 +51,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 			InitializeCurrencyPicker(currencyPickerTest);
 			// The multi-city list must exist before station-selection subscriptions are set up.
 			MultiCitySourceV = new ObservableCollection<MultiCitySourceModel>(GoSearchViewModelFactory.GetDefaultMultiListSource(null));
+			OnPropertyChanged(nameof(MultiCitySourceV));
 			SubscribeStationSelectedAction();
 			var previousDB = GoDatabaseManager.GoInstance.GetDBSector();
 			IsBusy = true;
