@@ -773,8 +773,8 @@ app.MapPost("/api/nsk/{ver}/trip/downgrade", async (HttpRequest r) =>
     return BookingOk(b);
 });
 
-// Promotion.
-app.MapPost("/api/nsk/{ver}/booking/promotion", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); if (Promo(body.S("promotionCode")) == null) return Err(400, "nsk-server:PromotionNotFound", "No such promotion."); lock (st.Gate) b.PromoCode = body.S("promotionCode"); return BookingOk(b); });
+// Promotion: a code may be set on the session's booking in state before anything is sold (the search page applies it, the sell keeps it).
+app.MapPost("/api/nsk/{ver}/booking/promotion", async (HttpRequest r) => { var s = Need(r); if (s == null) return NoSession(); var body = await Body(r); if (Promo(body.S("promotionCode")) == null) return Err(400, "nsk-server:PromotionNotFound", "No such promotion."); Booking b; lock (st.Gate) (b = s.Booking ??= new Booking { Owner = s.Member }).PromoCode = body.S("promotionCode"); return BookingOk(b); });
 app.MapDelete("/api/nsk/{ver}/booking/promotion", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.PromoCode = null; return BookingOk(b); });
 
 // Add-ons: travel insurance quoted per passenger from the data file, sold into the booking as an add-on with its charge.
