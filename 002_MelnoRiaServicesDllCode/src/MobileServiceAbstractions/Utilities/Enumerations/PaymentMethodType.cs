@@ -7,11 +7,13 @@ namespace MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations
     {
         ExternalAccount,
         PrePaid,
-        CreditCard,
         CustomerAccount,
         AgencyAccount,
         Voucher,
         Credit,
-        Cash
+        Cash,
+        // A card is an external account to the reservation system: the card page picks the
+        // external account methods and its payment is built as one.
+        CreditCard = ExternalAccount
     }
 }
