@@ -120,6 +120,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             if (ActionType == "LZ" && !await LazyConfirmOtpAsync())
                 return;
+            if (!preValidatePayment())
+            {
+                ToastManager.Instance.ShowToast(new Toast { Type = ToastNotificationType.Error, Title = AppResources.PaymentFieldsTxt, Description = _errorDescription });
+                return;
+            }
             // The total is rebuilt from scratch each time, so repeated clicks never add up to more
             // than the current summary.
             CompletingCost = 0;
