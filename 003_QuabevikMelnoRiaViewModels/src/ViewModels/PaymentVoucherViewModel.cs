@@ -129,7 +129,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
             catch (Exception ex)
             {
+                // The client throws on a refused lookup (no such voucher), which says so as a null voucher does.
                 GoAppCenter.Instance.SendException(ex);
+                ToastManager.Instance.ShowToast(new Toast { Title = AppResources.Voucher, Description = AppResources.Error, Type = Plugin.Toasts.ToastNotificationType.Error });
             }
             IsBusy = false;
         }
