@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace MelnoRia.Tests
@@ -41,6 +42,87 @@ namespace MelnoRia.Tests
             Assert.Contains("== Book a flight ==", again);
             Assert.Contains("DEL Delhi", again);
             Assert.Contains("{" + date + "}", again);
+        }
+
+        [Fact]
+        public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengers()
+        {
+            // The first leg's calendar lists the days from today; the day three days on is found on it first.
+            var calendar = hosts.Phone("menu", "tap Book a flight", "tap Multi-city", "tap 7");
+            var day = DateTime.Today.AddDays(3);
+            var cells = System.Text.RegularExpressions.Regex.Matches(calendar.Substring(calendar.LastIndexOf("== Choose a Date ==")), @"^\[(\d+)\] (\d+)$", System.Text.RegularExpressions.RegexOptions.Multiline);
+            var cell = cells.First(m => m.Groups[2].Value == day.Day.ToString()).Groups[1].Value;
+
+            // The second leg leaves that day too: a later leg is moved up to the date of an earlier one.
+            var screen = hosts.Phone(
+                "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap 7", "tap " + cell,
+                "tap Search flights", "tap Select fare", "tap Select fare", "tap Continue");
+
+            var first = screen.IndexOf("== Result(BOM - DEL) ==");
+            var second = screen.IndexOf("== Result(DEL - BLR) ==", Math.Max(first, 0));
+            var review = screen.IndexOf("== Review and confirm ==", Math.Max(second, 0));
+            var passengers = screen.IndexOf("== Passengers ==", Math.Max(review, 0));
+            Assert.True(first >= 0 && second > first && review > second && passengers > review, screen);
+            Assert.Contains(day.ToString("dd MMM"), screen.Substring(second, review - second));
+        }
+
+        [Fact]
+        public void APromotionIsCheckedOnTheSearchPageAndACardIsCheckedOnThePhoneThenLeftUnpaidByTheGateway()
+        {
+            var date = DateTime.Today.AddDays(3).ToString("yyyy-MM-dd");
+            var year = (DateTime.Today.Year + 3).ToString();
+            var screen = hosts.Phone(
+                "menu", "tap Book a flight", "type 10 NOPE10", "tap Apply", "type 10 FLY10", "tap Apply",
+                "tap To", "tap DEL", "pick 7 " + date, "tap Search flights", "tap Select fare", "tap Continue",
+                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "tap Continue", "tap No", "tap Proceed to payment", "tap Credit / debit card", "tap AcceptTermsCheckBox",
+                "type CreditCardEntry 4111111111111112", "pick MonthPicker 12", "pick YearPicker " + year, "type CvvEntry 123", "tap PAY",
+                "type CreditCardEntry 4111111111111111", "pick MonthPicker 12", "pick YearPicker " + year, "type CvvEntry 123", "tap PAY",
+                "wait Payment pending", "tap OK");
+
+            Assert.Contains("Promocode 'NOPE10' Is invalid", Hosts.Between(screen, "tap Apply", "type 10 FLY10"));
+            Assert.Contains("Promocode 'FLY10' Applied", Hosts.Between(screen, "type 10 FLY10", "tap To"));
+            var wrong = Hosts.Between(screen, "type CvvEntry 123", "type CreditCardEntry 4111111111111111");
+            Assert.Contains("Cards accepted Visa, MasterCard & Rupay.", wrong);
+            Assert.DoesNotContain("Itinerary", wrong);
+            var pending = screen.Substring(screen.LastIndexOf("> wait Payment pending"));
+            Assert.Contains("*** Payment pending", pending);
+            Assert.Contains("Pending", pending.Substring(pending.IndexOf("> tap OK")));
+        }
+    }
+
+    /// <summary>
+    /// The card check the booking's card payment runs before anything goes to the gateway: a Visa, MasterCard or
+    /// RuPay number that passes the Luhn check, a three-digit security code, an expiry not passed.
+    /// </summary>
+    [Collection("app")]
+    public class CardPaymentRulesTests
+    {
+        readonly InProcessApp app;
+
+        public CardPaymentRulesTests(InProcessApp app) => this.app = app;
+
+        sealed class Card : Quabevik.MelnoRia.ViewModels.ViewModels.GoPaymentViewModel
+        {
+            /// <summary>Types the number, picks the expiry as the pickers would (a number typed clears them), types the code.</summary>
+            public bool Accepts(string number, string cvv)
+            {
+                CreditCard = number;
+                ExpirationMonthIndex = 11;
+                ExpirationYearIndex = 2;
+                Cvv = cvv;
+                return ValidateCreditCardDetails();
+            }
+        }
+
+        [Theory]
+        [InlineData("4111111111111111", "123", true)]
+        [InlineData("4111111111111112", "123", false)]
+        [InlineData("4111111111111111", "12", false)]
+        [InlineData("4111111111111111", "12a", false)]
+        public void ACardPaymentNeedsACheckedNumberAndAThreeDigitCode(string number, string cvv, bool accepted)
+        {
+            Assert.Equal(accepted, app.Run(() => new Card().Accepts(number, cvv)));
         }
     }
 }
