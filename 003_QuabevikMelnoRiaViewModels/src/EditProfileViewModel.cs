@@ -354,9 +354,6 @@ namespace Quabevik.MelnoRia.ViewModels
             loadGenderPickerItems(genderPicker);
 
             ((Picker)genderPicker).SetBinding(Picker.SelectedIndexProperty, "SelectedGenderIndex", BindingMode.Default);
-            // If the profile gender text is not one of the picker items, the index is -1, which
-            // leaves no selection.
-            SelectedGenderIndex = genderPicker.Items.IndexOf(Gender.ToString());
             ((Picker)genderPicker).SelectedIndexChanged += (sender, e) =>
             {
                 var picker = (Picker)sender;
@@ -372,6 +369,10 @@ namespace Quabevik.MelnoRia.ViewModels
                     EditGender = string.Empty;
                 }
             };
+            // If the profile gender text is not one of the picker items, the index is -1, which
+            // leaves no selection. It is set after the handler is attached, so the stored gender
+            // also fills EditGender, which the save reads.
+            SelectedGenderIndex = genderPicker.Items.IndexOf(Gender.ToString());
         }
 
         /// <summary>

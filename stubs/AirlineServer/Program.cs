@@ -405,7 +405,8 @@ app.MapPost("/api/nsk/{ver}/trip/sell", async (HttpRequest r) =>
             if (f == null || !st.Serves(f.Origin, f.Destination)) return Err(400, "nsk:Trip:InvalidKey", "The journey key is not valid.");
             pc ??= "EC";
             if (st.SeatsLeft(f, pc) <= 0) return Err(400, "nsk-server:ClassNotAvailable", "The fare is sold out.");
-            if (st.ToUtc(f.Origin, f.Departure) < DateTime.UtcNow.AddHours(2)) return Err(400, "nsk-server:AuthorizationExceedSellDepartureTimeLimit", "The flight leaves too soon to be sold.");
+            // The sell time limit stops a flight about to leave; one that has flown is sold at any date asked (a member's past trip).
+            if (st.ToUtc(f.Origin, f.Departure) is var leaves && leaves > DateTime.UtcNow && leaves < DateTime.UtcNow.AddHours(2)) return Err(400, "nsk-server:AuthorizationExceedSellDepartureTimeLimit", "The flight leaves too soon to be sold.");
             b.Journeys.RemoveAll(j => j.Flight.Key == f.Key);
             b.Journeys.Add(new BookedJourney { Flight = f, ProductClass = pc, FareKey = Shapes.FareKey(f, pc) });
         }
@@ -970,7 +971,7 @@ app.MapMethods("/api/nsk/{ver}/trip/info/{**rest}", new[] { "GET", "POST" }, asy
 {
     var body = r.Method == "POST" ? await Body(r) : null;
     string P(string n) => Q(r, "request." + n) ?? Q(r, n) ?? body.S(n);
-    var f = Flight.FromKey(rest.Split('/').FirstOrDefault(x => x.Contains('~')));
+    var f = Flight.FromKey(rest?.Split('/').FirstOrDefault(x => x.Contains('~')));
     if (f != null)
     {
         dynamic ops = Shapes.FlightOps(st, f);
@@ -1066,11 +1067,14 @@ object Person(Member m) => new
     name = new { personNameKey = m.PersonKey + "N", first = m.First, last = m.Last, title = m.Title, middle = (string)null, suffix = (string)null },
     details = new { gender = Shapes.GenderCode(m.Gender), dateOfBirth = (m.Dob ?? DateTime.MinValue).ToString("yyyy-MM-ddT00:00:00"), nationality = m.Nationality, residentCountry = m.Nationality, passengerType = "ADT", preferredCultureCode = st.Data.S("cultureCode"), preferredCurrencyCode = st.Data.S("defaultCurrency"), nationalIdNumber = (string)null },
     emailAddresses = new[] { new { personEmailKey = m.PersonKey + "E", emailAddressKey = m.PersonKey + "E", email = m.Email, @default = true, type = "P" } },
-    phoneNumbers = (m.Phones.Count > 0 ? m.Phones.Select(x => new { personPhoneNumberKey = x.S("phoneNumberKey"), phoneNumberKey = x.S("phoneNumberKey"), @default = x.S("default") == "true", type = PhoneType(x.S("type")), number = x.S("number") }).ToArray()
-        : new[] { new { personPhoneNumberKey = m.PersonKey + "H", phoneNumberKey = m.PersonKey + "H", @default = true, type = 3, number = m.Phone } }),
-    addresses = m.Addresses.Select(a => { var c = (JsonObject)a.DeepClone(); c["personAddressKey"] = a.S("personAddressKey"); c["default"] ??= false; return c; }).ToList(),
+    phoneNumbers = PhoneRows(m).ToArray(),
+    // An address given without a type is the member's home address ("H"), which the profile reads.
+    addresses = m.Addresses.Select(a => { var c = (JsonObject)a.DeepClone(); c["personAddressKey"] = a.S("personAddressKey"); c["default"] ??= false; if (!c.Any(kv => kv.Key.Equals("addressTypeCode", StringComparison.OrdinalIgnoreCase))) c["addressTypeCode"] = "H"; return c; }).ToList(),
     travelDocuments = m.Documents, storedPayments = m.StoredPayments.Select(Shown).ToList(), programs = new object[0], comments = new object[0], preferences = m.Preferences, aliases = new object[0]
 };
+// The member's phone numbers: the mobile they registered with, then those added since, typed as the reservation system numbers them.
+IEnumerable<object> PhoneRows(Member m) => m.Phones.Select(x => new { personPhoneNumberKey = x.S("phoneNumberKey"), phoneNumberKey = x.S("phoneNumberKey"), @default = x.S("default") == "true", type = PhoneType(x.S("type")), number = x.S("number") })
+    .Prepend(new { personPhoneNumberKey = m.PersonKey + "H", phoneNumberKey = m.PersonKey + "H", @default = true, type = 3, number = m.Phone });
 object User(Member m) => new { userKey = m.PersonKey + "U", personKey = m.PersonKey, username = m.Username, roles = new[] { "WWWM" }, isLocked = m.Locked, status = m.Disabled ? 1 : 0, cultureCode = st.Data.S("cultureCode") };
 IResult NotMember() => Err(401, "nsk:User:NotLoggedIn", "No member is signed in.");
 
@@ -1155,9 +1159,9 @@ void Keep(JsonObject o)
     foreach (var kv in o.Where(kv => kv.Key.Equals("accountNumber", StringComparison.OrdinalIgnoreCase)).ToList())
         if (kv.Value?.ToString() is { Length: > 4 } n && !n.StartsWith("XXXX")) { o["_number"] = n; o.Remove(kv.Key); o["accountNumberMasked"] = "XXXX" + n[^4..]; }
 }
-void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
+void MapList(string path, Func<Member, List<JsonObject>> list, string keyName, Func<Member, IEnumerable<object>> rows = null)
 {
-    app.MapGet(path, (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(list(m).Select(Shown).ToList()) : NotMember());
+    app.MapGet(path, (HttpRequest r) => st.MemberOf(r) is { } m ? Ok(rows?.Invoke(m).ToList() ?? list(m).Select(Shown).ToList<object>()) : NotMember());
     app.MapPost(path, async (HttpRequest r) =>
     {
         var m = st.MemberOf(r); if (m == null) return NotMember();
@@ -1181,7 +1185,7 @@ void MapList(string path, Func<Member, List<JsonObject>> list, string keyName)
 MapList("/api/nsk/{ver}/user/person/travelDocuments", m => m.Documents, "personTravelDocumentKey");
 MapList("/api/nsk/{ver}/user/person/storedPayments", m => m.StoredPayments, "personStoredPaymentKey");
 app.MapGet("/api/nsk/{ver}/Test/storedPayments", (HttpRequest r) => st.MemberOf(r) is { } m ? Results.Json(m.StoredPayments.Select(Shown).ToList(), J.Web) : NotMember());
-MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey");
+MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey", PhoneRows);
 MapList("/api/nsk/{ver}/user/person/addresses", m => m.Addresses, "personAddressKey");
 app.MapMethods("/api/nsk/{ver}/user/person/emails/{key}", new[] { "PUT", "PATCH" }, async (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); var body = await Body(r); lock (st.Gate) m.Email = body.S("email") ?? m.Email; return Ok(Person(m)); });
 Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("personStoredPaymentKey") == key); var acct = sp.S("_number"); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1 }); } });
@@ -1212,7 +1216,10 @@ Web("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));
 foreach (var p in new[] { "FutureRoundTripData", "FutureTripsWithMultiCity" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, true, true));
 foreach (var p in new[] { "PastTripWithMulticity", "PastRoundTripData" }) Web("/api/custom/" + p, (HttpRequest r) => Trips(r, false, true));
-Web("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); return b == null ? Err(404, "Trip:NotFound", "No such trip.") : Ok(b.Journeys.Select(j => TripRow(b, j)).ToList()); } });
+// A trip's details: the booking with its outbound and (when there is one) return flight, as the trip details model reads them.
+Web("/api/bookings/Tripdetails", (HttpRequest r) => { lock (st.Gate) { var b = Find(Q(r, "RecordLocator"), Q(r, "LastName"), null); if (b == null) return Err(404, "Trip:NotFound", "No such trip."); var (o, rt) = (b.Journeys[0].Flight, b.Journeys.Skip(1).FirstOrDefault()?.Flight);
+    return Ok(new[] { new { recordLocator = b.RecordLocator, LastName = b.Passengers.FirstOrDefault()?.Last, EmailAddress = b.Contacts.GetValueOrDefault("P").S("emailAddress"), FlightOutboundDepartureDate = o.Departure, FlightOutboundArrivalDate = o.Arrival,
+        returnorigin = rt?.Origin, FlightReturnDepartureDate = rt?.Departure ?? default, FlightReturnArrivalDate = rt?.Arrival ?? default } }); } });
 
 // The airline web API's account calls: one-time codes, validation, reset and unlock, stored passengers.
 // A phone number matches on its digits, so "91-98765 43210", "919876543210" and "9876543210" are one number.
