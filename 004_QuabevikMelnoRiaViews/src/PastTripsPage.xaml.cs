@@ -12,7 +12,7 @@ namespace Quabevik.MelnoRia.Views
         public PastTripsPage(): base(false)
         {
             InitializeComponent();
-            _vm = DependencyService.Get<IPastTripsViewModel>();
+            _vm = DependencyService.Get<IPastTripsViewModel>(DependencyFetchTarget.NewInstance);
             // The view model gets the page as its View and is also the binding context.
             _vm.View = this;
             this.BindingContext = _vm;

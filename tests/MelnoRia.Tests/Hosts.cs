@@ -84,8 +84,9 @@ namespace MelnoRia.Tests
 
         /// <summary>
         /// Books one adult on the first Delhi-Mumbai flight leaving <paramref name="fromHours"/> to <paramref name="toHours"/>
-        /// hours from now (3 to 46 is the check-in window) through the server stand-in's booking routes, in the order the
-        /// app's booking flow calls them (token, availability, sell, passenger, contact, commit); with
+        /// hours from now (3 to 46 is the check-in window; a window before now books a flight that has flown, a member's past
+        /// trip) through the server stand-in's booking routes, in the order the app's booking flow calls them (token,
+        /// availability, sell, passenger, contact, commit); with
         /// <paramref name="paid"/> the gateway's test call approves its payment. Answers the record locator.
         /// </summary>
         public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46)
@@ -104,7 +105,10 @@ namespace MelnoRia.Tests
                 var token = (string)post("POST", "api/nsk/v1/token", null)["token"];
                 http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", token);
                 JsonNode journey = null;
-                for (var day = DateTime.UtcNow.AddHours(fromHours).Date; journey == null && day <= DateTime.UtcNow.AddHours(toHours).Date; day = day.AddDays(1))
+                // A flight that has left is offered for sale no more: with a window in the past, the first flight of its
+                // first day is taken from the day's trip information, by its leg key (a flight key).
+                var flown = toHours < 0 ? (string)post("POST", "api/nsk/v1/trip/info", "{\"origin\":\"DEL\",\"destination\":\"BOM\",\"beginDate\":\"" + DateTime.UtcNow.AddHours(fromHours).ToString("yyyy-MM-dd") + "\"}")[0]["journeys"][0]["segments"][0]["legs"][0]["key"] : null;
+                for (var day = DateTime.UtcNow.AddHours(fromHours).Date; journey == null && flown == null && day <= DateTime.UtcNow.AddHours(toHours).Date; day = day.AddDays(1))
                 {
                     // A day whose flights have all left answers no flights.
                     var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]}}", true)?["trips"];
@@ -114,9 +118,9 @@ namespace MelnoRia.Tests
                         return leaves > TimeSpan.FromHours(fromHours) && leaves < TimeSpan.FromHours(toHours);
                     });
                 }
-                Assert.NotNull(journey);
-                var fareKey = journey["fares"].AsObject().First().Key;
-                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + journey["journeyKey"] + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]},\"currencyCode\":\"INR\"}");
+                Assert.True(journey != null || flown != null);
+                var fareKey = journey?["fares"].AsObject().First().Key;
+                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + (flown ?? (string)journey["journeyKey"]) + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]},\"currencyCode\":\"INR\"}");
                 var passengerKey = booking["passengers"].AsObject().First().Key;
                 var gender = title == "MR" ? "Male" : "Female";
                 post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, $"{{\"name\":{{\"first\":\"{first}\",\"last\":\"{last}\",\"title\":\"{title}\"}},\"info\":{{\"gender\":\"{gender}\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}}}");

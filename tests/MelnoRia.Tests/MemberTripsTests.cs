@@ -9,8 +9,9 @@ using Xunit;
 namespace MelnoRia.Tests
 {
     /// <summary>
-    /// A member's trips (future trips, managing one, the travel certificate) and stored cards, as the phone host runs
-    /// them against the server stand-in, on a booking made through the stand-in's own booking routes.
+    /// A member's trips (future and past trips, managing one, a trip's details, the travel certificate), stored cards and
+    /// profile edits, as the phone host runs them against the server stand-in, on bookings made through the stand-in's own
+    /// booking routes.
     /// </summary>
     [Collection("hosts")]
     public class MemberTripsTests
@@ -33,18 +34,25 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void AMembersBookingShowsUnderFutureTripsOpensItsHubAndItsTravelCertificate()
+        public void AMembersBookingsShowUnderFutureAndPastTripsOpenTheHubAndTheTripsDetailsAndTheTravelCertificate()
         {
             var number = Register();
             var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com");
+            var flown = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", fromHours: -72, toHours: -48);
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
-                "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "back",
+                "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "tap My Past Trips", "tap " + flown, "back", "back", "back",
                 "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate");
 
             var future = Hosts.Between(screen, "tap My Future Trips", "tap Manage");
             Assert.Contains(locator + "\nDEL\nBOM\n", future);
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Manage", "back"));
+            var past = Hosts.Between(screen, "tap My Past Trips", "tap " + flown);
+            Assert.Contains(flown, past);
+            Assert.DoesNotContain(locator, past);
+            var details = Hosts.Between(screen, "tap " + flown, "back");
+            Assert.Contains("== TripsDetails ==", details);
+            Assert.Matches(flown + "\n" + DateTime.UtcNow.AddHours(-72).ToString("dd MMM yyyy") + @" \d\d:\d\d\n\d+h \d+m\n", details);
             Assert.Contains("== Travel Certificate ==", Hosts.Between(screen, "tap Travel Certificate", "type PnrEntry"));
             Assert.Contains("(opened ", Hosts.Between(screen, "tap View certificate", "quit"));
             Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Hosts.Between(screen, "tap View certificate", "quit"));
@@ -69,6 +77,27 @@ namespace MelnoRia.Tests
             Assert.Contains("Ravi Iyer\nXXXX1111\n", reopened);
         }
 
+        [Fact]
+        public void AMemberEditsTheirProfileIsToldOfAShortEmergencyNumberAndFindsTheSavedDetailsWhenEditingAgain()
+        {
+            var number = Register();
+            var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "menu", "tap 1", "tap Edit profile", "pick TitlePicker Mr", "pick GenderPicker Male", "pick CountryPicker India", "type 8 " + number,
+                "type 10 12 Park Street", "type 11 Pune", "type 12 411001", "type 15 12", "tap Save changes", "type 15 98765432", "tap Save changes",
+                "tap Edit profile", "type 11 Mumbai", "tap Save changes", "tap Edit profile");
+
+            Assert.Contains("(toast Error: Error Enter a valid emergency number (2 digits entered) cannot be empty.)", Hosts.Between(screen, "type 15 12", "type 15 98765432"));
+            var saved = Hosts.Between(screen, "type 15 98765432", "tap Edit profile");
+            Assert.Contains("(toast Info: Saved Profile updated successfully)", saved);
+            Assert.Contains("== My profile sub title ==", saved);
+            Assert.Contains("Pune | IN\n", saved);
+            Assert.Contains("Mumbai | IN\n", Hosts.Between(screen, "type 11 Mumbai", "tap Edit profile"));
+            var again = screen.Substring(screen.LastIndexOf("> tap Edit profile\n", StringComparison.Ordinal));
+            Assert.Contains("gender: Male ", again);
+            Assert.Contains("<" + number + ">\n", again);
+            Assert.Contains("<12 Park Street>\n[11] <Mumbai>\n[12] <411001>\n", again);
+            Assert.Contains("<98765432>\n", again);
+        }
     }
 
     /// <summary>
