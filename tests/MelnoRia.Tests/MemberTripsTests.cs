@@ -150,3 +150,77 @@ namespace MelnoRia.Tests
         }
     }
 }
+
+namespace MelnoRia.Tests
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+    using Quabevik.MelnoRia.Services;
+    using Quabevik.MelnoRia.Services.Services;
+    using Quabevik.MelnoRia.ViewModels;
+
+    /// <summary>
+    /// The rules a member's profile save rests on: the emergency number's parts and length, and the title that rules
+    /// out a gender.
+    /// </summary>
+    [Collection("app")]
+    public class ProfileRulesTests
+    {
+        readonly InProcessApp app;
+
+        public ProfileRulesTests(InProcessApp app) => this.app = app;
+
+        /// <summary>
+        /// The edit profile form of a member whose required fields are filled. It is made off the app's main thread, as
+        /// the page's constructor blocks until the stored emergency number's request ends, which it does not while the
+        /// main thread waits.
+        /// </summary>
+        EditProfileViewModel Form()
+        {
+            app.WaitFor(() => ResourcesManager.Instance.PassengerTypes?.Any(t => t.TypeCode == "ADT") == true, "the passenger types loaded at start");
+            GoResourceManager.GoInstance.UserDetails ??= new UserDetails { emailAddresses = new List<EmailAddress> { new EmailAddress { email = "ravi@example.com" } } };
+            return System.Threading.Tasks.Task.Run(() => new EditProfileViewModel { FirstName = "Ravi", LastName = "Iyer", PhoneNumber = "9876543210", StrAddress = "12 Park Street", City = "Pune", PostalCode = "411001", BillingCountry = "IN" }).Result;
+        }
+
+        [Theory]
+        [InlineData("+91", "", "98765432", true)]
+        [InlineData("44", "20", "79460000", true)]
+        [InlineData("+99999", "", "98765432", false)]
+        [InlineData("+91", "12345", "98765432", false)]
+        [InlineData("+91", "", "123", false)]
+        [InlineData("+91", "", "98765abc", false)]
+        [InlineData("+999", "9999", "12345678901", true)]
+        [InlineData("+9999", "9999", "12345678901", false)]
+        public void AnEmergencyNumberHasAnIsdOfUpToFourDigitsAnAreaOfUpToFourAndFourToThirteenDigitsUnderTwentyInAll(string isd, string area, string number, bool valid)
+        {
+            var form = Form();
+            var result = app.Run(() =>
+            {
+                form.EmergencyISDCode = isd;
+                form.EmergencyAreaCode = area;
+                form.EmergencyNumber = number;
+                return form.ValidateViewModel();
+            });
+
+            Assert.Equal(valid, result);
+        }
+
+        [Theory]
+        [InlineData("MR", "Male", true)]
+        [InlineData("MR", "Female", false)]
+        [InlineData("MRS", "Male", false)]
+        [InlineData("MS", "Female", true)]
+        [InlineData("DR", "Female", true)]
+        public void AMaleTitleRulesOutFemaleAndAFemaleTitleMale(string title, string gender, bool valid)
+        {
+            var form = Form();
+            Assert.Equal(valid, app.Run(() =>
+            {
+                form.MemberTitle = title;
+                form.EditGender = gender;
+                return form.ValidateTitle();
+            }));
+        }
+    }
+}
