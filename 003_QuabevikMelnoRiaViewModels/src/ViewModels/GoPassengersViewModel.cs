@@ -457,13 +457,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public async Task<Result> SellWheelChairAsync()
         {
             bool updatedState = true;
+            _passengersWithWheelChair = PassengerViewModels.OfType<GoPassengerViewModel>().Where(p => !string.IsNullOrEmpty(p.WheelChairSelected)).Select(p => p.PassengerWheelChair).ToList();
 
             if (_passengersWithWheelChair.Count > 0)
             {
-                Result result = await _goPassengerservice.SellPassengerWheelChairSsr(_passengersWithWheelChair);
-                updatedState = result.DidSucceed;
-                return updatedState ? await updateWheelChairListState(_passengersWithWheelChair, _goPassengerservice.SellPassengerWheelChairSsr, _goResourceService.WheelChairsPaxWithWheelChairList, true)
-                    : result;
+                return await updateWheelChairListState(_passengersWithWheelChair, _goPassengerservice.SellPassengerWheelChairSsr, _goResourceService.WheelChairsPaxWithWheelChairList, true);
             }
             return new Result { DidSucceed = updatedState };
         }
