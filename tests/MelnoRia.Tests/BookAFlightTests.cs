@@ -72,6 +72,26 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
+        public void AWheelchairChosenForThePassengerIsShownSelectedAndSoldOnceWithTheBooking()
+        {
+            var screen = hosts.Phone(
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"),
+                "tap Search flights", "tap Select fare", "tap Continue",
+                "pick Title Mr", "type 4 Arjun", "type 5 Mehta", "pick 6 1985-02-20", "type 10 9812345678", "type 11 arjun@example.com",
+                "tap Require a wheel chair", "tap Wheel chair cabin title", "tap Continue", "tap Continue", "tap No",
+                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending", "tap OK");
+
+            Assert.Contains("✓ Require a wheel chair Wheel chair cabin title Selected", Hosts.Between(screen, "tap Wheel chair cabin title", "tap No"));
+            var pnr = Regex.Match(screen.Substring(screen.LastIndexOf("> tap OK")), "== Itinerary ==.*\\n([A-Z0-9]{6})\\n").Groups[1].Value;
+            using (var http = new System.Net.Http.HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+            {
+                var booking = System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/nsk/v1/bookings/" + pnr + "?LastName=Mehta").Result)["data"];
+                var ssrs = booking["journeys"][0]["segments"][0]["passengerSegment"].AsObject().Single().Value["ssrs"].AsArray().Select(x => (string)x["ssrCode"]);
+                Assert.Equal(new[] { "WCHC" }, ssrs);
+            }
+        }
+
+        [Fact]
         public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengers()
         {
             // The first leg's calendar lists the days from today; the day three days on is found on it first.
