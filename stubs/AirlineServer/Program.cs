@@ -277,7 +277,7 @@ Web("/api/v1/Payment/{gateways}", (string gateways) =>
         currency = cur
     }));
 });
-Web("/G8Common/MelnoriaServiceNumbers", () => GoOk(new { customerNumbers = st.Data["customerCareNumbers"].AsArray().Select(x => new { text = (string)x[0], value = (string)x[1] }).ToList() }));
+Web("/G8Common/MelnoriaServiceNumbers", () => GoOk(new { contactNumber = st.Data["customerCareNumbers"].AsArray().Select(x => new { text = (string)x[0], value = (string)x[1] }).ToList() }));
 Web("/G8Common/GetStationAlias", () => Results.Json(st.Data["stations"].AsArray().Select(s => new { stationCode = s.S("code"), alias = s.S("shortName") }), J.Web));
 Web("/G8Common/GetLocation", (HttpRequest r) => Ok(new { ip = Q(r, "IPAddress"), country_code = "IN", country_name = "India" }));
 
