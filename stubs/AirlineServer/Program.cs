@@ -1188,7 +1188,7 @@ app.MapGet("/api/nsk/{ver}/Test/storedPayments", (HttpRequest r) => st.MemberOf(
 MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey", PhoneRows);
 MapList("/api/nsk/{ver}/user/person/addresses", m => m.Addresses, "personAddressKey");
 app.MapMethods("/api/nsk/{ver}/user/person/emails/{key}", new[] { "PUT", "PATCH" }, async (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); var body = await Body(r); lock (st.Gate) m.Email = body.S("email") ?? m.Email; return Ok(Person(m)); });
-Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("personStoredPaymentKey") == key); var acct = sp.S("_number"); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1 }); } });
+Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("personStoredPaymentKey") == key); var acct = sp.S("_number"); var dup = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1; if (dup) m.StoredPayments.Remove(sp); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = dup }); } });
 
 // Member bookings and trips (future and past), from the bookings the member made or is a passenger on.
 IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b.Owner == m.Username || b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), m.Email, StringComparison.OrdinalIgnoreCase)));
