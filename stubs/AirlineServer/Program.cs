@@ -1299,7 +1299,7 @@ Web("/api/user/addorupdatepassenger", (HttpRequest r) =>
 });
 Web("/api/user/deletepassenger", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) { bool ok = m.Passengers.RemoveAll(x => x.S("PassengerId") == Q(r, "PassengerId")) > 0; return GoOk(new { IsSuccess = ok, Message = ok ? "Passenger removed." : "No such passenger." }); } });
 Web("/api/user/setseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) { m.SeatLocation = Q(r, "seatlocation"); m.SeatPreference = Q(r, "seatpreference"); } return GoOk(new { IsSuccess = true, Message = "Seat preference saved." }); });
-Web("/api/user/getseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); return GoOk(m.SeatLocation == null ? new object[0] : new object[] { new { SeatLocation = m.SeatLocation, SeatPreference = m.SeatPreference, LastPersonKey = m.PersonKey } }); });
+Web("/api/user/getseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); return GoOk(m.SeatLocation == null ? new object[0] : new object[] { new { code = m.SeatLocation, value = "Location", LastPersonKey = m.PersonKey }, new { code = "true", value = m.SeatPreference, LastPersonKey = m.PersonKey } }); });
 
 // ---------------------------------------------------------------- the airline web API (offers, preferences, recent searches, promotions, logs, OTP flows, UPI/pay-later, wallet passes)
 // Its answers carry the web API's envelope {data, responseType, isSuccess, error}; the method does not matter to it.
