@@ -1515,6 +1515,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 picker.Items.Add(genderName);
             picker.SelectedIndexChanged += OnGenderPickerSelectedIndexChanged;
             initializeGenderAutoSelection(_view.titlePicker, picker, genderSeperator);
+            _view.GenderPicker = picker;
             return picker;
         }
 

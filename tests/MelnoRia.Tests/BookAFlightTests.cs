@@ -17,13 +17,17 @@ namespace MelnoRia.Tests
         public BookAFlightTests(Hosts hosts) => this.hosts = hosts;
 
         [Fact]
-        public void AOneWayBookingIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPendingAndItsSearchIsRecent()
+        public void AOneWayBookingOfTwoAdultsAChildAndAnInfantIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPendingAndItsSearchIsRecent()
         {
             var date = DateTime.Today.AddDays(3).ToString("yyyy-MM-dd");
+            // The forms are filled from the last up: a title chosen hides its form's gender picker, which renumbers those below.
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date,
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date, "tap 1 Adult", "tap 2", "tap 4", "tap 6", "tap DONE",
                 "tap Search flights", "tap Select fare", "tap Continue",
-                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "pick 32 Miss", "type 33 Mira", "type 34 Kumar", "pick 35 " + DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd"),
+                "pick 25 Master", "type 26 Dev", "type 27 Kumar", "pick 28 " + DateTime.Today.AddYears(-6).ToString("yyyy-MM-dd"),
+                "pick 18 Mrs", "type 19 Asha", "type 20 Kumar", "pick 21 1991-07-11", "pick 22 India",
+                "pick 3 Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No",
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
@@ -37,7 +41,8 @@ namespace MelnoRia.Tests
             var pending = screen.IndexOf("*** Payment pending", Math.Max(payment, 0));
             Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
             Assert.Contains("Saver", screen.Substring(results, review - results));
-            Assert.Contains("Mr Ravi Kumar", screen.Substring(pending));
+            foreach (var name in new[] { "Mr Ravi Kumar", "Mrs Asha Kumar", "Master Dev Kumar", "Miss Mira Kumar" })
+                Assert.Contains(name, screen.Substring(pending));
             Assert.Contains("Pending", screen.Substring(pending));
             var again = screen.Substring(screen.LastIndexOf("> tap Mumbai"));
             Assert.Contains("== Book a flight ==", again);
