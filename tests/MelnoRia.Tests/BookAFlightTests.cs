@@ -44,6 +44,8 @@ namespace MelnoRia.Tests
             foreach (var name in new[] { "Mr Ravi Kumar", "Mrs Asha Kumar", "Master Dev Kumar", "Miss Mira Kumar" })
                 Assert.Contains(name, screen.Substring(pending));
             Assert.Contains("Pending", screen.Substring(pending));
+            // Nothing opens a flight's status from its summary, so the results and the itinerary offer no such link.
+            Assert.DoesNotContain("View flight status", screen);
             var again = screen.Substring(screen.LastIndexOf("> tap Mumbai"));
             Assert.Contains("== Book a flight ==", again);
             Assert.Contains("DEL Delhi", again);
