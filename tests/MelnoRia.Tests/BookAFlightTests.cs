@@ -99,7 +99,7 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengers()
+        public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengersAndTheCartShowsEveryLeg()
         {
             // The first leg's calendar lists the days from today; the day three days on is found on it first.
             var calendar = hosts.Phone("menu", "tap Book a flight", "tap Multi-city", "tap 7");
@@ -107,10 +107,12 @@ namespace MelnoRia.Tests
             var cells = Regex.Matches(calendar.Substring(calendar.LastIndexOf("== Choose a Date ==")), @"^\[(\d+)\] (\d+)$", RegexOptions.Multiline);
             var cell = cells.First(m => m.Groups[2].Value == day.Day.ToString()).Groups[1].Value;
 
-            // The second leg leaves that day too: a later leg is moved up to the date of an earlier one.
+            // The later legs leave that day too: a later leg is moved up to the date of an earlier one.
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap 7", "tap " + cell,
-                "tap Search flights", "tap Select fare", "tap Select fare", "tap Continue");
+                "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap Add More", "tap 14", "tap MAA", "tap 7", "tap " + cell,
+                "tap Search flights", "tap Select fare", "tap Select fare", "tap Select fare", "tap Continue",
+                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "tap Continue", "tap No", "tap 1");
 
             var first = screen.IndexOf("== Result(BOM - DEL) ==");
             var second = screen.IndexOf("== Result(DEL - BLR) ==", Math.Max(first, 0));
@@ -118,6 +120,9 @@ namespace MelnoRia.Tests
             var passengers = screen.IndexOf("== Passengers ==", Math.Max(review, 0));
             Assert.True(first >= 0 && second > first && review > second && passengers > review, screen);
             Assert.Contains(day.ToString("dd MMM"), screen.Substring(second, review - second));
+            var cart = screen.Substring(screen.LastIndexOf("> tap 1"));
+            foreach (var leg in new[] { "BOM\nDEL", "DEL\nBLR", "BLR\nMAA" })
+                Assert.Contains(leg, cart);
         }
 
         [Fact]
