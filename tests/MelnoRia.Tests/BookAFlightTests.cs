@@ -17,13 +17,17 @@ namespace MelnoRia.Tests
         public BookAFlightTests(Hosts hosts) => this.hosts = hosts;
 
         [Fact]
-        public void AOneWayBookingIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPendingAndItsSearchIsRecent()
+        public void AOneWayBookingOfTwoAdultsAChildAndAnInfantIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPendingAndItsSearchIsRecent()
         {
             var date = DateTime.Today.AddDays(3).ToString("yyyy-MM-dd");
+            // The forms are filled from the last up: a title chosen hides its form's gender picker, which renumbers those below.
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date,
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date, "tap 1 Adult", "tap 2", "tap 4", "tap 6", "tap DONE",
                 "tap Search flights", "tap Select fare", "tap Continue",
-                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "pick 32 Miss", "type 33 Mira", "type 34 Kumar", "pick 35 " + DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd"),
+                "pick 25 Master", "type 26 Dev", "type 27 Kumar", "pick 28 " + DateTime.Today.AddYears(-6).ToString("yyyy-MM-dd"),
+                "pick 18 Mrs", "type 19 Asha", "type 20 Kumar", "pick 21 1991-07-11", "pick 22 India",
+                "pick 3 Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No",
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
@@ -37,8 +41,11 @@ namespace MelnoRia.Tests
             var pending = screen.IndexOf("*** Payment pending", Math.Max(payment, 0));
             Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
             Assert.Contains("Saver", screen.Substring(results, review - results));
-            Assert.Contains("Mr Ravi Kumar", screen.Substring(pending));
+            foreach (var name in new[] { "Mr Ravi Kumar", "Mrs Asha Kumar", "Master Dev Kumar", "Miss Mira Kumar" })
+                Assert.Contains(name, screen.Substring(pending));
             Assert.Contains("Pending", screen.Substring(pending));
+            // Nothing opens a flight's status from its summary, so the results and the itinerary offer no such link.
+            Assert.DoesNotContain("View flight status", screen);
             var again = screen.Substring(screen.LastIndexOf("> tap Mumbai"));
             Assert.Contains("== Book a flight ==", again);
             Assert.Contains("DEL Delhi", again);
@@ -92,7 +99,7 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengers()
+        public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengersAndTheCartShowsEveryLeg()
         {
             // The first leg's calendar lists the days from today; the day three days on is found on it first.
             var calendar = hosts.Phone("menu", "tap Book a flight", "tap Multi-city", "tap 7");
@@ -100,10 +107,12 @@ namespace MelnoRia.Tests
             var cells = Regex.Matches(calendar.Substring(calendar.LastIndexOf("== Choose a Date ==")), @"^\[(\d+)\] (\d+)$", RegexOptions.Multiline);
             var cell = cells.First(m => m.Groups[2].Value == day.Day.ToString()).Groups[1].Value;
 
-            // The second leg leaves that day too: a later leg is moved up to the date of an earlier one.
+            // The later legs leave that day too: a later leg is moved up to the date of an earlier one.
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap 7", "tap " + cell,
-                "tap Search flights", "tap Select fare", "tap Select fare", "tap Continue");
+                "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap Add More", "tap 14", "tap MAA", "tap 7", "tap " + cell,
+                "tap Search flights", "tap Select fare", "tap Select fare", "tap Select fare", "tap Continue",
+                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "tap Continue", "tap No", "tap 1");
 
             var first = screen.IndexOf("== Result(BOM - DEL) ==");
             var second = screen.IndexOf("== Result(DEL - BLR) ==", Math.Max(first, 0));
@@ -111,6 +120,9 @@ namespace MelnoRia.Tests
             var passengers = screen.IndexOf("== Passengers ==", Math.Max(review, 0));
             Assert.True(first >= 0 && second > first && review > second && passengers > review, screen);
             Assert.Contains(day.ToString("dd MMM"), screen.Substring(second, review - second));
+            var cart = screen.Substring(screen.LastIndexOf("> tap 1"));
+            foreach (var leg in new[] { "BOM\nDEL", "DEL\nBLR", "BLR\nMAA" })
+                Assert.Contains(leg, cart);
         }
 
         [Fact]
@@ -120,6 +132,7 @@ namespace MelnoRia.Tests
             var year = (DateTime.Today.Year + 3).ToString();
             var screen = hosts.Phone(
                 "menu", "tap Book a flight", "type 10 NOPE10", "tap Apply", "type 10 FLY10", "tap Apply",
+                "tap Show more options", "tap Student title", "tap OK", "tap Hide more options",
                 "tap To", "tap DEL", "pick 7 " + date, "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No", "tap Proceed to payment", "tap Credit / debit card", "tap AcceptTermsCheckBox",
@@ -129,6 +142,10 @@ namespace MelnoRia.Tests
 
             Assert.Contains("Promocode 'NOPE10' Is invalid", Hosts.Between(screen, "tap Apply", "type 10 FLY10"));
             Assert.Contains("Promocode 'FLY10' Applied", Hosts.Between(screen, "type 10 FLY10", "tap To"));
+            // More options shows the discount choices; the one chosen tells of itself; hiding them clears it.
+            Assert.Contains("Senior citizens title", Hosts.Between(screen, "tap Show more options", "tap Student title"));
+            Assert.Contains("Student description", Hosts.Between(screen, "tap Student title", "tap OK"));
+            Assert.DoesNotContain("Student title", Hosts.Between(screen, "tap Hide more options", "tap To"));
             var wrong = Hosts.Between(screen, "type CvvEntry 123", "type CreditCardEntry 4111111111111111");
             Assert.Contains("Cards accepted Visa, MasterCard & Rupay.", wrong);
             Assert.DoesNotContain("Itinerary", wrong);
