@@ -1462,7 +1462,7 @@ app.MapPost("/api/nsk/{ver}/booking/journeys/{key}/bundles", async (HttpRequest 
 
 // UPI, pay-later and manual authorisation: the gateway stand-in never collects; a payment stays pending unless a test set its status.
 string GatewayStatusOf(string key) { lock (st.Gate) return key != null && st.GatewayStatus.TryGetValue(key, out var s) ? s : "Pending"; }
-Web("/G8Common/ValidateVPA", (HttpRequest r) => { var vpa = Q(r, "UserVpa") ?? ""; var ok = Regex.IsMatch(vpa, @"^[\w.\-]{2,}@[A-Za-z]{2,}$"); return GoOk(new { isVPAValid = ok, status = ok ? "SUCCESS" : "FAILURE", payerAccountName = ok ? vpa.Split('@')[0] : null }); });
+Web("/G8Common/ValidateVPA", (HttpRequest r) => { var vpa = Q(r, "UserVpa") ?? ""; var ok = Regex.IsMatch(vpa, @"^[\w.\-]{2,}@[A-Za-z]{2,}$"); return Results.Json(ok, J.Web); });
 Web("/G8Common/UPIPaymentInitiate", (HttpRequest r) => { var key = Q(r, "paymentKey") ?? State.NewKey(12); return Results.Json(new { isSuccess = true, data = new { transactionId = key, status = "pending" } }, J.Web); });
 Web("/G8Common/UPIPaymentStatus", (HttpRequest r) => { var st2 = GatewayStatusOf(Q(r, "TransactionId")); return Results.Json(new { status = st2 is "Approved" or "Received" ? "success" : st2 == "Declined" ? "failure" : "pending", mihpayid = Q(r, "TransactionId") }, J.Web); });
 Web("/G8Common/PaymentStatusUPIFinal", (HttpRequest r) => { var st2 = GatewayStatusOf(Q(r, "TransactionIdFinal")); return GoOk(new { status = st2 is "Approved" or "Received" ? "success" : "pending" }); });
