@@ -346,6 +346,7 @@ IResult Search(JsonNode body)
     {
         var (o, d, b, e) = Criteria(c, body);
         cur ??= CurrencyOf(body, o);
+        var promo = body.S("codes", "promotionCode");
         var journeys = new List<object>();
         for (var day = b; day <= e && (e - b).TotalDays < 14; day = day.AddDays(1))
             foreach (var f in day < DateTime.UtcNow.Date ? new List<Flight>() : st.Schedule(o, d, day))
@@ -364,8 +365,8 @@ IResult Search(JsonNode body)
                     {
                         fareAvailabilityKey = key, isSumOfSector = false, productClass = pc, classOfService = pc[..1], fareBasisCode = pc + "SAVE",
                         totals = new { fareTotal = total, revenueTotal = total, publishedTotal = total, loyaltyTotal = 0, discountedTotal = total, taxTotal = tax },
-                        fares = new[] { Shapes.Fare(st, f, pc, types.Select(t => t.type), cur) },
-                        passengerFares = types.Select(t => t.type).Distinct().Select(t => Shapes.PassengerFare(st, f, pc, t, cur)).ToList()
+                        fares = new[] { Shapes.Fare(st, f, pc, types.Select(t => t.type), cur, promo) },
+                        passengerFares = types.Select(t => t.type).Distinct().Select(t => Shapes.PassengerFare(st, f, pc, t, cur, promo)).ToList()
                     };
                 }
                 journeys.Add(new

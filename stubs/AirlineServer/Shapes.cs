@@ -46,16 +46,25 @@ public static class Shapes
     public static object ServiceCharge(int type, string code, decimal amount, string currency, string detail = null)
         => new { amount, code, detail, type, collectType = 0, currencyCode = currency, foreignCurrencyCode = currency, foreignAmount = amount, ticketCode = code };
 
-    /// <summary>The fare of one journey for one passenger type, with its tax, in the booking's currency.</summary>
-    public static object PassengerFare(State st, Flight f, string pc, string paxType, string currency)
+    /// <summary>The fare of one journey for one passenger type, with its tax and a listed promotion's discount (7 PromotionDiscount), in the booking's currency.</summary>
+    public static object PassengerFare(State st, Flight f, string pc, string paxType, string currency, string promotionCode = null)
     {
         var fare = st.Convert(st.FareAmount(f, pc, paxType), currency);
         var tax = paxType == "INFT" ? 0 : st.Convert(st.Tax(st.FareAmount(f, pc, paxType), f), currency);
+        var discount = Discount(st, fare, promotionCode, currency);
         return new
         {
-            passengerType = paxType, discountCode = "", fareDiscountCode = "", currencyCode = currency, fareAmount = fare, discountedFare = fare,
-            serviceCharges = new[] { ServiceCharge(0, null, fare, currency), ServiceCharge(5, "YQ", tax, currency, "Taxes and fees") }
+            passengerType = paxType, discountCode = "", fareDiscountCode = "", currencyCode = currency, fareAmount = fare, discountedFare = fare - discount,
+            serviceCharges = new[] { ServiceCharge(0, null, fare, currency), ServiceCharge(5, "YQ", tax, currency, "Taxes and fees") }.Concat(discount > 0 ? new[] { ServiceCharge(7, promotionCode.Trim().ToUpperInvariant(), discount, currency) } : new object[0]).ToArray()
         };
+    }
+
+    /// <summary>A listed promotion's discount on a fare, in the currency's own decimals; 0 for no or an unknown code.</summary>
+    public static decimal Discount(State st, decimal fare, string promotionCode, string currency)
+    {
+        var promo = st.Data["promotions"]?.AsArray().FirstOrDefault(x => string.Equals(x.S("code"), promotionCode?.Trim(), StringComparison.OrdinalIgnoreCase));
+        var c = st.Data["currencies"].AsArray().FirstOrDefault(x => x.S("code") == currency);
+        return promo == null ? 0 : Math.Round(fare * (decimal)(double)promo["percent"] / 100, c == null ? 2 : (int)c["decimals"]);
     }
 
     public static string FareKey(Flight f, string pc) => f.Key + "!" + pc;
@@ -65,12 +74,12 @@ public static class Shapes
         return i < 0 ? (Flight.FromKey(key), null) : (Flight.FromKey(key[..i]), key[(i + 1)..]);
     }
 
-    public static object Fare(State st, Flight f, string pc, IEnumerable<string> paxTypes, string currency) => new
+    public static object Fare(State st, Flight f, string pc, IEnumerable<string> paxTypes, string currency, string promotionCode = null) => new
     {
         isGoverning = true, downgradeAvailable = false, carrierCode = f.Carrier, fareKey = FareKey(f, pc), classOfService = pc[..1], classType = "", fareApplicationType = 0,
         fareClassOfService = pc[..1], fareBasisCode = pc + "SAVE", fareSequence = 1, inboundOutBound = "", fareStatus = 0, isAllotmentMarketFare = false,
         originalClassOfService = pc[..1], ruleNumber = "", productClass = pc, ruleTariff = "", travelClassCode = pc == "BU" ? "J" : "Y",
-        passengerFares = paxTypes.Distinct().Select(t => PassengerFare(st, f, pc, t, currency)).ToArray()
+        passengerFares = paxTypes.Distinct().Select(t => PassengerFare(st, f, pc, t, currency, promotionCode)).ToArray()
     };
 
     public static JsonObject Booking(State st, Booking b)
@@ -197,11 +206,8 @@ public static class Shapes
             foreach (var p in b.Passengers)
             {
                 var amount = st.FareAmount(j.Flight, j.ProductClass, p.Type);
-                fare += st.Convert(amount, cur); tax += st.Convert(st.Tax(amount, j.Flight), cur);
+                fare += st.Convert(amount, cur) - Discount(st, st.Convert(amount, cur), b.PromoCode, cur); tax += st.Convert(st.Tax(amount, j.Flight), cur);
             }
-        var promo = st.Data["promotions"]?.AsArray().FirstOrDefault(x => string.Equals(x.S("code"), b.PromoCode, StringComparison.OrdinalIgnoreCase));
-        decimal discount = promo == null ? 0 : Math.Round(fare * (decimal)(double)promo["percent"] / 100);
-        fare -= discount;
         decimal seats = b.Seats.Where(kv => !b.FreeSeats.Contains(kv.Key)).Sum(kv => { var d = kv.Value; int row = int.Parse(new string(d.Where(char.IsDigit).ToArray())); return st.Convert(st.SeatPrice(row, d.Last()), cur); });
         decimal ssrs = b.Ssrs.Sum(x => st.Convert(x.Amount, cur));
         var infantFee = (decimal)(double)st.Data["fees"].AsArray().First(f => f.S("code") == "INFT")["amount"];
