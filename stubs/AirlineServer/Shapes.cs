@@ -216,11 +216,12 @@ public static class Shapes
         return (fare + tax + seats + ssrs + infants + addOns, fare, tax, seats, ssrs, infants);
     }
 
-    /// <summary>One leg's seat map: 30 rows of A-F, the seats other bookings hold are taken.</summary>
+    /// <summary>One leg's seat map: 30 rows of A-F, the seats other bookings hold are taken; a seat's group is its price tier, whose fee is the price the sale charges.</summary>
     public static object SeatMap(State st, Flight f, Booking b)
     {
         var units = new JsonObject();
         var cur = b?.Currency ?? "INR";
+        var tiers = Enumerable.Range(1, 30).SelectMany(r => State.Columns.Select(c => st.SeatPrice(r, c))).Distinct().ToList();
         for (int row = 1; row <= 30; row++)
             foreach (var col in State.Columns)
             {
@@ -231,7 +232,7 @@ public static class Shapes
                 {
                     unitKey = f.LegKey + "~" + des, unitDesignator = des, assignable = !taken, availability = taken ? 2 : mine ? 5 : 1, allowedPssTypes = new[] { "ADT", "CHD" },
                     compartmentDesignator = row <= 2 ? "C" : "Y", type = 1, x = State.Columns.IndexOf(col) * 10, y = row * 10, width = 10, height = 10, zone = row <= 10 ? 1 : 2,
-                    group = row <= 5 || row is 12 or 13 ? 1 : 2, price = st.Convert(st.SeatPrice(row, col), cur), travelClassCode = row <= 2 ? "J" : "Y",
+                    group = tiers.IndexOf(st.SeatPrice(row, col)) + 1, price = st.Convert(st.SeatPrice(row, col), cur), travelClassCode = row <= 2 ? "J" : "Y",
                     properties = new[] { new { code = col is 'A' or 'F' ? "WINDOW" : col is 'C' or 'D' ? "AISLE" : "CENTER", value = "True" } }.Concat(row is 12 or 13 ? new[] { new { code = "EXITROW", value = "True" } } : new object[0].Select(_ => new { code = "", value = "" })).ToArray()
                 });
             }
@@ -244,7 +245,7 @@ public static class Shapes
                 decks = new Dictionary<string, object> { ["1"] = new { number = 1, compartments = new Dictionary<string, object> { ["Y"] = new { availableUnits = units.Count, designator = "Y", length = 300, width = 60, sequence = 1, orientation = 0, units = units.Select(u => u.Value).ToArray() } } } }
             },
             ssrLookup = new { },
-            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, groups = Enumerable.Range(1, 2).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { code = "SEAT", totalCharges = st.Convert(g == 1 ? 600 : 150, cur), serviceCharges = new[] { ServiceCharge(6, "SEAT", st.Convert(g == 1 ? 600 : 150, cur), cur) } } } }) })
+            fees = b == null ? new object() : b.Passengers.ToDictionary(p => p.Key, p => new { passengerKey = p.Key, groups = tiers.Select((price, i) => i + 1).ToDictionary(g => g.ToString(), g => new { group = g, fees = new[] { new { code = "SEAT", totalCharges = st.Convert(tiers[g - 1], cur), serviceCharges = new[] { ServiceCharge(6, "SEAT", st.Convert(tiers[g - 1], cur), cur) } } } }) })
         };
     }
 
