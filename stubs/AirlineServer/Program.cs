@@ -857,7 +857,7 @@ IResult Retrieve(HttpRequest r, bool intoSession)
         if (b == null && m != null && rl != null && st.Bookings.TryGetValue(rl, out var own) && own.Owner == m.Username) b = own;
         if (b == null) return Err(400, "nsk:Booking:GeneralRestriction", "No booking matches the record locator and name or email.");
         Settle(b);
-        if (intoSession && st.SessionOf(r) is { } s) s.Booking = b;
+        if (intoSession && st.SessionOf(r) is { } s) s.Booking = b.Copy();
         return Ok(Shapes.Booking(st, b));
     }
 }
@@ -867,8 +867,8 @@ app.MapGet("/api/nsk/{ver}/booking/retrieve/{**path}", (HttpRequest r, string pa
     lock (st.Gate)
     {
         var s = st.SessionOf(r); var m = st.MemberOf(r); var rl = path.Split('/').Last();
-        if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking != b) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
-        s.Booking = Settle(b); return Ok(Shapes.Booking(st, b));
+        if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking?.Key != b.Key) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
+        s.Booking = Settle(b).Copy(); return Ok(Shapes.Booking(st, b));
     }
 });
 app.MapGet("/api/nsk/{ver}/bookings", (HttpRequest r) => Retrieve(r, false));
@@ -910,11 +910,19 @@ IResult CheckIn(Booking b, string key, JsonNode body)
         AutoAssign(b, j.Flight.Key, free: true);
         foreach (var p in b.Passengers.Where(p => keys == null || keys.Count == 0 || keys.Contains(p.Key))) b.CheckedIn.Add(p.Key + "|" + j.Flight.SegmentKey);
     }
+    KeepCheckIn(b);
     return Ok(Shapes.Booking(st, b), 201);
+}
+// Check-in is committed at once, as the reservation system does: the stored booking takes the session copy's check-ins and the seats they gave.
+void KeepCheckIn(Booking b)
+{
+    if (b.RecordLocator == null || !st.Bookings.TryGetValue(b.RecordLocator, out var kept) || kept == b) return;
+    kept.CheckedIn = new(b.CheckedIn);
+    foreach (var k in b.FreeSeats.Where(b.Seats.ContainsKey)) { kept.Seats[k] = b.Seats[k]; kept.FreeSeats.Add(k); }
 }
 app.MapPost("/api/nsk/{ver}/booking/checkin/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return CheckIn(b, key, body); });
 app.MapPost("/api/nsk/{ver}/booking/checkin", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return CheckIn(b, null, body); });
-app.MapDelete("/api/nsk/{ver}/booking/checkin/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.CheckedIn.RemoveWhere(k => k.EndsWith("|" + key) || k.Contains("|" + key)); return BookingOk(b); });
+app.MapDelete("/api/nsk/{ver}/booking/checkin/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) { b.CheckedIn.RemoveWhere(k => k.EndsWith("|" + key) || k.Contains("|" + key)); KeepCheckIn(b); } return BookingOk(b); });
 
 object BoardingPasses(Booking b, string key, IEnumerable<string> paxKeys)
 {
@@ -1021,7 +1029,7 @@ async Task<IResult> Graph(HttpRequest r)
                 case "bookingCommitStatus": result = b?.RecordLocator != null; break;
                 case "bookingRetrieve":
                     var found = st.Bookings.TryGetValue(Arg(args, "recordLocator"), out var rb) && (rb.Passengers.Any(p => string.Equals(p.Last, Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)) || rb.Contacts.Values.Any(c => string.Equals(c.S("name", "last"), Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)));
-                    if (found) { s.Booking = Settle(rb); result = GraphBooking(rb); } else error = "No booking matches.";
+                    if (found) { s.Booking = Settle(rb).Copy(); result = GraphBooking(rb); } else error = "No booking matches.";
                     break;
                 case "checkinBySegmentAdd": case "checkinBySegmentAddv3":
                     if (b == null) { error = "There is no booking in the session."; break; }

@@ -55,6 +55,7 @@ public class Pax
     public JsonObject Infant;
     public List<JsonObject> Documents = new();
     public List<JsonObject> Addresses = new();
+    public Pax Copy() { var p = (Pax)MemberwiseClone(); p.Infant = (JsonObject)Infant?.DeepClone(); p.Documents = Documents.Select(d => (JsonObject)d.DeepClone()).ToList(); p.Addresses = Addresses.Select(a => (JsonObject)a.DeepClone()).ToList(); return p; }
 }
 
 public class SsrItem { public string Key, PaxKey, SegmentKey, Code; public decimal Amount; }
@@ -76,6 +77,19 @@ public class Booking
     public List<JsonObject> Comments = new();
     public Dictionary<string, JsonObject> AddOns = new();
     public string Owner;                                     // member username that booked it
+
+    /// <summary>The copy a session works on until it commits; its payments are the same records, as the gateway's word on them holds for both.</summary>
+    public Booking Copy()
+    {
+        var c = (Booking)MemberwiseClone();
+        c.Journeys = Journeys.Select(j => new BookedJourney { Flight = j.Flight, ProductClass = j.ProductClass, FareKey = j.FareKey }).ToList();
+        c.Passengers = Passengers.Select(p => p.Copy()).ToList();
+        c.Contacts = Contacts.ToDictionary(kv => kv.Key, kv => (JsonObject)kv.Value.DeepClone());
+        c.Ssrs = new(Ssrs); c.Seats = new(Seats); c.CheckedIn = new(CheckedIn); c.FreeSeats = new(FreeSeats); c.Payments = new(Payments);
+        c.Comments = Comments.Select(x => (JsonObject)x.DeepClone()).ToList();
+        c.AddOns = AddOns.ToDictionary(kv => kv.Key, kv => (JsonObject)kv.Value.DeepClone());
+        return c;
+    }
 }
 
 public class Member
@@ -198,7 +212,7 @@ public class State
     public static readonly string Columns = "ABCDEF";
     public decimal SeatPrice(int row, char col) => row <= 2 ? 1200 : row <= 5 || row is 12 or 13 ? 600 : col is 'A' or 'F' ? 300 : col is 'C' or 'D' ? 250 : 150;
     public bool SeatTaken(string segmentKey, string designator, Booking except)
-        => Bookings.Values.Concat(Sessions.Values.Select(s => s.Booking)).Where(b => b != null && b != except && b.Status != "Cancelled")
+        => Bookings.Values.Concat(Sessions.Values.Select(s => s.Booking)).Where(b => b != null && b.Key != except?.Key && b.Status != "Cancelled")
             .Any(b => b.Seats.Any(kv => kv.Key.EndsWith("|" + segmentKey) && kv.Value == designator));
 
     public Session SessionOf(HttpRequest req)

@@ -71,7 +71,7 @@ namespace MelnoRia.Tests
         {
             var rl = hosts.Book("MS", "Asha", "Rao", "asha@example.com");
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Rao", "type reservationNumberEntry " + rl,
-                "tap Retrieve booking", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment");
+                "tap Retrieve booking", "tap Bags", "tap Add", "tap Continue", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment");
 
             var offer = Hosts.Between(screen, "tap Cabin upgrade", "tap Upgrade to go more");
             Assert.Contains("== GoUpgradeCabinPage ==", offer);
@@ -83,7 +83,10 @@ namespace MelnoRia.Tests
             Assert.Contains("== Payment ==", due);
             Assert.DoesNotContain("[2] 0  #PaymentText", due);
             Assert.Contains("(Net banking)", due);
-            Assert.Contains("\"productClass\":\"BU\"", Retrieved(rl, "Rao").ToJsonString());
+            // Left at the payment page, the session's bag and upgrade are not kept: the booking retrieved again is as it was.
+            var kept = Retrieved(rl, "Rao").ToJsonString();
+            Assert.Contains("\"productClass\":\"EC\"", kept);
+            Assert.DoesNotContain("XBAG", kept);
         }
 
         JsonNode Retrieved(string rl, string lastName)
