@@ -450,6 +450,7 @@ IResult Commit(HttpRequest r, JsonNode body)
         if (b.Journeys.Count == 0) return Err(400, "nsk:Booking:NoJourneys", "The booking has no journeys.");
         if (b.Passengers.Any(p => string.IsNullOrEmpty(p.Last))) return Err(400, "nsk:Booking:PassengerNames", "Every passenger needs a name.");
         if (b.RecordLocator == null) { b.RecordLocator = st.NewRecordLocator(); b.Status = "Hold"; b.Owner ??= s.Member; }
+        foreach (var p in b.Payments.Where(p => p.Method is "VO" or "CF" && p.Status == "Pending")) p.Status = "Approved";
         var total = Shapes.Totals(st, b).total;
         var paid = b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount);
         b.Status = total > 0 && paid >= total ? "Confirmed" : "Hold";
@@ -672,7 +673,8 @@ app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", (HttpRequ
 app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
-app.MapGet("/api/nsk/{ver}/booking/payments", (HttpRequest r) => Cart(r) is { } b ? Ok(b.Payments.Select(Shapes.Payment)) : NoBooking());
+// The payments list gives each status as the reservation system's number (0 none, 2 pending, 3 received, 4 approved, 5 declined), which the app's payment list compares.
+app.MapGet("/api/nsk/{ver}/booking/payments", (HttpRequest r) => Cart(r) is { } b ? Ok(b.Payments.Select(p => { var n = Shapes.Payment(p); n["status"] = p.Status switch { "Pending" => 2, "Received" => 3, "Approved" => 4, "Declined" => 5, _ => 0 }; return n; })) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/available", (HttpRequest r) => Cart(r) is { } b ? Ok(PaymentMethods()) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/refunds", (HttpRequest r) => Cart(r) is { } b ? Ok(new { refundsAllowed = false, paymentMethods = new object[0] }) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/{method}/dcc", (HttpRequest r, string method) => Cart(r) is { } b ? Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered for " + method + ".") : NoBooking());
@@ -811,10 +813,39 @@ app.MapPost("/api/nsk/{ver}/booking/add/ons/insurance", async (HttpRequest r) =>
 });
 app.MapGet("/api/nsk/{ver}/booking/addons", (HttpRequest r) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["addOns"]) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => Cart(r)?.AddOns.GetValueOrDefault(key) is { } a ? Ok(a) : Err(404, "nsk:AddOn:NotFound", "No such add-on."));
-// Booking credit exists only for cancelled bookings and currency conversion is not offered: both answer not found.
-app.MapMethods("/api/nsk/{ver}/booking/payments/booking/credit", new[] { "GET", "POST" }, () => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
+// Booking credit exists only for cancelled bookings: the data file's credit files, kept as cancelled bookings whose contact
+// receives the code the app asks for; vouchers come from the data file too. Paying from either takes the amount off its
+// balance at once; the payment is pending on the booking until it commits, which collects it. Currency conversion is not offered.
+JsonNode Voucher(string reference) => st.Data["vouchers"]?.AsArray().FirstOrDefault(v => string.Equals(v.S("reference"), reference?.Trim(), StringComparison.OrdinalIgnoreCase));
+JsonNode CreditFile(string rl, string last, string email) { lock (st.Gate) return Find(rl, last, email) == null ? null : st.Data["creditFiles"]?.AsArray().FirstOrDefault(c => string.Equals(c.S("recordLocator"), rl.Trim(), StringComparison.OrdinalIgnoreCase)); }
+foreach (var c in st.Data["creditFiles"]?.AsArray() ?? new JsonArray())
+{
+    var cb = new Booking { RecordLocator = c.S("recordLocator"), Currency = c.S("currency"), Status = "Cancelled" };
+    cb.Passengers.Add(new Pax { Key = "P0" + State.NewKey(4), Title = c.S("title"), First = c.S("first"), Last = c.S("last") });
+    PutContact(cb, "P", new JsonObject { ["emailAddress"] = c.S("email"), ["name"] = new JsonObject { ["first"] = c.S("first"), ["last"] = c.S("last") }, ["phoneNumbers"] = new JsonArray(new JsonObject { ["type"] = "Home", ["number"] = c.S("phone") }) });
+    st.Bookings[cb.RecordLocator] = cb;
+}
+IResult PayFrom(HttpRequest r, JsonNode fund, JsonNode body, string method)
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    decimal.TryParse(body.S("amount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var amount);
+    lock (st.Gate)
+    {
+        var left = (decimal)fund["amount"];
+        if (amount <= 0 || amount > left || body.S("currencyCode") != fund.S("currency") || fund.S("currency") != b.Currency) return Err(400, "nsk:Payment:ValidationError", $"The amount or currency is not one the {(method == "VO" ? "voucher" : "credit file")} can pay.");
+        fund["amount"] = left - amount;
+        b.Payments.Add(new Payment { Key = State.NewKey(12), Method = method, Currency = b.Currency, Amount = amount, Status = "Pending", Created = DateTime.UtcNow, Fields = new JsonObject(), Gateway = method });
+        return BookingOk(b);
+    }
+}
+app.MapGet("/api/nsk/{ver}/booking/payments/booking/credit", (HttpRequest r) => CreditFile(Q(r, "recordLocator"), Q(r, "lastName"), Q(r, "emailAddress")) is { } c
+    ? Ok(new { accountReference = c.S("recordLocator"), currencyCode = c.S("currency"), amount = (decimal)c["amount"], foreignAmount = (decimal)c["amount"], foreignCurrencyCode = c.S("currency") }) : Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
+app.MapPost("/api/nsk/{ver}/booking/payments/booking/credit", async (HttpRequest r) => { var body = await Body(r); var v = body.G("validation"); return CreditFile(v.S("recordLocator"), v.S("lastName"), v.S("emailAddress")) is { } c ? PayFrom(r, c, body.G("request"), "CF") : Err(404, "nsk:Credit:NotFound", "The booking holds no credit."); });
 app.MapPost("/api/nsk/{ver}/booking/payments/dcc/{dccKey}", () => Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered."));
-app.MapMethods("/api/nsk/{ver}/booking/payments/voucher", new[] { "GET", "POST" }, (HttpRequest r) => Err(404, "nsk:Voucher:NotFound", "No voucher has the reference " + (Q(r, "referenceCode") ?? "given") + "."));
+app.MapGet("/api/nsk/{ver}/booking/payments/voucher", (HttpRequest r) => { lock (st.Gate) return Voucher(Q(r, "referenceCode")) is { } v
+    ? Ok(new { voucherKey = v.S("reference"), reference = v.S("reference"), currencyCode = v.S("currency"), amount = (decimal)v["amount"], available = (decimal)v["amount"], redeemableAmount = (decimal)v["amount"], status = "Available" })
+    : Err(404, "nsk:Voucher:NotFound", "No voucher has the reference " + (Q(r, "referenceCode") ?? "given") + "."); });
+app.MapPost("/api/nsk/{ver}/booking/payments/voucher", async (HttpRequest r) => { var body = await Body(r); return Voucher(body.S("referenceCode")) is { } v ? PayFrom(r, v, body, "VO") : Err(404, "nsk:Voucher:NotFound", "No voucher has the reference " + (body.S("referenceCode") ?? "given") + "."); });
 app.MapDelete("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.AddOns.Remove(key); return BookingOk(b); });
 
 // Comments.
