@@ -346,6 +346,7 @@ IResult Search(JsonNode body)
     {
         var (o, d, b, e) = Criteria(c, body);
         cur ??= CurrencyOf(body, o);
+        var promo = body.S("codes", "promotionCode");
         var journeys = new List<object>();
         for (var day = b; day <= e && (e - b).TotalDays < 14; day = day.AddDays(1))
             foreach (var f in day < DateTime.UtcNow.Date ? new List<Flight>() : st.Schedule(o, d, day))
@@ -364,8 +365,8 @@ IResult Search(JsonNode body)
                     {
                         fareAvailabilityKey = key, isSumOfSector = false, productClass = pc, classOfService = pc[..1], fareBasisCode = pc + "SAVE",
                         totals = new { fareTotal = total, revenueTotal = total, publishedTotal = total, loyaltyTotal = 0, discountedTotal = total, taxTotal = tax },
-                        fares = new[] { Shapes.Fare(st, f, pc, types.Select(t => t.type), cur) },
-                        passengerFares = types.Select(t => t.type).Distinct().Select(t => Shapes.PassengerFare(st, f, pc, t, cur)).ToList()
+                        fares = new[] { Shapes.Fare(st, f, pc, types.Select(t => t.type), cur, promo) },
+                        passengerFares = types.Select(t => t.type).Distinct().Select(t => Shapes.PassengerFare(st, f, pc, t, cur, promo)).ToList()
                     };
                 }
                 journeys.Add(new
@@ -449,6 +450,7 @@ IResult Commit(HttpRequest r, JsonNode body)
         if (b.Journeys.Count == 0) return Err(400, "nsk:Booking:NoJourneys", "The booking has no journeys.");
         if (b.Passengers.Any(p => string.IsNullOrEmpty(p.Last))) return Err(400, "nsk:Booking:PassengerNames", "Every passenger needs a name.");
         if (b.RecordLocator == null) { b.RecordLocator = st.NewRecordLocator(); b.Status = "Hold"; b.Owner ??= s.Member; }
+        foreach (var p in b.Payments.Where(p => p.Method is "VO" or "CF" && p.Status == "Pending")) p.Status = "Approved";
         var total = Shapes.Totals(st, b).total;
         var paid = b.Payments.Where(p => p.Status is "Approved" or "Received").Sum(p => p.Amount);
         b.Status = total > 0 && paid >= total ? "Confirmed" : "Hold";
@@ -671,7 +673,8 @@ app.MapPost("/api/nsk/{ver}/booking/seats/auto/{paxKey}/{kind}/{key}", (HttpRequ
 app.MapPost("/api/nsk/{ver}/booking/seats/auto", (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) return AutoAssign(b, null); });
 
 // Payments: every payment starts Pending and the stand-in gateway leaves it unpaid; only the test-only call below approves one.
-app.MapGet("/api/nsk/{ver}/booking/payments", (HttpRequest r) => Cart(r) is { } b ? Ok(b.Payments.Select(Shapes.Payment)) : NoBooking());
+// The payments list gives each status as the reservation system's number (0 none, 2 pending, 3 received, 4 approved, 5 declined), which the app's payment list compares.
+app.MapGet("/api/nsk/{ver}/booking/payments", (HttpRequest r) => Cart(r) is { } b ? Ok(b.Payments.Select(p => { var n = Shapes.Payment(p); n["status"] = p.Status switch { "Pending" => 2, "Received" => 3, "Approved" => 4, "Declined" => 5, _ => 0 }; return n; })) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/available", (HttpRequest r) => Cart(r) is { } b ? Ok(PaymentMethods()) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/refunds", (HttpRequest r) => Cart(r) is { } b ? Ok(new { refundsAllowed = false, paymentMethods = new object[0] }) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/payments/{method}/dcc", (HttpRequest r, string method) => Cart(r) is { } b ? Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered for " + method + ".") : NoBooking());
@@ -810,10 +813,39 @@ app.MapPost("/api/nsk/{ver}/booking/add/ons/insurance", async (HttpRequest r) =>
 });
 app.MapGet("/api/nsk/{ver}/booking/addons", (HttpRequest r) => Cart(r) is { } b ? Ok(Shapes.Booking(st, b)["addOns"]) : NoBooking());
 app.MapGet("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => Cart(r)?.AddOns.GetValueOrDefault(key) is { } a ? Ok(a) : Err(404, "nsk:AddOn:NotFound", "No such add-on."));
-// Booking credit exists only for cancelled bookings and currency conversion is not offered: both answer not found.
-app.MapMethods("/api/nsk/{ver}/booking/payments/booking/credit", new[] { "GET", "POST" }, () => Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
+// Booking credit exists only for cancelled bookings: the data file's credit files, kept as cancelled bookings whose contact
+// receives the code the app asks for; vouchers come from the data file too. Paying from either takes the amount off its
+// balance at once; the payment is pending on the booking until it commits, which collects it. Currency conversion is not offered.
+JsonNode Voucher(string reference) => st.Data["vouchers"]?.AsArray().FirstOrDefault(v => string.Equals(v.S("reference"), reference?.Trim(), StringComparison.OrdinalIgnoreCase));
+JsonNode CreditFile(string rl, string last, string email) { lock (st.Gate) return Find(rl, last, email) == null ? null : st.Data["creditFiles"]?.AsArray().FirstOrDefault(c => string.Equals(c.S("recordLocator"), rl.Trim(), StringComparison.OrdinalIgnoreCase)); }
+foreach (var c in st.Data["creditFiles"]?.AsArray() ?? new JsonArray())
+{
+    var cb = new Booking { RecordLocator = c.S("recordLocator"), Currency = c.S("currency"), Status = "Cancelled" };
+    cb.Passengers.Add(new Pax { Key = "P0" + State.NewKey(4), Title = c.S("title"), First = c.S("first"), Last = c.S("last") });
+    PutContact(cb, "P", new JsonObject { ["emailAddress"] = c.S("email"), ["name"] = new JsonObject { ["first"] = c.S("first"), ["last"] = c.S("last") }, ["phoneNumbers"] = new JsonArray(new JsonObject { ["type"] = "Home", ["number"] = c.S("phone") }) });
+    st.Bookings[cb.RecordLocator] = cb;
+}
+IResult PayFrom(HttpRequest r, JsonNode fund, JsonNode body, string method)
+{
+    var b = Cart(r); if (b == null) return NoBooking();
+    decimal.TryParse(body.S("amount"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var amount);
+    lock (st.Gate)
+    {
+        var left = (decimal)fund["amount"];
+        if (amount <= 0 || amount > left || body.S("currencyCode") != fund.S("currency") || fund.S("currency") != b.Currency) return Err(400, "nsk:Payment:ValidationError", $"The amount or currency is not one the {(method == "VO" ? "voucher" : "credit file")} can pay.");
+        fund["amount"] = left - amount;
+        b.Payments.Add(new Payment { Key = State.NewKey(12), Method = method, Currency = b.Currency, Amount = amount, Status = "Pending", Created = DateTime.UtcNow, Fields = new JsonObject(), Gateway = method });
+        return BookingOk(b);
+    }
+}
+app.MapGet("/api/nsk/{ver}/booking/payments/booking/credit", (HttpRequest r) => CreditFile(Q(r, "recordLocator"), Q(r, "lastName"), Q(r, "emailAddress")) is { } c
+    ? Ok(new { accountReference = c.S("recordLocator"), currencyCode = c.S("currency"), amount = (decimal)c["amount"], foreignAmount = (decimal)c["amount"], foreignCurrencyCode = c.S("currency") }) : Err(404, "nsk:Credit:NotFound", "The booking holds no credit."));
+app.MapPost("/api/nsk/{ver}/booking/payments/booking/credit", async (HttpRequest r) => { var body = await Body(r); var v = body.G("validation"); return CreditFile(v.S("recordLocator"), v.S("lastName"), v.S("emailAddress")) is { } c ? PayFrom(r, c, body.G("request"), "CF") : Err(404, "nsk:Credit:NotFound", "The booking holds no credit."); });
 app.MapPost("/api/nsk/{ver}/booking/payments/dcc/{dccKey}", () => Err(404, "nsk:Dcc:NotOffered", "Currency conversion is not offered."));
-app.MapMethods("/api/nsk/{ver}/booking/payments/voucher", new[] { "GET", "POST" }, (HttpRequest r) => Err(404, "nsk:Voucher:NotFound", "No voucher has the reference " + (Q(r, "referenceCode") ?? "given") + "."));
+app.MapGet("/api/nsk/{ver}/booking/payments/voucher", (HttpRequest r) => { lock (st.Gate) return Voucher(Q(r, "referenceCode")) is { } v
+    ? Ok(new { voucherKey = v.S("reference"), reference = v.S("reference"), currencyCode = v.S("currency"), amount = (decimal)v["amount"], available = (decimal)v["amount"], redeemableAmount = (decimal)v["amount"], status = "Available" })
+    : Err(404, "nsk:Voucher:NotFound", "No voucher has the reference " + (Q(r, "referenceCode") ?? "given") + "."); });
+app.MapPost("/api/nsk/{ver}/booking/payments/voucher", async (HttpRequest r) => { var body = await Body(r); return Voucher(body.S("referenceCode")) is { } v ? PayFrom(r, v, body, "VO") : Err(404, "nsk:Voucher:NotFound", "No voucher has the reference " + (body.S("referenceCode") ?? "given") + "."); });
 app.MapDelete("/api/nsk/{ver}/booking/addons/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.AddOns.Remove(key); return BookingOk(b); });
 
 // Comments.
@@ -856,7 +888,7 @@ IResult Retrieve(HttpRequest r, bool intoSession)
         if (b == null && m != null && rl != null && st.Bookings.TryGetValue(rl, out var own) && own.Owner == m.Username) b = own;
         if (b == null) return Err(400, "nsk:Booking:GeneralRestriction", "No booking matches the record locator and name or email.");
         Settle(b);
-        if (intoSession && st.SessionOf(r) is { } s) s.Booking = b;
+        if (intoSession && st.SessionOf(r) is { } s) s.Booking = b.Copy();
         return Ok(Shapes.Booking(st, b));
     }
 }
@@ -866,8 +898,8 @@ app.MapGet("/api/nsk/{ver}/booking/retrieve/{**path}", (HttpRequest r, string pa
     lock (st.Gate)
     {
         var s = st.SessionOf(r); var m = st.MemberOf(r); var rl = path.Split('/').Last();
-        if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking != b) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
-        s.Booking = Settle(b); return Ok(Shapes.Booking(st, b));
+        if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking?.Key != b.Key) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
+        s.Booking = Settle(b).Copy(); return Ok(Shapes.Booking(st, b));
     }
 });
 app.MapGet("/api/nsk/{ver}/bookings", (HttpRequest r) => Retrieve(r, false));
@@ -909,11 +941,19 @@ IResult CheckIn(Booking b, string key, JsonNode body)
         AutoAssign(b, j.Flight.Key, free: true);
         foreach (var p in b.Passengers.Where(p => keys == null || keys.Count == 0 || keys.Contains(p.Key))) b.CheckedIn.Add(p.Key + "|" + j.Flight.SegmentKey);
     }
+    KeepCheckIn(b);
     return Ok(Shapes.Booking(st, b), 201);
+}
+// Check-in is committed at once, as the reservation system does: the stored booking takes the session copy's check-ins and the seats they gave.
+void KeepCheckIn(Booking b)
+{
+    if (b.RecordLocator == null || !st.Bookings.TryGetValue(b.RecordLocator, out var kept) || kept == b) return;
+    kept.CheckedIn = new(b.CheckedIn);
+    foreach (var k in b.FreeSeats.Where(b.Seats.ContainsKey)) { kept.Seats[k] = b.Seats[k]; kept.FreeSeats.Add(k); }
 }
 app.MapPost("/api/nsk/{ver}/booking/checkin/{kind}/{key}", async (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return CheckIn(b, key, body); });
 app.MapPost("/api/nsk/{ver}/booking/checkin", async (HttpRequest r) => { var b = Cart(r); if (b == null) return NoBooking(); var body = await Body(r); lock (st.Gate) return CheckIn(b, null, body); });
-app.MapDelete("/api/nsk/{ver}/booking/checkin/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) b.CheckedIn.RemoveWhere(k => k.EndsWith("|" + key) || k.Contains("|" + key)); return BookingOk(b); });
+app.MapDelete("/api/nsk/{ver}/booking/checkin/{kind}/{key}", (HttpRequest r, string key) => { var b = Cart(r); if (b == null) return NoBooking(); lock (st.Gate) { b.CheckedIn.RemoveWhere(k => k.EndsWith("|" + key) || k.Contains("|" + key)); KeepCheckIn(b); } return BookingOk(b); });
 
 object BoardingPasses(Booking b, string key, IEnumerable<string> paxKeys)
 {
@@ -1020,7 +1060,7 @@ async Task<IResult> Graph(HttpRequest r)
                 case "bookingCommitStatus": result = b?.RecordLocator != null; break;
                 case "bookingRetrieve":
                     var found = st.Bookings.TryGetValue(Arg(args, "recordLocator"), out var rb) && (rb.Passengers.Any(p => string.Equals(p.Last, Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)) || rb.Contacts.Values.Any(c => string.Equals(c.S("name", "last"), Arg(args, "lastName"), StringComparison.OrdinalIgnoreCase)));
-                    if (found) { s.Booking = Settle(rb); result = GraphBooking(rb); } else error = "No booking matches.";
+                    if (found) { s.Booking = Settle(rb).Copy(); result = GraphBooking(rb); } else error = "No booking matches.";
                     break;
                 case "checkinBySegmentAdd": case "checkinBySegmentAddv3":
                     if (b == null) { error = "There is no booking in the session."; break; }
@@ -1462,7 +1502,7 @@ app.MapPost("/api/nsk/{ver}/booking/journeys/{key}/bundles", async (HttpRequest 
 
 // UPI, pay-later and manual authorisation: the gateway stand-in never collects; a payment stays pending unless a test set its status.
 string GatewayStatusOf(string key) { lock (st.Gate) return key != null && st.GatewayStatus.TryGetValue(key, out var s) ? s : "Pending"; }
-Web("/G8Common/ValidateVPA", (HttpRequest r) => { var vpa = Q(r, "UserVpa") ?? ""; var ok = Regex.IsMatch(vpa, @"^[\w.\-]{2,}@[A-Za-z]{2,}$"); return GoOk(new { isVPAValid = ok, status = ok ? "SUCCESS" : "FAILURE", payerAccountName = ok ? vpa.Split('@')[0] : null }); });
+Web("/G8Common/ValidateVPA", (HttpRequest r) => { var vpa = Q(r, "UserVpa") ?? ""; var ok = Regex.IsMatch(vpa, @"^[\w.\-]{2,}@[A-Za-z]{2,}$"); return Results.Json(ok, J.Web); });
 Web("/G8Common/UPIPaymentInitiate", (HttpRequest r) => { var key = Q(r, "paymentKey") ?? State.NewKey(12); return Results.Json(new { isSuccess = true, data = new { transactionId = key, status = "pending" } }, J.Web); });
 Web("/G8Common/UPIPaymentStatus", (HttpRequest r) => { var st2 = GatewayStatusOf(Q(r, "TransactionId")); return Results.Json(new { status = st2 is "Approved" or "Received" ? "success" : st2 == "Declined" ? "failure" : "pending", mihpayid = Q(r, "TransactionId") }, J.Web); });
 Web("/G8Common/PaymentStatusUPIFinal", (HttpRequest r) => { var st2 = GatewayStatusOf(Q(r, "TransactionIdFinal")); return GoOk(new { status = st2 is "Approved" or "Received" ? "success" : "pending" }); });
