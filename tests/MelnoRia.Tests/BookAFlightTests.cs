@@ -132,7 +132,7 @@ namespace MelnoRia.Tests
             var year = (DateTime.Today.Year + 3).ToString();
             var screen = hosts.Phone(
                 "menu", "tap Book a flight", "type 10 NOPE10", "tap Apply", "type 10 FLY10", "tap Apply",
-                "tap Show more options", "tap Student title", "tap OK", "tap Hide more options",
+                "tap Show more options", "tap Senior citizens title", "tap OK", "tap Hide more options",
                 "tap To", "tap DEL", "pick 7 " + date, "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No", "tap Proceed to payment", "tap Credit / debit card", "tap AcceptTermsCheckBox",
@@ -143,9 +143,9 @@ namespace MelnoRia.Tests
             Assert.Contains("Promocode 'NOPE10' Is invalid", Hosts.Between(screen, "tap Apply", "type 10 FLY10"));
             Assert.Contains("Promocode 'FLY10' Applied", Hosts.Between(screen, "type 10 FLY10", "tap To"));
             // More options shows the discount choices; the one chosen tells of itself; hiding them clears it.
-            Assert.Contains("Senior citizens title", Hosts.Between(screen, "tap Show more options", "tap Student title"));
-            Assert.Contains("Student description", Hosts.Between(screen, "tap Student title", "tap OK"));
-            Assert.DoesNotContain("Student title", Hosts.Between(screen, "tap Hide more options", "tap To"));
+            Assert.Contains("Student title", Hosts.Between(screen, "tap Show more options", "tap Senior citizens title"));
+            Assert.Contains("Senior citizen description", Hosts.Between(screen, "tap Senior citizens title", "tap OK"));
+            Assert.DoesNotContain("Senior citizens title", Hosts.Between(screen, "tap Hide more options", "tap To"));
             var wrong = Hosts.Between(screen, "type CvvEntry 123", "type CreditCardEntry 4111111111111111");
             Assert.Contains("Cards accepted Visa, MasterCard & Rupay.", wrong);
             Assert.DoesNotContain("Itinerary", wrong);
