@@ -1,5 +1,5 @@
 // Stands in for the phone's screen: prints the page on top (with its popups, dialogs, loading text and toasts) as
-// text by walking the visual tree, numbers what can be tapped, typed into or picked, and carries out those commands
+// text by walking the visual tree, numbers what can be tapped, swiped, typed into or picked, and carries out those commands
 // through the controls' own controller calls, as a platform's renderers do.
 using System;
 using System.Collections;
@@ -255,6 +255,10 @@ namespace PhoneHost
 
             if (tapped != null)
                 Add(Summary(element), tapped, element, "> ");
+            // A tap on a swipe stands for the finger's swipe that a platform raises.
+            foreach (var swipe in (element as View)?.GestureRecognizers.OfType<SwipeGestureRecognizer>().ToList() ?? new List<SwipeGestureRecognizer>())
+                foreach (var direction in new[] { SwipeDirection.Left, SwipeDirection.Right, SwipeDirection.Up, SwipeDirection.Down }.Where(d => swipe.Direction.HasFlag(d)))
+                    Add("swipe " + direction.ToString().ToLowerInvariant(), () => { swipe.SendSwiped((View)element, direction); return Task.CompletedTask; }, element, "> ");
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child);
         }

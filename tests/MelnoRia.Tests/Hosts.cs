@@ -85,16 +85,18 @@ namespace MelnoRia.Tests
         }
 
         /// <summary>
-        /// Books one adult on the first Delhi-Mumbai flight leaving <paramref name="fromHours"/> to <paramref name="toHours"/>
+        /// Books one adult (two with <paramref name="companion"/>, the first name of a second adult of the same title and
+        /// last name) on the first Delhi-Mumbai flight leaving <paramref name="fromHours"/> to <paramref name="toHours"/>
         /// hours from now (3 to 46 is the check-in window; a window before now books a flight that has flown, a member's past
         /// trip) through the server stand-in's booking routes, in the order the app's booking flow calls them (token,
         /// availability, sell, passenger, contact, commit); with
         /// <paramref name="paid"/> the gateway's test call approves its payment. Answers the record locator.
         /// </summary>
-        public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46)
+        public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46, string companion = null)
         {
             using (var http = new HttpClient { BaseAddress = new Uri(ServerAddress) })
             {
+                var adults = companion == null ? 1 : 2;
                 JsonNode post(string method, string path, string body, bool mayFail = false)
                 {
                     var request = new HttpRequestMessage(new HttpMethod(method), path) { Content = new StringContent(body ?? "{}", Encoding.UTF8, "application/json") };
@@ -113,7 +115,7 @@ namespace MelnoRia.Tests
                 for (var day = DateTime.UtcNow.AddHours(fromHours).Date; journey == null && flown == null && day <= DateTime.UtcNow.AddHours(toHours).Date; day = day.AddDays(1))
                 {
                     // A day whose flights have all left answers no flights.
-                    var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]}}", true)?["trips"];
+                    var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":" + adults + "}]}}", true)?["trips"];
                     journey = trips?[0]["journeysAvailable"].AsArray().FirstOrDefault(j =>
                     {
                         var leaves = DateTime.Parse((string)j["segments"][0]["legs"][0]["legInfo"]["departureTimeUtc"]) - DateTime.UtcNow;
@@ -122,10 +124,10 @@ namespace MelnoRia.Tests
                 }
                 Assert.True(journey != null || flown != null);
                 var fareKey = journey?["fares"].AsObject().First().Key;
-                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + (flown ?? (string)journey["journeyKey"]) + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":1}]},\"currencyCode\":\"INR\"}");
-                var passengerKey = booking["passengers"].AsObject().First().Key;
+                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + (flown ?? (string)journey["journeyKey"]) + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":" + adults + "}]},\"currencyCode\":\"INR\"}");
                 var gender = title == "MR" ? "Male" : "Female";
-                post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, $"{{\"name\":{{\"first\":\"{first}\",\"last\":\"{last}\",\"title\":\"{title}\"}},\"info\":{{\"gender\":\"{gender}\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}}}");
+                foreach (var (passengerKey, name) in booking["passengers"].AsObject().Select(p => p.Key).Zip(new[] { first, companion }))
+                    post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, $"{{\"name\":{{\"first\":\"{name}\",\"last\":\"{last}\",\"title\":\"{title}\"}},\"info\":{{\"gender\":\"{gender}\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}}}");
                 post("POST", "api/nsk/v1/booking/contacts", $"{{\"contactTypeCode\":\"P\",\"emailAddress\":\"{email}\",\"name\":{{\"first\":\"{first}\",\"last\":\"{last}\"}},\"phoneNumbers\":[{{\"type\":\"Home\",\"number\":\"+919812345678\"}}]}}");
                 if (paid)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services;
@@ -40,25 +41,27 @@ namespace MelnoRia.Tests
         [Fact]
         public void CheckInFromTheMenuEndsOnTheBoardingPassWhichMyPassesAndTheCheckInLinkOpenAgain()
         {
-            var locator = hosts.Book("MS", "Asha", "Verma", "asha@example.org", paid: true);
+            var locator = hosts.Book("MS", "Asha", "Verma", "asha@example.org", paid: true, companion: "Priya");
 
-            var screen = hosts.Phone("menu", "tap Check in", "type LastNameEntry Verma", "type reservationNumberEntry " + locator, "tap Retrieve booking",
-                "tap off", "tap Checkin", "tap insuranceSwitch", "tap Continue", "tap Proceed", "menu", "tap My boarding passes", "tap 1");
+            var screens = hosts.Phone("menu", "tap Check in", "type LastNameEntry Verma", "type reservationNumberEntry " + locator, "tap Retrieve booking",
+                "tap off", "tap off", "tap Checkin", "tap insuranceSwitch", "tap Continue", "tap Proceed", "tap swipe left",
+                "menu", "tap My boarding passes", "tap 1", "tap swipe left").Split("\n> ");
+            string shown(string command, int nth = 1) => screens.Where(s => s.StartsWith(command + "\n")).ElementAt(nth - 1);
 
-            var proceed = screen.IndexOf("> tap Proceed");
-            var myPasses = screen.IndexOf("> tap My boarding passes");
-            Assert.True(proceed >= 0 && myPasses > proceed, screen);
-            foreach (var shown in new[] { screen.Substring(proceed, myPasses - proceed), screen.Substring(screen.LastIndexOf("> tap 1")) })
+            // Both ways to the boarding pass page show the first passenger's pass, and a swipe the second's.
+            foreach (var (pass, nth) in new[] { ("tap Proceed", 1), ("tap 1", 2) })
             {
-                Assert.Contains("== BoardingPassPage ==", shown);
-                Assert.Contains("Verma/Asha MS", shown);
-                Assert.Contains(locator, shown);
-                Assert.Contains("Seat ", shown);
+                Assert.Contains("== BoardingPassPage ==", shown(pass));
+                Assert.Contains("Verma/Asha MS", shown(pass));
+                Assert.Contains(locator, shown(pass));
+                Assert.Contains("Seat ", shown(pass));
+                Assert.Contains("Verma/Priya MS", shown("tap swipe left", nth));
             }
 
-            var launched = hosts.Launched($"checkin?pnr={locator}&email=asha@example.org");
+            var launched = hosts.Launched($"checkin?pnr={locator}&email=asha@example.org", "tap swipe left");
             Assert.Contains("== BoardingPassPage ==", launched);
             Assert.Contains("Verma/Asha MS", launched);
+            Assert.Contains("Verma/Priya MS", launched.Substring(launched.IndexOf("> tap swipe left")));
         }
 
         [Fact]

@@ -6,7 +6,7 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Components
 {
     /// <summary>
     /// Shows one item of ItemsSource at a time, the SelectedItem, drawn with ItemTemplate. With no
-    /// selection the first item is selected.
+    /// selection the first item is selected; a swipe left selects the next item, a swipe right the one before.
     /// </summary>
     public class CarouselLayout : ContentView
     {
@@ -19,6 +19,13 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Components
                 propertyChanged: (bindable, oldValue, newValue) => ((CarouselLayout)bindable).showSelectedItem());
 
         private DataTemplate _itemTemplate;
+
+        public CarouselLayout()
+        {
+            var swipe = new SwipeGestureRecognizer { Direction = SwipeDirection.Left | SwipeDirection.Right };
+            swipe.Swiped += (sender, e) => selectBy(e.Direction == SwipeDirection.Left ? 1 : -1);
+            GestureRecognizers.Add(swipe);
+        }
 
         public virtual IEnumerable ItemsSource
         {
@@ -52,6 +59,16 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Components
             else
             {
                 showSelectedItem();
+            }
+        }
+
+        private void selectBy(int step)
+        {
+            var items = ItemsSource?.Cast<object>().ToList();
+            var index = items == null ? -1 : items.IndexOf(SelectedItem) + step;
+            if (index >= 0 && index < items.Count)
+            {
+                SelectedItem = items[index];
             }
         }
 
