@@ -57,6 +57,8 @@ namespace MelnoRia.Tests
                 Assert.Contains("Seat ", shown(pass));
                 Assert.Contains("Verma/Priya MS", shown("tap swipe left", nth));
             }
+            Assert.Contains(locator, shown("tap My boarding passes"));
+            Assert.DoesNotContain("No boarding passes", shown("tap My boarding passes"));
 
             var launched = hosts.Launched($"checkin?pnr={locator}&email=asha@example.org", "tap swipe left");
             Assert.Contains("== BoardingPassPage ==", launched);
