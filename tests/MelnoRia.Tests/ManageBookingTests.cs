@@ -39,17 +39,19 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void CheckInFromTheMenuEndsOnTheBoardingPassWhichMyPassesAndTheCheckInLinkOpenAgain()
+        public void CheckInFromTheMenuEndsOnTheBoardingPassWhichMyPassesItsRowsButtonsAndTheCheckInLinkOpenAgain()
         {
             var locator = hosts.Book("MS", "Asha", "Verma", "asha@example.org", paid: true, companion: "Priya");
 
             var screens = hosts.Phone("menu", "tap Check in", "type LastNameEntry Verma", "type reservationNumberEntry " + locator, "tap Retrieve booking",
                 "tap off", "tap off", "tap Checkin", "tap insuranceSwitch", "tap Continue", "tap Proceed", "tap swipe left",
-                "menu", "tap My boarding passes", "tap 1", "tap swipe left").Split("\n> ");
+                "menu", "tap My boarding passes", "tap Check in", "back", "tap Manage booking", "back", "tap Itinerary", "tap Home",
+                "menu", "tap My boarding passes", "tap 1", "tap swipe left", "tap Home", "menu", "tap My boarding passes", "tap Boarding pass",
+                "tap swipe left").Split("\n> ");
             string shown(string command, int nth = 1) => screens.Where(s => s.StartsWith(command + "\n")).ElementAt(nth - 1);
 
-            // Both ways to the boarding pass page show the first passenger's pass, and a swipe the second's.
-            foreach (var (pass, nth) in new[] { ("tap Proceed", 1), ("tap 1", 2) })
+            // Each way to the boarding pass page shows the first passenger's pass, and a swipe the second's.
+            foreach (var (pass, nth) in new[] { ("tap Proceed", 1), ("tap 1", 2), ("tap Boarding pass", 3) })
             {
                 Assert.Contains("== BoardingPassPage ==", shown(pass));
                 Assert.Contains("Verma/Asha MS", shown(pass));
@@ -59,6 +61,9 @@ namespace MelnoRia.Tests
             }
             Assert.Contains(locator, shown("tap My boarding passes"));
             Assert.DoesNotContain("No boarding passes", shown("tap My boarding passes"));
+            Assert.Contains("#checkInDetailsButton", shown("tap Check in", 2));
+            Assert.Contains("== GoXtras ==", shown("tap Manage booking"));
+            Assert.Contains("Ms Priya Verma", shown("tap Itinerary"));
 
             var launched = hosts.Launched($"checkin?pnr={locator}&email=asha@example.org", "tap swipe left");
             Assert.Contains("== BoardingPassPage ==", launched);

@@ -42,6 +42,7 @@ namespace Quabevik.MelnoRia.Views.Components
         {
             var button = new Button { Text = text };
             button.SetBinding(Button.CommandProperty, commandPath);
+            button.SetBinding(Button.CommandParameterProperty, "ReservationNumber");
             return button;
         }
     }

@@ -345,7 +345,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             IsBusy = true;
             BookingRetrievalManager.Instance.ReservationNumber = o as string;
 
-            foreach (var booking in UserManager.Instance.Bookings.BookingData)
+            foreach (var booking in UserManager.Instance.Bookings?.BookingData ?? new List<BookingDetail>())
             {
                 if (booking.RecordLocator == _reservationNumber && booking.BookingContact != null)
                 {
@@ -457,7 +457,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             BookingManager.Instance.Clear();
             BookingRetrievalManager.Instance.ReservationNumber = o as string;
 
-            foreach (var booking in UserManager.Instance.Bookings.BookingData)
+            foreach (var booking in UserManager.Instance.Bookings?.BookingData ?? new List<BookingDetail>())
             {
                 if (booking.RecordLocator == _reservationNumber)
                 {
@@ -492,7 +492,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     // matches, no toast or navigation follows.
                     foreach (var journey in BookingManager.Instance.BookingDetail.CheckInJourneys)
                     {
-                        if (journey.Journey.SellKey == CheckInJourney.Journey.SellKey)
+                        if (journey.Journey.SellKey == Journey.SellKey)
                         {
                             CheckInJourney = journey;
 

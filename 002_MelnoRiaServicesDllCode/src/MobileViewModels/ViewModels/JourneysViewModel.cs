@@ -246,6 +246,24 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     }
                 );
 
+                // A listed journey's own buttons (check in, itinerary, manage, boarding pass) send
+                // these, as they do on the home page.
+                MessagingCenter.Subscribe<JourneyViewModel>(this, "NavigateTo_CheckInDetails", async args =>
+                {
+                    var page = DependencyService.Get<ICheckInDetailsPage>(DependencyFetchTarget.NewInstance);
+                    page.Init(args.CheckInJourney.Journey);
+                    await View.Navigation.PushAsync((Page)page);
+                });
+
+                MessagingCenter.Subscribe<JourneyViewModel>(this, "NavigateTo_Itinerary", async args =>
+                    await View.Navigation.PushModalAsync(new BaseNavigationPage((Page)DependencyService.Get<IItineraryPage>(DependencyFetchTarget.NewInstance), true, true)));
+
+                MessagingCenter.Subscribe<JourneyViewModel>(this, "NavigateTo_BoardingPass", async args =>
+                    await View.Navigation.PushModalAsync(new BaseNavigationPage((Page)DependencyService.Get<IBoardingPassPage>(DependencyFetchTarget.NewInstance), true, true)));
+
+                MessagingCenter.Subscribe<JourneyViewModel>(this, "NavigateTo_Hub", async args =>
+                    await View.Navigation.PushAsync((Page)DependencyService.Get<IHubPage>(DependencyFetchTarget.NewInstance)));
+
                 _subscribedToMemberNavigationEvents = true;
             }
         }
@@ -266,6 +284,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     this,
                     "NavigateTo_BoardingPass"
                 );
+
+                foreach (var message in new[] { "NavigateTo_CheckInDetails", "NavigateTo_Itinerary", "NavigateTo_BoardingPass", "NavigateTo_Hub" })
+                {
+                    MessagingCenter.Unsubscribe<JourneyViewModel>(this, message);
+                }
 
                 _subscribedToMemberNavigationEvents = false;
             }
