@@ -59,7 +59,7 @@ namespace MelnoRia.Tests
                 Assert.Contains("Seat ", shown(pass));
                 Assert.Contains("Verma/Priya MS", shown("tap swipe left", nth));
             }
-            Assert.Contains(locator, shown("tap My boarding passes"));
+            Assert.Matches(locator + " DEL - BOM .* MR \\d+ Check in", shown("tap My boarding passes"));
             Assert.DoesNotContain("No boarding passes", shown("tap My boarding passes"));
             Assert.Contains("#checkInDetailsButton", shown("tap Check in", 2));
             Assert.Contains("== GoXtras ==", shown("tap Manage booking"));

@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace MelnoRia.Services.DllCode.MobileServices.Models
 {
     /// <summary>
@@ -7,6 +9,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Models
     {
         public string CarrierCode { get; set; }
 
+        // The reservation system names the number "identifier" inside its identifier object.
+        [JsonProperty("identifier")]
         public string FlightNumber { get; set; }
 
         public char? OpSuffix { get; set; }
