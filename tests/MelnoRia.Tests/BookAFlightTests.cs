@@ -24,7 +24,7 @@ namespace MelnoRia.Tests
                 "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date,
                 "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
-                "tap Continue", "tap No",
+                "tap Continue", "tap No", "tap Insurance", "back",
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
                 "tap Home", "menu", "tap Book a flight", "tap Recent searches", "tap Mumbai");
@@ -37,6 +37,9 @@ namespace MelnoRia.Tests
             var pending = screen.IndexOf("*** Payment pending", Math.Max(payment, 0));
             Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
             Assert.Contains("Saver", screen.Substring(results, review - results));
+            // insurance is on at first, with its form, and its card opens the insurance page
+            Assert.Contains("#StreetAddressEntry", Hosts.Between(screen, "tap No", "tap Insurance"));
+            Assert.Contains("== Insurance ==", Hosts.Between(screen, "tap Insurance", "back"));
             Assert.Contains("Mr Ravi Kumar", screen.Substring(pending));
             Assert.Contains("Pending", screen.Substring(pending));
             var again = screen.Substring(screen.LastIndexOf("> tap Mumbai"));

@@ -151,10 +151,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
             set
             {
-                // The field is read before it is assigned, so the expanded component is shown only
-                // when insurance was already available before this set. The first change from
-                // false to true does not expand it.
-                if (_isInsuranceAvailable)
+                if (value)
                 {
                     IsInsuranceExpandedComponentVisible = true;
                 }
