@@ -50,6 +50,7 @@ namespace MelnoRia.Tests
             var hub = Hosts.Between(screen, "tap Retrieve booking", "tap Bags");
             Assert.Contains("== GoXtras ==", hub);
             Assert.DoesNotContain("(loading", hub);
+            Assert.Contains("> Cabin upgrade unavailable title  #cabinUpgradeCard", hub);
             var bags = Hosts.Between(screen, "tap Bags", "back");
             Assert.Contains("== Baggage (DEL - BOM) ==", bags);
             Assert.Contains("Ms Asha Verma", bags);
