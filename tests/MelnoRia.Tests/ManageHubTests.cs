@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Text.Json.Nodes;
 using Xunit;
@@ -37,6 +38,23 @@ namespace MelnoRia.Tests
             Assert.Contains("== Update Contact Details ==", Hosts.Between(screen, "tap Submit", "tap 1"));
             Assert.Contains("Contact details are successfully updated", Hosts.Between(screen, "type 2 new.asha@example.com", "quit"));
             Assert.Equal("new.asha@example.com", Retrieved(rl, "Sharma")["contacts"]["P"]["emailAddress"].GetValue<string>());
+        }
+
+        [Fact]
+        public void TheManageHubsContactCardVerifiesTheBookingByACodeSavesTheNewEmailAndIsOfferedNoMore()
+        {
+            var rl = hosts.Book("MS", "Asha", "Nair", "asha@example.com", fromHours: 100, toHours: 148);
+            string[] retrieve = { "menu", "tap Manage", "type LastNameEntry Nair", "type reservationNumberEntry " + rl, "tap Retrieve booking" };
+            var screen = hosts.PhoneReadingCodes(rl,
+                retrieve.Concat(new[] { "tap Update contact", "tap 1", "tap Send OTP" }).ToArray(),
+                new[] { "type OTP {code}", "tap Submit", "tap 1", "type 2 new.asha@example.com", "tap Submit", "" }.Concat(retrieve).ToArray());
+
+            Assert.Contains("== Verify Contact Details ==", Hosts.Between(screen, "tap Update contact", "tap 1"));
+            Assert.Contains("Contact details are successfully updated", Hosts.Between(screen, "type 2 new.asha@example.com", "menu"));
+            Assert.Equal("new.asha@example.com", Retrieved(rl, "Nair")["contacts"]["P"]["emailAddress"].GetValue<string>());
+            var again = screen.Substring(screen.LastIndexOf("> tap Retrieve booking"));
+            Assert.Contains("== GoXtras ==", again);
+            Assert.DoesNotContain("Update contact", again);
         }
 
         [Fact]
