@@ -198,7 +198,7 @@ string SettingsXml(string path)
         "MelnoRiaInternationalCheckinSettings" => "<InternationalSectors></InternationalSectors>",
         "MelnoRiaPastBookingChangeSettings" => el("Enabled", "false") + el("StartDate", DateTime.UtcNow.Date.ToString("yyyy-MM-dd")) + el("EndDate", DateTime.UtcNow.Date.ToString("yyyy-MM-dd")) + "<FareTypes>" + string.Concat(st.Data["fareTypes"].AsArray().Select(f => el("FareType", (string)f))) + "</FareTypes>",
         "MelnoRiaCreditFileSettings" => el("Enabled", "false") + "<OrganizationCodes></OrganizationCodes>",
-        "MelnoRiaLoungeSettings" => el("Enabled", "false") + el("Name", "Lounge") + el("DomesticSsr", "") + el("InternationalSsr", "") + "<Sectors></Sectors>" + el("FeeCode", ""),
+        "MelnoRiaLoungeSettings" => el("Enabled", "true") + el("Name", "Lounge") + el("DomesticSsr", "DLNG") + el("InternationalSsr", "") + "<Sectors>" + el("Sector", "DEL") + "</Sectors>" + el("FeeCode", "DLNG"),
         "MelnoRiaCabinUpgradeSettings" => "<UpgradeClassOfServices>" + el("ClassOfService", "B") + "</UpgradeClassOfServices>" + el("Enabled", "true"),
         _ => ""
     };

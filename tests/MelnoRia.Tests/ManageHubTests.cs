@@ -58,11 +58,13 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void TheManageHubOfARetrievedBookingOpensItsBagsAndSellsASeatWhosePaymentTheGatewayLeavesPending()
+        public void TheManageHubOfARetrievedBookingOpensItsBagsAndSellsASeatALoungePriorityBoardingAndCancellationProtectionWhosePaymentTheGatewayLeavesPending()
         {
             var rl = hosts.Book("MS", "Asha", "Verma", "asha@example.com", fromHours: 100, toHours: 148);
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Verma", "type reservationNumberEntry " + rl,
-                "tap Retrieve booking", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue", "tap Proceed to payment",
+                "tap Retrieve booking", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue",
+                "tap Paid lounge", "tap Add", "tap Continue", "tap Priority boarding", "tap Add", "tap Continue",
+                "tap Cancellation protection", "tap Add", "tap Continue", "tap Proceed to payment",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
             var hub = Hosts.Between(screen, "tap Retrieve booking", "tap Bags");
@@ -83,6 +85,8 @@ namespace MelnoRia.Tests
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Continue", "tap Proceed to payment"));
             Assert.Contains("(Net banking)", Hosts.Between(screen, "tap Proceed to payment", "tap Net banking"));
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            var sold = Retrieved(rl, "Verma").ToJsonString();
+            Assert.All(new[] { "DLNG", "PRBD", "CNPT" }, code => Assert.Contains("\"ssrCode\":\"" + code + "\"", sold));
         }
 
         [Fact]

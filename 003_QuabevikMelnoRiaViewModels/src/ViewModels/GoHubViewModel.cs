@@ -12,6 +12,7 @@ using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Views;
+using MelnoRia.ViewModels.Interfaces;
 using MelnoRia.Views.Interfaces.Views;
 using Quabevik.MelnoRia.Services.Helpers;
 using Quabevik.MelnoRia.ViewModels.Interfaces;
@@ -161,6 +162,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public virtual bool ShouldShowInternationalSimCardOption => false;
         public virtual bool ShouldShowAddExperiences => false;
         public virtual bool ShouldShowPreCovid => false;
+        public virtual bool ShouldShowPaidLounge => false;
+        public virtual bool ShouldShowPB => false;
+        public virtual bool ShouldShowCancelProtect => false;
         public virtual bool ShouldShowChangeBooking => false;
         public virtual bool IsChangeBookingAllowed => false;
 
@@ -177,6 +181,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public ICommand ProceedToAddExperienceCommand { get; set; }
         public ICommand ProceedToAddPreCovid { get; set; }
         public ICommand ProceedToUpdateContact { get; set; }
+        public ICommand ProceedToPaidLounge { get; set; }
+        public ICommand ProceedToPB { get; set; }
+        public ICommand ProceedToCancelProtect { get; set; }
 
         #endregion
 
@@ -323,6 +330,54 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             {
                 var page = DependencyService.Get<IGoUpgradeCabinPage>(DependencyFetchTarget.NewInstance);
                 ((IGoUpgradeCabinPageViewModel)((IBaseContentPage)page).BindingContext).Init(page, 0);
+                await View.Navigation.PushSingleAsync((ContentPage)page);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+            IsBusy = false;
+        }
+
+        protected virtual async void FetchPaidLoungeOptions()
+        {
+            IsBusy = true;
+            try
+            {
+                var page = DependencyService.Get<IPaidLoungePage>(DependencyFetchTarget.NewInstance);
+                ((IPaidLoungeViewModel)page.BindingContext).Init(page, 0);
+                await View.Navigation.PushSingleAsync((ContentPage)page);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+            IsBusy = false;
+        }
+
+        protected virtual async void FetchPBOptions()
+        {
+            IsBusy = true;
+            try
+            {
+                var page = DependencyService.Get<IPBPage>(DependencyFetchTarget.NewInstance);
+                ((IPBViewModel)page.BindingContext).Init(page, 0);
+                await View.Navigation.PushSingleAsync((ContentPage)page);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
+            IsBusy = false;
+        }
+
+        protected virtual async void FetchCancelProtectOptions()
+        {
+            IsBusy = true;
+            try
+            {
+                var page = DependencyService.Get<ICancellationProtectionPage>(DependencyFetchTarget.NewInstance);
+                ((ICancellationProtectionViewModel)page.BindingContext).Init(page, 0);
                 await View.Navigation.PushSingleAsync((ContentPage)page);
             }
             catch (Exception ex)

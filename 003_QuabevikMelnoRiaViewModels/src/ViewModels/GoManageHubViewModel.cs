@@ -379,6 +379,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         public override bool ShouldShowPreCovid => true;
 
+        public override bool ShouldShowPaidLounge => true;
+
+        public override bool ShouldShowPB => true;
+
+        public override bool ShouldShowCancelProtect => true;
+
         public override bool ShouldShowChangeBooking => true;
 
         private bool _IsUpdateContact;
@@ -474,6 +480,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             ProceedToAddExperienceCommand = new Command(NavigateToAddExperience, () => !IsBusy && ShouldShowAddExperiences);
             ProceedToAddPreCovid = new Command(NavigateToAddPreCovid, () => !IsBusy && ShouldShowPreCovid);
             ProceedToUpdateContact = new Command(ProceedToUpdateContactMethod);
+            ProceedToPaidLounge = new Command(FetchPaidLoungeOptions, () => !IsBusy && ShouldShowPaidLounge);
+            ProceedToPB = new Command(FetchPBOptions, () => !IsBusy && ShouldShowPB);
+            ProceedToCancelProtect = new Command(FetchCancelProtectOptions, () => !IsBusy && ShouldShowCancelProtect);
 
             // Must finish before the ancillary setup below, because IsUpdateContact decides
             // whether contact editing is offered.
