@@ -28,7 +28,7 @@ namespace MelnoRia.Tests
                 "pick 25 Master", "type 26 Dev", "type 27 Kumar", "pick 28 " + DateTime.Today.AddYears(-6).ToString("yyyy-MM-dd"),
                 "pick 18 Mrs", "type 19 Asha", "type 20 Kumar", "pick 21 1991-07-11", "pick 22 India",
                 "pick 3 Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
-                "tap Continue", "tap No",
+                "tap Continue", "tap No", "tap Insurance", "back",
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
                 "tap Home", "menu", "tap Book a flight", "tap Recent searches", "tap Mumbai");
@@ -41,6 +41,9 @@ namespace MelnoRia.Tests
             var pending = screen.IndexOf("*** Payment pending", Math.Max(payment, 0));
             Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
             Assert.Contains("Saver", screen.Substring(results, review - results));
+            // insurance is on at first, with its form, and its card opens the insurance page
+            Assert.Contains("#StreetAddressEntry", Hosts.Between(screen, "tap No", "tap Insurance"));
+            Assert.Contains("== Insurance ==", Hosts.Between(screen, "tap Insurance", "back"));
             foreach (var name in new[] { "Mr Ravi Kumar", "Mrs Asha Kumar", "Master Dev Kumar", "Miss Mira Kumar" })
                 Assert.Contains(name, screen.Substring(pending));
             Assert.Contains("Pending", screen.Substring(pending));
