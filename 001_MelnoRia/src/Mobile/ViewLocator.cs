@@ -151,7 +151,6 @@ namespace MelnoRia.Mobile
             DependencyService.Register<IUPIPaymentPage, UPIPaymentPage>();
             DependencyService.Register<ICancelProtectterm, CancelProtectInfoPage>();
             DependencyService.Register<IPaidLoungePage, PaidLoungePage>();
-            DependencyService.Register<ICancellationProtectionPage, CancellationProtectionPage>();
             // These pages are referenced through the Views.Pages namespace relative to this one
             // rather than through the imports.
             DependencyService.Register<IPNRUpdateContactPage, Views.Pages.PNRUpdateContact>();

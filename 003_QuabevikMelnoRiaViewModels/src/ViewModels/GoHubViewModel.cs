@@ -339,46 +339,15 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             IsBusy = false;
         }
 
-        protected virtual async void FetchPaidLoungeOptions()
+        /// <summary>Opens an add-on page at the first journey: the paid lounge, priority boarding or cancellation protection.</summary>
+        protected virtual async void OpenAddOnPage<TPage>(Action<TPage> init) where TPage : class
         {
             IsBusy = true;
             try
             {
-                var page = DependencyService.Get<IPaidLoungePage>(DependencyFetchTarget.NewInstance);
-                ((IPaidLoungeViewModel)page.BindingContext).Init(page, 0);
-                await View.Navigation.PushSingleAsync((ContentPage)page);
-            }
-            catch (Exception ex)
-            {
-                GoAppCenter.Instance.SendException(ex);
-            }
-            IsBusy = false;
-        }
-
-        protected virtual async void FetchPBOptions()
-        {
-            IsBusy = true;
-            try
-            {
-                var page = DependencyService.Get<IPBPage>(DependencyFetchTarget.NewInstance);
-                ((IPBViewModel)page.BindingContext).Init(page, 0);
-                await View.Navigation.PushSingleAsync((ContentPage)page);
-            }
-            catch (Exception ex)
-            {
-                GoAppCenter.Instance.SendException(ex);
-            }
-            IsBusy = false;
-        }
-
-        protected virtual async void FetchCancelProtectOptions()
-        {
-            IsBusy = true;
-            try
-            {
-                var page = DependencyService.Get<ICancellationProtectionPage>(DependencyFetchTarget.NewInstance);
-                ((ICancellationProtectionViewModel)page.BindingContext).Init(page, 0);
-                await View.Navigation.PushSingleAsync((ContentPage)page);
+                var page = DependencyService.Get<TPage>(DependencyFetchTarget.NewInstance);
+                init(page);
+                await View.Navigation.PushSingleAsync((ContentPage)(object)page);
             }
             catch (Exception ex)
             {

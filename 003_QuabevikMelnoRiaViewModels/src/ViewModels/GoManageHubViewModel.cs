@@ -28,6 +28,9 @@ using static MelnoRia.Services.DllCode.MobileViewModels.Utilities.Commands;
 using MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers;
 using Quabevik.MelnoRia.ViewModels.Managers;
 using Quabevik.MelnoRia.ViewModels.Interfaces;
+using Quabevik.MelnoRia.Views.Interfaces.Views;
+using MelnoRia.Views.Interfaces.Views;
+using MelnoRia.ViewModels.Interfaces;
 using IGoResourceService = Quabevik.MelnoRia.Services.Interfaces.IGoResourceService;
 using PreCovidModel = MelnoRia.Services.Models.PreCovidModel;
 using LiftStatus = MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations.LiftStatus;
@@ -480,9 +483,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             ProceedToAddExperienceCommand = new Command(NavigateToAddExperience, () => !IsBusy && ShouldShowAddExperiences);
             ProceedToAddPreCovid = new Command(NavigateToAddPreCovid, () => !IsBusy && ShouldShowPreCovid);
             ProceedToUpdateContact = new Command(ProceedToUpdateContactMethod);
-            ProceedToPaidLounge = new Command(FetchPaidLoungeOptions, () => !IsBusy && ShouldShowPaidLounge);
-            ProceedToPB = new Command(FetchPBOptions, () => !IsBusy && ShouldShowPB);
-            ProceedToCancelProtect = new Command(FetchCancelProtectOptions, () => !IsBusy && ShouldShowCancelProtect);
+            ProceedToPaidLounge = new Command(() => OpenAddOnPage<IPaidLoungePage>(page => ((IPaidLoungeViewModel)page.BindingContext).Init(page, 0)), () => !IsBusy && ShouldShowPaidLounge);
+            ProceedToPB = new Command(() => OpenAddOnPage<IPBPage>(page => ((IPBViewModel)page.BindingContext).Init(page, 0)), () => !IsBusy && ShouldShowPB);
+            ProceedToCancelProtect = new Command(() => OpenAddOnPage<ICancellationProtectionPage>(page => ((ICancellationProtectionViewModel)page.BindingContext).Init(page, 0)), () => !IsBusy && ShouldShowCancelProtect);
 
             // Must finish before the ancillary setup below, because IsUpdateContact decides
             // whether contact editing is offered.
