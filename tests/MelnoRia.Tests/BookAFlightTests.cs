@@ -59,7 +59,8 @@ namespace MelnoRia.Tests
                 "tap 1", "tap Taxes and fees", "tap 1", "tap 1",
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
-            // the first seat (1A, 1200), the 15 kg bag (4500) and the vegetarian meal (300)
+            // the bags page offers bags only; the first seat (1A, 1200), the 15 kg bag (4500) and the vegetarian meal (300)
+            Assert.DoesNotContain("meal", Hosts.Between(screen, "tap Bags", "tap Add"));
             var cart = Hosts.Between(screen, "tap 1", "tap Taxes and fees");
             int row(string name) => int.Parse(Regex.Match(cart, "\\n" + name + "\\n([\\d,]+) INR\\n").Groups[1].Value.Replace(",", ""));
             Assert.Equal((1200, 4800), (row("SEAT"), row("SSR")));

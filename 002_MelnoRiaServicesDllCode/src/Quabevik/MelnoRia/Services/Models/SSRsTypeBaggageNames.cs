@@ -18,5 +18,7 @@ namespace Quabevik.MelnoRia.Services.Models
         public string ssrCode { get; set; }
 
         public string name { get; set; }
+
+        public string ssrType { get; set; }
     }
 }

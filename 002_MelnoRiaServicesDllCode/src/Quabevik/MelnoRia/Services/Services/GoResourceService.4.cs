@@ -739,7 +739,9 @@ namespace Quabevik.MelnoRia.Services.Services
                 var response = await GetRequest(GoUrls.GetSSRList, true);
                 if (response?.DidSucceed == true)
                 {
-                    return JsonConvert.DeserializeObject<SSRsTypeBaggageNames>(await response.ResponseObject.Content.ReadAsStringAsync());
+                    var names = JsonConvert.DeserializeObject<SSRsTypeBaggageNames>(await response.ResponseObject.Content.ReadAsStringAsync());
+                    names.Data = names.Data?.Where(x => x.ssrType == Constants.SsrBagGroup).ToList();
+                    return names;
                 }
             }
             catch (Exception ex)
