@@ -52,7 +52,8 @@ namespace MelnoRia.Tests
                 "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"),
                 "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Arjun", "type 5 Mehta", "pick 6 1985-02-20", "type 10 9812345678", "type 11 arjun@example.com",
-                "tap Continue", "tap No",
+                "tap Continue", "tap No", "tap insuranceSwitch", "tap insuranceSwitch", "type StreetAddressEntry 12 Marine Drive",
+                "type CityEntry Mumbai", "type PostalCodeEntry 400020", "pick CountryPicker India", "tap insuranceTermsCheckBox",
                 "tap Seats", "tap 4", "tap Continue",
                 "tap Bags", "tap Add", "tap Remove", "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue",
                 "tap Meals", "tap Add", "tap Remove", "pick 2 350 INR - Non-vegetarian meal", "tap Add", "tap Continue",
@@ -60,12 +61,12 @@ namespace MelnoRia.Tests
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
             // the bags page offers bags only; the first seat (1A, 1200), the 5 kg bag (1500) and the non-vegetarian meal (350)
-            // once the 15 kg bag and the vegetarian meal are taken off
+            // once the 15 kg bag and the vegetarian meal are taken off, and the insurance (199)
             Assert.DoesNotContain("meal", Hosts.Between(screen, "tap Bags", "tap Add"));
             var cart = Hosts.Between(screen, "tap 1", "tap Taxes and fees");
             int row(string name) => int.Parse(Regex.Match(cart, "\\n" + name + "\\n([\\d,]+) INR\\n").Groups[1].Value.Replace(",", ""));
-            Assert.Equal((1200, 1850), (row("SEAT"), row("SSR")));
-            var total = row("PAX") + row("TAX") + 1200 + 1850;
+            Assert.Equal((1200, 1850, 199), (row("SEAT"), row("SSR"), row("Pricing detail insurance")));
+            var total = row("PAX") + row("TAX") + 1200 + 1850 + 199;
             Assert.Equal(total, row("Total price"));
             Assert.Contains("YQ ADT Taxes and fees INR " + row("TAX"), Hosts.Between(screen, "tap Taxes and fees", "tap 1"));
             var payment = Hosts.Between(screen, "tap Net banking", "pick BankPicker State");
