@@ -129,6 +129,7 @@ namespace MelnoRia.Tests
 
             Assert.Contains("Promocode 'NOPE10' Is invalid", Hosts.Between(screen, "tap Apply", "type 10 FLY10"));
             Assert.Contains("Promocode 'FLY10' Applied", Hosts.Between(screen, "type 10 FLY10", "tap To"));
+            Assert.Contains("(toast Success: Flight search title Promo code applied)", Hosts.Between(screen, "tap Search flights", "tap Select fare"));
             var wrong = Hosts.Between(screen, "type CvvEntry 123", "type CreditCardEntry 4111111111111111");
             Assert.Contains("Cards accepted Visa, MasterCard & Rupay.", wrong);
             Assert.DoesNotContain("Itinerary", wrong);
