@@ -25,7 +25,8 @@ namespace MelnoRia.Tests
                 "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No",
-                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
+                "tap Proceed to payment", "tap UPI", "type 1 ravi.kumar", "tap Verify", "type 1 ravi.kumar@okbank", "tap Verify", "back",
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
                 "tap Home", "menu", "tap Book a flight", "tap Recent searches", "tap Mumbai");
 
@@ -37,6 +38,8 @@ namespace MelnoRia.Tests
             var pending = screen.IndexOf("*** Payment pending", Math.Max(payment, 0));
             Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
             Assert.Contains("Saver", screen.Substring(results, review - results));
+            Assert.Contains("(toast Error: Invalid VPA Please enter the valid VPA)", Hosts.Between(screen, "type 1 ravi.kumar", "type 1 ravi.kumar@okbank"));
+            Assert.Contains("(Verified)", Hosts.Between(screen, "type 1 ravi.kumar@okbank", "back"));
             Assert.Contains("Mr Ravi Kumar", screen.Substring(pending));
             Assert.Contains("Pending", screen.Substring(pending));
             var again = screen.Substring(screen.LastIndexOf("> tap Mumbai"));
