@@ -66,6 +66,7 @@ namespace MelnoRia.Tests
             var cart = Hosts.Between(screen, "tap 1", "tap Taxes and fees");
             int row(string name) => int.Parse(Regex.Match(cart, "\\n" + name + "\\n([\\d,]+) INR\\n").Groups[1].Value.Replace(",", ""));
             Assert.Equal((1200, 4800), (row("SEAT"), row("SSR")));
+            Assert.Contains("1A - " + row("SEAT") + " INR", Hosts.Between(screen, "tap 4", "tap Continue"));
             var total = row("PAX") + row("TAX") + 1200 + 4800;
             Assert.Equal(total, row("Total price"));
             Assert.Contains("YQ ADT Taxes and fees INR " + row("TAX"), Hosts.Between(screen, "tap Taxes and fees", "tap 1"));
