@@ -141,6 +141,28 @@ namespace MelnoRia.Tests
             Assert.Contains("*** Payment pending", pending);
             Assert.Contains("Pending", pending.Substring(pending.IndexOf("> tap OK")));
         }
+
+        [Fact]
+        public void AVoucherAndACreditFileFromTheDataFilePayWhileUnknownOnesAreRefused()
+        {
+            string[] toPayment(string name) => new[] { "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(4).ToString("yyyy-MM-dd"),
+                "tap Search flights", "tap Select fare", "tap Continue", "pick Title Mr", "type 4 " + name, "type 5 Kumar", "pick 6 1990-05-10",
+                "type 10 9876543210", "type 11 ravi@example.com", "tap Continue", "tap No", "tap Proceed to payment" };
+            var voucher = hosts.Phone(toPayment("Ravi").Concat(new[] { "tap Voucher", "type 2 NOPE123", "tap Retrieve", "type 2 MRV20000", "tap Retrieve", "tap Apply" }).ToArray());
+            var credit = hosts.PhoneReadingCodes("CRF001",
+                toPayment("Ajay").Concat(new[] { "tap PNR credit", "type 2 ZZZ999", "type 3 vikram.shah@example.com", "tap Retrieve",
+                    "type 2 CRF001", "tap Retrieve", "tap 4", "tap Send OTP" }).ToArray(),
+                new[] { "type 6 {code}", "tap Submit" });
+
+            Assert.Contains("(toast Error: Voucher Error)", Hosts.Between(voucher, "tap Retrieve", "type 2 MRV20000"));
+            Assert.Contains("Voucher on account\n20000\nINR", Hosts.Between(voucher, "type 2 MRV20000", "tap Apply"));
+            var due = int.Parse(Regex.Match(voucher, @"Balance due INR (\d+)").Groups[1].Value);
+            using (var http = new System.Net.Http.HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+                Assert.Equal(20000 - due, (decimal)System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/nsk/v1/booking/payments/voucher?referenceCode=MRV20000").Result)["data"]["available"]);
+            Assert.Contains("(toast Error: Error Credit file invalid)", Hosts.Between(credit, "tap Retrieve", "type 2 CRF001"));
+            Assert.Contains("Pnr credit on account\n20,000\nINR", Hosts.Between(credit, "type 2 CRF001", "tap 4"));
+            Assert.Contains("(toast Info: Pnr credit applied title Pnr credit applied)", credit.Substring(credit.LastIndexOf("> tap Submit")));
+        }
     }
 
     /// <summary>
