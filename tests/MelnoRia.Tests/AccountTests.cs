@@ -80,7 +80,7 @@ namespace MelnoRia.Tests
                 "tap Add passenger", "back", "tap Passenger Details", "back",
                 "tap My Document", "pick DocPicker Passport", "type DocNumber K1234567", "pick IssueCountryPicker India", "pick CountryPicker India",
                 "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers", "back",
-                "tap Manage Seat Preference", "tap Front", "tap Window", "tap Save");
+                "tap Manage Seat Preference", "tap Front", "tap Window", "tap Save", "tap Manage Seat Preference", "tap Save");
 
             var profile = Hosts.Between(screen, "tap 1", "tap Passenger Details");
             Assert.Contains("Ravi", profile);
@@ -93,6 +93,14 @@ namespace MelnoRia.Tests
             Assert.Contains("K1XXXX67", document);
             Assert.Matches(@"== MY OFFERS ==[^\n]*\n.+: code \w+\n", Hosts.Between(screen, "tap My offers", "back"));
             Assert.Contains("Seat preference added successfully", Hosts.Between(screen, "tap Save", "quit"));
+            // The page opened again reads back the saved choice, so its Save keeps it.
+            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+            {
+                var personKey = (string)System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/users/FindUser?username=91" + number).Result)["data"]["LastPersonKey"];
+                var saved = http.GetStringAsync("api/user/getseatpreference?personKey=" + personKey).Result;
+                Assert.Contains("\"code\":\"FRONT\",\"value\":\"Location\"", saved);
+                Assert.Contains("\"code\":\"true\",\"value\":\"WINDOW\"", saved);
+            }
         }
 
     }
