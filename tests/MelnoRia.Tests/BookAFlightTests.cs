@@ -29,7 +29,8 @@ namespace MelnoRia.Tests
                 "pick 18 Mrs", "type 19 Asha", "type 20 Kumar", "pick 21 1991-07-11", "pick 22 India",
                 "pick 3 Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No", "tap Insurance", "back",
-                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
+                "tap Proceed to payment", "tap UPI", "type 1 ravi.kumar", "tap Verify", "type 1 ravi.kumar@okbank", "tap Verify", "back",
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
                 "tap Home", "menu", "tap Book a flight", "tap Recent searches", "tap Mumbai");
 
@@ -46,6 +47,8 @@ namespace MelnoRia.Tests
             Assert.Contains("== Insurance ==", Hosts.Between(screen, "tap Insurance", "back"));
             foreach (var name in new[] { "Mr Ravi Kumar", "Mrs Asha Kumar", "Master Dev Kumar", "Miss Mira Kumar" })
                 Assert.Contains(name, screen.Substring(pending));
+            Assert.Contains("(toast Error: Invalid VPA Please enter the valid VPA)", Hosts.Between(screen, "type 1 ravi.kumar", "type 1 ravi.kumar@okbank"));
+            Assert.Contains("(Verified)", Hosts.Between(screen, "type 1 ravi.kumar@okbank", "back"));
             Assert.Contains("Pending", screen.Substring(pending));
             // Nothing opens a flight's status from its summary, so the results and the itinerary offer no such link.
             Assert.DoesNotContain("View flight status", screen);
@@ -76,6 +79,7 @@ namespace MelnoRia.Tests
             var cart = Hosts.Between(screen, "tap 1", "tap Taxes and fees");
             int row(string name) => int.Parse(Regex.Match(cart, "\\n" + name + "\\n([\\d,]+) INR\\n").Groups[1].Value.Replace(",", ""));
             Assert.Equal((1200, 1850, 199), (row("SEAT"), row("SSR"), row("Pricing detail insurance")));
+            Assert.Contains("1A - " + row("SEAT") + " INR", Hosts.Between(screen, "tap 4", "tap Continue"));
             var total = row("PAX") + row("TAX") + 1200 + 1850 + 199;
             Assert.Equal(total, row("Total price"));
             Assert.Contains("YQ ADT Taxes and fees INR " + row("TAX"), Hosts.Between(screen, "tap Taxes and fees", "tap 1"));
@@ -152,12 +156,35 @@ namespace MelnoRia.Tests
             Assert.Contains("Student title", Hosts.Between(screen, "tap Show more options", "tap Senior citizens title"));
             Assert.Contains("Senior citizen description", Hosts.Between(screen, "tap Senior citizens title", "tap OK"));
             Assert.DoesNotContain("Senior citizens title", Hosts.Between(screen, "tap Hide more options", "tap To"));
+            Assert.Contains("(toast Success: Flight search title Promo code applied)", Hosts.Between(screen, "tap Search flights", "tap Select fare"));
             var wrong = Hosts.Between(screen, "type CvvEntry 123", "type CreditCardEntry 4111111111111111");
             Assert.Contains("Cards accepted Visa, MasterCard & Rupay.", wrong);
             Assert.DoesNotContain("Itinerary", wrong);
             var pending = screen.Substring(screen.LastIndexOf("> wait Payment pending"));
             Assert.Contains("*** Payment pending", pending);
             Assert.Contains("Pending", pending.Substring(pending.IndexOf("> tap OK")));
+        }
+
+        [Fact]
+        public void AVoucherAndACreditFileFromTheDataFilePayWhileUnknownOnesAreRefused()
+        {
+            string[] toPayment(string name) => new[] { "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(4).ToString("yyyy-MM-dd"),
+                "tap Search flights", "tap Select fare", "tap Continue", "pick Title Mr", "type 4 " + name, "type 5 Kumar", "pick 6 1990-05-10",
+                "type 10 9876543210", "type 11 ravi@example.com", "tap Continue", "tap No", "tap Proceed to payment" };
+            var voucher = hosts.Phone(toPayment("Ravi").Concat(new[] { "tap Voucher", "type 2 NOPE123", "tap Retrieve", "type 2 MRV20000", "tap Retrieve", "tap Apply" }).ToArray());
+            var credit = hosts.PhoneReadingCodes("CRF001",
+                toPayment("Ajay").Concat(new[] { "tap PNR credit", "type 2 ZZZ999", "type 3 vikram.shah@example.com", "tap Retrieve",
+                    "type 2 CRF001", "tap Retrieve", "tap 4", "tap Send OTP" }).ToArray(),
+                new[] { "type 6 {code}", "tap Submit" });
+
+            Assert.Contains("(toast Error: Voucher Error)", Hosts.Between(voucher, "tap Retrieve", "type 2 MRV20000"));
+            Assert.Contains("Voucher on account\n20000\nINR", Hosts.Between(voucher, "type 2 MRV20000", "tap Apply"));
+            var due = int.Parse(Regex.Match(voucher, @"Balance due INR (\d+)").Groups[1].Value);
+            using (var http = new System.Net.Http.HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+                Assert.Equal(20000 - due, (decimal)System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/nsk/v1/booking/payments/voucher?referenceCode=MRV20000").Result)["data"]["available"]);
+            Assert.Contains("(toast Error: Error Credit file invalid)", Hosts.Between(credit, "tap Retrieve", "type 2 CRF001"));
+            Assert.Contains("Pnr credit on account\n20,000\nINR", Hosts.Between(credit, "type 2 CRF001", "tap 4"));
+            Assert.Contains("(toast Info: Pnr credit applied title Pnr credit applied)", credit.Substring(credit.LastIndexOf("> tap Submit")));
         }
     }
 
