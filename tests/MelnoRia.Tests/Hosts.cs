@@ -51,20 +51,25 @@ namespace MelnoRia.Tests
         /// <summary>
         /// The same, the app launched with a launch option or link (the phone host's --launch).
         /// </summary>
-        public string Launched(string launch, params string[] commands) => Run(launch, null, 180000, commands);
+        public string Launched(string launch, params string[] commands) => Run(launch, null, 180000, null, commands);
+
+        /// <summary>
+        /// The same, the installed app of another build (the phone host's MELNORIA_APP_BUILD).
+        /// </summary>
+        public string Installed(string build, params string[] commands) => Run(null, null, 180000, build, commands);
 
         /// <summary>
         /// Runs the phone host typing the parts one after another; before each part after the first it reads the
         /// one-time code the server stand-in last sent to <paramref name="to"/> (as the user reads it off their phone)
         /// and types it where a command says {code}.
         /// </summary>
-        public string PhoneReadingCodes(string to, params string[][] parts) => Run(null, to, 300000, parts);
+        public string PhoneReadingCodes(string to, params string[][] parts) => Run(null, to, 300000, null, parts);
 
-        string Run(string launch, string to, int wait, params string[][] parts)
+        string Run(string launch, string to, int wait, string build, params string[][] parts)
         {
             var data = Path.Combine(Path.GetTempPath(), "melnoria-test-" + Guid.NewGuid().ToString("N"));
             using (var http = new HttpClient { BaseAddress = new Uri(ServerAddress) })
-            using (var phone = Start(Program("PhoneHost"), "--server " + ServerAddress + " --data " + data + (launch == null ? "" : $" --launch \"{launch}\"")))
+            using (var phone = Start(Program("PhoneHost"), "--server " + ServerAddress + " --data " + data + (launch == null ? "" : $" --launch \"{launch}\""), build))
             {
                 var output = phone.StandardOutput.ReadToEndAsync();
                 string code = null;
@@ -171,7 +176,7 @@ namespace MelnoRia.Tests
         static string Program(string name) =>
             Path.Combine(Root, "stubs", name, "bin", Configuration, "net10.0", name + ".dll");
 
-        static Process Start(string dll, string arguments)
+        static Process Start(string dll, string arguments, string build = null)
         {
             var info = new ProcessStartInfo("dotnet", $"\"{dll}\" {arguments}")
             {
@@ -180,6 +185,8 @@ namespace MelnoRia.Tests
                 UseShellExecute = false,
                 WorkingDirectory = Path.GetDirectoryName(dll),
             };
+            if (build != null)
+                info.Environment["MELNORIA_APP_BUILD"] = build;
             return Process.Start(info);
         }
 

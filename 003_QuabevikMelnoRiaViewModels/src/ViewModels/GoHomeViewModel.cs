@@ -332,8 +332,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             try
             {
-                // This line dereferences GrayAPPInstance without null checks, so a missing
-                // instance throws here and skips all the remaining appearing steps.
                 GoResourceManager.GoInstance.GrayAPPInstance.IsHomePage = true;
                 if (GoResourceManager.GoInstance?.GrayAPPInstance?.Enable ?? false)
                 {

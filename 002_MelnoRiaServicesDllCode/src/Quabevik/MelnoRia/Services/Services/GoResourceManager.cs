@@ -35,7 +35,11 @@ namespace Quabevik.MelnoRia.Services.Services
         public virtual BinPromoCodes BinPromoCodes { get; set; }
         public virtual BundleOffers BundleOffers { get; set; }
         public virtual FestivalEffects FestivalEffects { get; set; }
-        public virtual GrayApp GrayAPPInstance { get; set; }
+        /// <summary>
+        /// The grey theme of the retail settings; a plain one (not enabled) until they arrive, so the start and the
+        /// home page can keep its popup state before then.
+        /// </summary>
+        public virtual GrayApp GrayAPPInstance { get; set; } = new GrayApp();
         public virtual CheckInRestrictions CheckInRestrictions { get; set; }
         public virtual List<string> CheckinRestrictionSectors { get; set; }
         public virtual MelnoRiaRestrictedflightSettings RestrictedFlights { get; set; }
