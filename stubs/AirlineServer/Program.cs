@@ -277,7 +277,7 @@ Web("/api/v1/Payment/{gateways}", (string gateways) =>
         currency = cur
     }));
 });
-Web("/G8Common/MelnoriaServiceNumbers", () => GoOk(new { customerNumbers = st.Data["customerCareNumbers"].AsArray().Select(x => new { text = (string)x[0], value = (string)x[1] }).ToList() }));
+Web("/G8Common/MelnoriaServiceNumbers", () => GoOk(new { contactNumber = st.Data["customerCareNumbers"].AsArray().Select(x => new { text = (string)x[0], value = (string)x[1] }).ToList() }));
 Web("/G8Common/GetStationAlias", () => Results.Json(st.Data["stations"].AsArray().Select(s => new { stationCode = s.S("code"), alias = s.S("shortName") }), J.Web));
 Web("/G8Common/GetLocation", (HttpRequest r) => Ok(new { ip = Q(r, "IPAddress"), country_code = "IN", country_name = "India" }));
 
@@ -1188,7 +1188,7 @@ app.MapGet("/api/nsk/{ver}/Test/storedPayments", (HttpRequest r) => st.MemberOf(
 MapList("/api/nsk/{ver}/user/person/phoneNumbers", m => m.Phones, "phoneNumberKey", PhoneRows);
 MapList("/api/nsk/{ver}/user/person/addresses", m => m.Addresses, "personAddressKey");
 app.MapMethods("/api/nsk/{ver}/user/person/emails/{key}", new[] { "PUT", "PATCH" }, async (HttpRequest r) => { var m = st.MemberOf(r); if (m == null) return NotMember(); var body = await Body(r); lock (st.Gate) m.Email = body.S("email") ?? m.Email; return Ok(Person(m)); });
-Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("personStoredPaymentKey") == key); var acct = sp.S("_number"); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1 }); } });
+Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var m = st.MemberOf(r); var key = Q(r, "StoredPaymentKey"); lock (st.Gate) { var sp = m?.StoredPayments.FirstOrDefault(x => x.S("personStoredPaymentKey") == key); var acct = sp.S("_number"); var dup = acct != null && m.StoredPayments.Count(x => x.S("_number") == acct) > 1; if (dup) m.StoredPayments.Remove(sp); return Ok(new { IsSuccess = sp != null, hasDuplicateCard = dup }); } });
 
 // Member bookings and trips (future and past), from the bookings the member made or is a passenger on.
 IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b.Owner == m.Username || b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), m.Email, StringComparison.OrdinalIgnoreCase)));
@@ -1299,7 +1299,7 @@ Web("/api/user/addorupdatepassenger", (HttpRequest r) =>
 });
 Web("/api/user/deletepassenger", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) { bool ok = m.Passengers.RemoveAll(x => x.S("PassengerId") == Q(r, "PassengerId")) > 0; return GoOk(new { IsSuccess = ok, Message = ok ? "Passenger removed." : "No such passenger." }); } });
 Web("/api/user/setseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); lock (st.Gate) { m.SeatLocation = Q(r, "seatlocation"); m.SeatPreference = Q(r, "seatpreference"); } return GoOk(new { IsSuccess = true, Message = "Seat preference saved." }); });
-Web("/api/user/getseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); return GoOk(m.SeatLocation == null ? new object[0] : new object[] { new { SeatLocation = m.SeatLocation, SeatPreference = m.SeatPreference, LastPersonKey = m.PersonKey } }); });
+Web("/api/user/getseatpreference", (HttpRequest r) => { var m = MemberByKey(r); if (m == null) return GoFail("No such member."); return GoOk(m.SeatLocation == null ? new object[0] : new object[] { new { code = m.SeatLocation, value = "Location", LastPersonKey = m.PersonKey }, new { code = "true", value = m.SeatPreference, LastPersonKey = m.PersonKey } }); });
 
 // ---------------------------------------------------------------- the airline web API (offers, preferences, recent searches, promotions, logs, OTP flows, UPI/pay-later, wallet passes)
 // Its answers carry the web API's envelope {data, responseType, isSuccess, error}; the method does not matter to it.
