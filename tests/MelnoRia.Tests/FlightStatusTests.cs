@@ -34,9 +34,11 @@ namespace MelnoRia.Tests
         [Fact]
         public void ContactUsCallsMailsAndOpensTheSiteAndTheMenuOpensTheAirlinesPages()
         {
-            var screen = hosts.Phone("menu", "tap Contact us", "tap 1", "tap 2", "tap 3", "menu", "tap State wise guidelines", "menu", "tap GoXtras");
+            var screen = hosts.Phone("menu", "tap Contact us", "tap +971 4 123 4567", "tap mailto:feedback@airline.example", "tap https://www.airline.example", "menu", "tap State wise guidelines", "menu", "tap GoXtras");
 
-            Assert.Contains("(opened tel:", screen);
+            // The server's care numbers are listed, each dialled by a tap.
+            Assert.Contains("- India +91 22 1234 5678", screen);
+            Assert.Contains("(opened tel:+971 4 123 4567)", screen);
             Assert.Contains("(opened mailto:", screen);
             Assert.Contains("(opened https://", screen);
             Assert.Contains("(web https://www.airline.example/travel-information/state-wise-guidelines)", screen);
