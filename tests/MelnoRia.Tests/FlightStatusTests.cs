@@ -25,6 +25,8 @@ namespace MelnoRia.Tests
             var byNumber = screen.IndexOf("== Results ==", screen.IndexOf("> type 4 100"));
             Assert.True(results > 0 && leg > results && byNumber > leg, screen);
             Assert.Contains("MR 100", screen.Substring(leg, byNumber - leg));
+            // The summary's words, not their resource keys.
+            Assert.Contains("BOM Depart • › Arrival 06:00", screen.Substring(results, leg - results));
             var numberResults = screen.Substring(byNumber, screen.IndexOf("> back", byNumber) - byNumber);
             Assert.Contains("06:00", numberResults);
             Assert.DoesNotContain("14:00", numberResults);
