@@ -63,7 +63,10 @@ namespace Quabevik.MelnoRia.ViewModels
             imgNewPasswordIcon = "eye_close.png";
             IsLoginButtonVisible = true;
             IsLoginButtonVisible = false;
-            GoChangePasswordCommand = new Command(changepassword);
+            GoResetPasswordCommand = new Command(resetpassword);
+            // Opened by the reset-password launch flag (a guest, no stored credentials), the page's
+            // Change password is the reset; opened from the member's profile, the change.
+            GoChangePasswordCommand = UserManager.Instance.LaunchOption == "ResetPasswordFlag" ? GoResetPasswordCommand : new Command(changepassword);
             cancelCommand = new Command(cancelpassword);
         }
 

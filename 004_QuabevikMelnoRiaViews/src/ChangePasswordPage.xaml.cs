@@ -64,7 +64,7 @@ namespace Quabevik.MelnoRia.Views
         }
 
         /// <summary>
-        /// Does nothing when no modal page is open. Otherwise the modal is popped first, and
+        /// When a modal page is open (the reset-password launch), it is popped first, and
         /// NavigateHomeCommand runs only after the pop completes.
         /// </summary>
         private async void TransitionToHomePage()
@@ -72,8 +72,8 @@ namespace Quabevik.MelnoRia.Views
             if (Navigation.ModalStack.Count > 0)
             {
                 await Navigation.PopModalAsync();
-                _bc.NavigateHomeCommand.Execute(null);
             }
+            _bc.NavigateHomeCommand.Execute(null);
         }
 
         public void OnBtnContinueAsGuest(object o, EventArgs e)

@@ -44,7 +44,7 @@ namespace MelnoRia.Tests
                 {
                     "type 1 {code}", "tap Verify", "type ResetPasswordEntry Forgot789", "type ResetConfirmPasswordEntry Forgot789",
                     "tap Reset password", "type PasswordEntry Forgot789", "tap 6",
-                    "menu", "tap 1", "tap Change Password", "type OldPasswordEntry Forgot789",
+                    "menu", "tap 1", "tap Change Password", "tap Back to home", "menu", "tap 1", "tap Change Password", "type OldPasswordEntry Forgot789",
                     "type ChangePasswordEntry Changed789", "type ChangeConfirmPasswordEntry Changed789", "tap 6",
                     "tap Logout", "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Changed789", "tap 6", "menu",
                 });
@@ -58,10 +58,21 @@ namespace MelnoRia.Tests
             Assert.Contains("Password changed.", forgot);
             Assert.Contains("(toast Info: Login successful Login successful)", forgot);
             Assert.Contains(number + "@example.com", Hosts.Between(screen, "tap 1", "tap Change Password"));
+            Assert.Contains("== Home page ==", Hosts.Between(screen, "tap Back to home", "menu"));
             Assert.Contains("Password is changed successfully", Hosts.Between(screen, "type ChangeConfirmPasswordEntry Changed789", "tap Logout"));
             var last = Hosts.Between(screen, "type PasswordEntry Changed789", "quit");
             Assert.Contains("(toast Info: Login successful Login successful)", last);
             Assert.Contains("- Log out", last);
+        }
+
+        [Fact]
+        public void TheResetPasswordLaunchOpensChangePasswordWhichEndsInTheAppsMessageForAGuestAndGoesBackHome()
+        {
+            var screen = hosts.Launched("ResetPasswordFlag", "type ChangePasswordEntry New12345", "type ChangeConfirmPasswordEntry Temp12345",
+                "tap Change Password", "tap Back to home");
+
+            Assert.Contains("(toast Error: Error ", Hosts.Between(screen, "tap Change Password", "tap Back to home"));
+            Assert.Contains("== Home page ==", Hosts.Between(screen, "tap Back to home", "quit"));
         }
 
         [Fact]
