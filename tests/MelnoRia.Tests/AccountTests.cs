@@ -29,9 +29,9 @@ namespace MelnoRia.Tests
                 new[]
                 {
                     "menu", "tap Register login", "tap 6",
-                    "type UsernameEntry1 " + number, "tap 9", "pick titlePicker Mr", "type 2 Asha", "type 3 Rao",
-                    "type 4 " + number + "@example.com", "type PasswordEntry Secret123", "type ConfirmPasswordEntry Secret123",
-                    "tap 11", "back", "back",
+                    "type UsernameEntry1 " + number, "tap 9", "pick titlePicker Mr", "type 3 Rao",
+                    "type 4 " + number + "@example.com", "type PasswordEntry Secret123", "type ConfirmPasswordEntry Secret124", "tap 11", "back",
+                    "type ConfirmPasswordEntry Secret123", "tap 11", "back", "type 2 Asha", "tap 11", "back", "back",
                     "type PasswordEntry Wrong1234", "tap 6", "tap 6", "tap 6", "tap 6", "tap 6", "tap 6",
                     "tap Unlock account", "type 1 " + number, "tap Unlock",
                 },
@@ -50,6 +50,8 @@ namespace MelnoRia.Tests
                 });
 
             Assert.Contains("(toast Warning: Required fields Required login fields error)", Hosts.Between(screen, "tap Register login", "type UsernameEntry1"));
+            Assert.Contains("(toast Error: Error Password and Confirm Password should be the same)", Hosts.Between(screen, "type ConfirmPasswordEntry Secret124", "type ConfirmPasswordEntry Secret123"));
+            Assert.Contains("(toast Error: Error First name cannot be empty.)", Hosts.Between(screen, "type ConfirmPasswordEntry Secret123", "type 2 Asha"));
             var lockedOut = Hosts.Between(screen, "type PasswordEntry Wrong1234", "tap Unlock account");
             Assert.Contains("(toast Error: Error The username or password is incorrect.)", lockedOut);
             Assert.Contains("(toast Error: Error The account is locked.)", lockedOut);

@@ -79,7 +79,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public GoRegisterViewModel():base(false)
         {
             _goResources = DependencyService.Get<IResources>();
-            RegisterUserCommand = new Command(async () => await RegisterUser());
+            RegisterUserCommand = new Command(async () => { if (ValidateViewModel()) await RegisterUser(); });
             OnPasswordIconCommand = new Command(() => OnPasswordIcon());
             TransitionToLoginCommand = new Command(async () => await navigateToLogin());
             OnConfirmPasswordCommand = new Command(() => OnConfirmPasswordICon());
