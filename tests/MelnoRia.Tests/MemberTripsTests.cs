@@ -65,16 +65,22 @@ namespace MelnoRia.Tests
             string[] add(string type, string card) => new[] { "tap Add payment", "pick PaymentPicker " + type, "type 2 " + card, "type 3 Ravi Iyer", "pick MonthPicker 08", "pick YearPicker " + (DateTime.Today.Year + 3), "tap SAVE" };
 
             var screen = hosts.Phone(new[] { "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6", "menu", "tap 1", "tap My Cards" }
-                .Concat(add("Visa", "4111111111111111")).Concat(add("Visa", "4111111111111111")).Concat(new[] { "tap Continue", "tap My Cards" }).ToArray());
+                .Concat(add("Visa", "4111111111111111")).Concat(add("Visa", "4111111111111111")).Concat(add("Master Card", "5555555555554444"))
+                .Concat(new[] { "tap Continue", "tap My Cards", "tap Delete card", "tap Yes", "tap Continue", "tap My Cards" }).ToArray());
 
             var first = screen.IndexOf("> tap SAVE\n", StringComparison.Ordinal);
-            var second = screen.LastIndexOf("> tap SAVE\n", StringComparison.Ordinal);
+            var second = screen.IndexOf("> tap SAVE\n", first + 1, StringComparison.Ordinal);
             Assert.True(first >= 0 && second > first, screen);
             Assert.Contains("(toast Success: Success Card is added successfully)", screen.Substring(first, second - first));
             Assert.Contains("XXXX1111", screen.Substring(first, second - first));
-            Assert.Contains("(toast Info: Error Card already exist)", Hosts.Between(screen.Substring(second), "tap SAVE", "tap Continue"));
+            Assert.Contains("(toast Info: Error Card already exist)", Hosts.Between(screen.Substring(second), "tap SAVE", "tap Add payment"));
+            // Both cards are listed; the first, deleted after the duplicate, is gone when the vault opens again.
+            var both = Hosts.Between(screen, "tap Continue", "tap Delete card");
+            Assert.Contains("- Ravi Iyer XXXX1111 Delete card", both);
+            Assert.Contains("- Ravi Iyer XXXX4444 Delete card", both);
             var reopened = screen.Substring(screen.LastIndexOf("> tap My Cards\n", StringComparison.Ordinal));
-            Assert.Contains("Ravi Iyer\nXXXX1111\n", reopened);
+            Assert.Contains("Ravi Iyer\nXXXX4444\n", reopened);
+            Assert.DoesNotContain("XXXX1111", reopened);
         }
 
         [Fact]

@@ -29,11 +29,11 @@ namespace Quabevik.MelnoRia.Views.Pages
         }
 
         /// <summary>
-        /// Returns null instead of a task, so callers that await it will fail.
+        /// Asks before a card of the list is deleted.
         /// </summary>
         public Task<bool> ConfirmDelete()
         {
-            return null;
+            return DisplayAlert("Card Delete", "Are you sure you want to delete the card from your vault?", "Yes", "No");
         }
         public async void OnAddNewPayment(object sender, EventArgs args)
         {
