@@ -42,7 +42,8 @@ namespace MelnoRia.Tests
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
                 "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "tap My Past Trips", "tap " + flown, "back", "back", "back",
-                "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate");
+                "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate",
+                "tap " + flown);
 
             var future = Hosts.Between(screen, "tap My Future Trips", "tap Manage");
             Assert.Contains(locator + "\nDEL\nBOM\n", future);
@@ -55,7 +56,11 @@ namespace MelnoRia.Tests
             Assert.Matches(flown + "\n" + DateTime.UtcNow.AddHours(-72).ToString("dd MMM yyyy") + @" \d\d:\d\d\n\d+h \d+m\n", details);
             Assert.Contains("== Travel Certificate ==", Hosts.Between(screen, "tap Travel Certificate", "type PnrEntry"));
             Assert.Contains("(opened ", Hosts.Between(screen, "tap View certificate", "quit"));
-            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Hosts.Between(screen, "tap View certificate", "quit"));
+            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Hosts.Between(screen, "tap View certificate", "tap " + flown));
+            // The certificate's list of past trips opens the trip's certificate, not its details.
+            var certificate = screen.Substring(screen.LastIndexOf("> tap " + flown + "\n", StringComparison.Ordinal));
+            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(flown)), certificate);
+            Assert.DoesNotContain("== TripsDetails ==", certificate);
         }
 
         [Fact]
