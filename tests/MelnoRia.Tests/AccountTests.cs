@@ -90,7 +90,7 @@ namespace MelnoRia.Tests
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
                 "menu", "tap 1", "tap Passenger Details", "pick TitlePicker Mr", "type 2 Arun", "type 3 Iyer", "pick GenderPicker Male",
-                "tap Add passenger", "back", "tap Passenger Details", "back",
+                "tap Add passenger", "tap Add new passenger", "back", "tap Passenger Details", "back",
                 "tap My Document", "pick DocPicker Passport", "type DocNumber K1234567", "pick IssueCountryPicker India", "pick CountryPicker India",
                 "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers", "back",
                 "tap Manage Seat Preference", "tap Front", "tap Window", "tap Save");
@@ -101,6 +101,10 @@ namespace MelnoRia.Tests
             Assert.Contains("(toast Info: Passengers Passenger added.)", Hosts.Between(screen, "tap Add passenger", "back"));
             var reopened = screen.Substring(screen.LastIndexOf("> tap Passenger Details", StringComparison.Ordinal));
             Assert.Contains("- Arun Iyer Edit Delete", Hosts.Between(reopened, "tap Passenger Details", "back"));
+            Assert.DoesNotContain("No saved passengers", Hosts.Between(reopened, "tap Passenger Details", "back"));
+            var next = Hosts.Between(screen, "tap Add new passenger", "back");
+            Assert.Contains("<_First name_>", next);
+            Assert.DoesNotContain("<Arun>", next);
             var document = Hosts.Between(screen, "tap Save document", "back");
             Assert.Contains("(toast Info: Documents Passport is added successfully)", document);
             Assert.Contains("K1XXXX67", document);
