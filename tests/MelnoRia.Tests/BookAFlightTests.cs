@@ -17,15 +17,20 @@ namespace MelnoRia.Tests
         public BookAFlightTests(Hosts hosts) => this.hosts = hosts;
 
         [Fact]
-        public void AOneWayBookingIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPendingAndItsSearchIsRecent()
+        public void AOneWayBookingOfTwoAdultsAChildAndAnInfantIsSearchedPricedFilledInAndPaidByNetBankingWhichTheGatewayLeavesPendingAndItsSearchIsRecent()
         {
             var date = DateTime.Today.AddDays(3).ToString("yyyy-MM-dd");
+            // The forms are filled from the last up: a title chosen hides its form's gender picker, which renumbers those below.
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date,
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date, "tap 1 Adult", "tap 2", "tap 4", "tap 6", "tap DONE",
                 "tap Search flights", "tap Select fare", "tap Continue",
-                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
-                "tap Continue", "tap No",
-                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
+                "pick 32 Miss", "type 33 Mira", "type 34 Kumar", "pick 35 " + DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd"),
+                "pick 25 Master", "type 26 Dev", "type 27 Kumar", "pick 28 " + DateTime.Today.AddYears(-6).ToString("yyyy-MM-dd"),
+                "pick 18 Mrs", "type 19 Asha", "type 20 Kumar", "pick 21 1991-07-11", "pick 22 India",
+                "pick 3 Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "tap Continue", "tap No", "tap Insurance", "back",
+                "tap Proceed to payment", "tap UPI", "type 1 ravi.kumar", "tap Verify", "type 1 ravi.kumar@okbank", "tap Verify", "back",
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
                 "tap Home", "menu", "tap Book a flight", "tap Recent searches", "tap Mumbai");
 
@@ -37,8 +42,16 @@ namespace MelnoRia.Tests
             var pending = screen.IndexOf("*** Payment pending", Math.Max(payment, 0));
             Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
             Assert.Contains("Saver", screen.Substring(results, review - results));
-            Assert.Contains("Mr Ravi Kumar", screen.Substring(pending));
+            // insurance is on at first, with its form, and its card opens the insurance page
+            Assert.Contains("#StreetAddressEntry", Hosts.Between(screen, "tap No", "tap Insurance"));
+            Assert.Contains("== Insurance ==", Hosts.Between(screen, "tap Insurance", "back"));
+            foreach (var name in new[] { "Mr Ravi Kumar", "Mrs Asha Kumar", "Master Dev Kumar", "Miss Mira Kumar" })
+                Assert.Contains(name, screen.Substring(pending));
+            Assert.Contains("(toast Error: Invalid VPA Please enter the valid VPA)", Hosts.Between(screen, "type 1 ravi.kumar", "type 1 ravi.kumar@okbank"));
+            Assert.Contains("(Verified)", Hosts.Between(screen, "type 1 ravi.kumar@okbank", "back"));
             Assert.Contains("Pending", screen.Substring(pending));
+            // Nothing opens a flight's status from its summary, so the results and the itinerary offer no such link.
+            Assert.DoesNotContain("View flight status", screen);
             var again = screen.Substring(screen.LastIndexOf("> tap Mumbai"));
             Assert.Contains("== Book a flight ==", again);
             Assert.Contains("DEL Delhi", again);
@@ -52,18 +65,22 @@ namespace MelnoRia.Tests
                 "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"),
                 "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Arjun", "type 5 Mehta", "pick 6 1985-02-20", "type 10 9812345678", "type 11 arjun@example.com",
-                "tap Continue", "tap No",
+                "tap Continue", "tap No", "tap insuranceSwitch", "tap insuranceSwitch", "type StreetAddressEntry 12 Marine Drive",
+                "type CityEntry Mumbai", "type PostalCodeEntry 400020", "pick CountryPicker India", "tap insuranceTermsCheckBox",
                 "tap Seats", "tap 4", "tap Continue",
-                "tap Bags", "tap Add", "tap Continue",
-                "tap Meals", "tap Add", "tap Continue",
+                "tap Bags", "tap Add", "tap Remove", "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue",
+                "tap Meals", "tap Add", "tap Remove", "pick 2 350 INR - Non-vegetarian meal", "tap Add", "tap Continue",
                 "tap 1", "tap Taxes and fees", "tap 1", "tap 1",
                 "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
-            // the first seat (1A, 1200), the 15 kg bag (4500) and the vegetarian meal (300)
+            // the bags page offers bags only; the first seat (1A, 1200), the 5 kg bag (1500) and the non-vegetarian meal (350)
+            // once the 15 kg bag and the vegetarian meal are taken off, and the insurance (199)
+            Assert.DoesNotContain("meal", Hosts.Between(screen, "tap Bags", "tap Add"));
             var cart = Hosts.Between(screen, "tap 1", "tap Taxes and fees");
             int row(string name) => int.Parse(Regex.Match(cart, "\\n" + name + "\\n([\\d,]+) INR\\n").Groups[1].Value.Replace(",", ""));
-            Assert.Equal((1200, 4800), (row("SEAT"), row("SSR")));
-            var total = row("PAX") + row("TAX") + 1200 + 4800;
+            Assert.Equal((1200, 1850, 199), (row("SEAT"), row("SSR"), row("Pricing detail insurance")));
+            Assert.Contains("1A - " + row("SEAT") + " INR", Hosts.Between(screen, "tap 4", "tap Continue"));
+            var total = row("PAX") + row("TAX") + 1200 + 1850 + 199;
             Assert.Equal(total, row("Total price"));
             Assert.Contains("YQ ADT Taxes and fees INR " + row("TAX"), Hosts.Between(screen, "tap Taxes and fees", "tap 1"));
             var payment = Hosts.Between(screen, "tap Net banking", "pick BankPicker State");
@@ -92,7 +109,7 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengers()
+        public void AMultiCityTripIsSearchedLegByLegAndEachLegsFareIsChosenBeforeThePassengersAndTheCartShowsEveryLeg()
         {
             // The first leg's calendar lists the days from today; the day three days on is found on it first.
             var calendar = hosts.Phone("menu", "tap Book a flight", "tap Multi-city", "tap 7");
@@ -100,10 +117,12 @@ namespace MelnoRia.Tests
             var cells = Regex.Matches(calendar.Substring(calendar.LastIndexOf("== Choose a Date ==")), @"^\[(\d+)\] (\d+)$", RegexOptions.Multiline);
             var cell = cells.First(m => m.Groups[2].Value == day.Day.ToString()).Groups[1].Value;
 
-            // The second leg leaves that day too: a later leg is moved up to the date of an earlier one.
+            // The later legs leave that day too: a later leg is moved up to the date of an earlier one.
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap 7", "tap " + cell,
-                "tap Search flights", "tap Select fare", "tap Select fare", "tap Continue");
+                "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap Add More", "tap 14", "tap MAA", "tap 7", "tap " + cell,
+                "tap Search flights", "tap Select fare", "tap Select fare", "tap Select fare", "tap Continue",
+                "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
+                "tap Continue", "tap No", "tap 1");
 
             var first = screen.IndexOf("== Result(BOM - DEL) ==");
             var second = screen.IndexOf("== Result(DEL - BLR) ==", Math.Max(first, 0));
@@ -111,6 +130,9 @@ namespace MelnoRia.Tests
             var passengers = screen.IndexOf("== Passengers ==", Math.Max(review, 0));
             Assert.True(first >= 0 && second > first && review > second && passengers > review, screen);
             Assert.Contains(day.ToString("dd MMM"), screen.Substring(second, review - second));
+            var cart = screen.Substring(screen.LastIndexOf("> tap 1"));
+            foreach (var leg in new[] { "BOM\nDEL", "DEL\nBLR", "BLR\nMAA" })
+                Assert.Contains(leg, cart);
         }
 
         [Fact]
@@ -120,6 +142,7 @@ namespace MelnoRia.Tests
             var year = (DateTime.Today.Year + 3).ToString();
             var screen = hosts.Phone(
                 "menu", "tap Book a flight", "type 10 NOPE10", "tap Apply", "type 10 FLY10", "tap Apply",
+                "tap Show more options", "tap Senior citizens title", "tap OK", "tap Hide more options",
                 "tap To", "tap DEL", "pick 7 " + date, "tap Search flights", "tap Select fare", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
                 "tap Continue", "tap No", "tap Proceed to payment", "tap Credit / debit card", "tap AcceptTermsCheckBox",
@@ -129,12 +152,39 @@ namespace MelnoRia.Tests
 
             Assert.Contains("Promocode 'NOPE10' Is invalid", Hosts.Between(screen, "tap Apply", "type 10 FLY10"));
             Assert.Contains("Promocode 'FLY10' Applied", Hosts.Between(screen, "type 10 FLY10", "tap To"));
+            // More options shows the discount choices; the one chosen tells of itself; hiding them clears it.
+            Assert.Contains("Student title", Hosts.Between(screen, "tap Show more options", "tap Senior citizens title"));
+            Assert.Contains("Senior citizen description", Hosts.Between(screen, "tap Senior citizens title", "tap OK"));
+            Assert.DoesNotContain("Senior citizens title", Hosts.Between(screen, "tap Hide more options", "tap To"));
+            Assert.Contains("(toast Success: Flight search title Promo code applied)", Hosts.Between(screen, "tap Search flights", "tap Select fare"));
             var wrong = Hosts.Between(screen, "type CvvEntry 123", "type CreditCardEntry 4111111111111111");
             Assert.Contains("Cards accepted Visa, MasterCard & Rupay.", wrong);
             Assert.DoesNotContain("Itinerary", wrong);
             var pending = screen.Substring(screen.LastIndexOf("> wait Payment pending"));
             Assert.Contains("*** Payment pending", pending);
             Assert.Contains("Pending", pending.Substring(pending.IndexOf("> tap OK")));
+        }
+
+        [Fact]
+        public void AVoucherAndACreditFileFromTheDataFilePayWhileUnknownOnesAreRefused()
+        {
+            string[] toPayment(string name) => new[] { "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(4).ToString("yyyy-MM-dd"),
+                "tap Search flights", "tap Select fare", "tap Continue", "pick Title Mr", "type 4 " + name, "type 5 Kumar", "pick 6 1990-05-10",
+                "type 10 9876543210", "type 11 ravi@example.com", "tap Continue", "tap No", "tap Proceed to payment" };
+            var voucher = hosts.Phone(toPayment("Ravi").Concat(new[] { "tap Voucher", "type 2 NOPE123", "tap Retrieve", "type 2 MRV20000", "tap Retrieve", "tap Apply" }).ToArray());
+            var credit = hosts.PhoneReadingCodes("CRF001",
+                toPayment("Ajay").Concat(new[] { "tap PNR credit", "type 2 ZZZ999", "type 3 vikram.shah@example.com", "tap Retrieve",
+                    "type 2 CRF001", "tap Retrieve", "tap 4", "tap Send OTP" }).ToArray(),
+                new[] { "type 6 {code}", "tap Submit" });
+
+            Assert.Contains("(toast Error: Voucher Error)", Hosts.Between(voucher, "tap Retrieve", "type 2 MRV20000"));
+            Assert.Contains("Voucher on account\n20000\nINR", Hosts.Between(voucher, "type 2 MRV20000", "tap Apply"));
+            var due = int.Parse(Regex.Match(voucher, @"Balance due INR (\d+)").Groups[1].Value);
+            using (var http = new System.Net.Http.HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+                Assert.Equal(20000 - due, (decimal)System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/nsk/v1/booking/payments/voucher?referenceCode=MRV20000").Result)["data"]["available"]);
+            Assert.Contains("(toast Error: Error Credit file invalid)", Hosts.Between(credit, "tap Retrieve", "type 2 CRF001"));
+            Assert.Contains("Pnr credit on account\n20,000\nINR", Hosts.Between(credit, "type 2 CRF001", "tap 4"));
+            Assert.Contains("(toast Info: Pnr credit applied title Pnr credit applied)", credit.Substring(credit.LastIndexOf("> tap Submit")));
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Text.Json.Nodes;
 using Xunit;
@@ -40,16 +41,36 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void TheManageHubOfARetrievedBookingOpensItsBagsAndSellsASeatWhosePaymentTheGatewayLeavesPending()
+        public void TheManageHubsContactCardVerifiesTheBookingByACodeSavesTheNewEmailAndIsOfferedNoMore()
+        {
+            var rl = hosts.Book("MS", "Asha", "Nair", "asha@example.com", fromHours: 100, toHours: 148);
+            string[] retrieve = { "menu", "tap Manage", "type LastNameEntry Nair", "type reservationNumberEntry " + rl, "tap Retrieve booking" };
+            var screen = hosts.PhoneReadingCodes(rl,
+                retrieve.Concat(new[] { "tap Update contact", "tap 1", "tap Send OTP" }).ToArray(),
+                new[] { "type OTP {code}", "tap Submit", "tap 1", "type 2 new.asha@example.com", "tap Submit", "" }.Concat(retrieve).ToArray());
+
+            Assert.Contains("== Verify Contact Details ==", Hosts.Between(screen, "tap Update contact", "tap 1"));
+            Assert.Contains("Contact details are successfully updated", Hosts.Between(screen, "type 2 new.asha@example.com", "menu"));
+            Assert.Equal("new.asha@example.com", Retrieved(rl, "Nair")["contacts"]["P"]["emailAddress"].GetValue<string>());
+            var again = screen.Substring(screen.LastIndexOf("> tap Retrieve booking"));
+            Assert.Contains("== GoXtras ==", again);
+            Assert.DoesNotContain("Update contact", again);
+        }
+
+        [Fact]
+        public void TheManageHubOfARetrievedBookingOpensItsBagsAndSellsASeatALoungePriorityBoardingAndCancellationProtectionWhosePaymentTheGatewayLeavesPending()
         {
             var rl = hosts.Book("MS", "Asha", "Verma", "asha@example.com", fromHours: 100, toHours: 148);
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Verma", "type reservationNumberEntry " + rl,
-                "tap Retrieve booking", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue", "tap Proceed to payment",
+                "tap Retrieve booking", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue",
+                "tap Paid lounge", "tap Add", "tap Continue", "tap Priority boarding", "tap Add", "tap Continue",
+                "tap Cancellation protection", "tap Add", "tap Continue", "tap Proceed to payment",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
             var hub = Hosts.Between(screen, "tap Retrieve booking", "tap Bags");
             Assert.Contains("== GoXtras ==", hub);
             Assert.DoesNotContain("(loading", hub);
+            Assert.Contains("> Cabin upgrade unavailable title  #cabinUpgradeCard", hub);
             var bags = Hosts.Between(screen, "tap Bags", "back");
             Assert.Contains("== Baggage (DEL - BOM) ==", bags);
             Assert.Contains("Ms Asha Verma", bags);
@@ -64,6 +85,8 @@ namespace MelnoRia.Tests
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Continue", "tap Proceed to payment"));
             Assert.Contains("(Net banking)", Hosts.Between(screen, "tap Proceed to payment", "tap Net banking"));
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            var sold = Retrieved(rl, "Verma").ToJsonString();
+            Assert.All(new[] { "DLNG", "PRBD", "CNPT" }, code => Assert.Contains("\"ssrCode\":\"" + code + "\"", sold));
         }
 
         [Fact]
@@ -71,7 +94,7 @@ namespace MelnoRia.Tests
         {
             var rl = hosts.Book("MS", "Asha", "Rao", "asha@example.com");
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Rao", "type reservationNumberEntry " + rl,
-                "tap Retrieve booking", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment");
+                "tap Retrieve booking", "tap Bags", "tap Add", "tap Continue", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment");
 
             var offer = Hosts.Between(screen, "tap Cabin upgrade", "tap Upgrade to go more");
             Assert.Contains("== GoUpgradeCabinPage ==", offer);
@@ -83,7 +106,10 @@ namespace MelnoRia.Tests
             Assert.Contains("== Payment ==", due);
             Assert.DoesNotContain("[2] 0  #PaymentText", due);
             Assert.Contains("(Net banking)", due);
-            Assert.Contains("\"productClass\":\"BU\"", Retrieved(rl, "Rao").ToJsonString());
+            // Left at the payment page, the session's bag and upgrade are not kept: the booking retrieved again is as it was.
+            var kept = Retrieved(rl, "Rao").ToJsonString();
+            Assert.Contains("\"productClass\":\"EC\"", kept);
+            Assert.DoesNotContain("XBAG", kept);
         }
 
         JsonNode Retrieved(string rl, string lastName)
