@@ -29,9 +29,9 @@ namespace MelnoRia.Tests
                 new[]
                 {
                     "menu", "tap Register login", "tap 6",
-                    "type UsernameEntry1 " + number, "tap 9", "pick titlePicker Mr", "type 2 Asha", "type 3 Rao",
-                    "type 4 " + number + "@example.com", "type PasswordEntry Secret123", "type ConfirmPasswordEntry Secret123",
-                    "tap 11", "back", "back",
+                    "type UsernameEntry1 " + number, "tap 9", "pick titlePicker Mr", "type 3 Rao",
+                    "type 4 " + number + "@example.com", "type PasswordEntry Secret123", "type ConfirmPasswordEntry Secret124", "tap 11", "back",
+                    "type ConfirmPasswordEntry Secret123", "tap 11", "back", "type 2 Asha", "tap 11", "back", "back",
                     "type PasswordEntry Wrong1234", "tap 6", "tap 6", "tap 6", "tap 6", "tap 6", "tap 6",
                     "tap Unlock account", "type 1 " + number, "tap Unlock",
                 },
@@ -44,12 +44,14 @@ namespace MelnoRia.Tests
                 {
                     "type 1 {code}", "tap Verify", "type ResetPasswordEntry Forgot789", "type ResetConfirmPasswordEntry Forgot789",
                     "tap Reset password", "type PasswordEntry Forgot789", "tap 6",
-                    "menu", "tap 1", "tap Change Password", "type OldPasswordEntry Forgot789",
+                    "menu", "tap 1", "tap Change Password", "tap Back to home", "menu", "tap 1", "tap Change Password", "type OldPasswordEntry Forgot789",
                     "type ChangePasswordEntry Changed789", "type ChangeConfirmPasswordEntry Changed789", "tap 6",
                     "tap Logout", "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Changed789", "tap 6", "menu",
                 });
 
             Assert.Contains("(toast Warning: Required fields Required login fields error)", Hosts.Between(screen, "tap Register login", "type UsernameEntry1"));
+            Assert.Contains("(toast Error: Error Password and Confirm Password should be the same)", Hosts.Between(screen, "type ConfirmPasswordEntry Secret124", "type ConfirmPasswordEntry Secret123"));
+            Assert.Contains("(toast Error: Error First name cannot be empty.)", Hosts.Between(screen, "type ConfirmPasswordEntry Secret123", "type 2 Asha"));
             var lockedOut = Hosts.Between(screen, "type PasswordEntry Wrong1234", "tap Unlock account");
             Assert.Contains("(toast Error: Error The username or password is incorrect.)", lockedOut);
             Assert.Contains("(toast Error: Error The account is locked.)", lockedOut);
@@ -58,10 +60,21 @@ namespace MelnoRia.Tests
             Assert.Contains("Password changed.", forgot);
             Assert.Contains("(toast Info: Login successful Login successful)", forgot);
             Assert.Contains(number + "@example.com", Hosts.Between(screen, "tap 1", "tap Change Password"));
+            Assert.Contains("== Home page ==", Hosts.Between(screen, "tap Back to home", "menu"));
             Assert.Contains("Password is changed successfully", Hosts.Between(screen, "type ChangeConfirmPasswordEntry Changed789", "tap Logout"));
             var last = Hosts.Between(screen, "type PasswordEntry Changed789", "quit");
             Assert.Contains("(toast Info: Login successful Login successful)", last);
             Assert.Contains("- Log out", last);
+        }
+
+        [Fact]
+        public void TheResetPasswordLaunchOpensChangePasswordWhichEndsInTheAppsMessageForAGuestAndGoesBackHome()
+        {
+            var screen = hosts.Launched("ResetPasswordFlag", "type ChangePasswordEntry New12345", "type ChangeConfirmPasswordEntry Temp12345",
+                "tap Change Password", "tap Back to home");
+
+            Assert.Contains("(toast Error: Error ", Hosts.Between(screen, "tap Change Password", "tap Back to home"));
+            Assert.Contains("== Home page ==", Hosts.Between(screen, "tap Back to home", "quit"));
         }
 
         [Fact]
@@ -77,7 +90,7 @@ namespace MelnoRia.Tests
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
                 "menu", "tap 1", "tap Passenger Details", "pick TitlePicker Mr", "type 2 Arun", "type 3 Iyer", "pick GenderPicker Male",
-                "tap Add passenger", "back", "tap Passenger Details", "back",
+                "tap Add passenger", "tap Add new passenger", "back", "tap Passenger Details", "back",
                 "tap My Document", "pick DocPicker Passport", "type DocNumber K1234567", "pick IssueCountryPicker India", "pick CountryPicker India",
                 "pick DatePickerValidFrom 2020-01-01", "pick DatePickerValidTill 2030-01-01", "tap Save document", "back", "tap My offers", "back",
                 "tap Manage Seat Preference", "tap Front", "tap Window", "tap Save", "tap Manage Seat Preference", "tap Save");
@@ -88,6 +101,10 @@ namespace MelnoRia.Tests
             Assert.Contains("(toast Info: Passengers Passenger added.)", Hosts.Between(screen, "tap Add passenger", "back"));
             var reopened = screen.Substring(screen.LastIndexOf("> tap Passenger Details", StringComparison.Ordinal));
             Assert.Contains("- Arun Iyer Edit Delete", Hosts.Between(reopened, "tap Passenger Details", "back"));
+            Assert.DoesNotContain("No saved passengers", Hosts.Between(reopened, "tap Passenger Details", "back"));
+            var next = Hosts.Between(screen, "tap Add new passenger", "back");
+            Assert.Contains("<_First name_>", next);
+            Assert.DoesNotContain("<Arun>", next);
             var document = Hosts.Between(screen, "tap Save document", "back");
             Assert.Contains("(toast Info: Documents Passport is added successfully)", document);
             Assert.Contains("K1XXXX67", document);

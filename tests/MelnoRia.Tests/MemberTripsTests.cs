@@ -42,7 +42,8 @@ namespace MelnoRia.Tests
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
                 "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "tap My Past Trips", "tap " + flown, "back", "back", "back",
-                "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate");
+                "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate",
+                "tap " + flown);
 
             var future = Hosts.Between(screen, "tap My Future Trips", "tap Manage");
             Assert.Contains(locator + "\nDEL\nBOM\n", future);
@@ -55,7 +56,11 @@ namespace MelnoRia.Tests
             Assert.Matches(flown + "\n" + DateTime.UtcNow.AddHours(-72).ToString("dd MMM yyyy") + @" \d\d:\d\d\n\d+h \d+m\n", details);
             Assert.Contains("== Travel Certificate ==", Hosts.Between(screen, "tap Travel Certificate", "type PnrEntry"));
             Assert.Contains("(opened ", Hosts.Between(screen, "tap View certificate", "quit"));
-            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Hosts.Between(screen, "tap View certificate", "quit"));
+            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Hosts.Between(screen, "tap View certificate", "tap " + flown));
+            // The certificate's list of past trips opens the trip's certificate, not its details.
+            var certificate = screen.Substring(screen.LastIndexOf("> tap " + flown + "\n", StringComparison.Ordinal));
+            Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(flown)), certificate);
+            Assert.DoesNotContain("== TripsDetails ==", certificate);
         }
 
         [Fact]
@@ -65,16 +70,22 @@ namespace MelnoRia.Tests
             string[] add(string type, string card) => new[] { "tap Add payment", "pick PaymentPicker " + type, "type 2 " + card, "type 3 Ravi Iyer", "pick MonthPicker 08", "pick YearPicker " + (DateTime.Today.Year + 3), "tap SAVE" };
 
             var screen = hosts.Phone(new[] { "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6", "menu", "tap 1", "tap My Cards" }
-                .Concat(add("Visa", "4111111111111111")).Concat(add("Visa", "4111111111111111")).Concat(new[] { "tap Continue", "tap My Cards" }).ToArray());
+                .Concat(add("Visa", "4111111111111111")).Concat(add("Visa", "4111111111111111")).Concat(add("Master Card", "5555555555554444"))
+                .Concat(new[] { "tap Continue", "tap My Cards", "tap Delete card", "tap Yes", "tap Continue", "tap My Cards" }).ToArray());
 
             var first = screen.IndexOf("> tap SAVE\n", StringComparison.Ordinal);
-            var second = screen.LastIndexOf("> tap SAVE\n", StringComparison.Ordinal);
+            var second = screen.IndexOf("> tap SAVE\n", first + 1, StringComparison.Ordinal);
             Assert.True(first >= 0 && second > first, screen);
             Assert.Contains("(toast Success: Success Card is added successfully)", screen.Substring(first, second - first));
             Assert.Contains("XXXX1111", screen.Substring(first, second - first));
-            Assert.Contains("(toast Info: Error Card already exist)", Hosts.Between(screen.Substring(second), "tap SAVE", "tap Continue"));
+            Assert.Contains("(toast Info: Error Card already exist)", Hosts.Between(screen.Substring(second), "tap SAVE", "tap Add payment"));
+            // Both cards are listed; the first, deleted after the duplicate, is gone when the vault opens again.
+            var both = Hosts.Between(screen, "tap Continue", "tap Delete card");
+            Assert.Contains("- Ravi Iyer XXXX1111 Delete card", both);
+            Assert.Contains("- Ravi Iyer XXXX4444 Delete card", both);
             var reopened = screen.Substring(screen.LastIndexOf("> tap My Cards\n", StringComparison.Ordinal));
-            Assert.Contains("Ravi Iyer\nXXXX1111\n", reopened);
+            Assert.Contains("Ravi Iyer\nXXXX4444\n", reopened);
+            Assert.DoesNotContain("XXXX1111", reopened);
         }
 
         [Fact]
