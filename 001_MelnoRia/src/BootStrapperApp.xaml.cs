@@ -234,7 +234,7 @@ namespace MelnoRia
             var webServer = new Uri(Urls.ServerAddress);
             Resources["ResponsiveWebScheme"] = Resources["ResponsiveWebSchemeRelease"] = webServer.Scheme + "://";
             Resources["ResponsiveWebHost"] = Resources["ResponsiveWebHostRelease"] = webServer.Authority;
-            foreach (var page in new[] { "InFlightUrl", "AirSewaUrl", "PrivacyPolicy", "TermsAndConditionsUrlRegister" })
+            foreach (var page in new[] { "InFlightUrl", "AirSewaUrl", "PrivacyPolicy", "TermsAndConditionsUrlRegister", "InternationalSimCardUrl", "AddExperienceUrl", "AddPreCovidUrl" })
                 Resources[page] = new Uri(webServer, (string)Resources[page]).ToString();
             try
             {

@@ -62,12 +62,13 @@ namespace MelnoRia.Tests
         {
             var rl = hosts.Book("MS", "Asha", "Verma", "asha@example.com", fromHours: 100, toHours: 148);
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Verma", "type reservationNumberEntry " + rl,
-                "tap Retrieve booking", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue",
+                "tap Retrieve booking", "tap Pre-COVID test", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue",
                 "tap Paid lounge", "tap Add", "tap Continue", "tap Priority boarding", "tap Add", "tap Continue",
                 "tap Cancellation protection", "tap Add", "tap Continue", "tap Proceed to payment",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
-            var hub = Hosts.Between(screen, "tap Retrieve booking", "tap Bags");
+            var hub = Hosts.Between(screen, "tap Retrieve booking", "tap Pre-COVID test");
+            Assert.Contains("(opened " + hosts.ServerAddress + "pre-covid-test)", Hosts.Between(screen, "tap Pre-COVID test", "tap Bags"));
             Assert.Contains("== GoXtras ==", hub);
             Assert.DoesNotContain("(loading", hub);
             Assert.Contains("> Cabin upgrade unavailable title  #cabinUpgradeCard", hub);
