@@ -87,7 +87,7 @@ namespace MelnoRia.Tests
             Assert.Contains("(Net banking)", Hosts.Between(screen, "tap Proceed to payment", "tap Net banking"));
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
             var sold = Retrieved(rl, "Verma").ToJsonString();
-            Assert.All(new[] { "DLNG", "PRBD", "CNPT" }, code => Assert.Contains("\"ssrCode\":\"" + code + "\"", sold));
+            Assert.All(new[] { "DLNG", "PRBD", "XPRO" }, code => Assert.Contains("\"ssrCode\":\"" + code + "\"", sold));
         }
 
         [Fact]
