@@ -34,7 +34,7 @@ namespace MelnoRia.Tests
             {
                 departureStation = "BOM",
                 designator = new { origin = "BOM", destination = "DEL", departure = "2026-12-20T06:00:00" },
-                identifier = new { carrierCode = "MR", flightNumber = "101" },
+                identifier = new { carrierCode = "MR", identifier = "101" },
             }));
             segment.Fares.Items = JsonConvert.DeserializeObject<List<Fare>>(JsonConvert.SerializeObject(new[]
             {
