@@ -381,15 +381,27 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// After a voucher or PNR credit is applied: the summary lines and the balance due are read
-        /// again and the payment page is shown.
+        /// After a voucher or PNR credit is applied: the balance due and then the summary lines are
+        /// read again and the payment page is shown with what is left to pay; when nothing is left,
+        /// Continue takes the place of the payment options.
         /// </summary>
         private async void paymentResolved()
         {
             try
             {
-                checkPaymentMethods();
                 await global::MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ.BookingService.Instance.RetrievePriceSummary();
+                checkPaymentMethods();
+                // The new balance due reaches the summary lines on the main thread, so the page
+                // follows after them.
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    TotalAmountWithCurrency = $"{TotalWholeNumber} {Currency}";
+                    if (BookingManager.Instance.PriceSummary?.BalanceDue <= 0)
+                    {
+                        PaymentHubPage.PaymentOptions.IsVisible = false;
+                        PaymentHubPage.ContinueBtn.IsVisible = true;
+                    }
+                });
                 await ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation.PopAsync();
             }
             catch (Exception ex)

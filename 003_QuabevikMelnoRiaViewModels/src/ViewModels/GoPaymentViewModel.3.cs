@@ -137,6 +137,26 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             ProcessPayment();
         }
 
+        /// <summary>
+        /// With nothing left to pay (vouchers or credit files cover the balance due) no payment is
+        /// submitted: the booking is committed, which collects them, and the payment has succeeded.
+        /// </summary>
+        protected override async void ProcessPayment()
+        {
+            if (!(BookingManager.Instance.PriceSummary?.BalanceDue <= 0))
+            {
+                base.ProcessPayment();
+                return;
+            }
+            IsBusy = true;
+            var commitResult = await commitBookingHelper();
+            if (commitResult.DidSucceed)
+                await OnPaymentSuccess(false);
+            else
+                ToastManager.Instance.ShowToast(Toast.GenerateStandardErrorToast(_errorMessageService.GetMessageAsResult(commitResult)));
+            IsBusy = false;
+        }
+
         public override void Init()
         {
             base.Init();
