@@ -138,7 +138,7 @@ public static class Shapes
         }
 
         var (total, fareTotal, taxTotal, seatTotal, ssrTotal, infantTotal) = Totals(st, b);
-        var paid = b.Payments.Where(x => x.Status is "Approved" or "Received").Sum(x => x.Amount);
+        var paid = b.Payments.Where(x => x.Status is "Approved" or "Received" || x.Method is "VO" or "CF" && x.Status == "Pending").Sum(x => x.Amount);
         var authorized = b.Payments.Where(x => x.Status is "Approved" or "Pending").Sum(x => x.Amount);
         var paxBreakdown = new JsonObject();
         foreach (var p in b.Passengers)

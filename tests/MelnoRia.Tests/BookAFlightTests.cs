@@ -171,11 +171,11 @@ namespace MelnoRia.Tests
             string[] toPayment(string name) => new[] { "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(4).ToString("yyyy-MM-dd"),
                 "tap Search flights", "tap Select fare", "tap Continue", "pick Title Mr", "type 4 " + name, "type 5 Kumar", "pick 6 1990-05-10",
                 "type 10 9876543210", "type 11 ravi@example.com", "tap Continue", "tap No", "tap Proceed to payment" };
-            var voucher = hosts.Phone(toPayment("Ravi").Concat(new[] { "tap Voucher", "type 2 NOPE123", "tap Retrieve", "type 2 MRV20000", "tap Retrieve", "tap Apply" }).ToArray());
+            var voucher = hosts.Phone(toPayment("Ravi").Concat(new[] { "tap Voucher", "type 2 NOPE123", "tap Retrieve", "type 2 MRV20000", "tap Retrieve", "tap Apply", "tap Continue" }).ToArray());
             var credit = hosts.PhoneReadingCodes("CRF001",
                 toPayment("Ajay").Concat(new[] { "tap PNR credit", "type 2 ZZZ999", "type 3 vikram.shah@example.com", "tap Retrieve",
                     "type 2 CRF001", "tap Retrieve", "tap 4", "tap Send OTP" }).ToArray(),
-                new[] { "type 6 {code}", "tap Submit" });
+                new[] { "type 6 {code}", "tap Submit", "tap Continue" });
 
             Assert.Contains("(toast Error: Voucher Error)", Hosts.Between(voucher, "tap Retrieve", "type 2 MRV20000"));
             Assert.Contains("Voucher on account\n20000\nINR", Hosts.Between(voucher, "type 2 MRV20000", "tap Apply"));
@@ -185,6 +185,10 @@ namespace MelnoRia.Tests
             Assert.Contains("(toast Error: Error Credit file invalid)", Hosts.Between(credit, "tap Retrieve", "type 2 CRF001"));
             Assert.Contains("Pnr credit on account\n20,000\nINR", Hosts.Between(credit, "type 2 CRF001", "tap 4"));
             Assert.Contains("(toast Info: Pnr credit applied title Pnr credit applied)", credit.Substring(credit.LastIndexOf("> tap Submit")));
+            // Nothing is left to pay: the page says 0 and offers Continue in place of the methods, which commits the booking.
+            Assert.Matches(@"\] 0( INR)?  #PaymentText\n\[3\] \(Continue\)", Hosts.Between(voucher, "tap Apply", "tap Continue"));
+            foreach (var screen in new[] { voucher, credit })
+                Assert.Matches("== Itinerary ==  \\(modal\\)\n[A-Z0-9]{6}\nConfirmed\n", screen.Substring(screen.LastIndexOf("> tap Continue")));
         }
     }
 
