@@ -898,7 +898,7 @@ app.MapGet("/api/nsk/{ver}/booking/retrieve/{**path}", (HttpRequest r, string pa
     lock (st.Gate)
     {
         var s = st.SessionOf(r); var m = st.MemberOf(r); var rl = path.Split('/').Last();
-        if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || b.Owner != m.Username) && s?.Booking?.Key != b.Key) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
+        if (!st.Bookings.TryGetValue(rl, out var b) || (m == null || !MemberBookings(m).Contains(b)) && s?.Booking?.Key != b.Key) return Err(404, "nsk:Booking:NotFound", "No such booking for this session.");
         s.Booking = Settle(b).Copy(); return Ok(Shapes.Booking(st, b));
     }
 });

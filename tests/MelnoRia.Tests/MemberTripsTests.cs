@@ -37,14 +37,17 @@ namespace MelnoRia.Tests
         public void AMembersBookingsShowUnderFutureAndPastTripsOpenTheHubAndTheTripsDetailsAndTheTravelCertificate()
         {
             var number = Register();
-            var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com");
+            var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true);
             var flown = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", fromHours: -72, toHours: -48);
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "wait " + locator, "tap Itinerary", "wait == Itinerary ==", "tap Home",
                 "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "tap My Past Trips", "tap " + flown, "back", "back", "back",
                 "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate",
                 "tap " + flown);
 
+            // The booking, made as a guest with the member's email, opens its itinerary from the home page.
+            Assert.Contains("== Itinerary ==  (modal)\n" + locator + "\nConfirmed\n", Hosts.Between(screen, "tap Itinerary", "tap Home"));
             var future = Hosts.Between(screen, "tap My Future Trips", "tap Manage");
             Assert.Contains(locator + "\nDEL\nBOM\n", future);
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Manage", "back"));
