@@ -27,7 +27,7 @@ public static class Shapes
     /// <summary>Status from the clock against the schedule; a flight whose number and day hash to a multiple of 4 runs 25 minutes late.</summary>
     public static object FlightOps(State st, Flight f)
     {
-        int delay = Math.Abs((f.Number + f.Departure.ToString("yyyyMMdd")).GetHashCode()) % 4 == 0 ? 25 : 0;
+        int delay = State.Hash(f.Number + f.Departure.ToString("yyyyMMdd")) % 4 == 0 ? 25 : 0;
         var nowAtOrigin = DateTime.UtcNow + (f.Departure - st.ToUtc(f.Origin, f.Departure));
         var nowAtDest = DateTime.UtcNow + (f.Arrival - st.ToUtc(f.Destination, f.Arrival));
         var etd = f.Departure.AddMinutes(delay); var eta = f.Arrival.AddMinutes(delay);

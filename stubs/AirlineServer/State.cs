@@ -125,7 +125,7 @@ public class State
         return sb.ToString();
     }
     public static string NewOtp() => RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
-    static int Hash(string s) { int h = 17; foreach (var c in s) h = unchecked(h * 31 + c); return Math.Abs(h % 100000); }
+    public static int Hash(string s) { int h = 17; foreach (var c in s) h = unchecked(h * 31 + c); return Math.Abs(h % 100000); }
 
     public JsonNode Station(string code) => Data["stations"].AsArray().FirstOrDefault(s => string.Equals(s.S("code"), code, StringComparison.OrdinalIgnoreCase));
     public JsonNode Country(string code) => Data["countries"].AsArray().FirstOrDefault(s => string.Equals(s.S("code"), code, StringComparison.OrdinalIgnoreCase));
