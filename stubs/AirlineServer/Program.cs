@@ -1246,7 +1246,7 @@ IResult Trips(HttpRequest r, bool future, bool airline = false)
     var m = st.MemberOf(r); if (m == null) return NotMember();
     lock (st.Gate)
     {
-        var rows = MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (x.j.Flight.Arrival >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList();
+        var rows = MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (st.ToUtc(x.j.Flight.Destination, x.j.Flight.Arrival) >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList();
         return airline ? GoOk(rows) : Ok(rows);
     }
 }
