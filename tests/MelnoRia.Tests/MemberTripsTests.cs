@@ -38,6 +38,7 @@ namespace MelnoRia.Tests
         {
             var number = Register();
             var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true);
+            var flownDay = DateTime.UtcNow.AddHours(-72).ToString("dd MMM yyyy");
             var flown = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", fromHours: -72, toHours: -48);
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
@@ -56,7 +57,7 @@ namespace MelnoRia.Tests
             Assert.DoesNotContain(locator, past);
             var details = Hosts.Between(screen, "tap " + flown, "back");
             Assert.Contains("== TripsDetails ==", details);
-            Assert.Matches(flown + "\n" + DateTime.UtcNow.AddHours(-72).ToString("dd MMM yyyy") + @" \d\d:\d\d\n\d+h \d+m\n", details);
+            Assert.Matches(flown + "\n" + flownDay + @" \d\d:\d\d\n\d+h \d+m\n", details);
             Assert.Contains("== Travel Certificate ==", Hosts.Between(screen, "tap Travel Certificate", "type PnrEntry"));
             Assert.Contains("(opened ", Hosts.Between(screen, "tap View certificate", "quit"));
             Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(locator)), Hosts.Between(screen, "tap View certificate", "tap " + flown));
