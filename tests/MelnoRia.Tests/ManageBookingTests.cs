@@ -28,14 +28,18 @@ namespace MelnoRia.Tests
             var locator = hosts.Book("MS", "Asha", "Sharma", "asha@example.org", paid: true);
 
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Sharma", "type reservationNumberEntry ZZZZZ9", "tap Retrieve booking",
-                "type reservationNumberEntry " + locator, "tap Retrieve booking");
+                "type reservationNumberEntry " + locator, "tap Retrieve booking", "tap Extras", "tap Change booking", "tap Continue");
 
             var wrong = screen.IndexOf("> tap Retrieve booking");
             var right = screen.LastIndexOf("> tap Retrieve booking");
             Assert.True(wrong >= 0 && right > wrong, screen);
             Assert.Contains("(toast Error: Error Booking not found)", screen.Substring(wrong, right - wrong));
-            Assert.Contains("== GoXtras ==", screen.Substring(right));
-            Assert.Contains("#seatsCard", screen.Substring(right));
+            var hub = Hosts.Between(screen.Substring(right), "tap Retrieve booking", "tap Extras");
+            Assert.Contains("== GoXtras ==", hub);
+            Assert.Contains("#seatsCard", hub);
+            // The manage hub's Extras and Change booking cards open the Extras page and the website's rebooking.
+            Assert.Contains("(opened " + hosts.ServerAddress + "experiences)", Hosts.Between(screen, "tap Extras", "tap Change booking"));
+            Assert.Contains("(opened " + hosts.ServerAddress + "Booking/Manage?&ln=Sharma&rl=" + locator + "&state=CancelRebook", Hosts.Between(screen, "tap Continue", "quit"));
         }
 
         [Fact]
@@ -61,6 +65,8 @@ namespace MelnoRia.Tests
             }
             Assert.Matches(locator + " DEL - BOM .* MR \\d+ Check in", shown("tap My boarding passes"));
             Assert.DoesNotContain("No boarding passes", shown("tap My boarding passes"));
+            Assert.Contains("== GoXtras ==", shown("tap Checkin"));
+            Assert.DoesNotContain("#modifyBookingCard", shown("tap Checkin"));
             Assert.Contains("#checkInDetailsButton", shown("tap Check in", 2));
             Assert.Contains("== GoXtras ==", shown("tap Manage booking"));
             Assert.Contains("Ms Priya Verma", shown("tap Itinerary"));
