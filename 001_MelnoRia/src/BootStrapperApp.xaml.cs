@@ -239,8 +239,9 @@ namespace MelnoRia
             try
             {
                 // Not awaited, so startup goes on without a token. The catch below only sees
-                // synchronous exceptions from these calls, not failures inside this task.
-                Task.Run(async () => await TokenManager.Instance.CreateNewToken());
+                // synchronous exceptions from these calls, not failures inside this task. Started here,
+                // not on the thread pool, so a request of OnStart's (the check-in link's) shares this token.
+                TokenManager.Instance.CreateNewToken();
                 CheckGrayOption();
                 CheckUpdateVersion();
                 CheckUpdateSectors();
