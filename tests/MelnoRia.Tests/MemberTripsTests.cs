@@ -68,10 +68,13 @@ namespace MelnoRia.Tests
         {
             var number = Register();
             string[] add(string type, string card) => new[] { "tap Add payment", "pick PaymentPicker " + type, "type 2 " + card, "type 3 Ravi Iyer", "pick MonthPicker 08", "pick YearPicker " + (DateTime.Today.Year + 3), "tap SAVE" };
+            var year = (DateTime.Today.Year + 5).ToString();
 
             var screen = hosts.Phone(new[] { "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6", "menu", "tap 1", "tap My Cards" }
                 .Concat(add("Visa", "4111111111111111")).Concat(add("Visa", "4111111111111111")).Concat(add("Master Card", "5555555555554444"))
-                .Concat(new[] { "tap Continue", "tap My Cards", "tap Delete card", "tap Yes", "tap Continue", "tap My Cards" }).ToArray());
+                .Concat(new[] { "tap Continue", "tap My Cards", "tap Delete card", "tap Yes", "tap Continue", "tap My Cards",
+                    "tap Edit card", "type 3 ", "tap EDIT", "type 3 Ravi K Iyer", "pick MonthPicker 11", "pick YearPicker " + year, "tap EDIT",
+                    "wait Card is updated successfully", "tap Continue", "tap My Cards", "tap Edit card" }).ToArray());
 
             var first = screen.IndexOf("> tap SAVE\n", StringComparison.Ordinal);
             var second = screen.IndexOf("> tap SAVE\n", first + 1, StringComparison.Ordinal);
@@ -83,9 +86,16 @@ namespace MelnoRia.Tests
             var both = Hosts.Between(screen, "tap Continue", "tap Delete card");
             Assert.Contains("- Ravi Iyer XXXX1111 Delete card", both);
             Assert.Contains("- Ravi Iyer XXXX4444 Delete card", both);
-            var reopened = screen.Substring(screen.LastIndexOf("> tap My Cards\n", StringComparison.Ordinal));
+            var reopened = Hosts.Between(screen.Substring(screen.IndexOf("> tap Yes\n", StringComparison.Ordinal)), "tap My Cards", "tap Edit card");
             Assert.Contains("Ravi Iyer\nXXXX4444\n", reopened);
             Assert.DoesNotContain("XXXX1111", reopened);
+            // The card's Edit opens it with its name and expiry; an empty name is refused, a new name and expiry saved.
+            Assert.Contains("(toast Error: Error Card Holder Name cannot be empty.)", Hosts.Between(screen, "tap EDIT", "type 3 Ravi K Iyer"));
+            Assert.Contains("- Ravi K Iyer XXXX4444 Delete card Edit card", Hosts.Between(screen, "wait Card is updated successfully", "tap Continue"));
+            var edited = screen.Substring(screen.LastIndexOf("> tap My Cards\n", StringComparison.Ordinal));
+            Assert.Contains("Ravi K Iyer\nXXXX4444\n", edited);
+            Assert.Contains("<Ravi K Iyer>\n[4] {: 11  of 01 ", edited);
+            Assert.Contains("{: " + year + "  of ", edited);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Quabevik.MelnoRia.Services.Helpers;
+using Quabevik.MelnoRia.Services.Models;
 using Quabevik.MelnoRia.Views.Interfaces.Components;
 using Quabevik.MelnoRia.Views.Interfaces.Views;
 
@@ -38,6 +39,10 @@ namespace Quabevik.MelnoRia.Views.Pages
         public async void OnAddNewPayment(object sender, EventArgs args)
         {
             await Navigation.PushAsync(new MemberStoredPaymentPage());
+        }
+        public async void OnEditCard(object sender, EventArgs args)
+        {
+            await Navigation.PushAsync(new MemberStoredPaymentPage((StoredCard)((BindableObject)sender).BindingContext));
         }
         /// <summary>
         /// Rebuilds the cards each time the page appears so a card added on the stored-payment page
