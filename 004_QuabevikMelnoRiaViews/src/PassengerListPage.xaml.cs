@@ -39,8 +39,8 @@ namespace Quabevik.MelnoRia.Views
         {
             // Runs on every appearance, not only the first, so the view model is set up again each
             // time the page returns.
-            vm.Init();
             vm.PageInit(CountryPicker, TitlePicker, GenderPicker, rootStack);
+            vm.Init();
         }
 
 
