@@ -46,7 +46,7 @@ namespace MelnoRia.Tests
                     "tap Reset password", "type PasswordEntry Forgot789", "tap 6",
                     "menu", "tap 1", "tap Change Password", "tap Back to home", "menu", "tap 1", "tap Change Password", "type OldPasswordEntry Forgot789",
                     "type ChangePasswordEntry Changed789", "type ChangeConfirmPasswordEntry Changed789", "tap 6",
-                    "tap Logout", "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Changed789", "tap 6", "menu",
+                    "wait Password is changed successfully", "tap Logout", "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Changed789", "tap 6", "menu",
                 });
 
             Assert.Contains("(toast Warning: Required fields Required login fields error)", Hosts.Between(screen, "tap Register login", "type UsernameEntry1"));

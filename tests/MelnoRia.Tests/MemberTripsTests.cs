@@ -67,12 +67,12 @@ namespace MelnoRia.Tests
         public void AMemberAddsACardToTheVaultIsToldOfTheSameCardAgainAndFindsItThereLater()
         {
             var number = Register();
-            string[] add(string type, string card) => new[] { "tap Add payment", "pick PaymentPicker " + type, "type 2 " + card, "type 3 Ravi Iyer", "pick MonthPicker 08", "pick YearPicker " + (DateTime.Today.Year + 3), "tap SAVE" };
+            string[] add(string type, string card, string shown) => new[] { "tap Add payment", "pick PaymentPicker " + type, "type 2 " + card, "type 3 Ravi Iyer", "pick MonthPicker 08", "pick YearPicker " + (DateTime.Today.Year + 3), "tap SAVE", "wait " + shown };
             var year = (DateTime.Today.Year + 5).ToString();
 
             var screen = hosts.Phone(new[] { "menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6", "menu", "tap 1", "tap My Cards" }
-                .Concat(add("Visa", "4111111111111111")).Concat(add("Visa", "4111111111111111")).Concat(add("Master Card", "5555555555554444"))
-                .Concat(new[] { "tap Continue", "tap My Cards", "tap Delete card", "tap Yes", "tap Continue", "tap My Cards",
+                .Concat(add("Visa", "4111111111111111", "Card is added successfully")).Concat(add("Visa", "4111111111111111", "Card already exist")).Concat(add("Master Card", "5555555555554444", "XXXX4444"))
+                .Concat(new[] { "tap Continue", "tap My Cards", "tap Delete card", "tap Yes", "wait Card is deleted successfully", "tap Continue", "tap My Cards",
                     "tap Edit card", "type 3 ", "tap EDIT", "type 3 Ravi K Iyer", "pick MonthPicker 11", "pick YearPicker " + year, "tap EDIT",
                     "wait Card is updated successfully", "tap Continue", "tap My Cards", "tap Edit card" }).ToArray());
 

@@ -28,12 +28,12 @@ namespace MelnoRia.Tests
         public void AnOlderBuildShowsTheUpdatePopupOnStart()
         {
             // The server's minimum build is 100 and its current one 120: 110 may update later, 90 must update.
-            var optional = hosts.Installed("110", "tap Later");
+            var optional = hosts.Installed("110", "wait A new version of the app is available.", "tap Later");
             var later = optional.IndexOf("> tap Later");
             Assert.Contains("--- popup ---\nA new version of the app is available.\n[1] (Later)\n[2] (Update)", optional.Substring(0, later));
             Assert.DoesNotContain("--- popup ---", optional.Substring(later));
 
-            var mandatory = hosts.Installed("90", "tap Update");
+            var mandatory = hosts.Installed("90", "wait A new version of the app is available.", "tap Update");
             Assert.Contains("A new version of the app is available.\n[1] (Update)\n", mandatory);
             Assert.Contains("> tap Update\n(opened https://store.example/android/app)", mandatory);
         }
