@@ -23,13 +23,14 @@ namespace MelnoRia.Tests
             // The forms are filled from the last up: a title chosen hides its form's gender picker, which renumbers those below.
             var screen = hosts.Phone(
                 "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + date, "tap 1 Adult", "tap 2", "tap 4", "tap 6", "tap DONE",
-                "tap Search flights", "tap Select fare", "tap Continue",
+                "tap Search flights", "wait Select fare", "tap Select fare", "wait terms and conditions", "tap Continue",
                 "pick 32 Miss", "type 33 Mira", "type 34 Kumar", "pick 35 " + DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd"),
                 "pick 25 Master", "type 26 Dev", "type 27 Kumar", "pick 28 " + DateTime.Today.AddYears(-6).ToString("yyyy-MM-dd"),
                 "pick 18 Mrs", "type 19 Asha", "type 20 Kumar", "pick 21 1991-07-11", "pick 22 India",
                 "pick 3 Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
-                "tap Continue", "tap No", "tap Insurance", "back",
-                "tap Proceed to payment", "tap UPI", "type 1 ravi.kumar", "tap Verify", "type 1 ravi.kumar@okbank", "tap Verify", "back",
+                "tap Continue", "tap No", "wait Proceed to payment", "tap Insurance", "back",
+                "tap Proceed to payment", "wait Net banking",
+                "tap UPI", "type 1 ravi.kumar", "tap Verify", "wait Invalid VPA", "type 1 ravi.kumar@okbank", "tap Verify", "wait Verified", "back",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
                 "wait Payment pending", "tap OK",
                 "tap Home", "menu", "tap Book a flight", "tap Recent searches", "tap Mumbai");
@@ -43,7 +44,11 @@ namespace MelnoRia.Tests
             Assert.True(results >= 0 && review > results && passengers > review && extras > passengers && payment > extras && pending > payment, screen);
             Assert.Contains("Saver", screen.Substring(results, review - results));
             // insurance is on at first, with its form, and its card opens the insurance page
-            Assert.Contains("#StreetAddressEntry", Hosts.Between(screen, "tap No", "tap Insurance"));
+            var hub = Hosts.Between(screen, "tap No", "tap Insurance");
+            Assert.Contains("#StreetAddressEntry", hub);
+            // the new booking's hub offers no Extras or Change booking (the manage hub's cards)
+            Assert.DoesNotContain("#extrasCard", hub);
+            Assert.DoesNotContain("#modifyBookingCard", hub);
             Assert.Contains("== Insurance ==", Hosts.Between(screen, "tap Insurance", "back"));
             foreach (var name in new[] { "Mr Ravi Kumar", "Mrs Asha Kumar", "Master Dev Kumar", "Miss Mira Kumar" })
                 Assert.Contains(name, screen.Substring(pending));
@@ -63,20 +68,20 @@ namespace MelnoRia.Tests
         {
             var screen = hosts.Phone(
                 "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"),
-                "tap Search flights", "tap Select fare", "tap Continue",
+                "tap Search flights", "wait Select fare", "tap Select fare", "wait terms and conditions", "tap Continue",
                 "pick Title Mr", "type 4 Arjun", "type 5 Mehta", "pick 6 1985-02-20", "type 10 9812345678", "type 11 arjun@example.com",
-                "tap Continue", "tap No", "tap insuranceSwitch", "tap insuranceSwitch", "type StreetAddressEntry 12 Marine Drive",
+                "tap Continue", "tap No", "wait Proceed to payment", "tap insuranceSwitch", "tap insuranceSwitch", "type StreetAddressEntry 12 Marine Drive",
                 "type CityEntry Mumbai", "type PostalCodeEntry 400020", "pick CountryPicker India", "tap insuranceTermsCheckBox",
-                "tap Seats", "tap 4", "tap Continue",
-                "tap Bags", "tap Add", "tap Remove", "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue",
-                "tap Meals", "tap Add", "tap Remove", "pick 2 350 INR - Non-vegetarian meal", "tap Add", "tap Continue",
-                "tap 1", "tap Taxes and fees", "tap 1", "tap 1",
-                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+                "tap Seats", "wait Please note", "tap 4", "tap Continue", "wait Proceed to payment",
+                "tap Bags", "wait Extra baggage", "tap Add", "tap Remove", "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue", "wait Proceed to payment",
+                "tap Meals", "wait Choose your meal", "tap Add", "tap Remove", "pick 2 350 INR - Non-vegetarian meal", "tap Add", "tap Continue", "wait Proceed to payment",
+                "tap 1", "wait Pricing detail insurance", "tap Taxes and fees", "tap 1", "tap 1",
+                "tap Proceed to payment", "wait Net banking", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
             // the bags page offers bags only; the first seat (1A, 1200), the 5 kg bag (1500) and the non-vegetarian meal (350)
             // once the 15 kg bag and the vegetarian meal are taken off, and the insurance (199)
             Assert.DoesNotContain("meal", Hosts.Between(screen, "tap Bags", "tap Add"));
-            var cart = Hosts.Between(screen, "tap 1", "tap Taxes and fees");
+            var cart = Hosts.Between(screen, "wait Pricing detail insurance", "tap Taxes and fees");
             int row(string name) => int.Parse(Regex.Match(cart, "\\n" + name + "\\n([\\d,]+) INR\\n").Groups[1].Value.Replace(",", ""));
             Assert.Equal((1200, 1850, 199), (row("SEAT"), row("SSR"), row("Pricing detail insurance")));
             Assert.Contains("1A - " + row("SEAT") + " INR", Hosts.Between(screen, "tap 4", "tap Continue"));
@@ -93,10 +98,10 @@ namespace MelnoRia.Tests
         {
             var screen = hosts.Phone(
                 "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"),
-                "tap Search flights", "tap Select fare", "tap Continue",
+                "tap Search flights", "wait Select fare", "tap Select fare", "wait terms and conditions", "tap Continue",
                 "pick Title Mr", "type 4 Arjun", "type 5 Mehta", "pick 6 1985-02-20", "type 10 9812345678", "type 11 arjun@example.com",
-                "tap Require a wheel chair", "tap Wheel chair cabin title", "tap Continue", "tap Continue", "tap No",
-                "tap Proceed to payment", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending", "tap OK");
+                "tap Require a wheel chair", "tap Wheel chair cabin title", "tap Continue", "tap Continue", "tap No", "wait Proceed to payment",
+                "tap Proceed to payment", "wait Net banking", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending", "tap OK");
 
             Assert.Contains("✓ Require a wheel chair Wheel chair cabin title Selected", Hosts.Between(screen, "tap Wheel chair cabin title", "tap No"));
             var pnr = Regex.Match(screen.Substring(screen.LastIndexOf("> tap OK")), "== Itinerary ==.*\\n([A-Z0-9]{6})\\n").Groups[1].Value;
@@ -120,9 +125,10 @@ namespace MelnoRia.Tests
             // The later legs leave that day too: a later leg is moved up to the date of an earlier one.
             var screen = hosts.Phone(
                 "menu", "tap Book a flight", "tap Multi-city", "tap 6", "tap DEL", "tap 10", "tap BLR", "tap Add More", "tap 14", "tap MAA", "tap 7", "tap " + cell,
-                "tap Search flights", "tap Select fare", "tap Select fare", "tap Select fare", "tap Continue",
+                "tap Search flights", "wait Select fare", "tap Select fare", "wait Result(DEL - BLR)", "tap Select fare", "wait Result(BLR - MAA)", "tap Select fare",
+                "wait terms and conditions", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
-                "tap Continue", "tap No", "tap 1");
+                "tap Continue", "tap No", "wait Proceed to payment", "tap 1");
 
             var first = screen.IndexOf("== Result(BOM - DEL) ==");
             var second = screen.IndexOf("== Result(DEL - BLR) ==", Math.Max(first, 0));
@@ -141,11 +147,11 @@ namespace MelnoRia.Tests
             var date = DateTime.Today.AddDays(3).ToString("yyyy-MM-dd");
             var year = (DateTime.Today.Year + 3).ToString();
             var screen = hosts.Phone(
-                "menu", "tap Book a flight", "type 10 NOPE10", "tap Apply", "type 10 FLY10", "tap Apply",
+                "menu", "tap Book a flight", "type 10 NOPE10", "tap Apply", "wait Is invalid", "type 10 FLY10", "tap Apply", "wait 'FLY10' Applied",
                 "tap Show more options", "tap Senior citizens title", "tap OK", "tap Hide more options",
-                "tap To", "tap DEL", "pick 7 " + date, "tap Search flights", "tap Select fare", "tap Continue",
+                "tap To", "tap DEL", "pick 7 " + date, "tap Search flights", "wait Select fare", "tap Select fare", "wait terms and conditions", "tap Continue",
                 "pick Title Mr", "type 4 Ravi", "type 5 Kumar", "pick 6 1990-05-10", "type 10 9876543210", "type 11 ravi@example.com",
-                "tap Continue", "tap No", "tap Proceed to payment", "tap Credit / debit card", "tap AcceptTermsCheckBox",
+                "tap Continue", "tap No", "wait Proceed to payment", "tap Proceed to payment", "wait Net banking", "tap Credit / debit card", "tap AcceptTermsCheckBox",
                 "type CreditCardEntry 4111111111111112", "pick MonthPicker 12", "pick YearPicker " + year, "type CvvEntry 123", "tap PAY",
                 "type CreditCardEntry 4111111111111111", "pick MonthPicker 12", "pick YearPicker " + year, "type CvvEntry 123", "tap PAY",
                 "wait Payment pending", "tap OK");
@@ -169,13 +175,15 @@ namespace MelnoRia.Tests
         public void AVoucherAndACreditFileFromTheDataFilePayWhileUnknownOnesAreRefused()
         {
             string[] toPayment(string name) => new[] { "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(4).ToString("yyyy-MM-dd"),
-                "tap Search flights", "tap Select fare", "tap Continue", "pick Title Mr", "type 4 " + name, "type 5 Kumar", "pick 6 1990-05-10",
-                "type 10 9876543210", "type 11 ravi@example.com", "tap Continue", "tap No", "tap Proceed to payment" };
-            var voucher = hosts.Phone(toPayment("Ravi").Concat(new[] { "tap Voucher", "type 2 NOPE123", "tap Retrieve", "type 2 MRV20000", "tap Retrieve", "tap Apply", "tap Continue" }).ToArray());
+                "tap Search flights", "wait Select fare", "tap Select fare", "wait terms and conditions", "tap Continue",
+                "pick Title Mr", "type 4 " + name, "type 5 Kumar", "pick 6 1990-05-10",
+                "type 10 9876543210", "type 11 ravi@example.com", "tap Continue", "tap No", "wait Proceed to payment", "tap Proceed to payment", "wait Net banking" };
+            var voucher = hosts.Phone(toPayment("Ravi").Concat(new[] { "tap Voucher", "type 2 NOPE123", "tap Retrieve", "wait Voucher Error", "type 2 MRV20000", "tap Retrieve",
+                "wait Voucher on account", "tap Apply", "wait ContinueBtn", "tap Continue", "wait Confirmed" }).ToArray());
             var credit = hosts.PhoneReadingCodes("CRF001",
-                toPayment("Ajay").Concat(new[] { "tap PNR credit", "type 2 ZZZ999", "type 3 vikram.shah@example.com", "tap Retrieve",
-                    "type 2 CRF001", "tap Retrieve", "tap 4", "tap Send OTP" }).ToArray(),
-                new[] { "type 6 {code}", "tap Submit", "tap Continue" });
+                toPayment("Ajay").Concat(new[] { "tap PNR credit", "type 2 ZZZ999", "type 3 vikram.shah@example.com", "tap Retrieve", "wait Credit file invalid",
+                    "type 2 CRF001", "tap Retrieve", "wait Pnr credit on account", "tap 4", "tap Send OTP", "wait OTP successfully sent" }).ToArray(),
+                new[] { "type 6 {code}", "tap Submit", "wait ContinueBtn", "tap Continue", "wait Confirmed" });
 
             Assert.Contains("(toast Error: Voucher Error)", Hosts.Between(voucher, "tap Retrieve", "type 2 MRV20000"));
             Assert.Contains("Voucher on account\n20000\nINR", Hosts.Between(voucher, "type 2 MRV20000", "tap Apply"));
