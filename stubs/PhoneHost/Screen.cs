@@ -32,6 +32,8 @@ namespace PhoneHost
         static readonly List<ActionSheetArguments> sheets = new List<ActionSheetArguments>();
         static readonly Dictionary<ConfirmConfig, TaskCompletionSource<bool>> confirms = new Dictionary<ConfirmConfig, TaskCompletionSource<bool>>();
         static readonly List<string> opened = new List<string>();
+        // How many toasts a screen has printed: one raised since then is printed even if its time ran out while the app was busy.
+        static int toastsPrinted;
         static readonly Dictionary<ItemsView, Dictionary<object, View>> realized = new Dictionary<ItemsView, Dictionary<object, View>>();
         static readonly FieldInfo namesField = typeof(NameScope).GetField("_names", BindingFlags.NonPublic | BindingFlags.Instance);
         static Dictionary<object, string> names = new Dictionary<object, string>();
@@ -90,8 +92,10 @@ namespace PhoneHost
             }
             if (UserDialogs.Loading != null)
                 Line($"(loading {UserDialogs.Loading})");
-            foreach (var toast in ToastNotification.Showing)
+            var toasts = ToastNotification.Shown;
+            foreach (var toast in toasts.Where((t, i) => i >= toastsPrinted || t.Until > DateTime.Now))
                 Line($"(toast {toast.Type}: {toast.Title} {toast.Description})".Replace("  ", " "));
+            toastsPrinted = toasts.Count;
             foreach (var uri in opened)
                 Line($"(opened {uri})");
             opened.Clear();
