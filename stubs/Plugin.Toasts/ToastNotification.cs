@@ -43,12 +43,6 @@ namespace Plugin.Toasts
             get { lock (shown) return shown.ToArray(); }
         }
 
-        /// <summary>The toasts still up at this moment.</summary>
-        public static IReadOnlyList<ShownToast> Showing
-        {
-            get { lock (shown) return shown.Where(t => t.Until > DateTime.Now).ToArray(); }
-        }
-
         /// <summary>Completes when the toast's time is up.</summary>
         public Task Notify(ToastNotificationType type, string title, string description, TimeSpan duration)
         {
