@@ -239,9 +239,9 @@ namespace Quabevik.MelnoRia.Views.Pages
         void InitBookingsCarsouel()
         {
             BookingCarousel.ItemTemplate = new DataTemplate(typeof(Components.HomePageBookingComponent));
-            BookingCarousel.SetBinding(global::MelnoRia.Services.DllCode.ViewAbstractions.Components.CarouselLayout.ItemsSourceProperty, "JourneyViewModel");
+            BookingCarousel.SetBinding(global::MelnoRia.Services.DllCode.ViewAbstractions.Components.CarouselLayout.ItemsSourceProperty, "JourneyViewModels");
             BookingCarousel.SetBinding(global::MelnoRia.Services.DllCode.ViewAbstractions.Components.CarouselLayout.SelectedItemProperty, "CurrentJourney", BindingMode.TwoWay);
-            CarouselPager.SetBinding(global::MelnoRia.Services.DllCode.ViewAbstractions.Components.PagerIndicatorDots.ItemsSourceProperty, "JourneyViewModel");
+            CarouselPager.SetBinding(global::MelnoRia.Services.DllCode.ViewAbstractions.Components.PagerIndicatorDots.ItemsSourceProperty, "JourneyViewModels");
             CarouselPager.SetBinding(global::MelnoRia.Services.DllCode.ViewAbstractions.Components.PagerIndicatorDots.SelectedItemProperty, "CurrentJourney", BindingMode.TwoWay);
         }
 
