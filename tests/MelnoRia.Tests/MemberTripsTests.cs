@@ -38,19 +38,27 @@ namespace MelnoRia.Tests
         {
             var number = Register();
             var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true);
+            var later = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true, fromHours: 50, toHours: 100);
             var flownDay = DateTime.UtcNow.AddHours(-72).ToString("dd MMM yyyy");
             var flown = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", fromHours: -72, toHours: -48);
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
-                "wait " + locator, "tap Itinerary", "wait == Itinerary ==", "tap Home",
+                "wait " + locator, "tap swipe left", "wait ○ ●", "tap Itinerary", "wait == Itinerary ==", "tap Home", "tap swipe right", "wait ● ○",
                 "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "tap My Past Trips", "tap " + flown, "back", "back", "back",
                 "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate",
                 "tap " + flown);
 
-            // The booking, made as a guest with the member's email, opens its itinerary from the home page.
-            Assert.Contains("== Itinerary ==  (modal)\n" + locator + "\nConfirmed\n", Hosts.Between(screen, "tap Itinerary", "tap Home"));
+            // The home page shows the earliest of the two bookings, made as a guest with the member's email, with two dots; a
+            // swipe left shows the later one, whose itinerary opens it, and a swipe right the earliest again.
+            Assert.Contains(locator + "\nDEL\n", Hosts.Between(screen, "wait " + locator, "tap swipe left"));
+            Assert.Contains("\n● ○\n", Hosts.Between(screen, "wait " + locator, "tap swipe left"));
+            Assert.Contains(later + "\nDEL\n", Hosts.Between(screen, "wait ○ ●", "tap Itinerary"));
+            Assert.Contains("\n○ ●\n", Hosts.Between(screen, "wait ○ ●", "tap Itinerary"));
+            Assert.Contains("== Itinerary ==  (modal)\n" + later + "\nConfirmed\n", Hosts.Between(screen, "tap Itinerary", "tap Home"));
+            Assert.Contains(locator + "\nDEL\n", Hosts.Between(screen, "wait ● ○", "menu"));
             var future = Hosts.Between(screen, "tap My Future Trips", "tap Manage");
             Assert.Contains(locator + "\nDEL\nBOM\n", future);
+            Assert.Contains(later + "\nDEL\nBOM\n", future);
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Manage", "back"));
             var past = Hosts.Between(screen, "tap My Past Trips", "tap " + flown);
             Assert.Contains(flown, past);
