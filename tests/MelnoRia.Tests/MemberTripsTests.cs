@@ -43,19 +43,21 @@ namespace MelnoRia.Tests
             var flown = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", fromHours: -72, toHours: -48);
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
-                "wait " + locator, "tap swipe left", "wait ○ ●", "tap Itinerary", "wait == Itinerary ==", "tap Home", "tap swipe right", "wait ● ○",
+                "wait " + locator, "tap Itinerary", "wait == Itinerary ==", "tap Home", "wait ● ○", "tap swipe left", "wait ○ ●", "tap Itinerary", "wait == Itinerary ==",
+                "tap Home", "tap swipe right", "wait " + locator,
                 "menu", "tap 1", "tap My Future Trips", "tap Manage", "back", "back", "tap My Past Trips", "tap " + flown, "back", "back", "back",
                 "menu", "tap Travel Certificate", "type PnrEntry " + locator, "type EmailEntry " + number + "@example.com", "tap View certificate",
                 "tap " + flown);
 
-            // The home page shows the earliest of the two bookings, made as a guest with the member's email, with two dots; a
-            // swipe left shows the later one, whose itinerary opens it, and a swipe right the earliest again.
-            Assert.Contains(locator + "\nDEL\n", Hosts.Between(screen, "wait " + locator, "tap swipe left"));
-            Assert.Contains("\n● ○\n", Hosts.Between(screen, "wait " + locator, "tap swipe left"));
+            // The home page shows the earliest of the two bookings, made as a guest with the member's email, with two dots, and
+            // opens its itinerary; a swipe left shows the later one, whose itinerary opens it, and a swipe right the earliest again.
+            Assert.Contains(locator + "\nDEL\n", Hosts.Between(screen, "wait " + locator, "tap Itinerary"));
+            Assert.Contains("\n● ○\n", Hosts.Between(screen, "wait " + locator, "tap Itinerary"));
+            Assert.Contains("== Itinerary ==  (modal)\n" + locator + "\nConfirmed\n", Hosts.Between(screen, "tap Itinerary", "tap Home"));
             Assert.Contains(later + "\nDEL\n", Hosts.Between(screen, "wait ○ ●", "tap Itinerary"));
             Assert.Contains("\n○ ●\n", Hosts.Between(screen, "wait ○ ●", "tap Itinerary"));
-            Assert.Contains("== Itinerary ==  (modal)\n" + later + "\nConfirmed\n", Hosts.Between(screen, "tap Itinerary", "tap Home"));
-            Assert.Contains(locator + "\nDEL\n", Hosts.Between(screen, "wait ● ○", "menu"));
+            Assert.Contains("== Itinerary ==  (modal)\n" + later + "\nConfirmed\n", Hosts.Between(screen, "wait ○ ●", "tap swipe right"));
+            Assert.Contains("\n● ○\n", Hosts.Between(screen, "tap swipe right", "menu"));
             var future = Hosts.Between(screen, "tap My Future Trips", "tap Manage");
             Assert.Contains(locator + "\nDEL\nBOM\n", future);
             Assert.Contains(later + "\nDEL\nBOM\n", future);

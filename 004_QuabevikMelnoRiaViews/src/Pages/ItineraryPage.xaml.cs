@@ -27,7 +27,7 @@ namespace Quabevik.MelnoRia.Views.Pages
 
         public ItineraryPage() : base(false)
         {
-            vm = DependencyService.Get<global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IItineraryViewModel>();
+            vm = DependencyService.Get<global::MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels.IItineraryViewModel>(DependencyFetchTarget.NewInstance);
             vm.View = this;
             BindingContext = vm;
             InitializeComponent();
