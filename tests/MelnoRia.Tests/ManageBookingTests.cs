@@ -134,7 +134,7 @@ namespace MelnoRia.Tests
         [InlineData(40, "F", false)]
         public void ASegmentIsOfferedAnUpgradeOnceItsWindowOpensAndOnlyToTheAirlinesUpgradeClass(int hoursToDeparture, string upgradeClass, bool offered)
         {
-            app.WaitFor(() => DatabaseManager.Instance.GetStationByIATACode("DEL")?.TimeZoneCode != null, "the stations loaded at start");
+            app.WaitFor(() => DatabaseManager.Instance.GetStations().Any(s => s.IATACode == "DEL" && s.TimeZoneCode != null), "the stations loaded at start");
             var segment = new UpgradeSegment
             {
                 DepartureStation = "DEL", ArrivalStation = "BOM", DepartureTime = DateTime.UtcNow.AddHours(5.5 + hoursToDeparture),
