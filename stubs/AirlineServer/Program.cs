@@ -1250,7 +1250,19 @@ IResult Trips(HttpRequest r, bool future, bool airline = false)
         return airline ? GoOk(rows) : Ok(rows);
     }
 }
-app.MapGet("/api/nsk/{ver}/user/bookings", (HttpRequest r) => Trips(r, true));
+// The reservation system's user/bookings: one row per booking not yet flown, from its first origin to its last destination,
+// dated by its first flight still ahead and expiring at its last arrival; the app fetches each booking whole from its row.
+app.MapGet("/api/nsk/{ver}/user/bookings", (HttpRequest r) =>
+{
+    var m = st.MemberOf(r); if (m == null) return NotMember();
+    bool ahead(BookedJourney j) => st.ToUtc(j.Flight.Destination, j.Flight.Arrival) >= DateTime.UtcNow;
+    lock (st.Gate)
+        return Ok(MemberBookings(m).Where(b => b.Journeys.Any(ahead)).Select(b => (b, next: b.Journeys.First(ahead), last: b.Journeys[^1].Flight)).OrderBy(x => x.next.Flight.Departure).Select(x => new
+        {
+            recordLocator = x.b.RecordLocator, bookingKey = x.b.Key, origin = x.b.Journeys[0].Flight.Origin, destination = x.last.Destination, flightDate = x.next.Flight.Departure.ToString("s"), expiredDate = x.last.Arrival.ToString("s"),
+            name = new { first = x.b.Passengers.FirstOrDefault()?.First, last = x.b.Passengers.FirstOrDefault()?.Last }
+        }).ToList());
+});
 app.MapGet("/api/nsk/{ver}/user/bookingsbyPassenger", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/futuretrips", (HttpRequest r) => Trips(r, true));
 Web("/api/bookings/pasttrips", (HttpRequest r) => Trips(r, false));

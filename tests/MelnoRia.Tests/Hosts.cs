@@ -93,11 +93,12 @@ namespace MelnoRia.Tests
         /// Books one adult (two with <paramref name="companion"/>, the first name of a second adult of the same title and
         /// last name) on the first Delhi-Mumbai flight leaving <paramref name="fromHours"/> to <paramref name="toHours"/>
         /// hours from now (3 to 46 is the check-in window; a window before now books a flight that has flown, a member's past
-        /// trip) through the server stand-in's booking routes, in the order the app's booking flow calls them (token,
+        /// trip; with <paramref name="backHours"/>, and the first Mumbai-Delhi flight from toHours to backHours as its return)
+        /// through the server stand-in's booking routes, in the order the app's booking flow calls them (token,
         /// availability, sell, passenger, contact, commit); with
         /// <paramref name="paid"/> the gateway's test call approves its payment. Answers the record locator.
         /// </summary>
-        public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46, string companion = null)
+        public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46, string companion = null, int backHours = 0)
         {
             using (var http = new HttpClient { BaseAddress = new Uri(ServerAddress) })
             {
@@ -113,23 +114,34 @@ namespace MelnoRia.Tests
 
                 var token = (string)post("POST", "api/nsk/v1/token", null)["token"];
                 http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", token);
-                JsonNode journey = null;
+                // The first flight from one station to another leaving in the window (a day whose flights have all left answers none).
+                JsonNode find(string from, string to, int after, int before)
+                {
+                    JsonNode found = null;
+                    for (var day = DateTime.UtcNow.AddHours(after).Date; found == null && day <= DateTime.UtcNow.AddHours(before).Date; day = day.AddDays(1))
+                    {
+                        var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"" + from + "\"],\"destinationStationCodes\":[\"" + to + "\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":" + adults + "}]}}", true)?["trips"];
+                        found = trips?[0]["journeysAvailable"].AsArray().FirstOrDefault(j =>
+                        {
+                            var leaves = DateTime.Parse((string)j["segments"][0]["legs"][0]["legInfo"]["departureTimeUtc"]) - DateTime.UtcNow;
+                            return leaves > TimeSpan.FromHours(after) && leaves < TimeSpan.FromHours(before);
+                        });
+                    }
+                    return found;
+                }
                 // A flight that has left is offered for sale no more: with a window in the past, the first flight of its
                 // first day is taken from the day's trip information, by its leg key (a flight key).
                 var flown = toHours < 0 ? (string)post("POST", "api/nsk/v1/trip/info", "{\"origin\":\"DEL\",\"destination\":\"BOM\",\"beginDate\":\"" + DateTime.UtcNow.AddHours(fromHours).ToString("yyyy-MM-dd") + "\"}")[0]["journeys"][0]["segments"][0]["legs"][0]["key"] : null;
-                for (var day = DateTime.UtcNow.AddHours(fromHours).Date; journey == null && flown == null && day <= DateTime.UtcNow.AddHours(toHours).Date; day = day.AddDays(1))
-                {
-                    // A day whose flights have all left answers no flights.
-                    var trips = post("POST", "api/nsk/v4/availability/search", "{\"criteria\":[{\"stations\":{\"originStationCodes\":[\"DEL\"],\"destinationStationCodes\":[\"BOM\"]},\"dates\":{\"beginDate\":\"" + day.ToString("yyyy-MM-dd") + "\"}}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":" + adults + "}]}}", true)?["trips"];
-                    journey = trips?[0]["journeysAvailable"].AsArray().FirstOrDefault(j =>
-                    {
-                        var leaves = DateTime.Parse((string)j["segments"][0]["legs"][0]["legInfo"]["departureTimeUtc"]) - DateTime.UtcNow;
-                        return leaves > TimeSpan.FromHours(fromHours) && leaves < TimeSpan.FromHours(toHours);
-                    });
-                }
+                var journey = flown == null ? find("DEL", "BOM", fromHours, toHours) : null;
                 Assert.True(journey != null || flown != null);
                 var fareKey = journey?["fares"].AsObject().First().Key;
-                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[{\"journeyKey\":\"" + (flown ?? (string)journey["journeyKey"]) + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":" + adults + "}]},\"currencyCode\":\"INR\"}");
+                var keys = "{\"journeyKey\":\"" + (flown ?? (string)journey["journeyKey"]) + "\",\"fareAvailabilityKey\":\"" + fareKey + "\"}";
+                // With backHours, the first Mumbai-Delhi flight leaving after toHours and before backHours is the return.
+                var back = backHours > 0 ? find("BOM", "DEL", toHours, backHours) : null;
+                Assert.True(back != null || backHours == 0);
+                if (back != null)
+                    keys += ",{\"journeyKey\":\"" + (string)back["journeyKey"] + "\",\"fareAvailabilityKey\":\"" + back["fares"].AsObject().First().Key + "\"}";
+                var booking = post("POST", "api/nsk/v4/trip/sell", "{\"keys\":[" + keys + "],\"passengers\":{\"types\":[{\"type\":\"ADT\",\"count\":" + adults + "}]},\"currencyCode\":\"INR\"}");
                 var gender = title == "MR" ? "Male" : "Female";
                 foreach (var (passengerKey, name) in booking["passengers"].AsObject().Select(p => p.Key).Zip(new[] { first, companion }))
                     post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, $"{{\"name\":{{\"first\":\"{name}\",\"last\":\"{last}\",\"title\":\"{title}\"}},\"info\":{{\"gender\":\"{gender}\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}}}");
