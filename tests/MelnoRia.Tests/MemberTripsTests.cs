@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Text.RegularExpressions;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using Xunit;
 
@@ -75,6 +76,26 @@ namespace MelnoRia.Tests
             var certificate = screen.Substring(screen.LastIndexOf("> tap " + flown + "\n", StringComparison.Ordinal));
             Assert.Contains("recordLocator=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(flown)), certificate);
             Assert.DoesNotContain("== TripsDetails ==", certificate);
+        }
+
+        [Fact]
+        public void AMembersReturnBookingShowsEachJourneyOnceOnTheHomePageAndInItsCheckInList()
+        {
+            var number = Register();
+            var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true, backHours: 100);
+
+            // After a fresh login [9] is the home page's own Check in, below Book a flight ([4] is the card's).
+            var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "wait " + locator, "tap swipe left", "wait ○ ●", "tap 9", "wait == Check in ==");
+
+            // One card a journey, two dots: the outbound first, a swipe left shows the return; Check in lists each journey once.
+            Assert.Contains(locator + "\nDEL\n-\nBOM\n", Hosts.Between(screen, "wait " + locator, "tap swipe left"));
+            Assert.Contains("\n● ○\n", Hosts.Between(screen, "wait " + locator, "tap swipe left"));
+            Assert.Contains(locator + "\nBOM\n-\nDEL\n", Hosts.Between(screen, "wait ○ ●", "tap 9"));
+            Assert.Contains("\n○ ●\n", Hosts.Between(screen, "wait ○ ●", "tap 9"));
+            var checkIn = Hosts.Between(screen, "wait == Check in ==", "quit");
+            Assert.Single(Regex.Matches(checkIn, "- " + locator + " DEL - BOM "));
+            Assert.Single(Regex.Matches(checkIn, "- " + locator + " BOM - DEL "));
         }
 
         [Fact]
