@@ -1232,6 +1232,8 @@ Web("/api/user/person/CheckforduplicateStoredPayments", (HttpRequest r) => { var
 
 // Member bookings and trips (future and past), from the bookings the member made or is a passenger on.
 IEnumerable<Booking> MemberBookings(Member m) => st.Bookings.Values.Where(b => b.Owner == m.Username || b.Contacts.Values.Any(c => string.Equals(c.S("emailAddress"), m.Email, StringComparison.OrdinalIgnoreCase)));
+// A journey is ahead until it lands at its destination.
+bool Ahead(BookedJourney j) => st.ToUtc(j.Flight.Destination, j.Flight.Arrival) >= DateTime.UtcNow;
 object TripRow(Booking b, BookedJourney j) => new
 {
     recordLocator = b.RecordLocator, bookingKey = b.Key, origin = j.Flight.Origin, destination = j.Flight.Destination, flightDate = j.Flight.Departure.ToString("s"), expiredDate = j.Flight.Arrival.ToString("s"),
@@ -1246,7 +1248,7 @@ IResult Trips(HttpRequest r, bool future, bool airline = false)
     var m = st.MemberOf(r); if (m == null) return NotMember();
     lock (st.Gate)
     {
-        var rows = MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => (st.ToUtc(x.j.Flight.Destination, x.j.Flight.Arrival) >= DateTime.UtcNow) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList();
+        var rows = MemberBookings(m).SelectMany(b => b.Journeys.Select(j => (b, j))).Where(x => Ahead(x.j) == future).OrderBy(x => x.j.Flight.Departure).Select(x => TripRow(x.b, x.j)).ToList();
         return airline ? GoOk(rows) : Ok(rows);
     }
 }
@@ -1255,9 +1257,8 @@ IResult Trips(HttpRequest r, bool future, bool airline = false)
 app.MapGet("/api/nsk/{ver}/user/bookings", (HttpRequest r) =>
 {
     var m = st.MemberOf(r); if (m == null) return NotMember();
-    bool ahead(BookedJourney j) => st.ToUtc(j.Flight.Destination, j.Flight.Arrival) >= DateTime.UtcNow;
     lock (st.Gate)
-        return Ok(MemberBookings(m).Where(b => b.Journeys.Any(ahead)).Select(b => (b, next: b.Journeys.First(ahead), last: b.Journeys[^1].Flight)).OrderBy(x => x.next.Flight.Departure).Select(x => new
+        return Ok(MemberBookings(m).Select(b => (b, next: b.Journeys.FirstOrDefault(Ahead), last: b.Journeys.LastOrDefault()?.Flight)).Where(x => x.next != null).OrderBy(x => x.next.Flight.Departure).Select(x => new
         {
             recordLocator = x.b.RecordLocator, bookingKey = x.b.Key, origin = x.b.Journeys[0].Flight.Origin, destination = x.last.Destination, flightDate = x.next.Flight.Departure.ToString("s"), expiredDate = x.last.Arrival.ToString("s"),
             name = new { first = x.b.Passengers.FirstOrDefault()?.First, last = x.b.Passengers.FirstOrDefault()?.Last }
