@@ -458,8 +458,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 			{
 				return;
 			}
-			// Entering the first journey rebuilds the bag setup and journey list from the manager.
-			if (JourneyIndex == 0)
+			// Entering the first journey, or any journey of a page a hub opens (BagPage.Init hands its
+			// view first), rebuilds the bag setup and journey list from the manager. Pages that Continue
+			// opens get their view later and keep the first page's list.
+			if (JourneyIndex == 0 || View != null)
 			{
 				GoAncillaryManager.SetUpBags();
 				Journeys = GoAncillaryManager.BagJourneys;
