@@ -99,6 +99,32 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
+        public void ManageBookingFromAReturnsSecondCardSellsABagOnThatJourneyAlone()
+        {
+            var number = Register();
+            var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true, backHours: 100);
+
+            var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "wait " + locator, "tap swipe left", "wait ○ ●", "tap Manage booking", "tap Bags", "wait == Baggage (BOM - DEL) ==",
+                "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue", "wait Proceed to payment", "tap Proceed to payment",
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+
+            // The BOM-DEL card's Bags opens that journey's page with its passenger and bags; the 5 kg bag paid for there is
+            // sold on BOM-DEL alone.
+            var bags = Hosts.Between(screen, "wait == Baggage (BOM - DEL) ==", "pick 2 1500 INR - Extra baggage 5 kg");
+            Assert.Contains("\n== Baggage (BOM - DEL) ==  (", bags);
+            Assert.Contains("\nMr Ravi Iyer\n", bags);
+            Assert.Contains("1500 INR - Extra baggage 5 kg", bags);
+            Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
+            {
+                var journeys = System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/nsk/v1/bookings/" + locator + "?LastName=Iyer").Result)["data"]["journeys"].AsArray();
+                Assert.Equal(new[] { "DEL:", "BOM:XBAG5" }, journeys.Select(j => j["designator"]["origin"] + ":" + string.Join(",", j["segments"].AsArray()
+                    .SelectMany(s => s["passengerSegment"].AsObject().SelectMany(p => p.Value["ssrs"].AsArray().Select(x => (string)x["ssrCode"]))))));
+            }
+        }
+
+        [Fact]
         public void AMemberAddsACardToTheVaultIsToldOfTheSameCardAgainAndFindsItThereLater()
         {
             var number = Register();
