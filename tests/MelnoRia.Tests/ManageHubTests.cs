@@ -101,7 +101,7 @@ namespace MelnoRia.Tests
 
             Assert.Contains("== Baggage (DEL - BOM) ==", Hosts.Between(screen, "tap Bags", "pick 2 1500 INR - Extra baggage 5 kg"));
             Assert.Contains("Ms Asha Mehta", Hosts.Between(screen, "wait Baggage (BOM - DEL)", "tap Continue"));
-            Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
             var journeys = Retrieved(rl, "Mehta")["journeys"];
             Assert.Contains("\"ssrCode\":\"XBAG5\"", journeys[0].ToJsonString());
             Assert.DoesNotContain("XBAG", journeys[1].ToJsonString());
