@@ -105,12 +105,8 @@ namespace MelnoRia.Tests
 
             Assert.Contains("✓ Require a wheel chair Wheel chair cabin title Selected", Hosts.Between(screen, "tap Wheel chair cabin title", "tap No"));
             var pnr = Regex.Match(screen.Substring(screen.LastIndexOf("> tap OK")), "== Itinerary ==.*\\n([A-Z0-9]{6})\\n").Groups[1].Value;
-            using (var http = new System.Net.Http.HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
-            {
-                var booking = System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/nsk/v1/bookings/" + pnr + "?LastName=Mehta").Result)["data"];
-                var ssrs = booking["journeys"][0]["segments"][0]["passengerSegment"].AsObject().Single().Value["ssrs"].AsArray().Select(x => (string)x["ssrCode"]);
-                Assert.Equal(new[] { "WCHC" }, ssrs);
-            }
+            var ssrs = hosts.Retrieved(pnr, "Mehta")["journeys"][0]["segments"][0]["passengerSegment"].AsObject().Single().Value["ssrs"].AsArray().Select(x => (string)x["ssrCode"]);
+            Assert.Equal(new[] { "WCHC" }, ssrs);
         }
 
         [Fact]

@@ -155,6 +155,13 @@ namespace MelnoRia.Tests
             }
         }
 
+        /// <summary>The booking as the server stand-in holds it, retrieved by its record locator and last name.</summary>
+        public JsonNode Retrieved(string rl, string lastName)
+        {
+            using var http = new HttpClient { BaseAddress = new Uri(ServerAddress) };
+            return JsonNode.Parse(http.GetStringAsync($"api/nsk/v1/bookings/{rl}?LastName={lastName}").Result)["data"];
+        }
+
         /// <summary>Waits for a code other than the last one typed (which the phone may not have sent back yet).</summary>
         static string SentCode(HttpClient http, string to, string last)
         {

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
-using System.Text.Json.Nodes;
 using Xunit;
 
 namespace MelnoRia.Tests
@@ -37,7 +35,7 @@ namespace MelnoRia.Tests
             Assert.Contains("OTP successfully sent", Hosts.Between(screen, "tap Send OTP", "type OTP"));
             Assert.Contains("== Update Contact Details ==", Hosts.Between(screen, "tap Submit", "tap 1"));
             Assert.Contains("Contact details are successfully updated", Hosts.Between(screen, "type 2 new.asha@example.com", "quit"));
-            Assert.Equal("new.asha@example.com", Retrieved(rl, "Sharma")["contacts"]["P"]["emailAddress"].GetValue<string>());
+            Assert.Equal("new.asha@example.com", hosts.Retrieved(rl, "Sharma")["contacts"]["P"]["emailAddress"].GetValue<string>());
         }
 
         [Fact]
@@ -51,7 +49,7 @@ namespace MelnoRia.Tests
 
             Assert.Contains("== Verify Contact Details ==", Hosts.Between(screen, "tap Update contact", "tap 1"));
             Assert.Contains("Contact details are successfully updated", Hosts.Between(screen, "type 2 new.asha@example.com", "menu"));
-            Assert.Equal("new.asha@example.com", Retrieved(rl, "Nair")["contacts"]["P"]["emailAddress"].GetValue<string>());
+            Assert.Equal("new.asha@example.com", hosts.Retrieved(rl, "Nair")["contacts"]["P"]["emailAddress"].GetValue<string>());
             var again = screen.Substring(screen.LastIndexOf("> tap Retrieve booking"));
             Assert.Contains("== GoXtras ==", again);
             Assert.DoesNotContain("Update contact", again);
@@ -86,7 +84,7 @@ namespace MelnoRia.Tests
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Continue", "tap Proceed to payment"));
             Assert.Contains("(Net banking)", Hosts.Between(screen, "tap Proceed to payment", "tap Net banking"));
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
-            var sold = Retrieved(rl, "Verma").ToJsonString();
+            var sold = hosts.Retrieved(rl, "Verma").ToJsonString();
             Assert.All(new[] { "DLNG", "PRBD", "XPRO" }, code => Assert.Contains("\"ssrCode\":\"" + code + "\"", sold));
         }
 
@@ -102,7 +100,7 @@ namespace MelnoRia.Tests
             Assert.Contains("== Baggage (DEL - BOM) ==", Hosts.Between(screen, "tap Bags", "pick 2 1500 INR - Extra baggage 5 kg"));
             Assert.Contains("Ms Asha Mehta", Hosts.Between(screen, "wait Baggage (BOM - DEL)", "tap Continue"));
             Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
-            var journeys = Retrieved(rl, "Mehta")["journeys"];
+            var journeys = hosts.Retrieved(rl, "Mehta")["journeys"];
             Assert.Contains("\"ssrCode\":\"XBAG5\"", journeys[0].ToJsonString());
             Assert.DoesNotContain("XBAG", journeys[1].ToJsonString());
         }
@@ -125,16 +123,9 @@ namespace MelnoRia.Tests
             Assert.DoesNotContain("[2] 0  #PaymentText", due);
             Assert.Contains("(Net banking)", due);
             // Left at the payment page, the session's bag and upgrade are not kept: the booking retrieved again is as it was.
-            var kept = Retrieved(rl, "Rao").ToJsonString();
+            var kept = hosts.Retrieved(rl, "Rao").ToJsonString();
             Assert.Contains("\"productClass\":\"EC\"", kept);
             Assert.DoesNotContain("XBAG", kept);
         }
-
-        JsonNode Retrieved(string rl, string lastName)
-        {
-            using var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) };
-            return JsonNode.Parse(http.GetStringAsync($"api/nsk/v1/bookings/{rl}?LastName={lastName}").Result)["data"];
-        }
-
     }
 }

@@ -116,12 +116,9 @@ namespace MelnoRia.Tests
             Assert.Contains("\nMr Ravi Iyer\n", bags);
             Assert.Contains("1500 INR - Extra baggage 5 kg", bags);
             Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
-            using (var http = new HttpClient { BaseAddress = new Uri(hosts.ServerAddress) })
-            {
-                var journeys = System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("api/nsk/v1/bookings/" + locator + "?LastName=Iyer").Result)["data"]["journeys"].AsArray();
-                Assert.Equal(new[] { "DEL:", "BOM:XBAG5" }, journeys.Select(j => j["designator"]["origin"] + ":" + string.Join(",", j["segments"].AsArray()
-                    .SelectMany(s => s["passengerSegment"].AsObject().SelectMany(p => p.Value["ssrs"].AsArray().Select(x => (string)x["ssrCode"]))))));
-            }
+            var journeys = hosts.Retrieved(locator, "Iyer")["journeys"].AsArray();
+            Assert.Equal(new[] { "DEL:", "BOM:XBAG5" }, journeys.Select(j => j["designator"]["origin"] + ":" + string.Join(",", j["segments"].AsArray()
+                .SelectMany(s => s["passengerSegment"].AsObject().SelectMany(p => p.Value["ssrs"].AsArray().Select(x => (string)x["ssrCode"]))))));
         }
 
         [Fact]
