@@ -9,6 +9,8 @@ public static class Shapes
 
     public static object Designator(Flight f) => new { origin = f.Origin, destination = f.Destination, departure = D(f.Departure), arrival = D(f.Arrival) };
     public static object Identifier(Flight f) => new { identifier = f.Number, carrierCode = f.Carrier, opSuffix = "" };
+    /// <summary>A segment's flight reference (its date, flight designator and stations), which the segment, its leg and each fee on it carry.</summary>
+    static string Reference(Flight f) => $"{f.Departure:yyyyMMdd} {f.Carrier}{f.Number} {f.Origin}{f.Destination}";
 
     public static object Leg(State st, Flight f) => new
     {
@@ -21,7 +23,7 @@ public static class Shapes
             equipmentType = "320", equipmentTypeSuffix = "", capacity = 180, lid = 180, sold = 0, status = 0, onTime = "", eTicket = true, irop = false, codeShareIndicator = 0
         },
         operationsInfo = FlightOps(st, f),
-        nests = new object[0], ssrs = new object[0], seatmapReference = f.LegKey, flightReference = $"{f.Departure:yyyyMMdd} {f.Carrier}{f.Number} {f.Origin}{f.Destination}"
+        nests = new object[0], ssrs = new object[0], seatmapReference = f.LegKey, flightReference = Reference(f)
     };
 
     /// <summary>Status from the clock against the schedule; a flight whose number and day hash to a multiple of 4 runs 25 minutes late.</summary>
@@ -113,7 +115,7 @@ public static class Shapes
                 ["fares"] = new JsonArray(J.Node(Fare(st, f, j.ProductClass, paxTypes, cur))),
                 ["passengerSegment"] = paxSeg, ["channelType"] = 2, ["cabinOfService"] = j.ProductClass == "BU" ? "C" : "Y", ["externalIdentifier"] = null,
                 ["priorityCode"] = "", ["changeReasonCode"] = 0, ["segmentType"] = 0, ["salesDate"] = D(b.Created), ["international"] = st.International(f.Origin, f.Destination),
-                ["flightReference"] = $"{f.Departure:yyyyMMdd} {f.Carrier}{f.Number} {f.Origin}{f.Destination}",
+                ["flightReference"] = Reference(f),
                 ["legs"] = new JsonArray(J.Node(Leg(st, f)))
             };
             journeys.Add(new JsonObject
@@ -131,7 +133,7 @@ public static class Shapes
                 passengerKey = p.Key, passengerAlternateKey = p.Key, customerNumber = "", passengerTypeCode = p.Type, discountCode = "", typeInfo = new { paxType = p.Type, dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00") },
                 name = new { first = p.First, last = p.Last, middle = p.Middle, title = p.Title, suffix = "" },
                 info = new { nationality = p.Nationality, residentCountry = p.Residence, gender = GenderCode(p.Gender), dateOfBirth = p.Dob?.ToString("yyyy-MM-ddT00:00:00"), familyNumber = 0 },
-                fees = b.Ssrs.Where(x => x.PaxKey == p.Key).Select(x => new { feeKey = x.Key, code = x.Code, ssrCode = x.Code, flightReference = x.SegmentKey, isConfirmed = true, type = "SsrFee", serviceCharges = new[] { ServiceCharge(6, x.Code, st.Convert(x.Amount, cur), cur) } }).ToArray(),
+                fees = b.Ssrs.Where(x => x.PaxKey == p.Key).Select(x => new { feeKey = x.Key, code = x.Code, ssrCode = x.Code, flightReference = Reference(Flight.FromKey(x.SegmentKey)), isConfirmed = true, type = "SsrFee", serviceCharges = new[] { ServiceCharge(6, x.Code, st.Convert(x.Amount, cur), cur) } }).ToArray(),
                 travelDocuments = p.Documents, addresses = p.Addresses, bags = new object[0], emdCoupons = new object[0], program = (object)null,
                 infant = p.Infant
             });
