@@ -107,15 +107,21 @@ namespace MelnoRia.Tests
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
                 "wait " + locator, "tap swipe left", "wait ○ ●", "tap Manage booking", "tap Bags", "wait == Baggage (BOM - DEL) ==",
                 "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue", "wait Proceed to payment", "tap Proceed to payment",
-                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending", "tap OK", "wait Flight 2");
 
             // The BOM-DEL card's Bags opens that journey's page with its passenger and bags; the 5 kg bag paid for there is
-            // sold on BOM-DEL alone.
+            // sold on BOM-DEL alone, and the itinerary that OK shows lists Bags under Flight 2's Extras, not under Flight 1.
             var bags = Hosts.Between(screen, "wait == Baggage (BOM - DEL) ==", "pick 2 1500 INR - Extra baggage 5 kg");
             Assert.Contains("\n== Baggage (BOM - DEL) ==  (", bags);
             Assert.Contains("\nMr Ravi Iyer\n", bags);
             Assert.Contains("1500 INR - Extra baggage 5 kg", bags);
-            Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "tap OK"));
+            var itinerary = Hosts.Between(screen, "wait Flight 2", "quit");
+            Assert.Contains("== Itinerary ==  (modal)\n" + locator + "\n", itinerary);
+            var second = itinerary.IndexOf("\nFlight 2\n", StringComparison.Ordinal);
+            Assert.True(second > 0, itinerary);
+            Assert.DoesNotContain("\nBags\n", itinerary.Substring(0, second));
+            Assert.Contains("\nExtras\nBags\n", itinerary.Substring(second));
             var journeys = hosts.Retrieved(locator, "Iyer")["journeys"].AsArray();
             Assert.Equal(new[] { "DEL:", "BOM:XBAG5" }, journeys.Select(j => j["designator"]["origin"] + ":" + string.Join(",", j["segments"].AsArray()
                 .SelectMany(s => s["passengerSegment"].AsObject().SelectMany(p => p.Value["ssrs"].AsArray().Select(x => (string)x["ssrCode"]))))));
