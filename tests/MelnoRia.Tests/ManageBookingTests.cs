@@ -78,22 +78,27 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void ASeatChosenAtCheckInIsPaidThroughTheGatewayWhichLeavesItPending()
+        public void ASeatAndABagChosenAtCheckInArePaidThroughTheGatewayWhichLeavesThemPending()
         {
             var locator = hosts.Book("MS", "Asha", "Kapoor", "asha@example.org", paid: true);
 
             var screen = hosts.Phone("menu", "tap Check in", "type LastNameEntry Kapoor", "type reservationNumberEntry " + locator, "tap Retrieve booking",
-                "tap off", "tap Checkin", "tap Seats", "tap 16", "tap Continue", "tap Proceed to payment", "tap Net banking", "pick BankPicker State",
+                "tap off", "tap Checkin", "tap Seats", "tap 16", "tap Continue", "tap Bags", "wait Extra baggage", "pick 2 1500 INR - Extra baggage 5 kg",
+                "tap Add", "tap Continue", "wait Proceed to payment", "tap Proceed to payment", "tap Net banking", "pick BankPicker State",
                 "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
             Assert.Contains("\nAsha\nKapoor\n", Hosts.Between(screen, "tap Retrieve booking", "tap off"));
             Assert.Contains("Please note : Seats displayed", Hosts.Between(screen, "tap Seats", "tap 16"));
             Assert.Contains("Asha Kapoor 3A - 600 INR", Hosts.Between(screen, "tap 16", "tap Continue"));
+            var bags = Hosts.Between(screen, "wait Extra baggage", "pick 2 1500 INR - Extra baggage 5 kg");
+            Assert.Contains("== Baggage (DEL - BOM) ==", bags);
+            Assert.Contains("\nMs Asha Kapoor\n", bags);
             var due = Hosts.Between(screen, "tap Proceed to payment", "tap Net banking");
             Assert.Contains("== Payment ==", due);
-            Assert.Contains("600  #PaymentText", due);
+            Assert.Contains("2,100  #PaymentText", due);
             Assert.Contains("Balance due", Hosts.Between(screen, "tap Net banking", "pick BankPicker"));
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            Assert.Contains("\"ssrCode\":\"XBAG5\"", hosts.Retrieved(locator, "Kapoor")["journeys"][0].ToJsonString());
         }
     }
 

@@ -329,7 +329,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             {
                 MessagingCenter.Unsubscribe<CheckInHubViewModel>(this, "NavigateTo_Security");
                 MessagingCenter.Unsubscribe<CheckInHubViewModel>(this, "NavigateTo_Seats");
-                MessagingCenter.Unsubscribe<CheckInHubViewModel>(this, "NavigateTo_Bags");
+                MessagingCenter.Unsubscribe<HubViewModel>(this, "NavigateTo_Bags");
             }
         }
 
@@ -577,8 +577,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         /// <summary>
         /// MessagingCenter keys the messages on the sender type. The Manage and CheckIn flows
         /// listen for messages sent by ManageHubViewModel and CheckInHubViewModel, so only those
-        /// subclasses can trigger them; the Manage flow's bags come from FetchBagOptions here,
-        /// which sends as a HubViewModel.
+        /// subclasses can trigger them; the Manage and CheckIn flows' bags come from FetchBagOptions
+        /// here, which sends as a HubViewModel.
         /// </summary>
         public virtual void SubscribeToNavigationEvents()
         {
@@ -650,7 +650,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
 
-                MessagingCenter.Subscribe<CheckInHubViewModel>(this, "NavigateTo_Bags", async (vm) =>
+                MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Bags", async (vm) =>
                 {
                     var page = DependencyService.Get<IBagPage>();
                     page.Init(CheckInManager.Instance.JourneyIndex.Value);
