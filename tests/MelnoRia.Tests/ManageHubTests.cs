@@ -106,6 +106,26 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
+        public void BagsOfASecondBookingManagedInOneSessionListItsOwnPassengerAndSellTheBagAddedThereToItAlone()
+        {
+            var first = hosts.Book("MS", "Lena", "Paul", "lena@example.com", fromHours: 100, toHours: 148);
+            var second = hosts.Book("MR", "Ravi", "Menon", "ravi@example.com", fromHours: 100, toHours: 148);
+            var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Paul", "type reservationNumberEntry " + first, "tap Retrieve booking",
+                "tap Bags", "wait Extra baggage", "back", "menu", "tap Home", "menu", "tap Manage", "type LastNameEntry Menon",
+                "type reservationNumberEntry " + second, "tap Retrieve booking", "tap Bags", "wait == Baggage (DEL - BOM) ==",
+                "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue", "wait Proceed to payment", "tap Proceed to payment",
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+
+            Assert.Contains("\nMs Lena Paul\n", Hosts.Between(screen, "wait Extra baggage", "back"));
+            var bags = Hosts.Between(screen, "wait == Baggage (DEL - BOM) ==", "pick 2 1500 INR - Extra baggage 5 kg");
+            Assert.Contains("\nMr Ravi Menon\n", bags);
+            Assert.DoesNotContain("Lena Paul", bags);
+            Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            Assert.Contains("\"ssrCode\":\"XBAG5\"", hosts.Retrieved(second, "Menon").ToJsonString());
+            Assert.DoesNotContain("XBAG", hosts.Retrieved(first, "Paul").ToJsonString());
+        }
+
+        [Fact]
         public void ACabinUpgradeOfAFlightLeavingWithinTwoDaysIsSoldAndItsFareDifferenceIsDueAtPayment()
         {
             var rl = hosts.Book("MS", "Asha", "Rao", "asha@example.com");

@@ -605,7 +605,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                 MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Bags", async (vm) =>
                 {
-                    var page = DependencyService.Get<IBagPage>();
+                    var page = DependencyService.Get<IBagPage>(DependencyFetchTarget.NewInstance);
                     page.Init(0);
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
@@ -625,7 +625,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                 MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Bags", async (vm) =>
                 {
-                    var page = DependencyService.Get<IBagPage>();
+                    var page = DependencyService.Get<IBagPage>(DependencyFetchTarget.NewInstance);
                     page.Init(DetermineBookingIndex());
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
@@ -652,7 +652,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                 MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Bags", async (vm) =>
                 {
-                    var page = DependencyService.Get<IBagPage>();
+                    var page = DependencyService.Get<IBagPage>(DependencyFetchTarget.NewInstance);
                     page.Init(CheckInManager.Instance.JourneyIndex.Value);
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });
