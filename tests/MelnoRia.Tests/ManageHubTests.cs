@@ -93,12 +93,16 @@ namespace MelnoRia.Tests
         {
             var rl = hosts.Book("MS", "Asha", "Mehta", "asha@example.com", fromHours: 100, toHours: 148, backHours: 250);
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Mehta", "type reservationNumberEntry " + rl,
-                "tap Retrieve booking", "tap Bags", "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Continue", "wait Baggage (BOM - DEL)",
+                "tap Retrieve booking", "tap Bags", "pick 2 1500 INR - Extra baggage 5 kg", "tap Add", "tap Next Flight Options", "wait Baggage (BOM - DEL)",
                 "tap Continue", "wait Proceed to payment", "tap Proceed to payment", "tap Net banking", "pick BankPicker State",
                 "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
-            Assert.Contains("== Baggage (DEL - BOM) ==", Hosts.Between(screen, "tap Bags", "pick 2 1500 INR - Extra baggage 5 kg"));
-            Assert.Contains("Ms Asha Mehta", Hosts.Between(screen, "wait Baggage (BOM - DEL)", "tap Continue"));
+            var first = Hosts.Between(screen, "tap Bags", "pick 2 1500 INR - Extra baggage 5 kg");
+            Assert.Contains("== Baggage (DEL - BOM) ==", first);
+            Assert.Contains("(Next Flight Options)", first);
+            var last = Hosts.Between(screen, "wait Baggage (BOM - DEL)", "tap Continue");
+            Assert.Contains("Ms Asha Mehta", last);
+            Assert.Contains("(Continue)", last);
             Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
             var journeys = hosts.Retrieved(rl, "Mehta")["journeys"];
             Assert.Contains("\"ssrCode\":\"XBAG5\"", journeys[0].ToJsonString());
