@@ -24,7 +24,7 @@ namespace Quabevik.MelnoRia.Views.Pages {
     public ReviewAndConfirmPage():base(false) {
       InitializeComponent();
       
-      vm = DependencyService.Get<IGoReviewAndConfirmViewModel>();
+      vm = DependencyService.Get<IGoReviewAndConfirmViewModel>(DependencyFetchTarget.NewInstance);
       vm.View = this;
       BindingContext = vm;
       vm.BuildIt();
@@ -88,7 +88,7 @@ namespace Quabevik.MelnoRia.Views.Pages {
 
     private void AddFeeRulesComponent() {
 
-      IGOFareRulesComponent rulesView = DependencyService.Get<IGOFareRulesComponent>();
+      IGOFareRulesComponent rulesView = DependencyService.Get<IGOFareRulesComponent>(DependencyFetchTarget.NewInstance);
       View rulesComponent = (View)rulesView;
       rulesComponent.SetBinding(FareRulesComponent.FareRulesProperty, "FareRules");
 
