@@ -94,6 +94,36 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
+        public void AFareChosenAgainAfterBackAndASecondBookingOfTheSessionShowTheirOwnFareRulesSeatMapAmountAndItinerary()
+        {
+            // One passenger, a seat from the hub's map, net banking left pending by the gateway; then home.
+            string[] book(int days, string[] fare, string title, string first, string last, string seat) => new[] {
+                "menu", "tap Book a flight", "tap To", "tap DEL", "pick 7 " + DateTime.Today.AddDays(days).ToString("yyyy-MM-dd"),
+                "tap Search flights", "wait Select fare" }.Concat(fare).Concat(new[] { "tap Continue",
+                "pick Title " + title, "type 4 " + first, "type 5 " + last, "pick 6 1990-05-10", "type 10 9812345678", "type 11 " + first + "@example.com",
+                "tap Continue", "tap No", "wait Proceed to payment", "tap Seats", "wait Please note", "tap " + seat, "tap Continue", "wait Proceed to payment",
+                "tap Proceed to payment", "wait Net banking", "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY",
+                "wait Payment pending", "tap OK", "tap Home" }).ToArray();
+            // The first booking takes Flexi after Back from Saver's review; the second takes 7B (41) where the first took 7A (40).
+            var screen = hosts.Phone(book(8, new[] { "tap Select fare", "wait terms and conditions", "back", "wait Select fare", "tap 6", "wait terms and conditions", "tap Testing" },
+                "Mr", "Vikram", "Joshi", "40").Concat(book(9, new[] { "tap Select fare", "wait terms and conditions" }, "Ms", "Asha", "Rao", "41")).ToArray());
+
+            Assert.Contains("Flexi fare BOM-DEL", Hosts.Between(screen, "tap Testing", "tap Continue"));
+            Assert.Contains("{: Asha Rao 7B - 150 INR  of Asha Rao 7B - 150 INR}", Hosts.Between(screen, "tap 41", "tap Continue"));
+            var rls = Regex.Matches(screen, "== Itinerary ==  \\(modal\\)\n([A-Z0-9]{6})\n").Select(m => m.Groups[1].Value).Distinct().ToArray();
+            Assert.Equal(2, rls.Length);
+            Assert.Contains("\nMs Asha Rao\n7B\n", screen.Substring(screen.LastIndexOf("> tap OK")));
+            string seats(string rl, string last) => string.Join(" ", hosts.Retrieved(rl, last)["journeys"][0]["segments"][0]["passengerSegment"].AsObject()
+                .Single().Value["seats"].AsArray().Select(x => (string)x["unitDesignator"]));
+            Assert.Equal(("7A", "7B"), (seats(rls[0], "Joshi"), seats(rls[1], "Rao")));
+            // the second payment page and its net banking both ask the second booking's amount
+            var due = (decimal)hosts.Retrieved(rls[1], "Rao")["breakdown"]["balanceDue"];
+            var payment = Hosts.Between(screen.Substring(screen.LastIndexOf("> tap Proceed to payment")), "tap Proceed to payment", "pick BankPicker State");
+            Assert.Contains("] " + due.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture) + "  #PaymentText", payment);
+            Assert.Contains("Balance due INR " + due + "\n", payment);
+        }
+
+        [Fact]
         public void AWheelchairChosenForThePassengerIsShownSelectedAndSoldOnceWithTheBooking()
         {
             var screen = hosts.Phone(

@@ -584,7 +584,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         {
             MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Payment", async (vm) =>
             {
-                var page = DependencyService.Get<IPaymentPage>();
+                var page = DependencyService.Get<IPaymentPage>(DependencyFetchTarget.NewInstance);
                 await View.Navigation.PushSingleAsync((ContentPage)page);
             });
             
@@ -598,7 +598,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             {
                 MessagingCenter.Subscribe<HubViewModel>(this, "NavigateTo_Seats", async (vm) =>
                 {
-                    var page = DependencyService.Get<ISeatMapPage>();
+                    var page = DependencyService.Get<ISeatMapPage>(DependencyFetchTarget.NewInstance);
                     page.Init(0, 0);
                     await View.Navigation.PushSingleAsync((ContentPage)page);
                 });

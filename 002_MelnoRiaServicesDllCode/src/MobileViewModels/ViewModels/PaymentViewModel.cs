@@ -582,7 +582,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             // or this view model keeps receiving navigation messages.
             MessagingCenter.Subscribe<PaymentViewModel, bool>(this, "NavigateTo_Itinerary", async (vm, arg) =>
             {
-                var page = DependencyService.Get<IItineraryPage>();
+                var page = DependencyService.Get<IItineraryPage>(DependencyFetchTarget.NewInstance);
                 page.IsPaymentPending = arg;
 
                 await View.Navigation.PushModalAsync(new BaseNavigationPage((Page)page));
