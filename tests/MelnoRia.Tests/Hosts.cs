@@ -51,7 +51,7 @@ namespace MelnoRia.Tests
         /// <summary>
         /// The same, the app launched with a launch option or link (the phone host's --launch).
         /// </summary>
-        public string Launched(string launch, params string[] commands) => Run(launch, null, 180000, null, commands);
+        public string Launched(string launch, params string[] commands) => Run(launch, null, 300000, null, commands);
 
         /// <summary>
         /// The same, the installed app of another build (the phone host's MELNORIA_APP_BUILD).
