@@ -153,9 +153,9 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
         #region CabinUpgrade
         public void SetUpCabinUpgrades(List<Journey> journeys)
         {
-            // Takes the fees of every passenger. Each fee's flight reference marks a segment that
-            // counts as having a bought cabin upgrade.
-            IEnumerable<PassengerFee> passengerFees = BookingManager.Instance?.Passengers?.SelectMany(x => x.Value.Fees);
+            // Takes the cabin upgrade fees of every passenger. Each one's flight reference marks a
+            // segment that counts as having a bought cabin upgrade.
+            IEnumerable<PassengerFee> passengerFees = BookingManager.Instance?.Passengers?.SelectMany(x => x.Value.Fees).Where(x => x.Code == CabinUpgradeCode);
             if (passengerFees == null || !passengerFees.Any() || journeys == null)
             {
                 return;
