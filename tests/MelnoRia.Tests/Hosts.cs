@@ -96,9 +96,10 @@ namespace MelnoRia.Tests
         /// trip; with <paramref name="backHours"/>, and the first Mumbai-Delhi flight from toHours to backHours as its return)
         /// through the server stand-in's booking routes, in the order the app's booking flow calls them (token,
         /// availability, sell, passenger, contact, commit); with
-        /// <paramref name="paid"/> the gateway's test call approves its payment. Answers the record locator.
+        /// <paramref name="paid"/> the gateway's test call approves its payment; with <paramref name="bag"/> the first passenger
+        /// holds a 5 kg bag (XBAG5) on the first flight, sold before the payment. Answers the record locator.
         /// </summary>
-        public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46, string companion = null, int backHours = 0)
+        public string Book(string title, string first, string last, string email, bool paid = false, int fromHours = 3, int toHours = 46, string companion = null, int backHours = 0, bool bag = false)
         {
             using (var http = new HttpClient { BaseAddress = new Uri(ServerAddress) })
             {
@@ -146,6 +147,8 @@ namespace MelnoRia.Tests
                 foreach (var (passengerKey, name) in booking["passengers"].AsObject().Select(p => p.Key).Zip(new[] { first, companion }))
                     post("PUT", "api/nsk/v1/booking/passengers/" + passengerKey, $"{{\"name\":{{\"first\":\"{name}\",\"last\":\"{last}\",\"title\":\"{title}\"}},\"info\":{{\"gender\":\"{gender}\",\"nationality\":\"IN\",\"dateOfBirth\":\"1990-01-01\"}}}}");
                 post("POST", "api/nsk/v1/booking/contacts", $"{{\"contactTypeCode\":\"P\",\"emailAddress\":\"{email}\",\"name\":{{\"first\":\"{first}\",\"last\":\"{last}\"}},\"phoneNumbers\":[{{\"type\":\"Home\",\"number\":\"+919812345678\"}}]}}");
+                if (bag)
+                    post("POST", "api/nsk/v1/booking/ssrs", "{\"keys\":[{\"ssrKey\":\"XBAG5|" + booking["passengers"].AsObject().First().Key + "|" + (string)booking["journeys"][0]["segments"][0]["segmentKey"] + "\"}]}");
                 if (paid)
                 {
                     var payment = (string)post("POST", "api/nsk/v1/booking/payments", "{\"paymentMethodCode\":\"MC\"}")["paymentKey"];

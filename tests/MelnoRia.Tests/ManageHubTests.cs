@@ -151,5 +151,22 @@ namespace MelnoRia.Tests
             Assert.Contains("\"productClass\":\"EC\"", kept);
             Assert.DoesNotContain("XBAG", kept);
         }
+
+        [Fact]
+        public void ACabinUpgradeOfABookingThatAlreadyHoldsABagIsSoldAndTheBookingKeepsItsBag()
+        {
+            var rl = hosts.Book("MS", "Asha", "Kapoor", "asha@example.com", paid: true, bag: true);
+            var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Kapoor", "type reservationNumberEntry " + rl,
+                "tap Retrieve booking", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment",
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+
+            var upgraded = Hosts.Between(screen, "tap Upgrade to go more", "tap Continue");
+            Assert.Contains("(Cancel upgrade)", upgraded);
+            Assert.Contains("Go more cabin upgrade success", upgraded);
+            Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            var kept = hosts.Retrieved(rl, "Kapoor").ToJsonString();
+            Assert.Contains("\"productClass\":\"BU\"", kept);
+            Assert.Contains("\"ssrCode\":\"XBAG5\"", kept);
+        }
     }
 }
