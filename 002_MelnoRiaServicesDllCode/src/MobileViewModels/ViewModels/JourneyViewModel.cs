@@ -377,6 +377,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 {
                     SetRecentlyInteractedMemberJourney();
 
+                    await CabinUpgradeService.Instance.FetchCabinUpgradeAvailability();
                     MessagingCenterWrapper.SendOnMainThread(this, "NavigateTo_Hub");
                 }
             }
