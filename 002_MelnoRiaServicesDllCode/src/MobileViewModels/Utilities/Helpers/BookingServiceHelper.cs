@@ -527,6 +527,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 			// manager.
 			BookingManager.Instance.Payments.items = ReturnPayments(content);
 			BookingRetrievalManager.Instance.RetrievedPayments.items = BookingManager.Instance.Payments.items;
+			BookingManager.Instance.Payments.BalanceDue = (decimal?)content["data"]?["breakdown"]?["balanceDue"] ?? 0;
 
 			return true;
 		}
