@@ -128,6 +128,25 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
+        public void TheHomeCardsManageBookingOffersTheCabinUpgradeOfAFlightLeavingWithinTwoDaysAndSellsIt()
+        {
+            var number = Register();
+            var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true);
+
+            var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
+                "wait " + locator, "tap Manage booking", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment",
+                "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
+
+            // The hub that the card opens has loaded the upgrade availability, as the menu's Manage does (issue 39).
+            Assert.Contains("> Cabin upgrade available title go more  #cabinUpgradeCard", Hosts.Between(screen, "tap Manage booking", "tap Cabin upgrade"));
+            var upgraded = Hosts.Between(screen, "tap Upgrade to go more", "tap Continue");
+            Assert.Contains("(Cancel upgrade)", upgraded);
+            Assert.Contains("Go more cabin upgrade success", upgraded);
+            Assert.Contains("*** Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
+            Assert.Contains("\"productClass\":\"BU\"", hosts.Retrieved(locator, "Iyer").ToJsonString());
+        }
+
+        [Fact]
         public void AMemberAddsACardToTheVaultIsToldOfTheSameCardAgainAndFindsItThereLater()
         {
             var number = Register();
