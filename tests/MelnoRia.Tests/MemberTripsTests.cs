@@ -128,17 +128,23 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
-        public void TheHomeCardsManageBookingOffersTheCabinUpgradeOfAFlightLeavingWithinTwoDaysAndSellsIt()
+        public void TheHomeCardsManageBookingStopsAtABalanceDueAndOffersAPaidFlightLeavingWithinTwoDaysTheCabinUpgradeAndSellsIt()
         {
             var number = Register();
             var locator = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", paid: true);
+            var unpaid = hosts.Book("MR", "Ravi", "Iyer", number + "@example.com", fromHours: 50, toHours: 100);
 
             var screen = hosts.Phone("menu", "tap Register login", "type UsernameEntry1 " + number, "type PasswordEntry Secret123", "tap 6",
-                "wait " + locator, "tap Manage booking", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment",
+                "wait " + locator, "tap swipe left", "wait " + unpaid, "tap Manage booking", "wait Outstanding balance", "tap swipe right", "wait ● ○",
+                "tap Manage booking", "tap Cabin upgrade", "tap Upgrade to go more", "tap Continue", "tap Proceed to payment",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
 
-            // The hub that the card opens has loaded the upgrade availability, as the menu's Manage does (issue 39).
-            Assert.Contains("> Cabin upgrade available title go more  #cabinUpgradeCard", Hosts.Between(screen, "tap Manage booking", "tap Cabin upgrade"));
+            // The unpaid booking's card tells of its balance and stays home; the paid one's hub has loaded the upgrade availability,
+            // as the menu's Manage does.
+            var due = Hosts.Between(screen, "wait Outstanding balance", "tap swipe right");
+            Assert.Contains("(toast Info: Booking " + unpaid + " Outstanding balance)", due);
+            Assert.StartsWith("> wait Outstanding balance\n== Home page ==", due);
+            Assert.Contains("> Cabin upgrade available title go more  #cabinUpgradeCard", Hosts.Between(screen, "wait ● ○", "tap Cabin upgrade"));
             var upgraded = Hosts.Between(screen, "tap Upgrade to go more", "tap Continue");
             Assert.Contains("(Cancel upgrade)", upgraded);
             Assert.Contains("Go more cabin upgrade success", upgraded);
