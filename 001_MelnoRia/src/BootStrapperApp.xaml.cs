@@ -488,13 +488,13 @@ namespace MelnoRia
                     GoApiVersion goApiVersion = result.ResponseObject;
                     if (goApiVersion != null)
                     {
-                        // Either critical-build flag forces a mandatory update on both platforms.
-                        if (goApiVersion?.androidCriticalBuild == true)
+                        // Each platform's critical-build flag forces a mandatory update on that platform only.
+                        if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android && goApiVersion?.androidCriticalBuild == true)
                         {
                             Quabevik.MelnoRia.Services.Helpers.GoHelper.ShowUpdatePopup = true;
                             Quabevik.MelnoRia.Services.Helpers.GoHelper.CriticalUpdatePopup = true;
                         }
-                        else if (goApiVersion?.iosCriticalBuild == true)
+                        else if (Xamarin.Forms.Device.RuntimePlatform != Xamarin.Forms.Device.Android && goApiVersion?.iosCriticalBuild == true)
                         {
                             Quabevik.MelnoRia.Services.Helpers.GoHelper.ShowUpdatePopup = true;
                             Quabevik.MelnoRia.Services.Helpers.GoHelper.CriticalUpdatePopup = true;
