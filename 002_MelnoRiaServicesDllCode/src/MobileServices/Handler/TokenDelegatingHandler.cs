@@ -38,11 +38,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Handler
 
 			var response = await sendRequest(request, cancellationToken);
 
-            // 440 is treated the same as 401. The method returns the first response, not the
-            // result of any retry.
+            // 440 is treated the same as 401. The method returns the result of the retry when
+            // one is made.
             if (response.StatusCode == (HttpStatusCode)440 || response.StatusCode == HttpStatusCode.Unauthorized) //We need to renew the token
             {
-                await processTokenError(request, cancellationToken);
+                response = await processTokenError(request, cancellationToken);
             }
 
 			return response;
@@ -51,17 +51,17 @@ namespace MelnoRia.Services.DllCode.MobileServices.Handler
 		async Task<HttpResponseMessage> processTokenError(HttpRequestMessage request, CancellationToken cancellationToken)
 		{
 			bool isLogin = false;
-			// Patterns are matched against the start of the full request URI string.
+			// Patterns are matched against the end of the full request URI string.
 			var loginRoutes = new List<string>()
 			{
-				@"^(ApiV1TokenPut)" //If this is the login route, we need to dettach from the session and try again.
+				@"/token/?(\?.*)?$" //If this is the login route, we need to dettach from the session and try again.
 			};
 
 			foreach (var loginRoute in loginRoutes)
 			{
 				var match = Regex.Match(request.RequestUri.ToString(), loginRoute);
 
-				if (match.Success)
+				if (match.Success && request.Method == HttpMethod.Put)
 				{
 					isLogin = true;
 					break;
