@@ -111,7 +111,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models.Booking
         /// Gets or sets the trip flight type. For now this must be ROUND TRIP or ONE WAY
         /// </summary>
         /// <value>The trip flight type.</value>
-        public bool IsRoundTrip { get; set; } = Application.Current?.Resources["RoundTripDefault"]!=null? (bool)Application.Current.Resources["RoundTripDefault"] :false;
+        public bool IsRoundTrip { get; set; } = Application.Current?.Resources?.ContainsKey("RoundTripDefault") == true && Application.Current.Resources["RoundTripDefault"]!=null? (bool)Application.Current.Resources["RoundTripDefault"] :false;
 
         /// <summary>
         /// Gets or sets the return date.
