@@ -309,10 +309,13 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models
         public string FlightDesignators
         {
             // Formats as carrier code, a space, then flight number with any OpSuffix appended,
-            // e.g. "XY 123A". Unlike Leg, FlightDesignator is not null-checked here, so a segment
-            // without one throws.
+            // e.g. "XY 123A". A segment without a FlightDesignator gives null.
             get
             {
+                if (FlightDesignator == null)
+                {
+                    return null;
+                }
                 if (FlightDesignator.OpSuffix != null)
                 {
                     return string.Format("{0} {1}{2}", FlightDesignator.CarrierCode, FlightDesignator.FlightNumber, FlightDesignator.OpSuffix);
@@ -391,11 +394,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models
         {
             get
             {
-                // Only LegItems is null-checked; a null Items list, no matching leg, or a leg
-                // without LegInfo throws.
+                // A null LegItems, a null Items list or no matching leg gives an empty string; a
+                // matching leg without LegInfo throws.
                 if(LegItems!=null)
                 {
-                    var terminalText = LegItems.Items.FirstOrDefault(u => u.Origin == Origin).LegInfo.ArrivalTerminal;
+                    var terminalText = LegItems.Items?.FirstOrDefault(u => u.Origin == Origin)?.LegInfo.ArrivalTerminal;
                     if (terminalText != null)
                     {
                         _DestinationCityTerminal = " (T" + terminalText + ")";
@@ -418,11 +421,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Models
         {
             get
             {
-                // Only LegItems is null-checked; a null Items list, no matching leg, or a missing
-                // LegInfo throws.
+                // A null LegItems, a null Items list or no matching leg gives an empty string; a
+                // missing LegInfo throws.
                 if (LegItems != null)
                 {
-                    var terminalText = LegItems.Items.FirstOrDefault(u => u.Origin == Origin).LegInfo.DepartureTerminal;
+                    var terminalText = LegItems.Items?.FirstOrDefault(u => u.Origin == Origin)?.LegInfo.DepartureTerminal;
                     if(terminalText!=null)
                     { 
                         _DestinationCityTerminal = " (T" + terminalText + ")";
