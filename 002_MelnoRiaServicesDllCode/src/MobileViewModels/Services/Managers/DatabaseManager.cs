@@ -83,6 +83,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                 // commit below ends. The resource lists are read from ResourcesManager, so they
                 // must already hold the new data before this is called.
                 _connection.BeginTransaction();
+                try {
                 foreach (ResourceEtag etag in etags) {
                     if (String.Equals (etag.Name, MobileAbstractions.Utilities.Urls.ResourceCities, StringComparison.OrdinalIgnoreCase)) {
                         _connection.InsertOrReplaceAllWithChildren (ResourcesManager.Instance.Cities);
@@ -214,6 +215,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
                     }
                 }
                 _connection.Commit();
+                } catch {
+                    _connection.Rollback();
+                    throw;
+                }
             }
         }
         #endregion
