@@ -85,7 +85,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
             DatabaseManager.Instance.SetLastKnownLocation(new DeviceLocation{Latitude = Latitude, Longitude = Longitude});
 
             PerformNearestStationsCalculations();
-            _continueLocationUpdates = false;
 
             if (!_continueLocationUpdates)
             {
