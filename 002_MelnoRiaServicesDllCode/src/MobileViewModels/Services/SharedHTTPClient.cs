@@ -44,12 +44,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services
 
         private HttpClient CreateNewHttpClient()
         {
-            var client = new HttpClient();
             var nativeHandler = new NativeMessageHandler(false, false, CookieHandler);
-            HttpClient = new HttpClient(nativeHandler);
+            var client = new HttpClient(nativeHandler);
 
             // Setting default headers
-            HttpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             
             // These encodings are set on the client that is returned and exposed through
             // HttpClient.
