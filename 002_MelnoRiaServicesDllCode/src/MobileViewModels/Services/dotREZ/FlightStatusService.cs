@@ -47,6 +47,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
             IsRunning = true;
 
+            try
+            {
             var q = new UriQueryCollection();
 
             // A route search sends origin and destination codes; otherwise the flight number is
@@ -143,6 +145,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
             {
                 DidSucceed = didSucceed
             };
+            }
+            finally
+            {
+                IsRunning = false;
+            }
         }
 
         async Task<List<TravelStatus>> getNonNullDataFromResponses(List<Result<HttpResponseMessage>> responses)
