@@ -621,7 +621,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                     await request.Content.ReadAsStringAsync();
                 }
 
-                //this is just to get rid of the notorious status 0 error from web exception, looks like its platform specific 
+                //a web exception of any status, listed here or not, is reported as a network problem
                 if (!(webException.Status == WebExceptionStatus.ConnectFailure || 
                       webException.Status == WebExceptionStatus.MessageLengthLimitExceeded ||
                       webException.Status == WebExceptionStatus.Pending ||
@@ -629,7 +629,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                       webException.Status == WebExceptionStatus.Success ||
                       webException.Status == WebExceptionStatus.SendFailure ||
                       webException.Status == WebExceptionStatus.UnknownError))
-              return new Result<HttpResponseMessage> {ResponseObject = new HttpResponseMessage(), DidSucceed = true, IsNetworkProblem = false };
+              return new Result<HttpResponseMessage> {ResponseObject = new HttpResponseMessage(), DidSucceed = false, IsNetworkProblem = true, ErrorCode = "Network Connectivity", ErrorMessage = AppResources.ProblemCommunicatingWithServer };
 
             return  new Result<HttpResponseMessage>
                     {
