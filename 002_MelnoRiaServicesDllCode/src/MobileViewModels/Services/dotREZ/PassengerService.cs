@@ -43,12 +43,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
                 //post the passengers
                 var postPassengersResponse = await PutRequest(Urls.BookingPassengers, true, GetPassengersModel(), false, false);
-                // A null response returns DidSucceed = true with an error message attached, so
-                // callers that only check DidSucceed treat it as success.
+                // A null response returns DidSucceed = false with an error message attached.
                 if (postPassengersResponse == null)
                 {
                     IsRunning = false;
-                    return new Result {DidSucceed = true, ErrorMessage = AppResources.ResponseIsNull };
+                    return new Result {DidSucceed = false, ErrorMessage = AppResources.ResponseIsNull };
                 }
                 else if (postPassengersResponse.IsNetworkProblem)
                 {
@@ -315,7 +314,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                         {
                             Gender = gender < Gender.Male ? Gender.Male : gender,
                             DateOfBirth = pax.DateOfBirth,
-                            Nationality = string.IsNullOrEmpty(pax.Info.Nationality) ? "US" : pax.Info.Nationality
+                            Nationality = string.IsNullOrEmpty(pax.Info?.Nationality) ? "US" : pax.Info.Nationality
                         }
                     };
                     passengersPayload?.Add(payload);
@@ -328,7 +327,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                             DateOfBirth = pax.Infant.DateOfBirth,
                             Gender = pax.Infant?.Gender ?? Gender.Male,
                             Name = pax.Infant.Name,
-                            Nationality = string.IsNullOrEmpty(pax.Info.Nationality) ? "US" : pax.Info.Nationality,
+                            Nationality = string.IsNullOrEmpty(pax.Info?.Nationality) ? "US" : pax.Info.Nationality,
                             TravelDocuments = pax.Infant.TravelDocuments.Items
                         };
                         // Infants are keyed by the owning passenger's key, so two passengers
@@ -418,9 +417,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                 //check that a response was given
                 if (response == null)
                 {
-                    // As in Put, a missing response reports success with a message and stops the
+                    // As in Put, a missing response reports failure with a message and stops the
                     // loop, leaving the remaining passengers unsent.
-                    return new Result { DidSucceed = true, ErrorMessage = AppResources.NoResponseFromAPI };
+                    return new Result { DidSucceed = false, ErrorMessage = AppResources.NoResponseFromAPI };
                 }
                 else if (response.IsNetworkProblem)
                 {
@@ -467,9 +466,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                 //check that a response was given
                 if (response == null)
                 {
-                    // A null response reports success with a message and stops the loop, so later
+                    // A null response reports failure with a message and stops the loop, so later
                     // infants are not sent.
-                    return new Result { DidSucceed = true, ErrorMessage = AppResources.NoResponseFromAPI };
+                    return new Result { DidSucceed = false, ErrorMessage = AppResources.NoResponseFromAPI };
                 }
                 else if (response.IsNetworkProblem)
                 {
@@ -505,7 +504,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                 PassengerKey = passenger.PassengerKey,
                 Name = passenger.Name,
                 Info = convertToPassengerInformation(passenger.Info),
-                Infant = new PassengerInfant
+                Infant = passenger.Infant == null ? null : new PassengerInfant
                 {
                     Name = passenger.Infant?.Name,
                     TravelDocuments = passenger.Infant?.TravelDocuments?.Items
