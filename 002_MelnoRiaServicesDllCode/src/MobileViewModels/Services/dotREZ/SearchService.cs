@@ -68,14 +68,21 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
             // Set before any await, so a call arriving during the requests sees the flag and
             // returns early.
             IsRunning = true;
-            if (BookingManager.Instance.Booking.ShouldFetchMultiDayView)
+            try
             {
-                var retVal = await multiDaySearch();
-                IsRunning = false;
-                return retVal;
-            }
+                if (BookingManager.Instance.Booking.ShouldFetchMultiDayView)
+                {
+                    var retVal = await multiDaySearch();
+                    IsRunning = false;
+                    return retVal;
+                }
 
-            return await SimpleSearch();
+                return await SimpleSearch();
+            }
+            finally
+            {
+                IsRunning = false;
+            }
         }
 
         /// <summary>
@@ -451,11 +458,18 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
             
                 if (BookingManager.Instance.Booking.IsRoundTrip) 
                 {
+                    var returnDaysBefore = CalculateDaysBefore(BookingManager.Instance.Booking.ReturnDate, DateTime.Now);
+                    var returnDaysAfter = MaxSearchWindow - returnDaysBefore;
+                    if (returnDaysBefore > MaxSearchWindow)
+                    {
+                        returnDaysBefore = (MaxSearchWindow - 1) / 2;
+                        returnDaysAfter = returnDaysBefore;
+                    }
                     searchQueries.Add(Constants.daysBeforeReturn, 
-                        CalculateDaysBefore(BookingManager.Instance.Booking.ReturnDate, DateTime.Now).ToString() 
+                        returnDaysBefore.ToString() 
                         ?? "");
                     searchQueries.Add(Constants.daysAfterReturn, 
-                        (7 - CalculateDaysBefore(BookingManager.Instance.Booking.ReturnDate, DateTime.Now)).ToString()
+                        returnDaysAfter.ToString()
                         ?? "");
                 }
             }
