@@ -601,10 +601,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                 return new Result { DidSucceed = true };
             }
             IsRunning = true;
-            // If this check fails, the method returns with IsRunning still set.
+            // If this check fails, IsRunning is cleared before the method returns.
             var response = await CheckNetworkAndSessionState(true);
             if (!response.DidSucceed)
             {
+                IsRunning = false;
                 return response.ToResult();
             }
             
