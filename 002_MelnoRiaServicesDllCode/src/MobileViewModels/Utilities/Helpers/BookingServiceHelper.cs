@@ -261,7 +261,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 			// The payment with the latest ApprovalDate sets the status. This mirrors
 			// ParseAndReturnBooking, but that method orders by CreatedDate.
 			var lastPaymentOnBookingWithApprovalDate =
-					    BookingManager.Instance.Payments?.items.OrderBy(payment => payment.ApprovalDate)
+					    BookingManager.Instance.Payments?.items?.OrderBy(payment => payment.ApprovalDate)
 						    ?.LastOrDefault();
 
 			if (lastPaymentOnBookingWithApprovalDate != null)
