@@ -763,6 +763,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
             // wins.
             var station =
                 ResourcesManager.Instance.Stations.FirstOrDefault(arg => arg.IATACode == checkInJourney.DepartureStation);
+            if (station == null)
+            {
+                return;
+            }
             var utcDateTimeToUpdate = TimeZoneHelper.ConvertToUtc(departureDateTimeToUpdate, station.TimeZoneCode);
             if (bookingCheckInSettings.CheckedInOpenOffset != null)
             {
