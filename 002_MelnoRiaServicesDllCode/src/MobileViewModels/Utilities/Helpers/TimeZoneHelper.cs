@@ -25,7 +25,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers {
 		}
 
 		public static DateTime ConvertToUtcByStationCode(DateTime? dateTime, string stationCode) {
-			// Reading Value throws when dateTime is null, before the station code is checked.
+			// A null dateTime yields MinValue, before the station code is checked.
+			if (!dateTime.HasValue) {
+				return new DateTime();
+			}
 			var date = dateTime.Value;
 			if (string.IsNullOrEmpty(stationCode)) {
 				return new DateTime();
@@ -69,7 +72,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers {
 		public static DateTime GetDateToday(string stationCode) {
 			var date = GetDefaultDate();
 			if (!string.IsNullOrEmpty(stationCode)) {
-				var tzDate = ConvertToStationLocalTime(date, stationCode);
+				var tzDate = ConvertToStationLocalTime(date.Kind == DateTimeKind.Local ? date.ToUniversalTime() : date, stationCode);
 				return tzDate;
 			}
 			return date;
