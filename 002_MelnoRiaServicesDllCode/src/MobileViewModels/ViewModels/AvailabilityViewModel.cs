@@ -143,6 +143,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
 		public AvailabilityViewModel(int direction) : base(false)
 		{
+			_dataMapper = DependencyService.Get<IClassMapping>(DependencyFetchTarget.GlobalInstance);
 			Init(direction);
 		}
 
@@ -317,7 +318,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 			// On iOS it runs straight away.
 			Device.OnPlatform(
 				iOS: () => SetDayAndFare(),
-				Android: () => Task.Delay(5).ContinueWith(d => SetDayAndFare()),
+				Android: () => Task.Delay(5).ContinueWith(d => Device.BeginInvokeOnMainThread(SetDayAndFare)),
 				WinPhone: null,
 				Default: null
 			);
@@ -416,7 +417,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 			page.Title = GetTitleFromLowFareItem(item);
 			page.Date = item.DepartureDate;
 			// Maps a clone, so each day view model gets its own copy of the flight date.
-			page.FlightDate = _dataMapper.Map<IFlightDateViewModel>(flightDate.Clone());
+			page.FlightDate = flightDate == null ? null : _dataMapper.Map<IFlightDateViewModel>(flightDate.Clone());
 			page.Setup(direction);
 			return page;
 		}
