@@ -141,10 +141,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                                               ?.Journey;
                 paxBagComponent.Passenger = pax;
                 paxBagComponent.Currency      = Currency;
-                paxBagComponent.AvailableSSRs = availableJourneyBags.ToList<object>();
+                paxBagComponent.AvailableSSRs = availableJourneyBags?.ToList<object>() ?? new List<object>();
                 paxBagComponent.PurchasedBags = (purchasedBags ?? new List<PassengerSsrAvailability>()).ToList<object>();
                 paxBagComponent.SetSelectedBag("SelectedBags[" + sellableBagsIndex + "]");
-                paxBagComponent.SetDeselectedBag("SelectedBags[" + sellableBagsIndex + "]");
+                paxBagComponent.SetDeselectedBag("DeselectedBags[" + sellableBagsIndex + "]");
 
                 // Show the passenger only if not checking in, or if the passenger is checking in
                 if (BookingManager.Instance.Flow != BookingManager.Flows.CheckIn ||
@@ -172,9 +172,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         }
 
         /// <summary>
-        /// Runs once per leg. The cleaned lists of this leg are appended to the shared per-journey
-        /// lists, so their position matches the journey index: leg 0 lands at position 0, leg 1 at
-        /// position 1.
+        /// Runs once per leg. The cleaned lists of this leg are stored in the shared per-journey
+        /// lists, replacing any earlier ones, so their position matches the journey index: leg 0
+        /// lands at position 0, leg 1 at position 1.
         /// </summary>
         public virtual async void ProcessBagSelections(object o)
         {
@@ -183,8 +183,14 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
             // Must follow the two clean-up calls so that only complete entries reach the shared
             // lists that PerformSell and UpdatePurchasedBags read.
-            AncillaryManager.Instance.SelectedBags.Add(SelectedBags);
-            AncillaryManager.Instance.DeselectedBags.Add(DeselectedBags);
+            if (AncillaryManager.Instance.SelectedBags.Count > JourneyIndex)
+                AncillaryManager.Instance.SelectedBags[JourneyIndex] = SelectedBags;
+            else
+                AncillaryManager.Instance.SelectedBags.Add(SelectedBags);
+            if (AncillaryManager.Instance.DeselectedBags.Count > JourneyIndex)
+                AncillaryManager.Instance.DeselectedBags[JourneyIndex] = DeselectedBags;
+            else
+                AncillaryManager.Instance.DeselectedBags.Add(DeselectedBags);
 
             // On the outbound leg of a two-leg booking, the next bags page opens unless
             // single-journey mode sends the outbound choices straight away.
@@ -297,21 +303,21 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         }
 
         /// <summary>
-        /// Collects the segment-level SSR keys of every deselected bag on this leg's segments and
-        /// sends them in one removal request. The first failure shows a toast and is returned to
-        /// the caller.
+        /// Collects the segment-level SSR keys of every deselected bag on each journey's segments
+        /// and sends them in one removal request per journey. The first failure shows a toast and
+        /// is returned to the caller.
         /// </summary>
         protected virtual async Task<Result> RemoveBags()
         {
-            var ssrKeys = new List<string>();
             // go through each deselection
-            foreach (var currentDeselectedJourneyBags in AncillaryManager.Instance.DeselectedBags)
+            for (var i = 0; i < AncillaryManager.Instance.DeselectedBags.Count; i++)
             {
-                foreach (var segment in BookingManager.Instance.BookingDetail.CheckInJourneys[journeyIndex].Journey
+                var ssrKeys = new List<string>();
+                foreach (var segment in BookingManager.Instance.BookingDetail.CheckInJourneys[i].Journey
                     .Segments.Items)
                 {
                     foreach (var deselectedJourneyBag in AncillaryManager.Instance
-                        .DeselectedBags[journeyIndex])
+                        .DeselectedBags[i])
                     {
                         // Each bag is matched by segment origin, destination and departure time,
                         // then by SSR code, then by passenger key. The key sent is the one for
