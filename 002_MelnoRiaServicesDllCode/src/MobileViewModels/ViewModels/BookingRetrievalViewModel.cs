@@ -51,11 +51,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         }
 
         /// <summary>
-        /// This constructor does not resolve ErrorMessageService, so a failed retrieval on an
-        /// instance built this way hits a null service when building the error toast.
+        /// This constructor resolves ErrorMessageService and sets up the screen for the given flag.
         /// </summary>
         public BookingRetrievalViewModel(string bookingRetrievalFlag) : base(false, false)
         {
+            ErrorMessageService = IOCHelper.Instance.Resolve<IErrorMessageService>("");
             LoadBookingRetrieval(bookingRetrievalFlag);
         }
         private string _SolConditionCheck;
