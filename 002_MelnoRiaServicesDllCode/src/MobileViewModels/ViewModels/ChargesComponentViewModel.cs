@@ -78,18 +78,18 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                 foreach (var item in feesAndTaxes)
                 {
-                    // FirstOrDefault gives null for a charge code with no fee tag, and the Name
-                    // read below would then throw.
+                    // FirstOrDefault gives null for a charge code with no fee tag; the charge code
+                    // is then shown as the name.
                     var feeTag = feeTags.FirstOrDefault(f => f.FeeCode == item.Key);
 
                     var charge = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(5, 5, 5, 5), BackgroundColor = Color.White};
 
-                    charge.Children.Add(new Label { Text = feeTag.Name, HorizontalOptions = LayoutOptions.StartAndExpand, VerticalTextAlignment = TextAlignment.Center });
+                    charge.Children.Add(new Label { Text = feeTag?.Name ?? item.Key, HorizontalOptions = LayoutOptions.StartAndExpand, VerticalTextAlignment = TextAlignment.Center });
 
                     string fare = item.Value.ToString("0.00") + " " + currency;
 
                     charge.Children.Add(new Label {
-                        Text = feeTag.FeeType == FeeType.PromotionDiscount ? "(" + fare + ")" : fare
+                        Text = feeTag?.FeeType == FeeType.PromotionDiscount ? "(" + fare + ")" : fare
                         , HorizontalOptions = LayoutOptions.End,
                         VerticalTextAlignment = TextAlignment.Center
                     });
@@ -108,7 +108,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                     charge.Children.Add(new Label
                     {
-                        Text = group.FareTotal.ToString() + " " + currency, HorizontalOptions = LayoutOptions.End, VerticalTextAlignment = TextAlignment.Center
+                        Text = (group.FareTotal * group.PaxTypeCount).ToString() + " " + currency, HorizontalOptions = LayoutOptions.End, VerticalTextAlignment = TextAlignment.Center
     });
 
                     View.ServiceChargesLayout.Children.Add(charge);
