@@ -80,7 +80,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn {
                 }
             }
             else {
-                // IsBusy stays true on this path because it was set before the index check.
+                // IsBusy was set before the index check, so it is cleared on this path too.
+                IsBusy = false;
                 ToastManager.Instance.ShowToast(new Toast() {
                     Title = "Seats", Description = "Issue retrieving seats. Please try again later"
                 });
