@@ -96,7 +96,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             // City search names both stations' codes; a flight number search names the number.
             if (IsSearchByCities)
                 message = string.Format(AppResources.NoAvailableFlights,
-                    ((Station) SelectedOriginStation).IATACode, ((Station) SelectedDestinationStation).IATACode);
+                    SelectedOriginStation.IATACode, SelectedDestinationStation.IATACode);
             else
                 message = string.Format(AppResources.FlightNumberNotAvailable, FlightNumber);
             return message;
@@ -254,14 +254,23 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
         public virtual async Task<Result> GetFlightStatus()
         {
-            // IsBusy is cleared on both paths, but an exception from the service leaves it set.
+            // IsBusy is cleared on both paths, including when the service throws.
             IsBusy = true;
             var result = new Result();
             
             // Invalid input never reaches the service; the caller gets a failed result with no
             // ErrorCode, so the standard error toast follows the warning.
             if (ValidateViewModel())
-                result = await FlightStatusService.Instance.GetFlightStatus();
+            {
+                try
+                {
+                    result = await FlightStatusService.Instance.GetFlightStatus();
+                }
+                finally
+                {
+                    IsBusy = false;
+                }
+            }
             else
             {
                 ToastManager.Instance.ShowToast(new Toast
