@@ -487,7 +487,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         protected virtual void DetermineMessage()
         {
             // Profile.Person.Name.Name is read without null checks once Profile is non-null.
-            if (LoggedIn && Profile != null && HasJourneys)
+            if (LoggedIn && Profile != null && !HasJourneys)
             {
                 SubBannerMessage = AppResources.WelcomeTxt + " " + Profile.Person.Name.Name.FirstName +
                                    AppResources.YouHaveNoJourneys;
