@@ -404,7 +404,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 JourneyListFlag = journeyListFlag;
 
                 // A new empty list is assigned, so HasJourneys is recalculated as false. The
-                // "Check_In" and "Boarding_Pass" branches then add to this list in place.
+                // "Check_In" and "Boarding_Pass" branches then add to this list in place and
+                // assign a copy of it when done.
                 JourneyViewModels = new List<JourneyViewModel>();
 
                 if (journeyListFlag == "Check_In")
@@ -417,6 +418,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                         viewModel.IsStatusBannerVisible = true;
                         JourneyViewModels.Add(viewModel);
                     }
+                    JourneyViewModels = new List<JourneyViewModel>(JourneyViewModels);
                 }
                 else if (journeyListFlag == "Boarding_Pass")
                 {
@@ -452,6 +454,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                         journeyViewModel.ReservationNumber = boardingPass.RecordLocator;
                         JourneyViewModels.Add(journeyViewModel);
                     }
+                    JourneyViewModels = new List<JourneyViewModel>(JourneyViewModels);
                 }
                 else if (journeyListFlag == "Member_Check_In" ||
                          journeyListFlag == "Member_Boarding_Pass" ||
@@ -661,7 +664,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         }
 
         /// <summary>
-        /// View must be assigned before this runs, because each recognised flag writes View.Title.
+        /// Each recognised flag writes View.Title when View is assigned.
         /// An unrecognised flag leaves the texts unchanged but still stores the flag and an empty
         /// list.
         /// </summary>
@@ -671,7 +674,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             if (journeyListFlag == "Check_In" ||
                 journeyListFlag == "Member_Check_In")
             {
-                View.Title = AppResources.LblCheckIn;
+                if (View != null) View.Title = AppResources.LblCheckIn;
                 SelectJourneyText = AppResources.SelectJourneyCheckinText;
                 NoBookingsText =
                     AppResources.NoBookingsToCheckIn;
@@ -679,14 +682,14 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             else if (journeyListFlag == "Boarding_Pass" ||
                      journeyListFlag == "Member_Boarding_Pass")
             {
-                View.Title = AppResources.LblBoardingPasses;
+                if (View != null) View.Title = AppResources.LblBoardingPasses;
                 SelectJourneyText = AppResources.SelectJourneyBoardingPassText;
                 NoBookingsText =
                     AppResources.NoBoardingPasses;
             }
             else if (journeyListFlag == "Member_Bookings")
             {
-                View.Title = AppResources.LblMyBookings;
+                if (View != null) View.Title = AppResources.LblMyBookings;
                 SelectJourneyText = AppResources.SelectJourneyManageText;
                 NoBookingsText = AppResources.NoBookingsToManage;
             }
