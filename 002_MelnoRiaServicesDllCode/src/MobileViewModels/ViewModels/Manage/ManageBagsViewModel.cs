@@ -46,7 +46,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.Manage
             // JourneyIndex 2 the lists at 0 and 1 are placeholders.
             if (IsSingleJourneyMode())
             {
-                if (JourneyIndex > 0)
+                for (int i = 0; i < JourneyIndex; i++)
                 {
                     AncillaryManager.Instance.DeselectedBags.Insert(0, new List<PassengerSsrAvailability>());
                     AncillaryManager.Instance.SelectedBags.Insert(0, new List<PassengerSsrAvailability>());
