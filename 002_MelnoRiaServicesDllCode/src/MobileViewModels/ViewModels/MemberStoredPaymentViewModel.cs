@@ -152,7 +152,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 			}
 
 			if (string.IsNullOrEmpty(NameOnCard) || string.IsNullOrEmpty(AccountNo)
-				|| ExpiryDate < DateTime.Today || SelectedPaymentIndex < 0)
+				|| ExpiryDate < new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1) || SelectedPaymentIndex < 0)
 			{
 				return false;
 			}
