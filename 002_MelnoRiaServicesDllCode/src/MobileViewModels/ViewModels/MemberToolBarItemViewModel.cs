@@ -52,9 +52,19 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 			if (response == true)
 			{
 				UserDialogsManager.Instance.ShowLoadingDialog("Loading");
-				// The loading dialog is hidden only if LogoutUser completes without throwing.
-				await UserManager.Instance.LogoutUser();
-				UserDialogsManager.Instance.HideLoadingDialog();
+				// The loading dialog is hidden whether or not LogoutUser completes without throwing.
+				try
+				{
+					await UserManager.Instance.LogoutUser();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				finally
+				{
+					UserDialogsManager.Instance.HideLoadingDialog();
+				}
 
 				ToastManager.Instance.ShowToast(new Toast()
 				{
