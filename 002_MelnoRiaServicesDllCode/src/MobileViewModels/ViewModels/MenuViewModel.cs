@@ -120,14 +120,24 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 		public virtual async void LogoutUser()
 		{
 			IsBusy = true;
-			await UserManager.Instance.LogoutUser();
-			ToastManager.Instance.ShowToast(new Toast
+			try
 			{
-				Type = ToastNotificationType.Info,
-				Title = AppResources.LogoutSuccessfulHeader,
-				Description = AppResources.LogoutSuccessful
-			});
-			IsBusy = false;
+				await UserManager.Instance.LogoutUser();
+				ToastManager.Instance.ShowToast(new Toast
+				{
+					Type = ToastNotificationType.Info,
+					Title = AppResources.LogoutSuccessfulHeader,
+					Description = AppResources.LogoutSuccessful
+				});
+			}
+			catch (System.Exception)
+			{
+				// Logout did not complete; the user stays signed in and can try again.
+			}
+			finally
+			{
+				IsBusy = false;
+			}
 		}
 
 		public virtual void SubscribeToEvents(IMenuPage menuPage)
