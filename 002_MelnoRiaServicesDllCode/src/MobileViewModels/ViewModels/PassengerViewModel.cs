@@ -208,7 +208,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 // Titles listed in the GenderNeutralTitles application resource pass without a
                 // gender check. Otherwise Find returns null for a title not in Titles, and Info
                 // must be set, or this throws.
-                return (Application.Current.Resources["GenderNeutralTitles"] as string[]).Contains(PassengerTitle) 
+                return (PaxType?.TypeCode == PaxTypes_INFANT && string.IsNullOrEmpty(PassengerTitle))
+                    || (Application.Current.Resources["GenderNeutralTitles"] as string[]).Contains(PassengerTitle) 
                     || Titles.Find(o => o.TitleKey == PassengerTitle).Gender == Info.Gender;
             }
         }
