@@ -691,7 +691,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                         StreetAddress = defaultAddress.AddressLine1;
                         City = defaultAddress.City;
                         PostalCode = defaultAddress.PostalCode;
-                        SelectedCountryIndex = Countries.FindIndex(c => c.Code == selectedCountry.Code);
+                        SelectedCountryIndex = Countries.FindIndex(c => c.Code == defaultAddress.CountryCode);
 
                         HasStoredAddress = true;
                     }
