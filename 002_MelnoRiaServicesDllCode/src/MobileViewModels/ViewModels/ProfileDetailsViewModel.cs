@@ -427,7 +427,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             UserManager.Instance.PendingProfile.Person.Name.Name.FirstName = ReturnValueWithChanges(UserManager.Instance.Profile?.Person?.Name?.Name?.FirstName, FirstName);
             UserManager.Instance.PendingProfile.Person.Name.Name.LastName = ReturnValueWithChanges(UserManager.Instance.Profile?.Person?.Name?.Name?.LastName, LastName);
             // Profile.Person is dereferenced without a null check here, unlike the lines above.
-            UserManager.Instance.PendingProfile.Person.DateOfBirth = ReturnValueWithChanges(UserManager.Instance.Profile.Person.DateOfBirth, DOB);
+            UserManager.Instance.PendingProfile.Person.DateOfBirth = ReturnValueWithChanges(UserManager.Instance.Profile.Person.DateOfBirth, DOB == default(DateTime) ? (DateTime?)null : DOB);
             // Gender is always written, derived from the current title.
             UserManager.Instance.PendingProfile.Person.Gender = Gender;
         }
