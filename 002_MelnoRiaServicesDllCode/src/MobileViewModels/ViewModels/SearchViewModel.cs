@@ -287,7 +287,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             SearchDepartureDate = selectedDepartDate;
             SearchReturnDate = selectedReturnDate;
             MinimumAllowedSearchDepartureDate = today;
-            MinimumAllowedSearchReturnDate = today;
+            MinimumAllowedSearchReturnDate = SearchDepartureDate > today ? SearchDepartureDate : today;
             AdultCount = BookingManager.Instance.Booking.AdultCount;
             ChildCount = BookingManager.Instance.Booking.ChildCount;
             InfantCount = BookingManager.Instance.Booking.InfantCount;
