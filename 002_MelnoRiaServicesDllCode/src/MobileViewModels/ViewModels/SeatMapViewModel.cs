@@ -802,7 +802,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 }
                 else
                 {
-                    ToastManager.Instance.ShowToast(Toast.GenerateStandardErrorToast(result.Errors.FirstOrDefault()));
+                    ToastManager.Instance.ShowToast(result.Errors != null ? Toast.GenerateStandardErrorToast(result.Errors.FirstOrDefault()) : Toast.GenerateStandardErrorToast(result));
                 }
             }
             return paxSeats;
@@ -930,10 +930,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         {
             foreach (var paxSeat in AssignedSeats)
             {
-                // A seat already booked before this session is not resold. Matching on unit and
-                // stations ignores the passenger, so the same unit booked earlier for another
-                // passenger is skipped too.
-                var existsInPreviouslyAssignedSeats = AncillaryManager.Instance.PreviouslyAssignedSeats.Exists(o => o.UnitKey == paxSeat.UnitKey && o.DepartureStation == paxSeat.DepartureStation && o.ArrivalStation == paxSeat.ArrivalStation);
+                // A seat already booked before this session is not resold. Matching on unit,
+                // stations and passenger, so the same unit booked earlier for another passenger
+                // is still sold to this one.
+                var existsInPreviouslyAssignedSeats = AncillaryManager.Instance.PreviouslyAssignedSeats.Exists(o => o.UnitKey == paxSeat.UnitKey && o.DepartureStation == paxSeat.DepartureStation && o.ArrivalStation == paxSeat.ArrivalStation && o.PassengerKey == paxSeat.PassengerKey);
                 var existsInSelectedSeats = AncillaryManager.Instance.SelectedSeats.Contains(paxSeat);
                 if (!existsInPreviouslyAssignedSeats && !existsInSelectedSeats && !string.IsNullOrEmpty(paxSeat.UnitKey))
                 {
