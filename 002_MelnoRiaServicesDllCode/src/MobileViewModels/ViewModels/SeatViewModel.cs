@@ -99,11 +99,14 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                         p = BookingManager.Instance.PassengersModel.Passengers.FirstOrDefault();
                         // Assigning the key also runs the CurrentPassengerKey callback, which sets
                         // SeatFee for the same passenger.
-                        CurrentPassengerKey = p.PassengerKey;
+                        CurrentPassengerKey = p?.PassengerKey;
                     }
                     // The fee is the passenger's seat group whose Group equals this unit's group;
                     // it stays null when none matches or the passenger has no seat groups.
-                    SeatFee = p.SeatGroups?.FirstOrDefault(x => x.Value.Group == Unit.group).Value;
+                    if (p != null && Unit != null)
+                    {
+                        SeatFee = p.SeatGroups?.FirstOrDefault(x => x.Value.Group == Unit.group).Value;
+                    }
                 }
             );
             }
