@@ -353,9 +353,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             }
 
             SelectedDocumentIndex = TravelDocuments.FindIndex(t => t.Code == Document.Code);
-            SelectedBirthCountryIndex = Countries.FindIndex(c => c.Code == BirthCountry.Code);
-            SelectedCountryOfIssueIndex = Countries.FindIndex(c => c.Code == CountryOfIssue.Code);
-            SelectedNationalityIndex = Countries.FindIndex(c => c.Code == Nationality.Code);
+            SelectedBirthCountryIndex = BirthCountry == null ? -1 : Countries.FindIndex(c => c.Code == BirthCountry.Code);
+            SelectedCountryOfIssueIndex = CountryOfIssue == null ? -1 : Countries.FindIndex(c => c.Code == CountryOfIssue.Code);
+            SelectedNationalityIndex = Nationality == null ? -1 : Countries.FindIndex(c => c.Code == Nationality.Code);
         }
 
         public virtual void PopulateProperties()
@@ -679,10 +679,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 if (passengers[i].PassengerKey == Passenger.PassengerKey)
                 {
                     var paxTravelDocuments = passengers[i].TravelDocuments.Items;
-                    // A passenger with no documents gets a new one appended, marked NeedSpace.
-                    // Otherwise the first passport is overwritten in place and marked Update. A
-                    // passenger who has documents but no passport gets no change.
-                    if (paxTravelDocuments.Count == 0)
+                    // A passenger with no passport gets a new one appended, marked NeedSpace.
+                    // Otherwise the first passport is overwritten in place and marked Update.
+                    if (!paxTravelDocuments.Any(d => d.DocTypeCode == TravelDocumentTypeCodes.PassportCode))
                     {
                         var newTravelDocument = UpdateTravelDocument(new PassengerTravelDocument());
                         newTravelDocument.Name = passengers[i].Name;
