@@ -263,9 +263,9 @@ namespace Quabevik.MelnoRia.Services.Helpers
             if(lastUpdatedPayment != null)
                 bookingDetail.PaymentStatus = lastUpdatedPayment.Status;
 
-            if (bookingDetail.Passengers?.Count > 0)
+            if (BookingManager.Instance.Passengers?.Count > 0)
             {
-                // The passenger list is rebuilt only when the detail already has passengers. Both
+                // The passenger list is rebuilt only when BookingManager has passengers. Both
                 // the conversion and the save use BookingManager's current BookingDetail.
                 bookingDetail.Passengers = ConvertToMemberPax(BookingManager.Instance.Passengers,
                     BookingManager.Instance.BookingDetail.RecordLocator);
