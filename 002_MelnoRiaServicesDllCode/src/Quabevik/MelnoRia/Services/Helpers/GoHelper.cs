@@ -384,7 +384,8 @@ namespace Quabevik.MelnoRia.Services.Helpers
                     {
                         try
                         {
-                            return FindCharterFlight(seg.FlightDesignator.FlightNumber, Flow);
+                            if (FindCharterFlight(seg.FlightDesignator.FlightNumber, Flow))
+                                return true;
                         }
                         catch (Exception ex)
                         {
