@@ -100,7 +100,7 @@ namespace Quabevik.MelnoRia.Services.Models
             set
             {
                 SetProperty(ref _City, value);
-                if (!string.IsNullOrEmpty(value) && !string.IsNullOrWhiteSpace(value))
+                if (string.IsNullOrEmpty(value) || string.IsNullOrWhiteSpace(value))
                 {
                     IsTermAccepted = false;
                 }
