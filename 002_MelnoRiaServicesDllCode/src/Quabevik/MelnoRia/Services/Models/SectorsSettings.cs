@@ -123,10 +123,9 @@ namespace Quabevik.MelnoRia.Services.Models
                  IsRoundTrip, Direction, ListCheckDates.FirstOrDefault());
                 bool LastCheck = this.CheckCFEENotAvailable(ListSectors, Origin, Destination,
                  IsRoundTrip, Direction, ListCheckDates.LastOrDefault());
-                // Only the first and last dates are checked, and the result tells whether they
-                // agree, not whether the waiver applies. If both are outside the range, this
-                // returns true.
-                return FirstCheck == LastCheck;
+                // Returns true only when every date, first and last included, falls within the range.
+                return FirstCheck && LastCheck && ListCheckDates.All(d => this.CheckCFEENotAvailable(ListSectors,
+                 Origin, Destination, IsRoundTrip, Direction, d));
             }
             return true;
         }
