@@ -69,16 +69,16 @@ namespace Quabevik.MelnoRia.Services.Services
 
             // The response is read without a status check, so a failed request surfaces as a parse
             // exception caught below and the method returns false.
-            var response = await GetRequest(Urls.ReserveFlightSettings);
-
-            var settingsContent = await response.ResponseObject.Content.ReadAsStringAsync();
-
             try
             {
+                var response = await GetRequest(Urls.ReserveFlightSettings);
+
+                var settingsContent = await response.ResponseObject.Content.ReadAsStringAsync();
+
                 var reserveFlightsSettings = DependencyService.Get<ICabinUpgradeServiceHelper>(DependencyFetchTarget.NewInstance)
                     .ParseReserveFlightSettings(JObject.Parse(settingsContent));
-                // The offset is "d.hh:mm" or "hh:mm"; with no dot the single part is still read at
-                // index 1 by timeOffset, which throws and yields false.
+                // The offset is "d.hh:mm" or "hh:mm"; with no dot the single part is read as the
+                // time by timeOffset.
                 var dateValues = reserveFlightsSettings.UpgradeCabinStartOffset.Split(new char[] {'.'});
                 var startBookingOffset = timeOffset(dateValues.Length > 1, dateValues);
 
@@ -145,7 +145,7 @@ namespace Quabevik.MelnoRia.Services.Services
         /// </summary>
         private Tuple<int, int> timeOffset(bool hasDay, string[] dateString)
         {
-            var convertedTime = Convert.ToDateTime(dateString[1]);
+            var convertedTime = Convert.ToDateTime(dateString[hasDay ? 1 : 0]);
             var hours = convertedTime.Hour;
             var minutes = convertedTime.Minute;
             if (hasDay)
@@ -254,9 +254,8 @@ namespace Quabevik.MelnoRia.Services.Services
                     var inBooklimit = reserveFlightsSettings.AllowUpgrade != null &&
                                       reserveFlightsSettings.AllowUpgrade.Value;
 
-                    // Throws when a segment has no upgrades, ending the loop through the catch
-                    // with a partial list.
-                    var isUpgradeable = segment.Upgrades.FirstOrDefault().UpgradeClassOfService == allowedClass;
+                    // A segment with no upgrades is not upgradeable.
+                    var isUpgradeable = segment.Upgrades?.FirstOrDefault()?.UpgradeClassOfService == allowedClass;
                     if (inBooklimit && goNowInTime && isUpgradeable)
                     {
                         avilableForUpgrade.Add(segment);
