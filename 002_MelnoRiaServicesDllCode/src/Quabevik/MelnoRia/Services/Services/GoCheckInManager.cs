@@ -34,6 +34,10 @@ namespace Quabevik.MelnoRia.Services.Services
             }
 
             var firstSegment = checkInJourney.Journey.Segments.Items.FirstOrDefault();
+            if (firstSegment == null)
+            {
+                return CoreCheckInStatus.Open;
+            }
 
             var checkinOpenTimeOffset = bookingCheckSetttings.CheckedInOpenOffset.GetValueOrDefault();
             var checkinCloseTimeOffset = bookingCheckSetttings.CheckedInCloseOffset.GetValueOrDefault();
@@ -46,9 +50,9 @@ namespace Quabevik.MelnoRia.Services.Services
             if (isIntl)
             {
                 checkinOpenTimeOffset = new TimeSpan(48, 0, 0);
-                // Uses .Value, so international trips throw when CheckedInCloseOffset is unset,
-                // unlike the domestic GetValueOrDefault path.
-                checkinCloseTimeOffset = bookingCheckSetttings.CheckedInCloseOffset.Value.Add(new TimeSpan(1, 0, 0));
+                // Falls back to a zero close offset when CheckedInCloseOffset is unset, like the
+                // domestic GetValueOrDefault path.
+                checkinCloseTimeOffset = bookingCheckSetttings.CheckedInCloseOffset.GetValueOrDefault().Add(new TimeSpan(1, 0, 0));
             }
 
 
