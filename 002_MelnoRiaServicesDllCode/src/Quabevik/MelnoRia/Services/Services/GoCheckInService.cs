@@ -79,6 +79,22 @@ namespace Quabevik.MelnoRia.Services.Services
                     Severity = "Error"
                 };
             }
+            if (query == null)
+            {
+                var failedResult = _errorMessageService.GetMessageAsResult(new Result
+                {
+                    ErrorCode = "custom:CheckInFailed",
+                    Severity = "Error",
+                });
+                IsRunning = false;
+                return new Result
+                {
+                    DidSucceed = false,
+                    ErrorMessage = failedResult.ErrorMessage,
+                    ErrorCode = failedResult.ErrorCode,
+                    Severity = "Error"
+                };
+            }
             // An empty query means no selected passenger had requirements returned, and this is
             // reported as success with nothing posted.
             if (string.IsNullOrEmpty(query.Query))
@@ -125,9 +141,10 @@ namespace Quabevik.MelnoRia.Services.Services
             Journey journey = CheckInManager.Instance.Journey;
             var conditionalProcessApps = string.Empty;
 
-            // If the requirements call fails, ResponseObject is null, every passenger is skipped
-            // below, and the resulting query is empty.
+            // If the requirements call fails, no query is built and null is returned.
             var checkInRequirementResult = await GetCheckInRequirements(journey);
+            if (!checkInRequirementResult.DidSucceed)
+                return null;
             var checkinRequirements = checkInRequirementResult.ResponseObject;
             for (var i = 0; i < journey.Segments.Items.Count; i++)
             {
