@@ -146,9 +146,17 @@ namespace Quabevik.MelnoRia.Services.Services
 
       // Throws if passengerKey matches a passenger whose PassengerKey is null, because Equals is
       // called on that key.
-      Passenger pax = GetPassengersModel().Passengers.FirstOrDefault(x => x.PassengerKey.Equals(passengerKey));
-      PassengerTravelDocument td = pax?.TravelDocuments?.Items?.FirstOrDefault(td => td.DocTypeCode.Equals(Constants.TravelDocumentTypeCodes.PassportCode));
-      Result<HttpResponseMessage> response = await PostRequest(string.Format(Urls.BookingPassengersDocuments, passengerKey), true, BuildTravelDocumentPayload(td), true);
+      Result<HttpResponseMessage> response;
+      try
+      {
+        Passenger pax = GetPassengersModel().Passengers.FirstOrDefault(x => x.PassengerKey.Equals(passengerKey));
+        PassengerTravelDocument td = pax?.TravelDocuments?.Items?.FirstOrDefault(td => td.DocTypeCode.Equals(Constants.TravelDocumentTypeCodes.PassportCode));
+        response = await PostRequest(string.Format(Urls.BookingPassengersDocuments, passengerKey), true, BuildTravelDocumentPayload(td), true);
+      }
+      finally
+      {
+        IsRunning = false;
+      }
       // IsRunning is cleared before the refresh below, because RefreshTravelDocuments returns
       // early while the flag is set.
       IsRunning = false;
@@ -239,7 +247,7 @@ namespace Quabevik.MelnoRia.Services.Services
               Info = new PassengerInfo()
               {
                 Gender = gender < Gender.Male ? Gender.Male : gender,
-                Nationality = string.IsNullOrEmpty(pass.Info.Nationality) ? "IN" : pass.Info.Nationality,
+                Nationality = string.IsNullOrEmpty(pass.Info?.Nationality) ? "IN" : pass.Info.Nationality,
               }
             };
 
