@@ -20,12 +20,13 @@ namespace Quabevik.MelnoRia.Services.Services
         /// </summary>
         public override async Task<Result> SubmitPayment(bool IsStoredPayment = false)
         {
-            // A call made while another submit is running posts nothing and still returns success,
-            // so callers cannot tell it apart from a completed payment.
+            // A call made while another submit is running posts nothing and returns a failed result,
+            // so callers cannot mistake it for a completed payment.
             if (!IsRunning)
             {
                 IsRunning = true;
-
+                try
+                {
                 Payment bookingPaymentModel = GetBookingPaymentModel();
                 string paymentRequestUri = string.Empty;
                 // AgencyAccount, CustomerAccount and Voucher leave the URI empty and this
@@ -99,9 +100,14 @@ namespace Quabevik.MelnoRia.Services.Services
 
                 IsRunning = false;
                 return new Result {DidSucceed = true};
+                }
+                finally
+                {
+                    IsRunning = false;
+                }
             }
 
-            return new Result {DidSucceed = true};
+            return new Result {DidSucceed = false};
         }
 
         public override ExternalPaymentPayload BuildBookingExternalPaymentPayload(Payment bookingPaymentModel, bool isStoredPayment = false)
