@@ -534,6 +534,8 @@ namespace Quabevik.MelnoRia.Services.Services
         /// </summary>
         public async void AddComment()
         {
+            try
+            {
             // Both start as "0", but they are replaced at once. With no LocationManager instance
             // they become null, not "0".
             var lat = "0";
@@ -554,6 +556,11 @@ namespace Quabevik.MelnoRia.Services.Services
             // All values go in the URL with no body. As an async void method, its exceptions
             // cannot be awaited or caught by the caller.
             var response = await PostRequest(string.Format(GoUrls.AddComment, comment.RecordLocator, comment.IpAddress, comment.Latitude, comment.Longitude, comment.TranscationFlow), true, null, false, false);
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
         }
 
         /// <summary>
