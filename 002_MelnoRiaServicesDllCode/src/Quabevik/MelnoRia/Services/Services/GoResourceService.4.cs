@@ -77,9 +77,9 @@ namespace Quabevik.MelnoRia.Services.Services
             {
                 GetRefreshmentList RefresList = new GetRefreshmentList();
                 var refresResponse = await PostRequest(string.Format(GoUrls.DeletePrefrences, PersonKey, PreferenceTypeId, PreferedSSR), true);
-                // A 404 counts as failure before the body is read; any other status goes on to
-                // parsing.
-                if (refresResponse.ResponseObject.StatusCode == HttpStatusCode.NotFound)
+                // An error status counts as failure before the body is read; any success status
+                // goes on to parsing.
+                if (!refresResponse.ResponseObject.IsSuccessStatusCode)
                 {
                     return new Result { DidSucceed = false, ResponseObject = null };
                 }
@@ -129,8 +129,8 @@ namespace Quabevik.MelnoRia.Services.Services
                 GoAppCenter.Instance.SendException(ex);
                 return new Result { DidSucceed = false, ResponseObject = null };
             }
-            // When no response object came back the result still reports success.
-            return new Result { DidSucceed = true, ResponseObject = null };
+            // When no response object came back the result reports failure.
+            return new Result { DidSucceed = false, ResponseObject = null };
         }
 
         /// <summary>
@@ -445,10 +445,11 @@ namespace Quabevik.MelnoRia.Services.Services
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
+                return new Result { DidSucceed = false, IsNetworkProblem = false };
             }
 
-            // Exceptions caught by the outer handler are reported and then end here, so the caller
-            // receives success with no network problem.
+            // A sync that reaches this point without an exception reports success with no
+            // network problem.
             return new Result
             {
                 DidSucceed = true,
@@ -594,9 +595,9 @@ namespace Quabevik.MelnoRia.Services.Services
                         Description = "Something went wrong. Please try after some time."
                     });
                 }
-                // Network and server failures show a toast but still return DidSucceed true with
-                // an empty string, so callers must check the response object.
-                return new Result { DidSucceed = true, ResponseObject = "" };
+                // Network and server failures show a toast and return DidSucceed false with
+                // an empty string.
+                return new Result { DidSucceed = false, ResponseObject = "" };
             }
             catch (Exception ex)
             {
