@@ -276,19 +276,22 @@ namespace Quabevik.MelnoRia.Services.Services
             CurrencyConverterModel ResponseModel = new CurrencyConverterModel();
             try
             {
+                bool didConvert = false;
                 var CurrencyConvertorResponse = await GetRequest(string.Format(GoUrls.CurrencyConverter, regionDefaultCurrency, bookingCurrency, rateAmount), true, null, false);
                 if (CurrencyConvertorResponse?.DidSucceed == true)
                 {
                     var payload = JObject.Parse(CurrencyConvertorResponse.ResponseObject.Content.ReadAsStringAsync().Result)?["data"];
                     if (payload != null)
+                    {
                         ResponseModel = payload.ToObject<CurrencyConverterModel>();
+                        didConvert = true;
+                    }
                 }
-                // DidSucceed is true even when the call failed or "data" was missing. In that case
-                // the model keeps its default values, which callers cannot tell apart from a real
-                // conversion.
+                // DidSucceed is false when the call failed or "data" was missing. In that case
+                // the model keeps its default values.
                 return new Result<CurrencyConverterModel>
                 {
-                    DidSucceed = true,
+                    DidSucceed = didConvert,
                     ResponseObject = ResponseModel
                 };
             }
