@@ -243,6 +243,7 @@ namespace Quabevik.MelnoRia.Services.Services
                 // Later calls to update check-in details and to report check-in exceptions only
                 // run once this ID is positive, so this call must come first.
                 SaveCheckinModel.Instance.pnrCheckIn_ID = pnrCheckInId;
+                return new Result() {DidSucceed = true};
               }
               else
               {
@@ -267,8 +268,7 @@ namespace Quabevik.MelnoRia.Services.Services
         GoAppCenter.Instance.SendException(ex);
       }
 
-      // The success path also ends here, so a stored ID still returns DidSucceed false; callers
-      // must read pnrCheckIn_ID rather than the result.
+      // Reached when the body read back as null or an exception was thrown.
       return new Result() {DidSucceed = false, ResponseObject = null, IsNetworkProblem = false};
     }
 
