@@ -503,9 +503,9 @@ namespace Quabevik.MelnoRia.Services.Services
                     }
 
                 }
-                // This is also reached when the request failed without a 404, so only a 404 or an
-                // exception yields DidSucceed = false.
-                return new Result { DidSucceed = true };
+                // This is also reached when the request failed without a 404, which yields
+                // DidSucceed = false.
+                return new Result { DidSucceed = false, ResponseObject = null };
             }
             catch (Exception ex)
             {
