@@ -223,9 +223,10 @@ namespace Quabevik.MelnoRia.Services.Services
                     Trip trip = BookingManager.Instance.Availability?.Trips.FirstOrDefault(s => s.Destination == destination && s.Origin == origin);
 
 
-                    // These not-found returns leave IsRunning set; only the other exits clear it.
+                    // These not-found returns clear IsRunning, as the other exits do.
                     if (trip == null)
                     {
+                        IsRunning = false;
                         return new Result() { DidSucceed = false, ErrorCode = HttpStatusCode.NotFound.ToString() };
 
                     }
@@ -235,6 +236,7 @@ namespace Quabevik.MelnoRia.Services.Services
 
                     if ((couunt ?? 0) == 0)
                     {
+                        IsRunning = false;
                         return new Result() { DidSucceed = false, ErrorCode = HttpStatusCode.NotFound.ToString() };
                     }
                 }
@@ -249,6 +251,7 @@ namespace Quabevik.MelnoRia.Services.Services
 
                     if ((couunt ?? 0) == 0)
                     {
+                        IsRunning = false;
                         return new Result() { DidSucceed = false, ErrorCode = HttpStatusCode.NotFound.ToString() };
                     }
                 }
