@@ -78,7 +78,10 @@ namespace Quabevik.MelnoRia.Services.Services
                 // the booking total reflects the whole batch.
                 var priceSummaryResult = await BookingService.Instance.RetrievePriceSummary();
                 if (!priceSummaryResult.DidSucceed)
+                {
+                    IsRunning = false;
                     return priceSummaryResult;
+                }
 
                 IsRunning = false;
 
@@ -88,6 +91,7 @@ namespace Quabevik.MelnoRia.Services.Services
             {
                 // Exceptions are sent to crash reporting and the method returns a failed Result
                 // instead of throwing.
+                IsRunning = false;
                 GoAppCenter.Instance.SendException(ex);
             }
 
@@ -140,7 +144,10 @@ namespace Quabevik.MelnoRia.Services.Services
                 // failure returns before this call.
                 var priceSummaryResult = await BookingService.Instance.RetrievePriceSummary();
                 if (!priceSummaryResult.DidSucceed)
+                {
+                    IsRunning = false;
                     return priceSummaryResult;
+                }
 
                 IsRunning = false;
 
@@ -148,6 +155,7 @@ namespace Quabevik.MelnoRia.Services.Services
             }
             catch (Exception ex)
             {
+                IsRunning = false;
                 GoAppCenter.Instance.SendException(ex);
             }
 
