@@ -589,9 +589,13 @@ namespace Quabevik.MelnoRia.Services.Services
 		/// </summary>
 		public override async Task<Result> SellSsrs(SsrByKeysRequest ssrByKeysRequest)
 		{
-			// A sell that overlaps another running call reports success without sending anything,
-			// so callers cannot tell it was skipped.
-			if (IsRunning || ssrByKeysRequest == null)
+			// A sell that overlaps another running call is not sent and reports failure.
+			if (IsRunning)
+			{
+				return new Result {DidSucceed = false};
+			}
+
+			if (ssrByKeysRequest == null)
 			{
 				return new Result {DidSucceed = true};
 			}
