@@ -153,8 +153,8 @@ namespace Quabevik.MelnoRia.Services.Services
         /// </summary>
         public override async Task<Result> LoginUser(LoginCredentials payload = null)
         {
-            // Stays null when the caller passes a payload, and only goPayload is posted to the
-            // token endpoint.
+            // Built from the credentials in use, and only goPayload is posted to the token
+            // endpoint.
             GoLoginCredentials goPayload = null;
 
             if (IsRunning)
@@ -192,6 +192,20 @@ namespace Quabevik.MelnoRia.Services.Services
                     {
                         Username = UserManager.Instance.Profile?.User?.Username ?? string.Empty,
                         Password = password ?? string.Empty,
+                        Domain = "WWW",
+                        channelType = "Web"
+                    }
+                };
+            }
+
+            if (goPayload == null)
+            {
+                goPayload = new GoLoginCredentials()
+                {
+                    Credentials = new GoCredentialsModel
+                    {
+                        Username = payload.Credentials?.Username ?? string.Empty,
+                        Password = payload.Credentials?.Password ?? string.Empty,
                         Domain = "WWW",
                         channelType = "Web"
                     }
