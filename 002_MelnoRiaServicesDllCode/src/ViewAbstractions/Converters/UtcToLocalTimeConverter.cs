@@ -8,9 +8,9 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Converters
     {
         public virtual object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Parses the value's string form. A null value throws, and unparseable text gives
-            // DateTime.MinValue.
-            if (DateTime.TryParse(value.ToString(), out var valueAsDateTime))
+            // Uses a DateTime value as is, otherwise parses the value's string form. A null value
+            // throws, and unparseable text gives DateTime.MinValue.
+            if (value is DateTime valueAsDateTime || DateTime.TryParse(value.ToString(), out valueAsDateTime))
             {
                 if (valueAsDateTime.Kind == DateTimeKind.Unspecified)
                 {
