@@ -371,6 +371,7 @@ namespace Quabevik.MelnoRia.ViewModels
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
+                IsBusy = false;
             }
         }
 
@@ -670,6 +671,7 @@ namespace Quabevik.MelnoRia.ViewModels
             {
 
                 GoAppCenter.Instance.SendException(ex);
+                IsBusy = false;
 
             }
 
