@@ -665,12 +665,6 @@ namespace Quabevik.MelnoRia.ViewModels
                 if (!IsSoldOut)
                 {
                     IsBusy = true;
-                    MessagingCenterWrapper.SendOnMainThread(this, "Fare_Selected");
-                    Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
-                    {
-                        IsSelected = true;
-
-                    });
                     
                     var flightFareSelection = DependencyService.Get<IFlightFareSelectionViewModel>(DependencyFetchTarget.NewInstance);
                     flightFareSelection.Fare = this;
@@ -686,6 +680,12 @@ namespace Quabevik.MelnoRia.ViewModels
                           });
                             IsBusy = false; return;
                         }
+                        MessagingCenterWrapper.SendOnMainThread(this, "Fare_Selected");
+                        Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                        {
+                            IsSelected = true;
+
+                        });
                         //Update Fare
                         if (BookingManager.Instance.Booking.FlightFares.ContainsKey(Direction))
                         {
@@ -723,6 +723,7 @@ namespace Quabevik.MelnoRia.ViewModels
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
+                IsBusy = false;
             }
         }
         /// <summary>
@@ -1028,6 +1029,8 @@ namespace Quabevik.MelnoRia.ViewModels
         /// </summary>
         private async void SetFareRules()
         {
+            try
+            {
             var fareRulesResult = await _goResourceService.GetFareRules();
             if (fareRulesResult != null && fareRulesResult.ResponseObject != null)
             {
@@ -1048,15 +1051,15 @@ namespace Quabevik.MelnoRia.ViewModels
                     {
                         // "NonRefundable" is checked first, so when both tags are present the fare
                         // is labelled "Non Refundable".
-                        if (roledFareGroups.Any(x => x.FareTags.Items.Contains("NonRefundable")))
+                        if (roledFareGroups.Any(x => x.FareClasses.Items.Contains(FareClassOfService) && x.FareTags.Items.Contains("NonRefundable")))
                         {
                             RefundableText = "Non Refundable";
                         }
-                        else if (roledFareGroups.Any(x => x.FareTags.Items.Contains("Refundable")))
+                        else if (roledFareGroups.Any(x => x.FareClasses.Items.Contains(FareClassOfService) && x.FareTags.Items.Contains("Refundable")))
                         {
                             RefundableText = "Refundable";
                         }
-                        if (roledFareGroups.Any(x => x.FareTags.Items.Contains("Sale")))
+                        if (roledFareGroups.Any(x => x.FareClasses.Items.Contains(FareClassOfService) && x.FareTags.Items.Contains("Sale")))
                         {
                             // "GS" fares get the white sale image and other classes the blue one,
                             // to contrast with their backgrounds.
@@ -1071,6 +1074,11 @@ namespace Quabevik.MelnoRia.ViewModels
                         }
                     }
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
             }
         }
 
