@@ -597,6 +597,7 @@ namespace Quabevik.MelnoRia.ViewModels
         /// </summary>
         private void CalculateBaseFare()
         {
+            var restoreAmounts = new List<Action>();
             try
             {
                 List<IGrouping<string, KeyValuePair<string, Passenger>>> bookingpassengers = (from p in BookingManager.Instance?.Passengers
@@ -623,14 +624,16 @@ namespace Quabevik.MelnoRia.ViewModels
 
 
                                 // Type 0 charges are scaled in place by the journey's TotalAmount
-                                // from the price breakdown. The factor is 1 when that entry is
-                                // missing.
+                                // from the price breakdown, and restored once the totals are taken.
+                                // The factor is 1 when that entry is missing.
                                 var mainFareCharges = passengerFare.ServiceCharges.Where(o => o.Type == 0);
                                 if (mainFareCharges != null)
                                 {
 
                                     foreach (var sc in mainFareCharges)
                                     {
+                                        var originalAmount = sc.Amount;
+                                        restoreAmounts.Add(() => sc.Amount = originalAmount);
                                         sc.Amount = sc.Amount *
                                                                           (((BaseManager)BookingManager.Instance).PriceBreakdown?.Journeys?.Where(o => o.Key == journey.Journey?.SellKey)?.FirstOrDefault().Value?.TotalAmount ?? 1);
 
@@ -684,6 +687,13 @@ namespace Quabevik.MelnoRia.ViewModels
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
+            }
+            finally
+            {
+                foreach (var restore in restoreAmounts)
+                {
+                    restore();
+                }
             }
 
         }
