@@ -583,10 +583,15 @@ namespace Quabevik.MelnoRia.ViewModels
                     // empty, so the picker falls back to the device's country.
                     PopulateEmergencyNumberISDCodePicker(EmergencyPhoneIsdCode);
                 }
+                else
+                {
+                    InitiateISDCodePickerEmergencyNumber();
+                }
             }
             catch (Exception e)
             {
                 GoAppCenter.Instance.SendException(e);
+                InitiateISDCodePickerEmergencyNumber();
             }
         }
         private bool _isPassengerAvailable = true;
@@ -845,7 +850,10 @@ namespace Quabevik.MelnoRia.ViewModels
                                       EmergencyPhoneNumber.Length;
                     return Regex.IsMatch(EmergencyPhoneIsdCode, _emergencyIsdNumberRegex)
                            && Regex.IsMatch(EmergencyPhoneAreaCode, _emergencyAreaNumberRegex)
-                           && Regex.IsMatch(EmergencyPhoneNumber, _emergencyPhoneNumberRegex) && totalLength < 20;
+                           && Regex.IsMatch(EmergencyPhoneNumber,
+                               (EmergencyPhoneIsdCode == "91" || EmergencyPhoneIsdCode == "+91")
+                                   ? _emergencyPhoneNumberRegex
+                                   : _emergencyIntlPhoneNumberRegex) && totalLength < 20;
                 }
 
                 return true;
