@@ -160,9 +160,9 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                 var ssr = ba.SsrDetails.FirstOrDefault(s => !s.SsrCode.Equals(BeddingSelectionViewModel.PillowSSR));
                 if (ssr != null)
                 {
-                    // Only the first deck is searched. Only seats that offer the SSR and already
-                    // hold it as a value get it added.
-                    foreach (var col in cl.Decks?.FirstOrDefault().Rows.SelectMany(r => r.Colummns).Where(c => c.Ssrs != null && c.Ssrs.ContainsValue(ssr?.SsrCode) && c.AvailableSsr.Contains(ssr?.SsrCode)))
+                    // Only the first deck is searched. Only seats that offer the SSR and do not
+                    // yet hold it as a value get it added.
+                    foreach (var col in cl.Decks?.FirstOrDefault().Rows.SelectMany(r => r.Colummns).Where(c => c.Ssrs != null && !c.Ssrs.ContainsValue(ssr?.SsrCode) && c.AvailableSsr.Contains(ssr?.SsrCode)))
                     {
                         col.Ssrs.Add((int)ssr.ExpenseCode, ssr.SsrCode);
                     }
@@ -246,9 +246,9 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                 {
                     if (MealsSsrList.Contains(ssr.SsrCode))
                     {
-                        // An entry is added only if no meal is stored yet for that expense code.
+                        // An entry is added only if no meal is stored yet for that passenger.
                         // The first meal met for a passenger on any leg wins.
-                        if (MelnoRiaManager.Current.Bookings.Xsrs.Any(o => MealsSsrList.Contains(o.SsrCode) && o.ExpenseCode == ssr.ExpenseCode) == false)
+                        if (MelnoRiaManager.Current.Bookings.Xsrs.Any(o => MealsSsrList.Contains(o.SsrCode) && (o.ExpenseCode == ssr.ExpenseCode || o.PassengerNumber == ssr.ExpenseCode)) == false)
                             MelnoRiaManager.Current.Bookings.Xsrs.Add(new PassengerSsr
                             {
                                 PassengerNumber = (int)ssr.ExpenseCode,
