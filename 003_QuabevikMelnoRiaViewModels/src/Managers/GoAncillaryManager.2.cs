@@ -227,9 +227,8 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
             {
                 var journeyIndex = ssrAvailability.JourneySsrs.IndexOf(ssrByJourney);
 
-                // showJourney is set once per journey and is never set back to true. After any
-                // passenger lacks availability for a weapon SSR, that passenger and every
-                // passenger after them on this journey are left out of the collection.
+                // showJourney is set back to true for each passenger. A passenger who lacks
+                // availability for a weapon SSR is left out of the collection.
                 var showJourney = true;
 
                 var ssrJourney = new PassengerWeaponJourneyViewModel
@@ -255,6 +254,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                 foreach (var passenger in passengerList)
                 {
 
+                    showJourney = true;
                     var passenger1 = new PassengerWeaponsViewModel(ssrJourney, passenger, true);
 
                     var weaponSelection = new List<WeaponSelectionViewModel>();
