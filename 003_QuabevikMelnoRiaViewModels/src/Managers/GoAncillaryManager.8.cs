@@ -306,7 +306,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
             return false;
         }
         /// <summary>
-        /// Returns the check-in journey whose segments contain this sell key. A null or empty key
+        /// Returns the journey of the check-in journey whose segments contain this sell key. A null or empty key
         /// gives null.
         /// </summary>
         public Journey FetchJourenyFromSegmentKey(string SegmentKey)
@@ -314,7 +314,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
             try
             {
                 if (!string.IsNullOrEmpty(SegmentKey))
-                    return BookingManager.Instance.BookingDetail.CheckInJourneys?.FirstOrDefault(o => o?.Journey?.Segments?.Items?.Any(k => k.SellKey == SegmentKey) == true);
+                    return BookingManager.Instance.BookingDetail.CheckInJourneys?.FirstOrDefault(o => o?.Journey?.Segments?.Items?.Any(k => k.SellKey == SegmentKey) == true)?.Journey;
             }
             catch (Exception ex)
             {
