@@ -164,7 +164,7 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                 // fails. An empty passenger list also fails.
                 return BookingManager.Instance.PassengersModel.Passengers.Any() &&
                        BookingManager.Instance.PassengersModel.Passengers.All(p => p.DateOfBirth > departureDate.AddYears(insuranceAgeLimitMaxYears * -1)) &&
-                       BookingManager.Instance.PassengersModel.Passengers.All(p => p.DateOfBirth < departureDate.AddMonths(insuranceAgeLimitMinMonths)) &&
+                       BookingManager.Instance.PassengersModel.Passengers.All(p => p.DateOfBirth < departureDate.AddMonths(insuranceAgeLimitMinMonths * -1)) &&
                        BookingManager.Instance.PassengersModel.Passengers.All(p => p.Info.Nationality == insuranceNationalityRequired) &&
                        insuranceNationalityRequired?.ToLower() == DepartureStation?.CountryCode?.ToLower();
             }
