@@ -190,12 +190,13 @@ namespace Quabevik.MelnoRia.ViewModels
                     ToastManager.Instance.ShowToast(new Toast { Title = "My Offers", Description = goResponse.data.message});
                    }
 
-                // This sits inside the try, so an exception before it leaves the loading dialog
-                // visible; the error is only reported.
+                // This sits inside the try; the catch below also hides the loading dialog when an
+                // exception occurs before it, and reports the error.
                 UserDialogsManager.Instance.HideLoadingDialog();
             }
             catch (Exception ex)
             {
+                UserDialogsManager.Instance.HideLoadingDialog();
                 GoAppCenter.Instance.SendException(ex);
             }
 
