@@ -482,7 +482,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 {
                     // Age is expected to start with a number followed by a space. If that first
                     // part is not an integer, age becomes -1, the error toast is shown, and the
-                    // save still goes ahead.
+                    // save does not go ahead.
                     string[] ages = Passenger.Age.Split(' ');
                     int age = 0;
                     if (!int.TryParse(ages[0], out age))
@@ -497,6 +497,8 @@ namespace Quabevik.MelnoRia.ViewModels
                             Description = "Age Error",
                             Type = ToastNotificationType.Error
                         });
+                        UserDialogsManager.Instance.HideLoadingDialog();
+                        return;
                     }
                     // Brings a birth date that disagrees with the title back inside the range: a
                     // child title with age 12 or more gets the earliest child date, and an adult
@@ -935,6 +937,7 @@ namespace Quabevik.MelnoRia.ViewModels
                 View.displayEditForm();
 
                 titlePickerCount = 0;
+                var savedGender = Passenger.Gender;
 
                 if (!string.IsNullOrEmpty(Passenger.Title))
                 {
@@ -961,9 +964,10 @@ namespace Quabevik.MelnoRia.ViewModels
                         SelectedCountryIndex = countryPicker.Items.IndexOf(selectedCountryName);
                     }
                 }
-                if (!string.IsNullOrEmpty(Passenger.Gender))
+                if (!string.IsNullOrEmpty(savedGender))
                 {
-                    SelectedGenderIndex = genderPicker.Items.IndexOf(Passenger.Gender);
+                    SelectedGenderIndex = genderPicker.Items.IndexOf(savedGender);
+                    Passenger.Gender = savedGender;
                 }
             }
             catch (Exception exception)
