@@ -311,8 +311,8 @@ namespace Quabevik.MelnoRia.ViewModels
         {
             try
             {
-                // IsBusy is only reset after a successful navigation, so a null argument, a failed
-                // call, an empty result or an exception leaves it true.
+                // IsBusy is reset in finally, so a null argument, a failed call, an empty result
+                // or an exception also clears it.
                 IsBusy = true;
                 // The shared trip data is cleared first, so a failed lookup never leaves the
                 // previous booking's details for the next page.
@@ -355,6 +355,10 @@ namespace Quabevik.MelnoRia.ViewModels
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
+            }
+            finally
+            {
+                IsBusy = false;
             }
         }
 
