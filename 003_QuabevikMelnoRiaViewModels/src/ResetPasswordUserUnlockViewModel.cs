@@ -213,15 +213,19 @@ namespace Quabevik.MelnoRia.ViewModels
                         MelnoRiaResponseObject responseObj = (MelnoRiaResponseObject)res.ResponseObject;
                         if (responseObj.IsSuccess)
                         {
-                            // The unlock result replaces res but is not read; success is judged by
-                            // IsUserUnlock on the shared manager.
+                            // The unlock result replaces res; success needs both the call to succeed
+                            // and IsUserUnlock on the shared manager.
                             res = await _goResourceService.UserUnlock(EmailAddress);
-                            // If the unlock flag is false, no toast is shown and the page stays
-                            // open, even though the password has already changed.
-                            if (GoResourceManager.GoInstance.IsUserUnlock)
+                            // If the unlock did not succeed, an error toast is shown and the page
+                            // stays open, even though the password has already changed.
+                            if (res.DidSucceed && GoResourceManager.GoInstance.IsUserUnlock)
                             {
                                 ToastManager.Instance.ShowToast(new Toast { Type = ToastNotificationType.Info, Title = AppResources.ChangePasswordRegisterHeader, Description = "Your account is unlocked successfully. Please login by using new password" });
                                 await View.Navigation.PopToRootAsync();
+                            }
+                            else
+                            {
+                                ToastManager.Instance.ShowToast(new Toast { Type = ToastNotificationType.Error, Title = AppResources.Error, Description = "Your password was changed but the account could not be unlocked. Please try again after sometime." });
                             }
                         }
                         else
