@@ -187,8 +187,10 @@ namespace Quabevik.MelnoRia.ViewModels.Utilities
         {
             var journeysAvailableToken = tripJsonObject["journeysAvailable"];
             // The date of the first journey labels the whole FlightDate. An empty
-            // journeysAvailable array throws here. A failed parse leaves DateTime.MinValue.
-            DateTime.TryParse(journeysAvailableToken[0]["designator"]["departure"].ToString(), out var flightDateDate);
+            // journeysAvailable array or a failed parse leaves DateTime.MinValue.
+            var flightDateDate = DateTime.MinValue;
+            if (journeysAvailableToken.HasValues)
+                DateTime.TryParse(journeysAvailableToken[0]["designator"]["departure"].ToString(), out flightDateDate);
             var flightDate = new FlightDate {DepartureDate = flightDateDate};
 
             foreach (var journeyAvailableJson in journeysAvailableToken)
