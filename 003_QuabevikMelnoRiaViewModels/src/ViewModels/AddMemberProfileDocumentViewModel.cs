@@ -957,7 +957,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         private void InitializeDocPicker(ICustomPicker picker)
         {
             picker.Items.Clear();
-            foreach (var c in DocumentTypes.Where(u => u.documentTypeCode.ToUpper() == "P"))
+            foreach (var c in DocumentTypes?.Where(u => u.documentTypeCode.ToUpper() == "P") ?? Enumerable.Empty<GoDocumentType>())
             {
                 picker.Items.Add(c.name);
             }
@@ -1016,7 +1016,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 {
                     picker.Items.Add(c.Name);
                 }
-                var name = Countries?.FirstOrDefault(u => u.Code.ToUpper() == Document.Nationality.ToUpper())?.Name;
+                var name = Countries?.FirstOrDefault(u => u.Code.ToUpper() == Document.Nationality?.ToUpper())?.Name;
                 if (!string.IsNullOrEmpty(name))
                 {
                     SelectedCountryIndex = CountryPicker.Items.IndexOf(name);
@@ -1068,7 +1068,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 {
                     picker.Items.Add(c.Name);
                 }
-                var name = IssueCountries?.FirstOrDefault(u => u.Code.ToUpper() == Document.IssuingCountry.ToUpper())?.Name;
+                var name = IssueCountries?.FirstOrDefault(u => u.Code.ToUpper() == Document.IssuingCountry?.ToUpper())?.Name;
                 if (!string.IsNullOrEmpty(name))
                 {
                     SelectedIssueCountryIndex = IssueCountryPicker.Items.IndexOf(name);
