@@ -318,9 +318,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             try
                             {
                                 // A passenger with a positive PassengerId is deleted by that ID.
-                                // Otherwise the signed-in traveller's person key is sent instead.
+                                // The signed-in traveller's meals use that traveller's person key;
+                                // any other passenger's meal uses its own personId.
                                 deleteRefreshment(temp.GoPassenger?.PassengerId > 0? temp.GoPassenger?.PassengerId.ToString()
-                                                : LoggedInPersonKey, TempRefresh.preferredSSR);
+                                                : temp.GoPassenger != null ? LoggedInPersonKey : TempRefresh.personId.ToString(), TempRefresh.preferredSSR);
                                 // deleteRefreshment is async void and is not awaited, so this
                                 // BindList runs before the confirmation and the server delete
                                 // finish. The list is rebuilt again inside deleteRefreshment once
