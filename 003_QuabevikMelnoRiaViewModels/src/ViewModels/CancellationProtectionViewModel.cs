@@ -238,6 +238,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 		        if (JourneyIndex < Journeys.Count && !IsCancelProtectCheckInProcessable)
 		        {
 			        launchReturnCancelProtectPage();
+			        MessagingCenter.Unsubscribe<CancellationProtectionViewModel>(this, "NavigateTo_Hub");
 			        View.Navigation.RemovePage((Page)View);
 			        return;
 		        }
