@@ -312,16 +312,15 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// The hard casts assume the selected stations are Station instances; any other
-        /// IStationViewModel throws InvalidCastException. When not searching by cities, this
-        /// returns an empty string.
+        /// The IATA codes are read straight from the selected station view models. When not
+        /// searching by cities, this returns an empty string.
         /// </summary>
         public virtual string CreateNotFoundMessage()
         {
             string message = string.Empty;
             if (IsSearchByCities)
             {
-                message = string.Format(GoHelper.GetResourceString("NoAvailableFlights"), ((Station)SelectedOriginStation).IATACode, ((Station)SelectedDestinationStation).IATACode);
+                message = string.Format(GoHelper.GetResourceString("NoAvailableFlights"), SelectedOriginStation.IATACode, SelectedDestinationStation.IATACode);
             }
 
             return message;
