@@ -153,9 +153,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                GoAppCenter.Instance.SendException(ex);
+                global::MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.ToastManager.Instance.ShowToast(new global::MelnoRia.Services.DllCode.MobileServices.Models.Toast()
+                {
+                    Description = "Sorry couldn't process your request Please try again",
+                    Type = ToastNotificationType.Info,
+                });
             }
         }
     }
