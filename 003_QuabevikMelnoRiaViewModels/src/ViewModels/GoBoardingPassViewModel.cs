@@ -209,7 +209,15 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             // one-second delay runs between the two.
             UserDialogsManager.Instance.ShowLoadingDialog("Loading...");
 
-            WalletPass pass = await GetPass();
+            WalletPass pass = null;
+            try
+            {
+                pass = await GetPass();
+            }
+            catch (Exception ex)
+            {
+                GoAppCenter.Instance.SendException(ex);
+            }
 
             UserDialogsManager.Instance.HideLoadingDialog();
 
@@ -256,9 +264,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             request.OriginCode = CurrentBoardingPass.OriginName;
             request.DestinationCode = CurrentBoardingPass.DestinationName;
             request.PNR = CurrentBoardingPass.RecordLocator;
-            // "hh" is the 12-hour clock with no AM/PM marker, so 14:05 is sent as "02:05".
-            request.DepartureTime = CurrentBoardingPass.DepartureTime?.ToString("hh:mm");
-            request.BoardingTime = CurrentBoardingPass.BoardingTime?.ToString("hh:mm");
+            // "HH" is the 24-hour clock, so 14:05 is sent as "14:05".
+            request.DepartureTime = CurrentBoardingPass.DepartureTime?.ToString("HH:mm");
+            request.BoardingTime = CurrentBoardingPass.BoardingTime?.ToString("HH:mm");
             request.Date = CurrentBoardingPass.DepartureDate?.ToString("dd MMM yy");
             request.FlightDesignator = CurrentBoardingPass.FlightDesignator;
             request.Name = CurrentBoardingPass.FullNameWithTitle;
