@@ -116,7 +116,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 SetObservableProperty(ref _isSwitchDisabled, value);
                 try
                 {
-                    if (value && !CheckCountrySelection)
+                    if (value && !CheckCountrySelection && _selectedCountryIndex >= 0)
                     {
                         BindPassengers();
                     }
