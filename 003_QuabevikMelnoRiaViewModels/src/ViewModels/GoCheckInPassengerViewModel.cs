@@ -456,20 +456,20 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// The nationality is set locally before the server call. On a network problem or a failed
-        /// update, both fields and the picker index are rolled back. Because the method is async
-        /// void, callers cannot await it, and errors only reach SendException.
+        /// The nationality is set locally before the server call. On a network problem, a failed
+        /// update or an exception, both fields and the picker index are rolled back. Because the
+        /// method is async void, callers cannot await it, and errors only reach SendException.
         /// </summary>
         public async void AssignNationlityPassenger(string Paxkey, string CountryCode)
         {
-
+            Passenger Currentpass = null;
             try
             {
                 if (!string.IsNullOrEmpty(Paxkey))
                 {
                     if (!string.IsNullOrEmpty(CountryCode))
                     {
-                        var Currentpass = BookingManager.Instance?.PassengersModel?.Passengers?.FirstOrDefault(x => x.PassengerKey == Paxkey);
+                        Currentpass = BookingManager.Instance?.PassengersModel?.Passengers?.FirstOrDefault(x => x.PassengerKey == Paxkey);
                         if (Currentpass != null && !string.IsNullOrEmpty(Currentpass?.PassengerKey) && Currentpass?.Info != null)
                         {
                             Currentpass.Info.Nationality = CountryCode;
@@ -503,8 +503,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                 Currentpass.Info.Nationality = null;
                                 Currentpass.Info.ResidentCountry = null;
                             }
-                            // IsBusy is not reset if the service call throws, since the catch
-                            // block skips this line.
+                            // If the service call throws, the catch block resets IsBusy
+                            // instead of this line.
                             IsBusy = false;
                         }
                     }
@@ -512,6 +512,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
             catch (Exception e)
             {
+                if (Currentpass?.Info != null)
+                {
+                    this.SelectedCountryIndex = -1;
+                    Currentpass.Info.Nationality = null;
+                    Currentpass.Info.ResidentCountry = null;
+                }
+                IsBusy = false;
                 GoAppCenter.Instance.SendException(e);
             }
 
