@@ -72,7 +72,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             {
                 return;
             }
-                // Only GB and GS have a case. Any other code adds no perks, so its block shows
+                // Only GB, GS and GF have a case. Any other code adds no perks, so its block shows
                 // just its header.
                 switch (productClass.ProductClassCode)
                 {
@@ -81,6 +81,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         return;
                     case _goSmart:
                         addSmartPerks(productClass.Name);
+                        return;
+                    case _goFlexi:
+                        addValuePerks(productClass.Name);
                         return;
                     
                 }
