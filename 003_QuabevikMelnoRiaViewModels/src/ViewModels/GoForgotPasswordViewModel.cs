@@ -273,8 +273,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
 
             // Only some exits from this method clear IsBusy. The success, not-found and terminated
-            // paths hide the dialog but leave IsBusy set, and the catch clears IsBusy without
-            // hiding the dialog.
+            // paths hide the dialog but leave IsBusy set, and the catch clears IsBusy and
+            // hides the dialog.
             IsBusy = true;
             UserDialogsManager.Instance.ShowLoadingDialog("Loading");
             _goResourceService = DependencyService.Get<IGoResourceService>();
@@ -349,12 +349,21 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             MessagingCenterWrapper.SendOnMainThread(this, "OTPHeaderLabel", "Please enter the OTP sent to your registered Email ID to create new password");
 
                             await this.View.Navigation.PushAsync((ContentPage)_verifyOTP);
-                            // This sends UserName, the phone field, rather than UserNameAsEmail,
-                            // under the "UserEmailId" key.
-                            MessagingCenterWrapper.SendOnMainThread(this, "UserEmailId", UserName);
+                            // This sends UserNameAsEmail under the "UserEmailId" key.
+                            MessagingCenterWrapper.SendOnMainThread(this, "UserEmailId", UserNameAsEmail);
 
                             UserDialogsManager.Instance.HideLoadingDialog();
                             return;
+                        }
+                        else
+                        {
+                            UserDialogsManager.Instance.HideLoadingDialog();
+                            IsBusy = false;
+                            ToastManager.Instance.ShowToast(new Toast
+                            {
+                                Type = ToastNotificationType.Info,
+                                Description = "Sorry could not process your request. Please try again"
+                            });
                         }
 
                     }
@@ -384,6 +393,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
+                UserDialogsManager.Instance.HideLoadingDialog();
 
                 IsBusy = false;
 
@@ -492,6 +502,16 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                 UserDialogsManager.Instance.HideLoadingDialog();
                                 return;
                             }
+                            else
+                            {
+                                UserDialogsManager.Instance.HideLoadingDialog();
+                                IsBusy = false;
+                                ToastManager.Instance.ShowToast(new Toast
+                                {
+                                    Type = ToastNotificationType.Info,
+                                    Description = "Sorry could not process your request. Please try again"
+                                });
+                            }
 
                         }
                         else
@@ -573,6 +593,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
+                UserDialogsManager.Instance.HideLoadingDialog();
 
                 IsBusy = false;
 
