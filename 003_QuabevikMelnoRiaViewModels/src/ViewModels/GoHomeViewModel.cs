@@ -209,8 +209,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// If either critical flag is set, a forced update is shown on both platforms, because the
-        /// critical flags are not checked against the running platform.
+        /// A forced update is shown when the critical flag for the running platform is set.
         /// </summary>
         public async void CheckUpdateVersion()
         {
@@ -222,12 +221,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     var GoApiVersion = data.ResponseObject;
                     if (GoApiVersion != null)
                     {
-                        if (GoApiVersion?.androidCriticalBuild == true)
+                        if (Device.RuntimePlatform == Device.Android && GoApiVersion?.androidCriticalBuild == true)
                         {
                             ShowUpdatePopup = true;
                             CriticalUpdatePopup = true;
                         }
-                        else if (GoApiVersion?.iosCriticalBuild == true)
+                        else if (Device.RuntimePlatform == Device.iOS && GoApiVersion?.iosCriticalBuild == true)
                         {
                             ShowUpdatePopup = true;
                             CriticalUpdatePopup = true;
