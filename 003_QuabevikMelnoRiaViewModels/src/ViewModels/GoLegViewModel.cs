@@ -98,7 +98,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 var difference = TimeZoneHelper.ConvertToUtc(UpdatedTimeOfDeparture ?? StandardTimeOfDeparture, departureStationTZ.TimeZoneCode) - TimeZoneHelper.ConvertToUtc(StandardTimeOfDeparture, departureStationTZ.TimeZoneCode);
                 // For example, standard 10:00 and updated 11:25 give "1h 25m", while a 40-minute
                 // shift gives "40m" with no hours part.
-                return difference.Hours == 0 ? $"{ difference.Minutes }m" : $"{ difference.Hours }h { difference.Minutes }m";
+                return (int)difference.TotalHours == 0 ? $"{ difference.Minutes }m" : $"{ (int)difference.TotalHours }h { difference.Minutes }m";
             }
         }
 
