@@ -423,12 +423,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
             if (!string.IsNullOrEmpty(reservationNumber) && !string.IsNullOrEmpty(email))
             {
-                // The values are joined into the query string as they are, without URL encoding.
-                changeBookingUrl = ResponsiveWebHost + "/Booking/Manage?email=" + email + "&rl=" + reservationNumber + "&state=CancelRebook&fromApp=true";
+                // The email and last name are URL encoded before they are joined into the query string.
+                changeBookingUrl = ResponsiveWebHost + "/Booking/Manage?email=" + Uri.EscapeDataString(email) + "&rl=" + reservationNumber + "&state=CancelRebook&fromApp=true";
             }
             else if (!string.IsNullOrEmpty(lastName) && !string.IsNullOrEmpty(reservationNumber))
             {
-                changeBookingUrl = ResponsiveWebHost + "/Booking/Manage?&ln=" + lastName + "&rl=" + reservationNumber + "&state=CancelRebook&fromApp=true";
+                changeBookingUrl = ResponsiveWebHost + "/Booking/Manage?&ln=" + Uri.EscapeDataString(lastName) + "&rl=" + reservationNumber + "&state=CancelRebook&fromApp=true";
             }
 
             if (string.IsNullOrEmpty(changeBookingUrl))
@@ -583,10 +583,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             // server time is unknown nothing is treated as too late.
             var cancelInvalid = firstSegments.Where(jou =>
                 {
-                    // ToUniversalTime converts this from the device's local zone, while the cutoff
-                    // test below converts it by station, so the two filters can use different
-                    // times.
-                    DateTime journeyDepartureUtcTime = jou.DepartureTime.ToUniversalTime();
+                    // Converted by departure station, the same way as the cutoff test below.
+                    DateTime journeyDepartureUtcTime = TimeZoneHelper.ConvertToUtcByStationCode(jou.DepartureTime, jou.DepartureStation);
 
                     DateTime? serverTimeUTC = BookingManager.Instance.ServerInfo?.ServerTimeUtc;
                     if(serverTimeUTC == null)
