@@ -57,6 +57,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 var cardHolderName = cardDetails?.HolderName ?? "";
                 var cardNumber = cardDetails?.CardNumber ?? "";
                 NameOnCard = cardHolderName;
+                CreditCard = cardNumber;
                 AccountNo = cardNumber;
                 
                 // The scanner gives "MM/YY". The year is widened by prefixing "20". If that year
@@ -383,7 +384,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             // On edit (Key set), a number starting with "XXXX" is the masked stored number. Type
             // and Luhn checks are skipped because the real digits are not on screen.
-            if (CreditCard.Substring(0, 4) == "XXXX" && Key != null)
+            if (CreditCard.StartsWith("XXXX", StringComparison.Ordinal) && Key != null)
             {
                 return true;
             }
