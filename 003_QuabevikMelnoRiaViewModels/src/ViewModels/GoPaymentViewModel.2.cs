@@ -210,13 +210,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     {
                         ToastManager.Instance.ShowToast(new Toast { Type = Plugin.Toasts.ToastNotificationType.Error, Title = "Error", Description = "There is some issue in sending OTP please try after some time" });
                     }
-                    // Only reached on a finished call; if the call throws, IsBusy stays true and
-                    // later resends are ignored.
+                    // Reached on a finished call; if the call throws, the catch below clears
+                    // IsBusy.
                     IsBusy = false;
                 }
             }
             catch (Exception e)
             {
+                IsBusy = false;
                 GoAppCenter.Instance.SendException(e);
             }
         }
@@ -281,9 +282,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         StreetAddress = defaultAddress.AddressLine1;
                         City = defaultAddress.City;
                         PostalCode = defaultAddress.PostalCode;
-                        // Matched by code from the country found above; if no country has that
-                        // code, selectedCountry is null and this line throws.
-                        SelectedCountryIndex = Countries.FindIndex(c => c.Code == selectedCountry.Code);
+                        // Matched by the address country code; if no country has that code, the
+                        // index is -1.
+                        SelectedCountryIndex = Countries.FindIndex(c => c.Code == defaultAddress.CountryCode);
                         HasStoredAddress = true;
                     }
                     IsStoredCardSelected = false;
