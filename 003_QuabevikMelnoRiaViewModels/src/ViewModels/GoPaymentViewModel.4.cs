@@ -110,6 +110,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             catch (Exception e)
             {
                 GoAppCenter.Instance.SendException(e);
+                _errorDescription = _goResources.GetString("CreditCardInvalid");
                 return false;
             }
         }
@@ -460,8 +461,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         }
                     }
 
-                    SelectedPaymentGateway = PaymentGatewayList.First();
-                    _isCreditDebitAvaiable = true;
+                    if (PaymentGatewayList.Count > 0)
+                    {
+                        SelectedPaymentGateway = PaymentGatewayList.First();
+                        _isCreditDebitAvaiable = true;
+                    }
                     // The gateway picker is enabled only when there is a real choice, meaning more
                     // than one gateway.
                     _isGatewayEnabled = PaymentGatewayList.Count > 1 ? true : false;
