@@ -76,9 +76,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             // A gateway passes only when its currencies list holds "ANY" or the
                             // booking currency. The next check repeats this, so currency-less
                             // gateways still go no further.
-                            if (goPaymentGateway.supportedCurrencies.Contains("ANY") || goPaymentGateway.supportedCurrencies.Contains(bookingCurrency) || goPaymentGateway.supportedCurrencies == null)
+                            if (goPaymentGateway.supportedCurrencies == null || goPaymentGateway.supportedCurrencies.Contains("ANY") || goPaymentGateway.supportedCurrencies.Contains(bookingCurrency))
                             {
-                                if (goPaymentGateway.supportedCurrencies.Contains(bookingCurrency) || goPaymentGateway.supportedCurrencies.Contains("ANY"))
+                                if (goPaymentGateway.supportedCurrencies != null && (goPaymentGateway.supportedCurrencies.Contains(bookingCurrency) || goPaymentGateway.supportedCurrencies.Contains("ANY")))
                                 {
                                     if (goPaymentGateway.supportedCountries != null)
                                     {
@@ -225,11 +225,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     // Net banking and Amex are both read from the payment types of the first
                     // "PAYU" gateway that accepts the currency. A null currency list counts as
                     // accepting it.
-                    var allowedPayments = GoResourceManager.GoInstance.GoPaymentGateway.FirstOrDefault(u => u.code == "PAYU" && (u.supportedCurrencies == null || u.supportedCurrencies.Contains(bookingCurrency) || u.supportedCurrencies.Contains("ANY"))).paymentTypes;
+                    var allowedPayments = GoResourceManager.GoInstance.GoPaymentGateway.FirstOrDefault(u => u.code == "PAYU" && (u.supportedCurrencies == null || u.supportedCurrencies.Contains(bookingCurrency) || u.supportedCurrencies.Contains("ANY")))?.paymentTypes;
 
                     // Each payment type carries its own currency and country limits, tested with
                     // the same rule as whole gateways.
-                    IsNetBankingAvailable = allowedPayments.Any(u =>
+                    IsNetBankingAvailable = allowedPayments?.Any(u =>
                             {
                                 if (u.code == "NetBank")
                                 {                                        
@@ -260,14 +260,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                                 }
                                 return false;
-                            });
+                            }) == true;
                     // Amex availability is decided by the "A1" entry under the first "CreditDebit"
                     // payment type.
-                    var allowedPayments1 = allowedPayments.FirstOrDefault(u => u.code == "CreditDebit").allowedPayments; //THis is used for Finding is AMEX card is available
+                    var allowedPayments1 = allowedPayments?.FirstOrDefault(u => u.code == "CreditDebit")?.allowedPayments; //THis is used for Finding is AMEX card is available
 
 
 
-                    IsAmexCardAvailable = allowedPayments1.Any(u =>
+                    IsAmexCardAvailable = allowedPayments1?.Any(u =>
                     {
                         if (u.code == "A1")
                         {
@@ -296,7 +296,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             }
                         }
                         return false;
-                    });
+                    }) == true;
                     // With no promo restriction in force, PNR credit and vouchers are available.
                     PaymentPnrCreditViewModel.PaymentPnrCreditEnabled = true;
                     PaymentVoucherViewModel.PaymentVoucherEnabled = true;
@@ -326,7 +326,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 {
                     if (u.code == "PAYTM")
                     {
-                        if (u.supportedCurrencies.Contains(bookingCurrency) || u.supportedCurrencies.Contains("ANY"))
+                        if (u.supportedCurrencies == null || u.supportedCurrencies.Contains(bookingCurrency) || u.supportedCurrencies.Contains("ANY"))
                         {
                             if (u.supportedCountries != null)
                             {
@@ -355,9 +355,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                 });
 
-                var allowedPayments = GoResourceManager.GoInstance.GoPaymentGateway.FirstOrDefault(u => u.code == "PAYU" && (u.supportedCurrencies == null || u.supportedCurrencies.Contains(bookingCurrency) || u.supportedCurrencies.Contains("ANY"))).paymentTypes;
+                var allowedPayments = GoResourceManager.GoInstance.GoPaymentGateway.FirstOrDefault(u => u.code == "PAYU" && (u.supportedCurrencies == null || u.supportedCurrencies.Contains(bookingCurrency) || u.supportedCurrencies.Contains("ANY")))?.paymentTypes;
 
-                IsNetBankingAvailable = allowedPayments.Any(u =>
+                IsNetBankingAvailable = allowedPayments?.Any(u =>
                 {
                     if (u.code == "NetBank")
                     {
@@ -385,12 +385,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         }
                     }
                     return false;
-                });
-                var allowedPayments1 = allowedPayments.FirstOrDefault(u => u.code == "CreditDebit").allowedPayments; //THis is used for Finding is AMEX card is available
+                }) == true;
+                var allowedPayments1 = allowedPayments?.FirstOrDefault(u => u.code == "CreditDebit")?.allowedPayments; //THis is used for Finding is AMEX card is available
 
 
 
-                IsAmexCardAvailable = allowedPayments1.Any(u =>
+                IsAmexCardAvailable = allowedPayments1?.Any(u =>
                 {
                     if (u.code == "A1")
                     {
@@ -419,7 +419,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         }
                     }
                     return false;
-                });
+                }) == true;
                 PaymentPnrCreditViewModel.PaymentPnrCreditEnabled = true;
                 PaymentVoucherViewModel.PaymentVoucherEnabled = true;
                 if (GoResourceManager.GoInstance.GoPaymentGateway.Any(x =>
