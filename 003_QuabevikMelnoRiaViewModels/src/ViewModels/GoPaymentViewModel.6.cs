@@ -283,8 +283,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 IBinPromoService _promoService = DependencyService.Get<IBinPromoService>();
                 var isPromotionApplied1 = await PromotionService.Instance.Remove();
                 // Payment state is reset only when both the promo removal and the booking reload
-                // succeed. If the reload fails, the promo is already gone but the card fields, DCC
-                // quote and totals keep their old values and no toast is shown.
+                // succeed. If the reload fails, the promo is already gone, so the promo controls are
+                // switched back and an error toast is shown, but the card fields, DCC quote and
+                // totals keep their old values.
                 if (isPromotionApplied1.DidSucceed)
                 {
 
@@ -372,6 +373,18 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             });
                         }
                         return;
+                    }
+                    else
+                    {
+                        this.PromotionCode = "";
+                        updateUIStates(false);
+                        MessagingCenterWrapper.SendOnMainThread(this, "Promotion_Code_Removed");
+                        ToastManager.Instance.ShowToast(new Toast
+                        {
+                            Type = ToastNotificationType.Error,
+                            Title = "Error",
+                            Description = "Error occured while trying to update booking"
+                        });
                     }
                 }
                 else
