@@ -129,6 +129,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                         return;
                                     }
                                 }
+                                else
+                                {
+                                    BookingManager.Instance.PriceSummary.PromotionCode = PromotionCodeText;
+                                    promoCodeApiResult = PromotionCodeText;
+                                }
                             }
                             else
                             {
