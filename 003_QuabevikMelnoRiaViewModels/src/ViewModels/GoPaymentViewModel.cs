@@ -674,7 +674,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 return string.Format(
                            CultureInfo.InvariantCulture,
                            "{0:#,##0.##}",
-                           TotalCostSummaryViewModel.TotalCosts?.FirstOrDefault(x => x.IsMain).TotalCost)
+                           TotalCostSummaryViewModel.TotalCosts?.FirstOrDefault(x => x.IsMain)?.TotalCost)
                        ?? string.Empty;
             }
         }
