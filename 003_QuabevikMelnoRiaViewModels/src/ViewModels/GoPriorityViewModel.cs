@@ -132,8 +132,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         public void SubscribeToNavigationEvents()
         {
-            // Each page subscribes under its own view model instance, so every page in the leg
-            // chain receives "NavigateTo_Hub" and removes itself. The handler unsubscribes before
+            // Each page subscribes under its own view model instance, so every page still in the
+            // leg chain receives "NavigateTo_Hub" and removes itself. The handler unsubscribes before
             // removing the page so the removed page holds no live subscription.
             MessagingCenter.Subscribe<GoPriorityViewModel>(this,
                                                            "NavigateTo_Hub",
@@ -242,6 +242,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     // The next page is pushed before this one is removed, so the navigation stack
                     // is never left without this flow's page.
                     launchReturnPriorityCheckInsPage();
+                    MessagingCenter.Unsubscribe<GoPriorityViewModel>(this, "NavigateTo_Hub");
                     View.Navigation.RemovePage((Page)View);
                     return;
                 }
