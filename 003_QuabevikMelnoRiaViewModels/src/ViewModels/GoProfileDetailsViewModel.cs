@@ -33,8 +33,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         /// <summary>
         /// Moves MR, MRS, MS and DR to the front in that order and keeps every other title after
-        /// them in its original order. If one of the four keys is absent, FirstOrDefault adds a
-        /// null entry in its place.
+        /// them in its original order. If one of the four keys is absent, it is skipped.
         /// </summary>
         public void filterTitle()
         {
@@ -50,6 +49,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     items.Add(title);
                 }
             }
+            items.RemoveAll((Title t) => t == null);
             Titles = items;
         }
 
