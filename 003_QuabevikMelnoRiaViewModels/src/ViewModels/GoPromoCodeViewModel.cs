@@ -55,8 +55,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// Async void, so exceptions from the services are not observed by the command and IsBusy
-        /// stays true if one is thrown.
+        /// Async void, so exceptions from the services are caught here and IsBusy is always reset.
         /// </summary>
         private async void applyPromotion()
         {
@@ -66,7 +65,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 return;
             }
             IsBusy = true;
-
+            try
+            {
             if (!IsPromoCodeApplied)
             {
                 // The code must be written to the price summary before Apply, which reads it from
@@ -153,7 +153,15 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             // Whatever branch ran, the entry ends up mirroring the code on the price summary, for
             // example empty after a removal or a rejected code.
             PromotionCode = BookingManager.Instance.PriceSummary.PromotionCode;
-            IsBusy = false;
+            }
+            catch (Exception e)
+            {
+                Quabevik.MelnoRia.Services.Helpers.GoAppCenter.Instance.SendException(e);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
     }
 }
