@@ -284,7 +284,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             if (item.TitleKey != "DR")
                                 temp.Add(item);
 
-            Titles = temp;
+            Titles = temp.Where(t => t != null).ToList();
 
             // Initialize the view properties
             PasswordPolicyText = ResourcesManager.Instance.DomainSettings?.PasswordPolicyText;
@@ -501,8 +501,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             List<Title> titles = ResourcesManager.Instance.Titles;
             List<Title> temp = new List<Title>();
             // The list is rebuilt in the same fixed order as in Init: MR, MRS, MS, DR first, then
-            // every other title in its original order. A key that is absent adds a null entry, and
-            // the later lambdas would then throw on it.
+            // every other title in its original order. A key that is absent adds a null entry,
+            // which is dropped before the lookups below.
             temp.Add(Titles.Where(u => u.TitleKey == "MR").FirstOrDefault());
             temp.Add(Titles.Where(u => u.TitleKey == "MRS").FirstOrDefault());
             temp.Add(Titles.Where(u => u.TitleKey == "MS").FirstOrDefault());
@@ -515,7 +515,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             if (item.TitleKey != "DR")
                                 temp.Add(item);
 
-            titles = temp;
+            titles = temp.Where(t => t != null).ToList();
 
             // SelectedTitle holds the displayed Description, not the key. It is mapped back to
             // TitleKey through the reordered list. An unmatched description leaves PersonTitle
