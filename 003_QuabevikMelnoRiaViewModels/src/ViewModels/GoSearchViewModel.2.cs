@@ -129,6 +129,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 					{
 						BookingManager.Instance.Booking.SearchReturnDate = this.SearchDepartureDate.AddDays(1);
 					}
+					else
+					{
+						BookingManager.Instance.Booking.SearchReturnDate = d2;
+					}
 				}
 				FilterInterNationalDiscounts();
 			};
