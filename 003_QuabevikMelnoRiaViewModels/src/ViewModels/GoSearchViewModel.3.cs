@@ -108,10 +108,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                 if (fmodel.SearchDepartureDate > station.SearchDepartureDate)
                                 {
                                     fmodel.SearchDepartureDate = station.SearchDepartureDate;
-                                    // Indexing with Id - 1 takes each leg's Id to be one above its
+                                    // Indexing with Id - 2 takes each leg's Id to be one above its
                                     // list position, so the minimum comes from the leg just before
                                     // it.
-                                    fmodel.MinimumAllowedSearchDepartureDate = MultiCitySourceV[fmodel.Id - 1].SearchDepartureDate;
+                                    fmodel.MinimumAllowedSearchDepartureDate = fmodel.Id > 1 ? MultiCitySourceV[fmodel.Id - 2].SearchDepartureDate : System.DateTime.Today.Date;
                                 }
                             }
                             else
@@ -124,7 +124,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                     if (fmodel.SearchDepartureDate < station.SearchDepartureDate)
                                     {
                                         fmodel.SearchDepartureDate = station.SearchDepartureDate;
-                                        fmodel.MinimumAllowedSearchDepartureDate = MultiCitySourceV[fmodel.Id - 1].SearchDepartureDate;
+                                        fmodel.MinimumAllowedSearchDepartureDate = MultiCitySourceV[fmodel.Id - 2].SearchDepartureDate;
                                     }
                                 }
                             }
@@ -142,13 +142,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                 // A deep link date is used only when it is today or later; otherwise the booking's
                 // stored date is kept.
+                DateTime depature;
                 if (!GoResourceManager.GoInstance.IsDeeplink || GoResourceManager.GoInstance.dd1.Date < DateTime.Now.Date)
                 {
-                    var depature = BookingManager.Instance.Booking.SearchDepartureDate;
+                    depature = BookingManager.Instance.Booking.SearchDepartureDate;
                 }
                 else
                 {
-                    var depature = GoResourceManager.GoInstance.dd1;
+                    depature = GoResourceManager.GoInstance.dd1;
                 }
 
                 // The deep link return date is used only when not in the past; otherwise the
@@ -188,6 +189,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if (GoResourceManager.GoInstance.IsDeeplink)
                 {
                     BookingManager.Instance.Flow = Flows.OneWay;
+                    SearchDepartureDate = depature;
                     this.OnPropertyChanged("searchDepartureDate");
                     // A return date equal to today is not applied, so a deep link without a real
                     // return date leaves the return date as it was.
@@ -537,8 +539,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// Returns the default date unless the passed date differs from it, and adds one day for
-        /// the return date; for example a default of the 5th gives a return on the 6th.
+        /// Returns the default date, replacing any passed date that differs from it, and adds one
+        /// day for the return date; for example a default of the 5th gives a return on the 6th.
         /// </summary>
         private DateTime compareToServerTime(DateTime passedDate, bool isReturn = false)
         {
