@@ -123,7 +123,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             { 
                 foreach (var FareFee in filteredFeeOptions)
                 {
-                    if (isFeeOptionForRoleCode(FareFee, rolecode))
+                    if (isFeeOptionForRoleCode(FareFee, "MAPP"))
                     { 
                         regionFees.AddRange(FareFee.RegionFees); 
                     }
