@@ -109,6 +109,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     {
                         // A restricted code gets the same message as an unknown one.
                         ToastManager.Instance.ShowToast(new Toast { Type = ToastNotificationType.Warning, Title = global::MelnoRia.Services.DllCode.ViewAbstractions.AppResources.Error, Description = "Promotion code not found. Please try again" });
+                        if (setIsBusy) { IsBusy = false; }
                         return new Result { DidSucceed = false };
 
                     }
