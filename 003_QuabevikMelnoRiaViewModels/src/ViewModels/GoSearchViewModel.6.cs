@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Prism.Navigation;
 using Xamarin.Forms;
 using MelnoRia.Services.DllCode.MobileServices.Models;
@@ -44,32 +45,32 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                 mcModel.toCity = originDestinations[i].DestinationStation;
                                 // Multi-city legs keep their own departure dates in the matching
                                 // departDate fields.
-                                mcModel.departDate = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy");
+                                mcModel.departDate = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                 break;
                             case 1:
                                 mcModel.fromCity1 = originDestinations[i].OriginStation;
                                 mcModel.toCity1 = originDestinations[i].DestinationStation;
-                                mcModel.departDate1 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy");
+                                mcModel.departDate1 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                 break;
                             case 2:
                                 mcModel.fromCity2 = originDestinations[i].OriginStation;
                                 mcModel.toCity2 = originDestinations[i].DestinationStation;
-                                mcModel.departDate2 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy");
+                                mcModel.departDate2 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                 break;
                             case 3:
                                 mcModel.fromCity3 = originDestinations[i].OriginStation;
                                 mcModel.toCity3 = originDestinations[i].DestinationStation;
-                                mcModel.departDate3 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy");
+                                mcModel.departDate3 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                 break;
                             case 4:
                                 mcModel.fromCity4 = originDestinations[i].OriginStation;
                                 mcModel.toCity4 = originDestinations[i].DestinationStation;
-                                mcModel.departDate4 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy");
+                                mcModel.departDate4 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                 break;
                             case 5:
                                 mcModel.fromCity5 = originDestinations[i].OriginStation;
                                 mcModel.toCity5 = originDestinations[i].DestinationStation;
-                                mcModel.departDate5 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy");
+                                mcModel.departDate5 = originDestinations[i].DepartureDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                 break;
                             default:
                                 break;
@@ -157,8 +158,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     mcModel.isMultiCity = false;
                     // Dates are formatted as month/day/year, for example 7 March 2024 becomes
                     // "03/07/2024". .Date drops the time of day first.
-                    mcModel.departDate = newSearch.DepartureDate.Date.ToString("MM/dd/yyyy");
-                    mcModel.returnDate = newSearch?.ArrivalDate.Date.ToString("MM/dd/yyyy");
+                    mcModel.departDate = newSearch.DepartureDate.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                    mcModel.returnDate = newSearch?.ArrivalDate.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                     mcModel.adult = newSearch.AdultCount;
                     mcModel.children = newSearch.ChildCount;
                     mcModel.infant = newSearch.InfantCount;
