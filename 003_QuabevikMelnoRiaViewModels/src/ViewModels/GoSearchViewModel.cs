@@ -186,7 +186,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     {
                         parentView = null;
                     }
-                    else if (parentView.GetType() == typeof(VisualElement))
+                    else if (parentView.Parent is VisualElement)
                     {
                         parentView = (VisualElement)parentView.Parent;
                     }
