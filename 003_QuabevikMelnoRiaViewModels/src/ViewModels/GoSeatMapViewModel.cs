@@ -1301,7 +1301,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {
                             // Returns the first fee for the seat's group, which is the same fee
                             // DetermineFeeDescription shows.
-                            return seatGroupInfo.Value?.Fees[0];
+                            return seatGroupInfo.Value?.Fees?.FirstOrDefault();
                         }
                     }
                 }
