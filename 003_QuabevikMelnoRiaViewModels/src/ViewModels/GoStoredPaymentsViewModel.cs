@@ -171,7 +171,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 			{
 				SelectedPaymentKey = data.Key;
 				DeletePayment();
-				RefreshCards();
 			}
 
 		}
@@ -184,6 +183,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 			Result result = await UserManager.Instance.DeleteMemberStoredPayment();
 
 			IsBusy = false;
+			RefreshCards();
 			if (!result.DidSucceed)
 			{
 				if (!string.IsNullOrEmpty(result.ErrorMessage))
@@ -710,6 +710,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 						}
 						else
 						{
+							IsNoDataAvilable = false;
 							ShouldHideAddView = false;
 							ShouldShowAddOption = true;
 							Device.BeginInvokeOnMainThread(() =>
@@ -908,10 +909,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 			try
 			{
 				BuildCards();
-				if (!MemberHasPayments)
-				{
-					IsNoDataAvilable = true;
-				}
+				IsNoDataAvilable = !MemberHasPayments;
 				// With one card or none, the add form opens directly. With more than one, the list
 				// shows with the add option. A null anywhere in the chain counts as none.
 				if (!(UserManager.Instance.Profile?.Person?.FormsOfPayment?.Items?.Count > 1))
