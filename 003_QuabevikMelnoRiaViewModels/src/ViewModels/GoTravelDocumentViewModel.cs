@@ -489,8 +489,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         /// <summary>
         /// A document counts as present only when it has a non-empty number. Otherwise all infant
-        /// fields are cleared, and the adult HasPassport flag and the Submit caption are reset as
-        /// well.
+        /// fields are cleared, and the Submit caption is reset as well.
         /// </summary>
         public void BindInfantDetails(PassengerTravelDocument passport)
         {
@@ -516,7 +515,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     InfantBirthCountry = null;
                     InfantExpiryDate = null;
                     InfantNationality = null;
-                    HasPassport = false;
                     HasInfantPassport = false;
                     SubmitUpdate = AppResources.BtnSubmit;
                 }
@@ -945,7 +943,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if (passengers[i].PassengerKey == Passenger.PassengerKey)
                 {
                     List<PassengerTravelDocument> travelDocuments = passengers[i].TravelDocuments.Items;
-                    if (travelDocuments.Count == 0)
+                    if (!travelDocuments.Any(x => x.DocTypeCode == TravelDocumentTypeCodes.PassportCode))
                     {
                         PassengerTravelDocument paxTravelDocument = UpdateTravelDocument(new PassengerTravelDocument());
                         paxTravelDocument.Name = passengers[i].Name;
@@ -962,10 +960,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             {
                                 var travelDocumentsIn = passengers[i].Infant.TravelDocuments.Items;
                                 // Infant documents use the same rule as the adult ones: append
-                                // with NeedSpace when the list is empty, or update the first
-                                // passport with Update. A list that has entries but no passport is
-                                // left unchanged.
-                                if (travelDocumentsIn != null && travelDocumentsIn.Count == 0)
+                                // with NeedSpace when the list holds no passport, or update the
+                                // first passport with Update.
+                                if (travelDocumentsIn != null && !travelDocumentsIn.Any(x => x.DocTypeCode == TravelDocumentTypeCodes.PassportCode))
                                 {
                                     PassengerTravelDocument paxTravelDocumentIn = UpdateInfantTravelDocument(new PassengerTravelDocument());
                                     paxTravelDocumentIn.Name = passengers[i]?.Infant?.Name;
@@ -1014,7 +1011,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                 if (HasInfant)
                                 {
                                     var travelDocumentsIn = passengers[i].Infant.TravelDocuments.Items;
-                                    if (travelDocumentsIn != null && travelDocumentsIn.Count == 0)
+                                    if (travelDocumentsIn != null && !travelDocumentsIn.Any(x => x.DocTypeCode == TravelDocumentTypeCodes.PassportCode))
                                     {
                                         PassengerTravelDocument paxTravelDocumentIn = UpdateInfantTravelDocument(new PassengerTravelDocument());
                                         paxTravelDocumentIn.Name = passengers[i]?.Infant?.Name;
