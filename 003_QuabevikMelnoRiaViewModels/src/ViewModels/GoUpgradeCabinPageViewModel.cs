@@ -144,7 +144,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 // Starting from the current journey, the confirmation popup is shown for each
                 // later journey until the last segment view model reports an upgrade or the final
                 // journey is reached. flightIndex ends as the furthest journey offered.
-                while (UpgradeSegmentViewModels.Last().IsUpgraded == false && flightIndex != Journeys.Count - 1)
+                while (UpgradeSegmentViewModels.LastOrDefault()?.IsUpgraded != true && flightIndex != Journeys.Count - 1)
                 {
                     flightIndex++;
                     await View.InvokeShowConfirmationPopup(true, Journeys[flightIndex], flightIndex);
@@ -153,10 +153,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 var countInCart = GoAncillaryManager.Instance.BoughtCabinUpgrades.Count;
                 var amountToBeDue = 0m;
 
-                // A null count means no discounted free upgrades are tracked. The fee is reset to
+                // A null or zero count means no discounted free upgrades are tracked. The fee is reset to
                 // 0, and the due amount is summed over journeys JourneyIndex..flightIndex
                 // inclusive.
-                if (GoAncillaryManager.Instance.CountDiscountedFreeUpgrades is null)
+                if (GoAncillaryManager.Instance.CountDiscountedFreeUpgrades is null || GoAncillaryManager.Instance.CountDiscountedFreeUpgrades == 0)
                 {
                     GoAncillaryManager.Instance.AddFeeCabinUpgrade(0);
 
@@ -252,7 +252,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                     GoAncillaryManager.Instance.CountDiscountedFreeUpgrades = null;
                                     GoAncillaryManager.Instance.IsCabinUpgradeChecked = false;
 
-                                    if (JourneyIndex == Journeys.Count - 1)
+                                    if (flightIndex == Journeys.Count - 1)
                                     {                                        
                                         IsCabinUpgradeProcessable = true;
                                     }
@@ -261,6 +261,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                         return;
                                     }
 
+                                    break;
                                 }
 
                                 continue;
@@ -268,7 +269,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         }
 
                         index++;
-                        departureJourney = journeys[index];
+                        if (countInCart > 0)
+                        {
+                            departureJourney = journeys[index];
+                        }
                     }
                     
                     //Set total ancillary due amount
@@ -284,9 +288,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 // If the last segment was upgraded, the screen advances to the next journey.
                 // Otherwise upgrades are marked processable, which switches the button to the
                 // continue text.
-                if (UpgradeSegmentViewModels.Last().IsUpgraded)
+                if (UpgradeSegmentViewModels.LastOrDefault()?.IsUpgraded == true)
                 {
                     JourneyIndex++;
+                    UpgradeSegmentViewModels = createVmList();
+                    OnPropertyChanged(nameof(HasCabinUpgrades));
+                    OnPropertyChanged(nameof(UpgradeSegmentViewModels));
                     OnPropertyChanged(nameof(ContinueButtonText));
                     GoAncillaryManager.Instance.IsCabinUpgradeChecked = false;
                 } 
