@@ -145,7 +145,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             // nothing else happens.
             CrossVibrate.Current.Vibration(TimeSpan.FromMilliseconds(70));
 
-            if (!IsCancellable)
+            if (!IsCancellable || IsBusy)
                 return;
 
             if (!IsUpgraded)
@@ -329,8 +329,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 GoAppCenter.Instance.SendException(ex);
             }
 
-            // On any failure the SellUpgrade response is returned as it stands.
-            return response;
+            // A failed SellUpgrade response is returned as it stands; a later failure yields a failed result.
+            return response.DidSucceed ? new Result { DidSucceed = false } : response;
         }
 
         private async Task<Result> cabinDowngradeNetworkCalls()
@@ -553,11 +553,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         private List<Leg> getLegItemsFromCheckInJourney(string arrivalStation, string departureStation)
         {
-            // Check-in journeys are cast to Journey so they can be filtered on the stations of
+            // Segments of the check-in journeys are filtered on the stations of
             // this segment.
             IEnumerable<Segment> characters =
-                BookingManager.Instance.BookingDetail.CheckInJourneys.Where(c => ((Journey)c).ArrivalStation == arrivalStation && ((Journey)c).DepartureStation == departureStation).Select(
-                    x => x.Journey).SelectMany(x => x.Segments.Items);
+                BookingManager.Instance.BookingDetail.CheckInJourneys.Select(
+                    x => x.Journey).SelectMany(x => x.Segments.Items).Where(s => s.ArrivalStation == arrivalStation && s.DepartureStation == departureStation);
 
             var list = new List<Leg>();
             foreach (var segment in characters)
