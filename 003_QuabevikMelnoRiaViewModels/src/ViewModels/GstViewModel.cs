@@ -187,11 +187,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
         public async Task<Result> PassengerGstSubmit()
         {
+            // Keeps the caller's busy state so it can be restored afterwards, also on an
+            // exception.
+            var state = IsBusy; IsBusy = true;
             try
             {
-                // Keeps the caller's busy state so it can be restored afterwards; on an exception
-                // IsBusy is left true.
-                var state = IsBusy; IsBusy = true;
                 Contact contact = new Contact()
                 {
                     CompanyName = GSTName,
@@ -230,6 +230,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
             catch (Exception ex)
             {
+                IsBusy = state;
                 GoAppCenter.Instance.SendException(ex);
                 return new Result { DidSucceed = false, ErrorCode = AppResources.Error, Severity = AppResources.Error, OriginalMessage = AppResources.GenericErrorMessage, ErrorMessage = AppResources.GenericErrorMessage };
             }
