@@ -142,8 +142,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.MyProfile
 
                     // DateTime.MinValue is year 1, so adding the elapsed span lands one year past
                     // the number of whole years lived. For example, someone born 30 years and 2
-                    // months ago gives year 31. This getter returns that year as it is.
-                    _age = (DateTime.MinValue + (DateTime.Now - startDate)).Year.ToString();
+                    // months ago gives year 31. This getter subtracts 1 from that year.
+                    _age = ((DateTime.MinValue + (DateTime.Now - startDate)).Year - 1).ToString();
                     return _age;
                 }
 
@@ -452,11 +452,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.MyProfile
                             // still decides whether the timer continues.
                             try
                             {
-                                if (ImagePosition <= ObjOffers.Count)
+                                if (ImagePosition >= ObjOffers.Count - 1)
                                 {
                                     ImagePosition = 0;
                                 }
-                                ImagePosition += 1;
+                                else
+                                {
+                                    ImagePosition += 1;
+                                }
                             }
                             catch (Exception ans)
                             {
