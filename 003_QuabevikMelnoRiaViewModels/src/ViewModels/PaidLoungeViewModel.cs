@@ -261,6 +261,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if (SegmentIndex < Segments.Count && !IsPaidLoungeProcessable)
                 {
                     launchReturnPaidLoungePage();
+                    MessagingCenter.Unsubscribe<PaidLoungeViewModel>(this, "NavigateTo_Hub");
                     View.Navigation.RemovePage((Page)View);
                     return;
                 }
