@@ -191,7 +191,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels {
         }
 
         private void addSelectedBag() {
-            if (CanAddBag) {
+            if (CanAddBag && SelectedBagType != null) {
                 // A type that is already in the added section is removed from the selected and
                 // previously added lists before it is added again. Removing it from SelectedBags
                 // also clears its merged entry, so the step below takes the Add path.
