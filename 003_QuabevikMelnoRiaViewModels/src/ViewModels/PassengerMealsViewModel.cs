@@ -305,9 +305,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             foreach (var m in RemovedMeals)
             {
                 // Any removed entry with the current SSR code re-enables adding and restores the
-                // count and maximum from that meal type's own values. SelectedMealsType is assumed
-                // non-null at this point.
-                if (SelectedMealsType.SsrCode == m.SsrCode)
+                // count and maximum from that meal type's own values. Nothing is restored when no
+                // meal type is selected.
+                if (SelectedMealsType != null && SelectedMealsType.SsrCode == m.SsrCode)
                 {
                     CanAddMeal = true;
                     RaisePropertyChanged(nameof(AddIconTextColor));
