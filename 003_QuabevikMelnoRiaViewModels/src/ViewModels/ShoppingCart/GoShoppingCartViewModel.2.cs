@@ -57,15 +57,15 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
 			var paidLoungeFees = paxFees.Where(fee => fee.SsrCode == GoAncillaryManager.Instance.FetchPaidLoungeCode(journey?.Origin ?? string.Empty, journey?.Destination ?? string.Empty)).ToList();
 			var PBFees = paxFees.Where(fee => fee.SsrCode == GoAncillaryManager.PBSSRCode).ToList();
 
-            // Null when any link in the chain is null. Any SSR at all on the journey, not only
-            // meal SSRs, makes the meals line appear below.
+            // Null when any link in the chain is null. Any meal SSR on the journey makes the
+            // meals line appear below.
             List<PassengerSsr> passengerSsrsList = journey?.Journey?.Segments?.Items?.SelectMany(x => x.PassengerSegments.SelectMany(y => y.Ssrs)).ToList();
 
 			var hasSeatFee = seatFees.Any();
 			var hasBaggageFees = baggageFees.Any();
 			var hasGPBFee = priorityBoardingFees.Any();
 			var hasWeaponFees = weaponsFees.Any();
-			var hasMealFees = mealFees.Any() || (passengerSsrsList != null && passengerSsrsList.Any());
+			var hasMealFees = mealFees.Any() || (passengerSsrsList != null && passengerSsrsList.Any(ssr => GoAncillaryManager.MealsSsrList.Contains(ssr.SsrCode)));
 			var hasCabinUpgradeFees = cabinUpgradeFees.Any();
 			var hasInsuranceFee = insuranceFee != null && insuranceFee.Any();
 			var hasCancelFee = cancelProtectFees != null ? cancelProtectFees.Any() : false;
