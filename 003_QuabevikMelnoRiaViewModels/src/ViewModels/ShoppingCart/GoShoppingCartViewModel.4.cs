@@ -71,16 +71,21 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                             });
                             
                             // With one journey the tag keeps the first journey's sequence. With
-                            // several, the same tag object is re-stamped per journey before being
-                            // added. For journeys 1 and 2 it is added as "1|…" and then rewritten
-                            // to "2|…", so both entries in passengerServiceList end up carrying
-                            // the final journey's sequence.
+                            // several, a copy of the tag is stamped per journey before being
+                            // added, so each entry in passengerServiceList carries its own
+                            // journey's sequence.
                             foreach (var item in req.Availability)
                             {
                                 if (req.Availability.Count > 1)
                                 {
-                                    foreach (var fee in destinationTagsListNew)
-                                        fee.JourneySequence = item.JourneySequence;
+                                    destinationTagsListNew = destinationTagsListNew.Select(fee => new FeeTag
+                                    {
+                                        FeeCode = fee.FeeCode,
+                                        FeeType = fee.FeeType,
+                                        PaxSequence = fee.PaxSequence,
+                                        PaxType = fee.PaxType,
+                                        JourneySequence = item.JourneySequence
+                                    }).ToList();
                                 }
                                 
                                 // The key has the form "journey|paxSequence-paxType-feeCode", for
@@ -128,6 +133,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                     "CodeTrace");
                 addonPricingResult = await  ShoppingCartViewModelHelper.Instance.GetIndianAddOnsPricingAsyncV2(getAddOnsPricingRequest);
                 // Only segment key "0" is read. A response without it throws KeyNotFoundException.
+                if (addonPricingResult.GoPassengerSegments.Count > 0)
                 foreach (var addon in addonPricingResult.GoPassengerSegments["0"].GoSegment)
                     if (addon.Key == nameof(PricingDetailDisplayConstants.Response.IFC))
                         foreach (var item in addon.Value)
@@ -139,25 +145,23 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                             // last priced journey wins until it is reassigned below.
                             passengerAddonsList[0].CateringDetails = cateringLst;
                         }
-                // The GoPassengerSegments["0"] lookup above runs before this count check, so an
-                // empty result has already failed by this point.
+                // An empty result skips the GoPassengerSegments["0"] lookup above and is not kept.
                 if (addonPricingResult.GoPassengerSegments.Count > 0)
                 getAddOnsPricingResult.Add(addonPricingResult);
             }
 
+            this.ViewModelReference.ShoppingCartViewModel.TotalAmount = 0;
             foreach (var item in getAddOnsPricingResult)
             {
                 foreach (var catering in item.GoPassengerSegments["0"].GoSegment)
                 {
-                    // The total resets on every segment entry, including non-IFC entries that come
-                    // after IFC. It ends as the selected option's price of the last IFC item,
-                    // truncated by Convert.ToInt32 with rounding to even. For example, 250.5
-                    // becomes 250. Prices are not summed across journeys or passengers.
-                    this.ViewModelReference.ShoppingCartViewModel.TotalAmount = 0;
+                    // The total is the sum of the selected option's price of every IFC item,
+                    // each truncated by Convert.ToInt32 with rounding to even. For example, 250.5
+                    // becomes 250.
                     if (catering.Key == nameof(PricingDetailDisplayConstants.Response.IFC))
                         foreach (var item1 in catering.Value)
                         {
-                            this.ViewModelReference.ShoppingCartViewModel.TotalAmount = Convert.ToInt32(
+                            this.ViewModelReference.ShoppingCartViewModel.TotalAmount += Convert.ToInt32(
                                 item1.InflightCatering[this.InFlightCateringListSelectedIndex].FEE
                                     .PurchaseOnPrice.Amount);
                         }
@@ -174,16 +178,16 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                     .Select((kvp, i) => new {Index = i, Key = kvp.Key})
                     .Where(a => a.Key == nameof(PricingDetailDisplayConstants.Response.IFC)).FirstOrDefault().Index;
                 
-                // The selected index is applied to the IFC item list here, but to the catering
-                // list in the total above.
+                // The selected index is applied to each IFC item's catering list, as in the
+                // total above.
                 passengerAddonsList[0].CateringDetails = CloneConfiguration
                     .GetClone<List<IFCBundleDetails>>(
                         item.GoPassengerSegments["0"].GoSegment
-                            .ElementAt(index).Value[this.InFlightCateringListSelectedIndex].InflightCatering);;
+                            .ElementAt(index).Value.Select(v => v.InflightCatering[this.InFlightCateringListSelectedIndex]).ToList());
                 
-                // The same ServiceCharge instance is added once per priced journey. Only the last
-                // journey's details remain on it.
-                getServiceChargeList.Add(passengerAddonsList[0]);
+                // A copy of the ServiceCharge is added per priced journey, keeping that
+                // journey's details.
+                getServiceChargeList.Add(CloneConfiguration.GetClone<ServiceCharge>(passengerAddonsList[0]));
             }
 
             try
