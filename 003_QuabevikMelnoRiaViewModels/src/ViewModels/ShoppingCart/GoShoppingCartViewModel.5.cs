@@ -45,10 +45,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             MulticityjourneysList = MulticityjourneysList?.ToList();
 
             // With no check-in journeys the method returns before anything is built, and a loading
-            // dialog shown above is left open.
+            // dialog still showing is closed first.
             var checkInJourneys = BookingManager.Instance?.BookingDetail?.CheckInJourneys;
             if (checkInJourneys == null)
             {
+                if (UserDialogsManager.Instance.IsShowing)
+                {
+                    UserDialogsManager.Instance.HideLoadingDialog();
+                }
                 return false;
             }
 
@@ -59,6 +63,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             string paymentFeeToReplace = _goResources.GetString("PaymentProcessingFee");
             // Change fee standalone fee item
             bool feeAddedInGrouped = false;
+            bool hasCfeeCharge = checkInJourneys.Any(u => u?.Journey?.Segments?.Items != null && u.Journey.Segments.Items.Any(v => v?.Fares?.Items != null && v.Fares.Items.Any(w => w?.PassengerFares != null && w.PassengerFares.Any(x => x?.ServiceCharges != null && x.ServiceCharges.Any(y => y?.Code == "CFEE")))));
             foreach (var journey in checkInJourneys.Where(cij => cij?.Journey?.Segments?.Items != null))
             {
                 foreach (var segment in journey.Journey.Segments.Items.Where(s => s.Fares?.Items != null))
@@ -78,7 +83,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                                     // accumulated convenience fee, but only while no code-less
                                     // charge has been collected yet, so only taxes met before the
                                     // first base fare are adjusted.
-                                    if (checkInJourneys.Any(u => u.Journey.Segments.Items.Any(v => v.Fares.Items.Any(w => w.PassengerFares.Any(x => x.ServiceCharges.Any(y => y.Code == "CFEE"))))) && tax.Code == null)
+                                    if (hasCfeeCharge && tax.Code == null)
                                     {
                                         if (!serviceCharges.Any(u => u.Code == null))
                                         {
@@ -89,7 +94,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                             }
 
                             // add charges multiple times depending on number of passengers of the given type
-                            int quantity = passgenersList.FirstOrDefault(p => p.Key == passengerFare.PassengerType)?.Count() ?? 1;
+                            int quantity = passgenersList?.FirstOrDefault(p => p.Key == passengerFare.PassengerType)?.Count() ?? 1;
                             // A passenger type with no matching group in the passenger list still
                             // counts once; with two adults sharing one adult fare, that fare's
                             // charges are added twice.
