@@ -153,15 +153,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                         ?.ToList();
                     if (priorityBaggageList == null)
                         priorityBaggageList = new List<ServiceCharge>();
-                    // The count adds paidMeals to the priority baggage count, but the amount sums
-                    // only the priority baggage charges. For example, 1 charge of 300 plus 2
-                    // paidMeals shows "3 x" at 300. Because paidMeals is an int?, the "?? 0"
-                    // covers a null sum.
-                    if (priorityBaggageList.Any() || (paidMeals ?? 0) > 0)
+                    // The count and the amount both come only from the priority baggage charges.
+                    // Check-in meal SSRs are counted in the meals row below.
+                    if (priorityBaggageList.Any())
                         goXtrasVm.Children.Add(new PricingDetailItemViewModel
                         {
                             AmountDecimal = priorityBaggageList.Sum(bc => bc.Amount),
-                            Description = $"{(priorityBaggageList.Count + paidMeals) ?? 0} x {_goResources.GetString("GoPriorityBoarding")}"
+                            Description = $"{priorityBaggageList.Count} x {_goResources.GetString("GoPriorityBoarding")}"
                         });
                     var mealCodeList = specialservicesCharges?.Where(ssc => MealsFeeList.Contains(ssc.Code))?.ToList();
                     if (mealCodeList == null)
