@@ -26,10 +26,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
         {
             try
             {
-                // Navigation is posted to the UI thread, so the catch below only sees exceptions
-                // thrown while queuing; a failure inside the lambda is not reported or toasted
-                // here.
-                Device.BeginInvokeOnMainThread(async () =>
+                // Navigation is run on the UI thread and awaited, so the catch below also sees
+                // exceptions thrown inside the lambda and reports and toasts them here.
+                await Device.InvokeOnMainThreadAsync(async () =>
                 {
                     var pageToBePushed = new BaseNavigationPage(new TaxesAndFeesPage());
 
