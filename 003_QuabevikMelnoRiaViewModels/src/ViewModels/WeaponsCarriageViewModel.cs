@@ -120,6 +120,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if (JourneyIndex < Journeys.Count && !IsweaponcarriageProcessable)
                 {
                     launchReturnWeaponsPage();
+                    UnsubscribeToNavigationEvents();
                     View.Navigation.RemovePage((Page)View);
                 }
                 else
@@ -129,7 +130,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
                     // Removals are sent before sales; each call clears only its own pending list
                     // when it succeeds.
-                    removeSuccessful = await removeWeapons();
+                    try
+                    {
+                        removeSuccessful = await removeWeapons();
+                    }
+                    catch (Exception ex)
+                    {
+                        GoAppCenter.Instance.SendException(ex);
+                    }
 
                     sellSuccessful = await sellWeapons();
 
@@ -393,6 +401,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         public void UnsubscribeToNavigationEvents()
         {
+            MessagingCenter.Unsubscribe<WeaponsCarriageViewModel>(this, "NavigateTo_Hub");
         }
 
         public void Init(IWeaponsCarriagePage page, int journeyIndex)
