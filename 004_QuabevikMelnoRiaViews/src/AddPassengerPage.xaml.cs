@@ -37,6 +37,11 @@ namespace Quabevik.MelnoRia.Views
 
          _vm = DependencyService.Get<IAddPassengerViewModel>(DependencyFetchTarget.NewInstance);
 
+         if (Passengers != null && Passengers.Count > 0 && _vm.Passengers != null)
+         {
+            _vm.Passengers.AddRange(Passengers);
+         }
+
          _vm.View = this;
          BindingContext = _vm;
 
@@ -66,11 +71,8 @@ namespace Quabevik.MelnoRia.Views
       
       public async void OnCheckInCheckBoxTicked(object sender, EventArgs e)
       {
-         // Only a tick writes the wheelchair flag.
-         if (((CheckBoxComponent)sender).IsChecked)
-         {
-            _vm.Passenger.IsWheelChairRequired = true;
-         }
+         // The wheelchair flag follows the checkbox state.
+         _vm.Passenger.IsWheelChairRequired = ((CheckBoxComponent)sender).IsChecked;
       }
 
      
