@@ -227,7 +227,7 @@ namespace Quabevik.MelnoRia.Views
                 new Command(() =>
                 {
                     IsChecked = !IsChecked;
-                    OnCheckedChanged(this);
+                    OnCheckedChanged?.Invoke(this);
                 });
             // The same command sits on the front glyph and on its surrounding layout, so a tap on
             // either toggles once.
