@@ -21,14 +21,18 @@ namespace Quabevik.MelnoRia.Views.Components
         protected override void OnBindingContextChanged()
         {
             // Casts without a check, so a binding context that is not an
-            // ICalendarPickerRowViewModel throws here; the layout is reused and labels are
-            // appended per binding change.
+            // ICalendarPickerRowViewModel throws here; the layout is reused and its labels are
+            // rebuilt per binding change.
             this.bindViewCell((ICalendarPickerRowViewModel)this.BindingContext);
             base.OnBindingContextChanged();
         }
 
         void bindViewCell(ICalendarPickerRowViewModel item)
         {
+            this._viewLayout.Children.Clear();
+            if (item == null)
+                return;
+
             foreach (var day in item.DayCells)
             {
                 Label d = new Label
