@@ -19,14 +19,15 @@ namespace Quabevik.MelnoRia.Views.Components
 
         protected override void OnBindingContextChanged()
         {
-            // Each binding change appends another set of labels to the same layout, so a recycled
-            // cell keeps earlier labels too.
+            // Each binding change replaces the labels in the same layout, so a recycled
+            // cell shows only the current ones.
             this.bindViewCell((ICalendarPickerRowViewModel)this.BindingContext);
             base.OnBindingContextChanged();
         }
 
         void bindViewCell(ICalendarPickerRowViewModel item)
         {
+            this._viewLayout.Children.Clear();
             foreach (var day in item.DayCells)
             {
                 // Fixed width of 30 with no wrapping keeps weekday names in a single line,
