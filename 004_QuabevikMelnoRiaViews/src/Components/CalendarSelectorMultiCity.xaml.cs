@@ -26,8 +26,7 @@ namespace Quabevik.MelnoRia.Views.Components
 
         /// <summary>
         /// Two-way so a date picked here flows back to the bound source. The change handler fires
-        /// only when the value differs, so re-picking the current date leaves the subscription in
-        /// place.
+        /// only when the value differs, so re-picking the current date does not refresh the labels.
         /// </summary>
         public static readonly BindableProperty SelectedDateProperty =
            BindableProperty.Create("SelectedDate", typeof(DateTime), typeof(CalendarSelectorMultiCity),
@@ -85,6 +84,7 @@ namespace Quabevik.MelnoRia.Views.Components
         }
 
         bool _hasClickedDatePicker = false;
+        static CalendarSelectorMultiCity _listeningSelector;
         ICalendarSelectorViewModel vm;
         IGoCalendarSelectorViewModel  _vm;
         public CalendarSelectorMultiCity()
@@ -99,11 +99,17 @@ namespace Quabevik.MelnoRia.Views.Components
             {
                 if (!_hasClickedDatePicker)
                 {
-                    // The subscription is added on each tap and removed only in SetSelectedDate,
-                    // so a picked date both updates the labels and ends the listening; the guard
-                    // stops a second subscription while the picker is open.
+                    // The subscription is added on each tap and removed when a date is picked or
+                    // when any selector is tapped next, so only one selector listens at a time; the
+                    // guard stops a second subscription while the picker is open.
+                    if (_listeningSelector != null)
+                        MessagingCenter.Unsubscribe<CalendarPickerDaysViewCell, DateTime>(_listeningSelector, "DateSelected");
+                    _listeningSelector = this;
                     MessagingCenter.Subscribe<CalendarPickerDaysViewCell, DateTime>(this, "DateSelected", (sen, args) =>
                             {
+                                MessagingCenter.Unsubscribe<CalendarPickerDaysViewCell, DateTime>(this, "DateSelected");
+                                if (_listeningSelector == this)
+                                    _listeningSelector = null;
                                 // Setting SelectedDate runs its propertyChanged handler, which
                                 // unsubscribes before DateSelectionSetter runs; the owner is
                                 // notified once per pick.
