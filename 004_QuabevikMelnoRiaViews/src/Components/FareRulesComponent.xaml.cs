@@ -26,7 +26,7 @@ namespace Quabevik.MelnoRia.Views.Components
         static void SetFareRulesSummary(FareRulesComponent bindableObject, List<string> rules)
         {
             var farerulesData = new List<FareRulesData>();
-            for (var i = 0; i < rules.Count; i++)
+            for (var i = 0; i < (rules?.Count ?? 0); i++)
             {
                 farerulesData.Add(new FareRulesData
                 {
