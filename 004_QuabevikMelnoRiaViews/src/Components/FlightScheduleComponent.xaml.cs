@@ -15,13 +15,13 @@ namespace Quabevik.MelnoRia.Views.Components
             InitializeComponent();
         }
         public static readonly Xamarin.Forms.BindableProperty ItemsSourceProperty =
-       Xamarin.Forms.BindableProperty.Create(nameof(ItemsSource), typeof(List<FLightSchedule>), typeof(FlightScheduleComponent), null, Xamarin.Forms.BindingMode.OneWay, null, (bindableView, oldValue, newValue) =>
+       Xamarin.Forms.BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable<FLightSchedule>), typeof(FlightScheduleComponent), null, Xamarin.Forms.BindingMode.OneWay, null, (bindableView, oldValue, newValue) =>
        {
            // Runs on every new value; clearing first makes each assignment replace the rows
            // instead of appending to them.
            var control = (Xamarin.Forms.StackLayout)bindableView;
            control.Children.Clear();
-           var List = (List<FLightSchedule>)newValue;
+           var List = ((IEnumerable<FLightSchedule>)newValue)?.ToList();
            // A null value leaves the component empty.
            if (List == null)
            {
@@ -90,7 +90,11 @@ namespace Quabevik.MelnoRia.Views.Components
 
         public System.Collections.ObjectModel.ObservableCollection<FLightSchedule> ItemsSource
         {
-            get { return (System.Collections.ObjectModel.ObservableCollection<FLightSchedule>)GetValue(ItemsSourceProperty); }
+            get
+            {
+                var value = (IEnumerable<FLightSchedule>)GetValue(ItemsSourceProperty);
+                return value as System.Collections.ObjectModel.ObservableCollection<FLightSchedule> ?? (value == null ? null : new System.Collections.ObjectModel.ObservableCollection<FLightSchedule>(value));
+            }
             set { SetValue(ItemsSourceProperty, value); }
         }
     }
