@@ -26,7 +26,7 @@ namespace Quabevik.MelnoRia.Views.Components
         /// not redraw it. The new value is never read; only the change triggers a rebuild.
         /// </summary>
         public static readonly BindableProperty ItemsSourceProperty =
-        BindableProperty.Create(nameof(ItemsSource), typeof(System.Collections.Generic.List<FLightSchedule>), typeof(FlightScheduleHeaderComponent), null,
+        BindableProperty.Create(nameof(ItemsSource), typeof(System.Collections.ObjectModel.ObservableCollection<FLightSchedule>), typeof(FlightScheduleHeaderComponent), null,
         propertyChanged: (bindable, oldValue, newValue) =>
         {
             // The component derives from StackLayout, so this cast always succeeds here.
