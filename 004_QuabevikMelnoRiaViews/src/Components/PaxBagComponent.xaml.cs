@@ -27,7 +27,7 @@ namespace Quabevik.MelnoRia.Views.Components
             {
                 ((PaxBagComponent)bindable).vm.InitialisePassengerComponents(newValue);
             },
-            defaultBindingMode: BindingMode.OneWayToSource);
+            defaultBindingMode: BindingMode.OneWay);
 
         public object Passenger
         {
