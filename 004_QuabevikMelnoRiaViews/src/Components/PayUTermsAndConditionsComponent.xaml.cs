@@ -11,7 +11,15 @@ namespace Quabevik.MelnoRia.Views.Components
             returnType: typeof(bool),
             declaringType: typeof(CheckBoxComponent),
             defaultValue: false,
-            defaultBindingMode: BindingMode.TwoWay);
+            defaultBindingMode: BindingMode.TwoWay,
+            propertyChanged: (bindable, oldValue, newValue) =>
+            {
+                var component = (PayUTermsAndConditionsComponent)bindable;
+                if (component.AcceptTermsCheckBox.IsChecked != (bool)newValue)
+                {
+                    component.AcceptTermsCheckBox.IsChecked = (bool)newValue;
+                }
+            });
 
         public bool IsChecked
         {
