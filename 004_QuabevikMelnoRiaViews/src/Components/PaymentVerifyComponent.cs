@@ -16,18 +16,21 @@ namespace Quabevik.MelnoRia.Views.Components
 
             // Both events are checked, so the page closes whether the return is caught before or
             // after loading; URLs with AUTH_MODE=USRPWD keep it open.
+            var returned = false;
             this.Navigating += async (sender, e) =>
             {
-                if(!e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(melnoriaUrlHost))
+                if(!returned && !e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(melnoriaUrlHost))
                 {
+                    returned = true;
                     await Navigation.PopAsync();
                 }
             };
   
             this.Navigated += async (sender, e) =>
             {
-                if (!e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(melnoriaUrlHost))
+                if (!returned && !e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(melnoriaUrlHost))
                 {
+                    returned = true;
                     await Navigation.PopAsync();
                 }
             };
