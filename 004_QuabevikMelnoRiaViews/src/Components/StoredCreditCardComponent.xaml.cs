@@ -47,7 +47,7 @@ namespace Quabevik.MelnoRia.Views.Components
         {
             StoredCreditCardComponent creditCardComponent = (StoredCreditCardComponent) bindable;
 
-            creditCardComponent.CreditCardEntry.IsEnabled = !(bool) newValue;
+            creditCardComponent.CreditCardEntry.IsEnabled = (bool) newValue;
             creditCardComponent.CameraIcon.GestureRecognizers.Clear();
         }
     }
