@@ -11,9 +11,15 @@ namespace Quabevik.MelnoRia.Views.Components
         public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create(
             nameof(IsChecked),
             typeof(bool),
-            typeof(CheckBoxComponent),
+            typeof(TermsAndConditionsComponent),
             defaultValue: false,
-            defaultBindingMode: BindingMode.TwoWay);
+            defaultBindingMode: BindingMode.TwoWay,
+            propertyChanged: (bindable, oldValue, newValue) =>
+            {
+                var component = (TermsAndConditionsComponent)bindable;
+                if (component.AcceptTermsCheckBox.IsChecked != (bool)newValue)
+                    component.AcceptTermsCheckBox.IsChecked = (bool)newValue;
+            });
         public bool IsChecked
         {
             get => (bool)GetValue(IsCheckedProperty);
