@@ -67,7 +67,7 @@ namespace Quabevik.MelnoRia.Views.Components
         nameof(ButtonCText),
         typeof(string),
         typeof(ThreeWayButtonSelector),
-        defaultValue: GoHelper.GetResourceString("BtnB"),
+        defaultValue: GoHelper.GetResourceString("BtnC"),
         defaultBindingMode: BindingMode.TwoWay,
         propertyChanged: (bindable, oldValue, newValue) =>
         {
