@@ -23,7 +23,7 @@ namespace Quabevik.MelnoRia.Views.Components
             expiryDateDatePicker.MaximumDate = DateTime.Now.AddYears(10);
 
             DOBDatePicker.MaximumDate = DateTime.Today.AddDays(1);
-            DOBDatePicker.MinimumDate = DateTime.Today.AddDays(-1);
+            DOBDatePicker.MinimumDate = new DateTime(1900, 1, 1);
             DOBDatePicker.Date = DateTime.Now;
 
             // The infant's document pickers take the same limits as the passenger's.
@@ -34,13 +34,18 @@ namespace Quabevik.MelnoRia.Views.Components
             InfantexpiryDateDatePicker.MaximumDate = DateTime.Now.AddYears(10);
 
             InfantDOBDatePicker.MaximumDate = DateTime.Today.AddDays(1);
-            InfantDOBDatePicker.MinimumDate = DateTime.Today.AddDays(-1);
+            InfantDOBDatePicker.MinimumDate = new DateTime(1900, 1, 1);
             InfantDOBDatePicker.Date = DateTime.Now;
         }
 
         protected override void OnBindingContextChanged()
         {
             _vm = BindingContext as IGoTravelDocumentViewModel;
+            if (_vm == null)
+            {
+                base.OnBindingContextChanged();
+                return;
+            }
             // Each picker is cleared before the view model fills it, so a later binding context
             // change replaces the lists instead of appending a second copy of every name.
             documentPicker.Items.Clear();
