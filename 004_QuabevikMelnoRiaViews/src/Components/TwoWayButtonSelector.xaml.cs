@@ -147,10 +147,11 @@ namespace Quabevik.MelnoRia.Views.Components
             };
 
 
-            // IsButtonASelected is left as it was here. After tapping A and then C, both flags are
+            // IsButtonASelected is cleared here, so after tapping A and then C only the C flag is
             // true.
             this.buttonC.Clicked += (object sender, EventArgs e) =>
             {
+                IsButtonASelected = false;
                 IsButtonCSelected = true;
                 SetButtonASelected(3);
             };
