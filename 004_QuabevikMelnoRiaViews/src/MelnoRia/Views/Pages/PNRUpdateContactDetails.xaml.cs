@@ -15,7 +15,17 @@ namespace MelnoRia.Views.Pages
 
         public bool? PageFlow { get; set; }
 
-        public EventHandler<bool> ContactUpdate { get; set; }
+        private EventHandler<bool> _contactUpdate;
+
+        public EventHandler<bool> ContactUpdate
+        {
+            get => _contactUpdate;
+            set
+            {
+                _contactUpdate = value;
+                _vm.ContactUpdate = value;
+            }
+        }
 
         public PNRUpdateContactDetails() : base(false)
         {
