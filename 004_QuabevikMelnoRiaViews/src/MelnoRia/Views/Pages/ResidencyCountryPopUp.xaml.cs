@@ -113,7 +113,10 @@ namespace MelnoRia.Views.Pages
             {
                 var countryName = Countries.FirstOrDefault(u => u.Code.ToUpper() == GoResourceManager.GoInstance.ExCountriesTax.UserSelectedCountryCode.ToUpper())?.Name;
                 if (!string.IsNullOrEmpty(countryName))
+                {
                     SelectedCountryIndex = (countryPicker as ICustomPicker).Items.IndexOf(countryName);
+                    ((CustomPicker)countryPicker).SelectedIndex = SelectedCountryIndex;
+                }
             }
             ((CustomPicker)countryPicker).SelectedIndexChanged += (sender, e) =>
             {
