@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -65,6 +66,8 @@ namespace Quabevik.MelnoRia.Views.Pages
                 };
                 // Slot 0 is overwritten rather than appended so a first entry whose number is null
                 // does not sit ahead of the new one.
+                if (ContactDetailsForPopup.Instance.phoneNumbers == null)
+                    ContactDetailsForPopup.Instance.phoneNumbers = new List<PhoneNumber>();
                 if (ContactDetailsForPopup.Instance.phoneNumbers.Count > 0)
                     ContactDetailsForPopup.Instance.phoneNumbers[0] = phoneNumber;
                 else
