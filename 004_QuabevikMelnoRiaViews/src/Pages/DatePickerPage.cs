@@ -75,9 +75,9 @@ namespace Quabevik.MelnoRia.Views.Pages
                     var itemAppList = _vm.CalendarPickerListViewItems;
                     var item = e.Item as ICalendarPickerRowViewModel;
                     // Triggers when the row about 5% from the end appears, e.g. with 40 rows,
-                    // Math.Round(2.0) gives index 38. With fewer than 10 rows the offset rounds to
-                    // 0 and the index equals Count, which is out of range.
-                    if (item != null && item == itemAppList[itemAppList.Count - int.Parse(Math.Round(itemAppList.Count * 0.05).ToString())])
+                    // Math.Round(2.0) gives index 38. With few rows the offset is kept at
+                    // least 1, so the last row triggers.
+                    if (item != null && item == itemAppList[itemAppList.Count - Math.Max(1, int.Parse(Math.Round(itemAppList.Count * 0.05).ToString()))])
                     {
                         _vm.AddMonth();
                     }
