@@ -12,6 +12,7 @@ namespace Quabevik.MelnoRia.Views.Pages
 	{
         private IHubViewModel vm;
         private bool hintIconTapped;
+        private TapGestureRecognizer hintTapRecognizer;
 
         public HubPage() : base(true)
         {
@@ -173,9 +174,13 @@ namespace Quabevik.MelnoRia.Views.Pages
 
         public void OnTapGestureRecognizerTapped(object sender, TappedEventArgs args)
         {
+            if (TapCommand == null || hintTapRecognizer != null)
+                return;
+
             TapGestureRecognizer tapped = new TapGestureRecognizer();
             tapped.SetBinding(TapGestureRecognizer.CommandProperty, TapCommand);
             this.HintIcon.GestureRecognizers.Add(tapped);
+            hintTapRecognizer = tapped;
         }
 
         #endregion
