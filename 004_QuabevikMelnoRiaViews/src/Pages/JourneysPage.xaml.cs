@@ -88,7 +88,7 @@ namespace Quabevik.MelnoRia.Views.Pages
         public override void OnCleanUp()
         {
             base.OnCleanUp();
-            _vm.UnSubscribeToMemberNavigationEvents();
+            _vm?.UnSubscribeToMemberNavigationEvents();
         }
     }
 }
