@@ -36,10 +36,7 @@ namespace Quabevik.MelnoRia.Views.Pages
             btnMobile.Style = (Style)Application.Current.Resources["SwitchButtonStyleSelected"];
             // Only a successful login closes the modal; other member events leave the login screen
             // open.
-            _vm.MemberChanged += (sender, e) =>
-            {
-                PopLoginModal(e.EventType);
-            };
+            ListenToMemberChanges();
             
             _vm.MobileLogin = false;
             // The screen opens in mobile-number mode, overriding the email-mode styles set just
@@ -59,6 +56,27 @@ namespace Quabevik.MelnoRia.Views.Pages
                 });
         }
         
+        static LoginPage _memberChangedPage;
+
+        /// <summary>
+        /// The view model is shared, so only the login page shown last listens to it; a page shown
+        /// again takes the handler back.
+        /// </summary>
+        void ListenToMemberChanges()
+        {
+            if (_memberChangedPage != null)
+            {
+                _memberChangedPage._vm.MemberChanged -= _memberChangedPage.OnMemberChanged;
+            }
+            _vm.MemberChanged += OnMemberChanged;
+            _memberChangedPage = this;
+        }
+
+        private void OnMemberChanged(object sender, MemberChangeEventArgs e)
+        {
+            PopLoginModal(e.EventType);
+        }
+
         async void PopLoginModal(String action = "Login_Successful")
         {
             // Pops only when this page sits on a modal stack, so a pushed login page is left in
@@ -70,6 +88,7 @@ namespace Quabevik.MelnoRia.Views.Pages
         }
         protected override void OnAppearing()
         {
+            ListenToMemberChanges();
             _vm.IsLocked = false;
             GoResourceManager.GoInstance.IsUserUnlock = true;
         }
