@@ -57,17 +57,12 @@ namespace Quabevik.MelnoRia.Views.Pages {
       try {
         base.OnCleanUp();
         this.vm.UnSubscribeToNavigationEvents();
+        if (ReferenceEquals(this.vm.View, this))
+          this.vm.UnSubscribe();
       }
       catch (Exception ex) {
         GoAppCenter.Instance.SendException(ex);
       }
-    }
-
-    /// <summary>
-    /// Runs on the finalizer thread at an unpredictable time after the page is collected.
-    /// </summary>
-    ~ReviewAndConfirmPage() {
-      vm.UnSubscribe();
     }
 
     protected override void OnAppearing() {
