@@ -11,14 +11,14 @@ namespace Quabevik.MelnoRia.Views.Pages
     public partial class VerifyPaymentRedirect : BaseContentPage
     {
         string _melnoRiaUrlHost = string.Empty;
+        bool _hasPopped = false;
         public VerifyPaymentRedirect() : base(false)
         {
             IResources resources = DependencyService.Get<IResources>();
             // Throws at construction if PaymentReturnUrl is missing or not an absolute URI.
             _melnoRiaUrlHost = new Uri(resources.GetString("PaymentReturnUrl")).Host;
             InitializeComponent();
-            // Both handlers pop on a return-host URL, so one redirect can reach PopAsync twice;
-            // the stack-count check is the only guard.
+            // Both handlers pop on a return-host URL; a flag ensures one redirect pops only once.
             paymentVerify.Navigating += async (sender, e) =>
             {
                 // Shown on every navigation start and hidden again in Navigated.
@@ -26,8 +26,9 @@ namespace Quabevik.MelnoRia.Views.Pages
                 // Hosts compare against the lowercased URL, so a return host with capitals in the
                 // resource would never match. Requests carrying AUTH_MODE=USRPWD stay on the page
                 // even on the return host.
-                if (!e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(_melnoRiaUrlHost) && Navigation.NavigationStack.Count > 0)
+                if (!_hasPopped && !e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(_melnoRiaUrlHost) && Navigation.NavigationStack.Count > 0)
                 {
+                    _hasPopped = true;
                     await Navigation.PopAsync();
                 }
             };
@@ -35,8 +36,9 @@ namespace Quabevik.MelnoRia.Views.Pages
             paymentVerify.Navigated += async (sender, e) =>
             {
                 LoadingLayout.IsVisible = false;
-                if (!e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(_melnoRiaUrlHost) && Navigation.NavigationStack.Count > 0)
+                if (!_hasPopped && !e.Url.Contains("AUTH_MODE=USRPWD") && e.Url.ToLower().Contains(_melnoRiaUrlHost) && Navigation.NavigationStack.Count > 0)
                 {
+                    _hasPopped = true;
                     await Navigation.PopAsync();
                 }
             };
