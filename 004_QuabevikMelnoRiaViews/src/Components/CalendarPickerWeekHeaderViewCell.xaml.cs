@@ -28,6 +28,9 @@ namespace Quabevik.MelnoRia.Views.Components
         void bindViewCell(ICalendarPickerRowViewModel item)
         {
             this._viewLayout.Children.Clear();
+            if (item == null)
+                return;
+
             foreach (var day in item.DayCells)
             {
                 // Fixed width of 30 with no wrapping keeps weekday names in a single line,
