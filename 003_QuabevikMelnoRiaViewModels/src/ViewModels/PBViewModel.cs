@@ -183,6 +183,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if (JourneyIndex < Journeys.Count && !IsPBProcessable)
                 {
                     launchReturnPBPage();
+                    MessagingCenter.Unsubscribe<PBViewModel>(this, "NavigateTo_Hub");
                     View.Navigation.RemovePage((Page)View);
                     return;
                 }
