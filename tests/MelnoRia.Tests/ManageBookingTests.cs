@@ -26,9 +26,12 @@ namespace MelnoRia.Tests
         public void ManageBookingShowsTheAppsMessageForAWrongLocatorAndOpensTheHubForTheRightOne()
         {
             var locator = hosts.Book("MS", "Asha", "Sharma", "asha@example.org", paid: true);
+            var second = hosts.Book("MR", "Ravi", "Nair", "ravi+trips@example.com", paid: true);
 
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Sharma", "type reservationNumberEntry ZZZZZ9", "tap Retrieve booking",
-                "type reservationNumberEntry " + locator, "tap Retrieve booking", "tap Extras", "tap Change booking", "tap Continue");
+                "type reservationNumberEntry " + locator, "tap Retrieve booking", "tap Extras", "tap Change booking", "tap Continue",
+                "menu", "tap Manage", "tap Email", "type emailEntry ravi+trips@example.com", "type reservationNumberEntry " + second, "tap Retrieve booking",
+                "tap Change booking", "tap Continue");
 
             var wrong = screen.IndexOf("> tap Retrieve booking");
             var right = screen.LastIndexOf("> tap Retrieve booking");
@@ -39,7 +42,9 @@ namespace MelnoRia.Tests
             Assert.Contains("#seatsCard", hub);
             // The manage hub's Extras and Change booking cards open the Extras page and the website's rebooking.
             Assert.Contains("(opened " + hosts.ServerAddress + "experiences)", Hosts.Between(screen, "tap Extras", "tap Change booking"));
-            Assert.Contains("(opened " + hosts.ServerAddress + "Booking/Manage?&ln=Sharma&rl=" + locator + "&state=CancelRebook", Hosts.Between(screen, "tap Continue", "quit"));
+            Assert.Contains("(opened " + hosts.ServerAddress + "Booking/Manage?&ln=Sharma&rl=" + locator + "&state=CancelRebook", Hosts.Between(screen, "tap Continue", "menu"));
+            // A second booking, retrieved by an e-mail with a plus sign, reaches the website with that e-mail intact.
+            Assert.Contains("(opened " + hosts.ServerAddress + "Booking/Manage?email=ravi%2Btrips%40example.com&rl=" + second + "&state=CancelRebook", screen.Substring(screen.LastIndexOf("> tap Continue")));
         }
 
         [Fact]
