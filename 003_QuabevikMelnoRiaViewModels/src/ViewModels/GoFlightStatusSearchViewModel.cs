@@ -51,7 +51,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         public override async Task<Result> GetFlightStatus()
         {
-            // IsBusy is cleared on both return paths, but it stays set if the service call throws.
+            // IsBusy is cleared on both return paths, including when the service call throws.
             IsBusy = true;
 
             var result = new Result();
@@ -59,7 +59,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             //Make sure everything is validated
             if (ValidateViewModel())
             {
-                result = await GoFlightStatusService.Instance.GetFlightStatus();
+                try
+                {
+                    result = await GoFlightStatusService.Instance.GetFlightStatus();
+                }
+                finally
+                {
+                    IsBusy = false;
+                }
             }
             else
             {
