@@ -269,9 +269,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Utilities.Helpers
 				bookingDetail.PaymentStatus = lastPaymentOnBookingWithApprovalDate.Status;
 			}
 
-		    // The passenger list is rebuilt from the manager's passengers only when the detail
-		    // already has some. The singleton detail is what gets saved, not the argument.
-		    if (bookingDetail.Passengers?.Count > 0)
+		    // The passenger list is rebuilt from the manager's passengers whenever the manager
+		    // holds some. The singleton detail is what gets saved, not the argument.
+		    if (BookingManager.Instance.Passengers?.Count > 0)
 		    {
 			    bookingDetail.Passengers = ConvertToMemberPax(BookingManager.Instance.Passengers, BookingManager.Instance.BookingDetail.RecordLocator);
 		    }
