@@ -4,6 +4,7 @@ using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using Newtonsoft.Json;
 using Quabevik.MelnoRia.ViewModels.ViewModels.Factories;
@@ -92,6 +93,21 @@ namespace MelnoRia.Tests
             });
 
             Assert.Equal(new[] { "YQ" }, codes);
+        }
+
+        [Fact]
+        public void APaymentSubmitThatFailsLeavesTheNextSubmitToDoItsWorkNotToReportItPaid()
+        {
+            // a payment whose fields are missing fails while its request is built; the submit after it must do the
+            // same work again, not answer success with nothing posted
+            System.Threading.Tasks.Task<Result> submit() => app.Run(() =>
+            {
+                BookingManager.Instance.BookingPayment = new Payment { PaymentMethodType = PaymentMethodType.ExternalAccount };
+                return PaymentService.Instance.SubmitPayment();
+            });
+            Assert.ThrowsAny<System.Exception>(() => submit().GetAwaiter().GetResult());
+            Assert.ThrowsAny<System.Exception>(() => submit().GetAwaiter().GetResult());
+            app.Run(() => BookingManager.Instance.BookingPayment = null);
         }
     
         [Theory]
