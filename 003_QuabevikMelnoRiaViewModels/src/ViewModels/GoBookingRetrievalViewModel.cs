@@ -212,9 +212,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         string BuildResponsiveWebPageUrl()
         {
             // Example: last name "Smith" and reference "ABC123" produce
-            // ".../booking/retrieve?ln=Smith&rl=ABC123&fromApp=true". The values are inserted
-            // without URL encoding.
-            return string.Format(ResponsiveWebHost + ResponsiveWebPath, IsNameSelected ? LastName : Email, ReservationNumber);
+            // ".../booking/retrieve?ln=Smith&rl=ABC123&fromApp=true". The name or e-mail is URL encoded.
+            return string.Format(ResponsiveWebHost + ResponsiveWebPath, Uri.EscapeDataString(IsNameSelected ? LastName : Email), ReservationNumber);
         }
         void RedirectToResponsiveWebPage()
         {

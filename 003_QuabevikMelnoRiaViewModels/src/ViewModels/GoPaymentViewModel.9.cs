@@ -205,7 +205,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                 string lastname = BookingRetrievalManager.Instance.LastName ?? string.Empty;
                                 // Missing reservation or last-name values become empty strings, so
                                 // the URL is always built.
-                                redirectUrl = absoluteUrlRoot + "/Booking/Manage?ln=" + lastname + "&rl=" + pnr + "&fromApp=true";
+                                redirectUrl = absoluteUrlRoot + "/Booking/Manage?ln=" + Uri.EscapeDataString(lastname) + "&rl=" + pnr + "&fromApp=true";
                                 OpenURLCommand.Execute(redirectUrl);
                                 NavigateHomeCommand.Execute(null);
                             }
