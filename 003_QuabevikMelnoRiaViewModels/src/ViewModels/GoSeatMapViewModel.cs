@@ -431,7 +431,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// Passes screen picks into SelectedSeats unless the seat is already sold on this segment,
+        /// Passes screen picks into SelectedSeats unless the pax already holds the seat on this segment,
         /// already queued, or blanked by a deselection. The passenger's earlier queued pick for the
         /// same segment is replaced, so there is at most one per passenger and segment.
         /// </summary>
@@ -441,6 +441,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             {
                 var inPreviouslyAssigned = GoAncillaryManager.Instance.PreviouslyAssignedSeats.Exists(o =>
                     o.UnitKey == paxSeat.UnitKey &&
+                    o.PassengerKey == paxSeat.PassengerKey &&
                     o.DepartureStation == paxSeat.DepartureStation &&
                     o.ArrivalStation == paxSeat.ArrivalStation &&
                     o.JourneyIndex == this.JourneyIndex &&
@@ -788,7 +789,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         GoAssignedSeats.Remove(recentlyAssignedPaxSeat);
                         // Remove the new seat the pax just selected as unassigned if that seat is still at the unassigned list
                         var removeUnassignedNewAssignableSeat =
-                            unassigned.FirstOrDefault(ua => ua.UnitKey == selectedAssignedSeat.UnitKey);
+                            unassigned.FirstOrDefault(ua => ua.UnitKey == selectedAssignedSeat.UnitKey && ua.PassengerKey == selectedAssignedSeat.PassengerKey);
                         if (removeUnassignedNewAssignableSeat != null)
                         {
                             unassigned.Remove(removeUnassignedNewAssignableSeat);
