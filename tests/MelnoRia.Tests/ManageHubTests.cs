@@ -58,9 +58,11 @@ namespace MelnoRia.Tests
         [Fact]
         public void TheManageHubOfARetrievedBookingOpensItsBagsAndSellsASeatALoungePriorityBoardingAndCancellationProtectionWhosePaymentTheGatewayLeavesPending()
         {
-            var rl = hosts.Book("MS", "Asha", "Verma", "asha@example.com", fromHours: 100, toHours: 148);
+            var rl = hosts.Book("MS", "Asha", "Verma", "asha@example.com", fromHours: 100, toHours: 148, companion: "Priya");
+            // Asha takes 3A and Priya 3B; on the map again Asha moves to 3C and Priya takes the 3A Asha held.
             var screen = hosts.Phone("menu", "tap Manage", "type LastNameEntry Verma", "type reservationNumberEntry " + rl,
-                "tap Retrieve booking", "tap Pre-COVID test", "tap Bags", "back", "tap Seats", "tap 16", "tap Continue",
+                "tap Retrieve booking", "tap Pre-COVID test", "tap Bags", "back", "tap Seats", "tap 16", "tap 17", "tap Continue",
+                "tap Seats", "wait Please note", "tap 18", "pick paxSelector Priya Verma 3B - 600 INR", "tap 16", "tap Continue",
                 "tap Paid lounge", "tap Add", "tap Continue", "tap Priority boarding", "tap Add", "tap Continue",
                 "tap Cancellation protection", "tap Add", "tap Continue", "tap Proceed to payment",
                 "tap Net banking", "pick BankPicker State", "tap AcceptTermsCheckBox", "tap PAY", "wait Payment pending");
@@ -84,8 +86,11 @@ namespace MelnoRia.Tests
             Assert.Contains("== GoXtras ==", Hosts.Between(screen, "tap Continue", "tap Proceed to payment"));
             Assert.Contains("(Net banking)", Hosts.Between(screen, "tap Proceed to payment", "tap Net banking"));
             Assert.Contains("Payment pending", Hosts.Between(screen, "wait Payment pending", "quit"));
-            var sold = hosts.Retrieved(rl, "Verma").ToJsonString();
+            var booking = hosts.Retrieved(rl, "Verma");
+            var sold = booking.ToJsonString();
             Assert.All(new[] { "DLNG", "PRBD", "XPRO" }, code => Assert.Contains("\"ssrCode\":\"" + code + "\"", sold));
+            Assert.Equal("Asha 3C, Priya 3A", string.Join(", ", booking["passengers"].AsObject().Select(p => (string)p.Value["name"]["first"] + " "
+                + string.Join(" ", booking["journeys"][0]["segments"][0]["passengerSegment"][p.Key]["seats"].AsArray().Select(x => (string)x["unitDesignator"])))));
         }
 
         [Fact]
