@@ -373,7 +373,7 @@ namespace Quabevik.MelnoRia.ViewModels
             foreach (var country in Countries)
                 countryPicker.Items.Add(country.Name);
             ((Picker)countryPicker).SetBinding(Picker.SelectedIndexProperty, nameof(SelectedCountryIndex), BindingMode.Default);
-            ((Picker)countryPicker).SelectedIndexChanged += bmf;
+            ((Picker)countryPicker).SelectedIndexChanged += onCountryPickerSelectedIndexChanged;
         }
 
         public virtual void InitializeGenderPicker(ICustomPicker genderPicker)
@@ -1047,7 +1047,7 @@ namespace Quabevik.MelnoRia.ViewModels
 
         #region Private Methods
 
-        private void bmf(object sender, System.EventArgs e)
+        private void onCountryPickerSelectedIndexChanged(object sender, System.EventArgs e)
         {
             Picker picker = sender as Picker;
             if (picker?.SelectedIndex > -1)

@@ -151,8 +151,7 @@ namespace Quabevik.MelnoRia.ViewModels
                     // Round trip through JSON gives a fresh list before it is bound to
                     // seatPreference.
                     string data = JsonConvert.SerializeObject(obj);
-                    var dsadsad = JsonConvert.DeserializeObject<List<UserSeatPreference>>(data);
-                    seatPreference = dsadsad;
+                    seatPreference = JsonConvert.DeserializeObject<List<UserSeatPreference>>(data);
                 }
                 else
                 {
@@ -257,8 +256,7 @@ namespace Quabevik.MelnoRia.ViewModels
                         // The JSON round trip builds new UserSeatPreference objects, so later
                         // changes to seatsDetails do not touch the objects in the service result.
                         string data = JsonConvert.SerializeObject(result);
-                        var dsadsad = JsonConvert.DeserializeObject<List<UserSeatPreference>>(data);
-                        seatsDetails = dsadsad;
+                        seatsDetails = JsonConvert.DeserializeObject<List<UserSeatPreference>>(data);
 
                         if (seatsDetails.Count > 0)
                         {

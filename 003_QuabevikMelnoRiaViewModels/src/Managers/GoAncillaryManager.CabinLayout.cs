@@ -52,8 +52,8 @@ namespace Quabevik.MelnoRia.ViewModels.Managers
                         {
                             // SingleOrDefault throws if two meals share one SSR code. If the meal
                             // data did not load, the full name is left null.
-                            var preOnjhg = meals?.SingleOrDefault(e => e.ssrCode == refershment.preferredSSR);
-                            refershment.preferredSSRFullName = preOnjhg?.name;
+                            var preferredMeal = meals?.SingleOrDefault(e => e.ssrCode == refershment.preferredSSR);
+                            refershment.preferredSSRFullName = preferredMeal?.name;
                             profileRefreshments.Add(refershment);
                         }
                     }

@@ -691,14 +691,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             // LoggedInPersonKey rather than by the grouped person ID. If no
                             // passenger has that key, GoPassenger stays null, and a delete then
                             // falls back to LoggedInPersonKey.
-                            RefreshmentListDetails.Add(new GoPassengerRefreshments { GoPassenger = GoPassengers.FirstOrDefault(x => x.PersonKey == LoggedInPersonKey), PSSRlist = temp.GPRGL });
+                            RefreshmentListDetails.Add(new GoPassengerRefreshments { GoPassenger = GoPassengers.FirstOrDefault(x => x.PersonKey == LoggedInPersonKey), PSSRlist = temp.Preferences });
                         }
                         foreach (var temp in ConvertListGroup(this.lstrefreshmentDetals.data.preference.Where(x => x.personId != this.lstrefreshmentDetals.data.loginPersonID).ToList()))
                         {
                             // Other passengers are matched on PassengerId against the grouped
                             // personId. If no passenger matches, GoPassenger is null for that
                             // group.
-                            RefreshmentListDetails.Add(new GoPassengerRefreshments { GoPassenger = GoPassengers.FirstOrDefault(x => x.PassengerId == temp.PersonID), PSSRlist = temp.GPRGL });
+                            RefreshmentListDetails.Add(new GoPassengerRefreshments { GoPassenger = GoPassengers.FirstOrDefault(x => x.PassengerId == temp.PersonID), PSSRlist = temp.Preferences });
                         }
                         // The display name is filled in from AvailableSSRs, so this depends on the
                         // meal catalogue already being loaded. A code that is missing from the
@@ -775,7 +775,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 .Select(y => new GoPassengerRefreshmentGroup
                 {
                     PersonID = (long)y.Key,
-                    GPRGL = y.ToList()
+                    Preferences = y.ToList()
                 }).ToList();
         }
     }

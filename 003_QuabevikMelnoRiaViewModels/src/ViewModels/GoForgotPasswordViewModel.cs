@@ -654,7 +654,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             isdPicker.Items.Clear();
             loadisdCodePickerItems(isdPicker);
-            isdPicker.SelectedIndexChanged += dpe;
+            isdPicker.SelectedIndexChanged += onIsdPickerSelectedIndexChanged;
             isdPicker.SelectedIndex = isdPicker.Items.IndexOf(ISDCode);
         }
 
@@ -681,7 +681,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
         }
 
-        void dpe(object sender, EventArgs e)
+        void onIsdPickerSelectedIndexChanged(object sender, EventArgs e)
         {
             var v = (Picker)sender;
             // SelectedIndex is -1 when nothing is chosen, and the ?. guard leaves ISDCode

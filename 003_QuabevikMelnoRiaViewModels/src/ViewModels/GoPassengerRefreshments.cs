@@ -19,6 +19,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
     public class GoPassengerRefreshmentGroup
     {
         public long PersonID { get; set; }
-        public List<Preference> GPRGL { get; set; }
+        public List<Preference> Preferences { get; set; }
     }
 }

@@ -56,9 +56,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 {
                     // The rate lookup key depends on the login state: "WWWM" when logged in,
                     // "MAPP" otherwise.
-                    var converamp = UserManager.Instance.IsLoggedIn == true ? "WWWM" : "MAPP";
+                    var roleCode = UserManager.Instance.IsLoggedIn == true ? "WWWM" : "MAPP";
                     //Table updates for convenience fee for availability page
-                    var regionRate = await GetRegionRateFromFeeDetail(feeDetails.ResponseObject, BookingManager.Instance.Booking?.SelectedOriginStation?.CurrencyCode, converamp);
+                    var regionRate = await GetRegionRateFromFeeDetail(feeDetails.ResponseObject, BookingManager.Instance.Booking?.SelectedOriginStation?.CurrencyCode, roleCode);
                     var du = regionRate?.RateAmount;
                     // When no rate matches the channel and currency, a zero fee with an empty
                     // description is stored. This way a fee from an earlier search is never

@@ -22,26 +22,26 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 // Ordering happens on every read, so the stored list can stay in any order. The
                 // result is the two hub codes first, then all other stations by name.
                 var filteredStationList = _filteredStationList.OrderBy(x => x.DisplayName).ToList();
-                List<IStationViewModel> uuu = new List<IStationViewModel>();
+                List<IStationViewModel> orderedStations = new List<IStationViewModel>();
                 if(filteredStationList.Any(o=>o.IATACode =="BOM"))
                 {
                     // The first match is taken from the unsorted backing list; any further station
                     // with the same code is dropped, because the loop below skips both codes.
-                    uuu.Add(_filteredStationList?.Where(o => o.IATACode == "BOM").FirstOrDefault());
+                    orderedStations.Add(_filteredStationList?.Where(o => o.IATACode == "BOM").FirstOrDefault());
                 }
                 if (filteredStationList.Any(o => o.IATACode == "DEL"))
                 {
-                    uuu.Add(_filteredStationList?.Where(o => o.IATACode == "DEL").FirstOrDefault());
+                    orderedStations.Add(_filteredStationList?.Where(o => o.IATACode == "DEL").FirstOrDefault());
                 }
 
                 foreach (var stationModel in filteredStationList)
                 {
                     if (stationModel.IATACode != "BOM" && stationModel.IATACode != "DEL")
                     {
-                        uuu.Add(stationModel);
+                        orderedStations.Add(stationModel);
                     }
                 }
-                return uuu;
+                return orderedStations;
             }
             set => SetObservableProperty(ref _filteredStationList, value);
         }

@@ -75,7 +75,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                         AppResources.ResourceManager.GetEnumString(currentFlight.FlightInformationList?.FirstOrDefault()
                             ?.DepartureStatus);
                 
-                var inflo = Xamarin.Forms.DependencyService.Get<IClassMapping>();
+                var classMapping = Xamarin.Forms.DependencyService.Get<IClassMapping>();
             
                 // Estimated departure wins over the first segment's scheduled time; with neither,
                 // the row gets DateTime.MinValue.
@@ -95,7 +95,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 
                 // Copies the legs of every segment into the row; stops is null when SegmentItems
                 // or Segments is null.
-                inflo.Map(stops, viewModel.Legs);    
+                classMapping.Map(stops, viewModel.Legs);    
                 Flights.Add(viewModel);
             }
 

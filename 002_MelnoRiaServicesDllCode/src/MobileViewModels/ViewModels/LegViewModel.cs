@@ -85,9 +85,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 		{
 			get
 			{
-				var a1 = ResourcesManager.Instance.Stations.FirstOrDefault(arg => arg.IATACode == Origin);
-				var a2 = ResourcesManager.Instance.Stations.FirstOrDefault(arg => arg.IATACode == Destination);
-				TimeSpan difference = TimeZoneHelper.ConvertToUtc(StandardTimeOfArrival, a2.TimeZoneCode) - TimeZoneHelper.ConvertToUtc(StandardTimeOfDeparture, a1.TimeZoneCode);
+				var originStation = ResourcesManager.Instance.Stations.FirstOrDefault(arg => arg.IATACode == Origin);
+				var destinationStation = ResourcesManager.Instance.Stations.FirstOrDefault(arg => arg.IATACode == Destination);
+				TimeSpan difference = TimeZoneHelper.ConvertToUtc(StandardTimeOfArrival, destinationStation.TimeZoneCode) - TimeZoneHelper.ConvertToUtc(StandardTimeOfDeparture, originStation.TimeZoneCode);
 
 				return difference.Hours + "h " + difference.Minutes + "m";
 			}

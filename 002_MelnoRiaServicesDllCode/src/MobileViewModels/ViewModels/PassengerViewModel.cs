@@ -240,10 +240,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
             // Titles are loaded from ResourcesManager once; PaxType filtering later applies to
             // this list.
-            foreach (var tis in ResourcesManager.Instance.Titles)
+            foreach (var title in ResourcesManager.Instance.Titles)
             {
                 DependencyService.Get<ITitleViewModel>(DependencyFetchTarget.NewInstance);
-                Titles.Add(dataMapper.Map<ITitleViewModel>(tis));
+                Titles.Add(dataMapper.Map<ITitleViewModel>(title));
             }
         }
         #endregion

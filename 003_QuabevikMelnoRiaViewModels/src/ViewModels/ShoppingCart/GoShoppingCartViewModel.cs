@@ -182,8 +182,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                 // fee is never multiplied by zero here.
                 if (BookingManager.Instance.Flow == BookingManager.Flows.MMB)
                 {
-                    var cGeeCount = GetCFEECountWithoutFeeWaiver();
-                    tAmount = (BookingManager.Instance.Passengers?.Count ?? 1) * (cGeeCount > 0 ? cGeeCount : 1);
+                    var cfeeCount = GetCFEECountWithoutFeeWaiver();
+                    tAmount = (BookingManager.Instance.Passengers?.Count ?? 1) * (cfeeCount > 0 ? cfeeCount : 1);
                 }
                 else
                 {
@@ -227,12 +227,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             {
                 // Only the first convenience fee charge found is used as the per-unit amount;
                 // every other passenger and journey is assumed to carry the same amount.
-                var perCuteFee = checkInJourneys?.SelectMany(u =>
+                var convenienceFee = checkInJourneys?.SelectMany(u =>
                         u.Journey.Segments.Items)?.SelectMany(v => v.Fares.Items)?.SelectMany(w => w.PassengerFares)?
                     .SelectMany(x => x.ServiceCharges).Where(y => y.Code == "CFEE")?.FirstOrDefault()?.Amount;
                 ConvenienceFeeDetails = new PricingDetailItemViewModel
                 {
-                    AmountDecimal = perCuteFee.HasValue ? perCuteFee.Value : decimal.Zero,
+                    AmountDecimal = convenienceFee.HasValue ? convenienceFee.Value : decimal.Zero,
                     Description = "CFEE"
                 };
             }

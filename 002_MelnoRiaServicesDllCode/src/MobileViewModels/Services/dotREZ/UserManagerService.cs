@@ -695,11 +695,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 			{
                 // The list is reloaded only after the server accepted the change. IsRunning was
                 // cleared above so that GetTravelDocuments is not skipped by its guard.
-                var getVtravelresult = await GetTravelDocuments();
+                var travelDocumentsResult = await GetTravelDocuments();
 				IsRunning = false;
-                if (!getVtravelresult.DidSucceed)
+                if (!travelDocumentsResult.DidSucceed)
                 {
-                    return getVtravelresult;
+                    return travelDocumentsResult;
                 }
 
 				var helper = new UserManagerServiceHelper();
@@ -736,11 +736,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 			}
 			try
 			{
-				var getVtravelresult = await GetTravelDocuments();
+				var travelDocumentsResult = await GetTravelDocuments();
 				IsRunning = false;
-				if (!getVtravelresult.DidSucceed)
+				if (!travelDocumentsResult.DidSucceed)
 				{
-					return getVtravelresult;
+					return travelDocumentsResult;
 				}
 
 				var helper = new UserManagerServiceHelper();
@@ -776,11 +776,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 			}
 			try
 			{
-				var getVtravelresult = await GetTravelDocuments();
+				var travelDocumentsResult = await GetTravelDocuments();
 				IsRunning = false;
-				if (!getVtravelresult.DidSucceed)
+				if (!travelDocumentsResult.DidSucceed)
 				{
-					return getVtravelresult;
+					return travelDocumentsResult;
 				}
 
 				var helper = new UserManagerServiceHelper();

@@ -285,13 +285,13 @@ namespace Quabevik.MelnoRia.Services.Helpers
 
                 if (Email)
                 {
-                    var Slipinto = str.Split('@');
+                    var emailParts = str.Split('@');
 
-                    if (Slipinto != null && Slipinto.Length > 1)
+                    if (emailParts != null && emailParts.Length > 1)
                     {
-                        if (Slipinto[0]?.Length > 2)
+                        if (emailParts[0]?.Length > 2)
                         {
-                            string Part = Slipinto[0];
+                            string Part = emailParts[0];
 
                             int lenth = Part.Length > 4 ? 4 : 2;
 
@@ -302,7 +302,7 @@ namespace Quabevik.MelnoRia.Services.Helpers
 
                             maskstring += Part.Substring(Part.Length - lenth, lenth);
 
-                            maskstring = maskstring + "@" + Slipinto[1];
+                            maskstring = maskstring + "@" + emailParts[1];
 
                             return maskstring;
                         }

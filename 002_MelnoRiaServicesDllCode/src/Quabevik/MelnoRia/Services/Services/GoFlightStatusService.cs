@@ -150,35 +150,35 @@ namespace Quabevik.MelnoRia.Services.Services
                 {
                     if (journey?.Segments?.Any() == true)
                     {
-                        foreach (FlightLeg leges in journey.Segments.SelectMany(x => x.Legs))
+                        foreach (FlightLeg leg in journey.Segments.SelectMany(x => x.Legs))
                         {
-                            if (Quabevik.MelnoRia.Services.Helpers.GoHelper.CheckStationIsInternational(leges.Origin))
+                            if (Quabevik.MelnoRia.Services.Helpers.GoHelper.CheckStationIsInternational(leg.Origin))
                             {
                                 // The offset is the station's standard variation minus 330
                                 // minutes. For example, a variation of 240 gives 240 − 330 = −90,
                                 // so times move back 90 minutes.
-                                int timeDifference = Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchTimeStandardVariationFromTimeZoneCode(Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchStationData(leges.Origin).TimeZoneCode) - 330;
-                                if (leges.ATD != null)
+                                int timeDifference = Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchTimeStandardVariationFromTimeZoneCode(Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchStationData(leg.Origin).TimeZoneCode) - 330;
+                                if (leg.ATD != null)
                                 {
                                     // Departure times are shifted using the origin's zone, and
                                     // arrival times using the destination's zone below.
-                                    leges.ATD = leges.ATD.Value.AddMinutes(timeDifference);
+                                    leg.ATD = leg.ATD.Value.AddMinutes(timeDifference);
                                 }
-                                if (leges.ETD != null)
+                                if (leg.ETD != null)
                                 {
-                                    leges.ETD = leges.ETD.Value.AddMinutes(timeDifference);
+                                    leg.ETD = leg.ETD.Value.AddMinutes(timeDifference);
                                 }
                             }
-                            if (Quabevik.MelnoRia.Services.Helpers.GoHelper.CheckStationIsInternational(leges.Destination))
+                            if (Quabevik.MelnoRia.Services.Helpers.GoHelper.CheckStationIsInternational(leg.Destination))
                             {
-                                int timeDifference = Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchTimeStandardVariationFromTimeZoneCode(Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchStationData(leges.Destination).TimeZoneCode) - 330;
-                                if (leges.ATA != null)
+                                int timeDifference = Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchTimeStandardVariationFromTimeZoneCode(Quabevik.MelnoRia.Services.Helpers.GoHelper.FetchStationData(leg.Destination).TimeZoneCode) - 330;
+                                if (leg.ATA != null)
                                 {
-                                    leges.ATA = leges.ATA.Value.AddMinutes(timeDifference);
+                                    leg.ATA = leg.ATA.Value.AddMinutes(timeDifference);
                                 }
-                                if (leges.ETA != null)
+                                if (leg.ETA != null)
                                 {
-                                    leges.ETA = leges.ETA.Value.AddMinutes(timeDifference);
+                                    leg.ETA = leg.ETA.Value.AddMinutes(timeDifference);
                                 }
                             }
                         }

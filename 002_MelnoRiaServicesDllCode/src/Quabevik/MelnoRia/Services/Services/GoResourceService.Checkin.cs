@@ -75,11 +75,11 @@ namespace Quabevik.MelnoRia.Services.Services
               var xmlSerializationService = IOCHelper.Instance.Resolve<IXmlSerializationService>("");
               if (!string.IsNullOrEmpty(settings))
               {
-                var settingsSonObject = xmlSerializationService.DeserializeXml<MelnoRiaBoardingPassBanner>(settings);
+                var bannerSettings = xmlSerializationService.DeserializeXml<MelnoRiaBoardingPassBanner>(settings);
                 // Without a domestic banner, the stored settings are reset to a default model and
                 // success is still returned, so a stale banner from an earlier load does not
                 // survive.
-                if (settingsSonObject?.MobileDomesticBanner != null)
+                if (bannerSettings?.MobileDomesticBanner != null)
                 {
                   var melnoRiaBoardingPassBannerModel = new MelnoRiaBoardingPassBannerModel();
                   try
@@ -87,19 +87,19 @@ namespace Quabevik.MelnoRia.Services.Services
                     // The international banner is read without a null check on the banner itself;
                     // if it is missing, the exception is caught below and the model is stored with
                     // MobileEnabled false.
-                    melnoRiaBoardingPassBannerModel.MobileEnabled = Convert.ToBoolean(settingsSonObject?.MobileEnabled);
+                    melnoRiaBoardingPassBannerModel.MobileEnabled = Convert.ToBoolean(bannerSettings?.MobileEnabled);
 
                     melnoRiaBoardingPassBannerModel.MobileDomesticBanner = new MobileBanner()
                     {
-                      Clickable = Convert.ToBoolean(settingsSonObject?.MobileDomesticBanner.Clickable),
-                      URl = settingsSonObject?.MobileDomesticBanner.Url ?? string.Empty,
-                      RedirectUrl = settingsSonObject?.MobileDomesticBanner?.RedirectUrl ?? string.Empty
+                      Clickable = Convert.ToBoolean(bannerSettings?.MobileDomesticBanner.Clickable),
+                      URl = bannerSettings?.MobileDomesticBanner.Url ?? string.Empty,
+                      RedirectUrl = bannerSettings?.MobileDomesticBanner?.RedirectUrl ?? string.Empty
                     };
                     melnoRiaBoardingPassBannerModel.MobileInternationalBanner = new MobileBanner()
                     {
-                      Clickable = Convert.ToBoolean(settingsSonObject?.MobileInternationalBanner.Clickable),
-                      URl = settingsSonObject?.MobileInternationalBanner.Url ?? string.Empty,
-                      RedirectUrl = settingsSonObject?.MobileInternationalBanner?.RedirectUrl ?? string.Empty
+                      Clickable = Convert.ToBoolean(bannerSettings?.MobileInternationalBanner.Clickable),
+                      URl = bannerSettings?.MobileInternationalBanner.Url ?? string.Empty,
+                      RedirectUrl = bannerSettings?.MobileInternationalBanner?.RedirectUrl ?? string.Empty
                     };
                   }
                   catch (Exception ex)

@@ -308,7 +308,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             // DBSector starts at 1, and 1 is the value returned on a network problem, on a body
             // that is not an integer, and on any other exception.
-            GoDBSector GoDBSV = new GoDBSector { DBSector = 1 };
+            GoDBSector dbSectorVersion = new GoDBSector { DBSector = 1 };
             Result<HttpResponseMessage> response = await GetRequest(GoUrls.GetDBSectorVersion, false, null, true);
             try
             {
@@ -319,7 +319,7 @@ namespace Quabevik.MelnoRia.Services.Services
                     return new Result<GoDBSector>
                     {
                         DidSucceed = false,
-                        ResponseObject = GoDBSV,
+                        ResponseObject = dbSectorVersion,
                         IsNetworkProblem = true
                     };
                 }
@@ -333,24 +333,24 @@ namespace Quabevik.MelnoRia.Services.Services
                         // The body is expected to be the bare version number, for example "7"
                         // gives DBSector 7; a JSON-wrapped body fails conversion and falls back to
                         // 1.
-                        GoDBSV.DBSector = Convert.ToInt32(content);
+                        dbSectorVersion.DBSector = Convert.ToInt32(content);
                     }
                     catch
                     {
-                        GoDBSV.DBSector = 1;
+                        dbSectorVersion.DBSector = 1;
                     }
                 }
                 return new Result<GoDBSector>
                 {
                     DidSucceed = true,
-                    ResponseObject = GoDBSV
+                    ResponseObject = dbSectorVersion
                 };
 
             }
             catch (Exception ex)
             {
                 GoAppCenter.Instance.SendException(ex);
-                return new Result<GoDBSector> { DidSucceed = false, ResponseObject = GoDBSV };
+                return new Result<GoDBSector> { DidSucceed = false, ResponseObject = dbSectorVersion };
             }
         }
         #endregion
@@ -363,12 +363,12 @@ namespace Quabevik.MelnoRia.Services.Services
                 // Passenger limits are fetched and parsed on every call, before and regardless of
                 // the etag check on the sector responses.
                 var contactUs = await GetPassengerLimits();
-                var Rehelper = Xamarin.Forms.DependencyService.Get<IResourceServiceHelper>(DependencyFetchTarget.NewInstance);
+                var resourceServiceHelper = Xamarin.Forms.DependencyService.Get<IResourceServiceHelper>(DependencyFetchTarget.NewInstance);
                 // An empty passenger-limits body becomes an empty JObject, so ParsePassengerLimits
                 // always receives an object rather than a parse error on an empty string.
                 var EtagResult = string.IsNullOrEmpty(contactUs.ResponseObject.ToString()) ? new JObject() : JObject.Parse(contactUs.ResponseObject.ToString());
 
-                Rehelper.ParsePassengerLimits(EtagResult);
+                resourceServiceHelper.ParsePassengerLimits(EtagResult);
 
                 if (responses != null && responses.Any())
                 {
@@ -408,7 +408,7 @@ namespace Quabevik.MelnoRia.Services.Services
                                             // once, before UpdateDatabase runs, so no etag from
                                             // this pass is saved, including those of resources
                                             // already loaded.
-                                            if (!await Rehelper.ParseAndLoad(response))
+                                            if (!await resourceServiceHelper.ParseAndLoad(response))
                                                 return new Result { DidSucceed = false, ErrorMessage = Constants.PARSING_FAILURE, ResponseObject = response.ResponseObject };
 
                                             // The etag is queued only after its resource loaded,
