@@ -155,7 +155,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
             AddAzureSubscriptionHeader(request);
 
-            //v5.2.6 step 4 - brought in from FA.2319
             //Send ETag for all resources request.
             if (url == Urls.ResourceUrl)
             {
@@ -190,7 +189,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         }
 
 
-        //v5.2.6 brought in additonal optimized methods from FA.2319
         /// <summary>
         /// Sends multiple requests asynchronously for the giving list of databasename/urls. Retrieves the fresh resource if ETag is sent as part of the request.
         /// </summary>
@@ -244,7 +242,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                         }
                     };
 
-                    //FA.4704 added as part of the sending culture code to get languages other than english 
+                    // Sends the culture code to get languages other than English.
                     if (cultureCode != null)
                     {
                         queryCollection.Add("CultureCode", cultureCode);
@@ -387,7 +385,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
             var request = new HttpRequestMessage(HttpMethod.Get, uriBuilder.Uri);
 
-            //FA.2319 step 29 - brought isInExTime block of code from MoveToStationViewModel
             #region isInExTime Check
 
             var resourcesCache = DatabaseManager.Instance.GetResourcesCache();
@@ -441,7 +438,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
         public virtual async Task<Result<HttpResponseMessage>> DeleteRequest(string url, bool requiresSession = true, object payloadModel = null, bool excludeNullProperties = false, bool shouldRetryUponSessionFailure = false)
         {
-            //FA.2319 - brought in telemetry, accept headers, adding authorization token -- DB9.1
             var result = await CheckNetworkAndSessionState(requiresSession);
 
             if (!result.DidSucceed)
@@ -456,7 +452,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
         public virtual async Task<Result<HttpResponseMessage>> GetRequest(string url, bool requiresSession = true, UriQueryCollection queryCollection = null, bool shouldRetryUponSessionFailure = false)
         {
-            //FA.2319 - brought in telemetry, accept headers, adding authorization token
             var result = await CheckNetworkAndSessionState(requiresSession);
 
             if (!result.DidSucceed)
@@ -475,7 +470,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
         public virtual async Task<Result<HttpResponseMessage>> PostRequest(string url, bool requiresSession = true, object payloadModel = null, bool excludeNullProperties = false, bool shouldRetryUponSessionFailure = false)
         {
-            //FA.2319 - brought in telemetry, accept headers, adding authorization token
             var result = await CheckNetworkAndSessionState(requiresSession);
 
             if (!result.DidSucceed)
@@ -491,7 +485,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
         public virtual async Task<Result<HttpResponseMessage>> PutRequest(string url, bool requiresSession = true, object payloadModel = null, bool excludeNullProperties = false, bool shouldRetryUponSessionFailure = false)
         {
-            //FA.2319 - brought in telemetry, accept headers, adding authorization token
             var result = await CheckNetworkAndSessionState(requiresSession);
 
             if (!result.DidSucceed)
@@ -507,7 +500,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
         public virtual async Task<Result<HttpResponseMessage>> PatchRequest(string url, bool requiresSession = true, object payloadModel = null, bool excludeNullProperties = false, bool shouldRetryUponSessionFailure = false)
         {
-            //FA.2319 - brought in telemetry, accept headers, adding authorization token
             var result = await CheckNetworkAndSessionState(requiresSession);
 
             if (!result.DidSucceed)
@@ -668,7 +660,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         private Result<HttpResponseMessage> handleTokenExpirationOrFailure()
         {
             // Attempt Login of this session
-            //FA.2319 - Step 32 - brought this block of code from TokenChecker.cs LoginUser()
 
             // Do not await this as we want the actual response of the original request
             UserManager.Instance.LoginUser(null).Forget();
@@ -689,7 +680,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
         public virtual void HandleDataAndUIOnTokenExpirationOrFailure()
         {
-            //FA.2319 - Step 32 - brought this block of code from TokenChecker.cs logoutuser()
             var tokenHandlerService = DependencyService.Get<ITokenHandlerService>();
             tokenHandlerService.HandleDataOnTokenExpiration();
             tokenHandlerService.HandleUIOnTokenExpiration();
