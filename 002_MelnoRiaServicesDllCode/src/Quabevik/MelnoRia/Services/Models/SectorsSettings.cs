@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 
 namespace Quabevik.MelnoRia.Services.Models
 {
@@ -76,12 +77,12 @@ namespace Quabevik.MelnoRia.Services.Models
                         // a range from 2024-01-01 to 2024-01-31 covers a CheckDate of 2024-01-31
                         // at 23:00.
                         if ((OnwardCheckDateFrom.Date <= CheckDate.Date && CheckDate.Date <= OnwardCheckDateTo.Date)
-                            && Direction == 0)
+                            && Direction == Constants.Direction.OUTBOUND)
                         {
                             return true;
                         }
                         else if ((ReturnCheckDateFrom.Date <= CheckDate.Date && CheckDate.Date <= ReturnCheckDateTo.Date)
-                            && Direction == 1)
+                            && Direction == Constants.Direction.RETURN)
                         {
                             return true;
                         }
@@ -94,7 +95,7 @@ namespace Quabevik.MelnoRia.Services.Models
                         var OnwardCheckDateFrom = ParseDate(Sector.OnwardFromDate);
                         var OnwardCheckDateTo = ParseDate(Sector.OnwardToDate);
                         if ((OnwardCheckDateFrom.Date <= CheckDate.Date && CheckDate.Date <= OnwardCheckDateTo.Date)
-                            && Direction == 0)
+                            && Direction == Constants.Direction.OUTBOUND)
                         {
                             return true;
                         }
