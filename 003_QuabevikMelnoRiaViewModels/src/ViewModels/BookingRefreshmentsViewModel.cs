@@ -774,7 +774,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             return list.GroupBy(x => x.personId)
                 .Select(y => new GoPassengerRefreshmentGroup
                 {
-                    PersonID = (long)y.Key,
+                    PersonID = y.Key,
                     Preferences = y.ToList()
                 }).ToList();
         }

@@ -78,7 +78,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             {
                 if (svm.UnitType != UnitType.Exit)
                 {
-                    GridExtension.AddChild((Grid)(object)View, GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
+                    GridExtension.AddChild((Grid)View, GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
                 }
             }
 
@@ -86,7 +86,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             {
                 if (svm.UnitType == UnitType.Exit)
                 {
-                    GridExtension.AddChild((Grid)(object)View, GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
+                    GridExtension.AddChild((Grid)View, GenerateUnit(svm), svm.Y, svm.X, svm.Height, svm.Width);
                 }
             }
 
@@ -388,7 +388,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 Text = reference
             };
             label.SetDynamicResource(VisualElement.StyleProperty, style);
-            GridExtension.AddChild((Grid)(object)View, label, top, left, rowspan, colpsan);
+            GridExtension.AddChild((Grid)View, label, top, left, rowspan, colpsan);
         }
 
         public virtual View GenerateSeat(int? groupNumber)

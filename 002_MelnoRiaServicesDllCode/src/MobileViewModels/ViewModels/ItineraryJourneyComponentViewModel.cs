@@ -56,8 +56,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                     // Duration and journey type stay hidden here because the segment list already
                     // sits under an Outbound or Return label.
                     infoContentComponent.IsDurationAndJourneyTypeVisible(false);
-                    topStackLayout.Children.Add((View)(object)flightLayoutHeaderComponent);
-                    topStackLayout.Children.Add((View)(object)infoContentComponent);
+                    topStackLayout.Children.Add((View)flightLayoutHeaderComponent);
+                    topStackLayout.Children.Add((View)infoContentComponent);
                     mainStackLayout.Children.Add(topStackLayout);
                     segmentsStackLayout.Padding = new Thickness(5, 0, 5, 0);
                     segmentsStackLayout.BackgroundColor = Color.White;

@@ -108,7 +108,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 IItineraryJourneyComponent itineraryJourneyComponent = DependencyService.Get<IItineraryJourneyComponent>(DependencyFetchTarget.NewInstance);
                 itineraryJourneyComponent.Init(itineraryJourneyComponentViewModel);
                 itineraryJourneyComponent.BuildIt();
-                View.ItineraryJourneyStack.Children.Add((Xamarin.Forms.View)(object)itineraryJourneyComponent);
+                View.ItineraryJourneyStack.Children.Add((Xamarin.Forms.View)itineraryJourneyComponent);
             }
         }
         public virtual async Task HomeClicked()

@@ -77,7 +77,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels {
                 // added to the layout more than once.
                 var  oInformations = DependencyService.Get<IChargesComponent>(DependencyFetchTarget.NewInstance);
                 oInformations.Journey = PriceSummary.Journeys[i];
-                ((Layout<Xamarin.Forms.View>)View.SummariesComponent).Children.Add((Xamarin.Forms.View)(object)oInformations);
+                ((Layout<Xamarin.Forms.View>)View.SummariesComponent).Children.Add((Xamarin.Forms.View)oInformations);
             }
         }
         public virtual void Appearing() {

@@ -216,7 +216,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         public async virtual Task AddNewDocument(INavigation navigation)
         {
             var page = DependencyService.Get<IMemberTravelDocumentPage> (DependencyFetchTarget.NewInstance);
-			await navigation.PushAsync ((Page)(object)page);
+			await navigation.PushAsync ((Page)page);
         }
         
         public async virtual Task EditDocument(INavigation navigation, ICustomPicker picker)
@@ -225,7 +225,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
             // The page gets the picker index, which matches MemberTravelDocuments only because
             // both use the same order.
             page.Init(picker.SelectedIndex);
-			await navigation.PushAsync ((Page)(object)page);
+			await navigation.PushAsync ((Page)page);
         }
 
         #endregion

@@ -221,7 +221,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 }
             }
 
-            ((View)(object)PaymentsPicker).SetBinding(Picker.SelectedIndexProperty, nameof(SelectedPaymentIndex));
+            ((View)PaymentsPicker).SetBinding(Picker.SelectedIndexProperty, nameof(SelectedPaymentIndex));
 
 			if (paymentJustAdded)
 			{
