@@ -202,13 +202,13 @@ namespace MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models
                     throw new ValidationException(ValidationRules.MinLength, "HostedCarrierCode", 0);
                 }
             }
-            // InteractionPurpose is limited to 2 characters, so a longer value such as a 5-letter
-            // purpose code fails validation.
+            // InteractionPurpose allows up to 20 characters, so purpose codes such as 'QUOTE' or
+            // 'DOTREZ' pass.
             if (InteractionPurpose != null)
             {
-                if (InteractionPurpose.Length > 2)
+                if (InteractionPurpose.Length > 20)
                 {
-                    throw new ValidationException(ValidationRules.MaxLength, "InteractionPurpose", 2);
+                    throw new ValidationException(ValidationRules.MaxLength, "InteractionPurpose", 20);
                 }
                 if (InteractionPurpose.Length < 0)
                 {
