@@ -1,5 +1,8 @@
+using System;
+using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using Newtonsoft.Json;
 using TokenResponse = MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.TokenResponse;
 using Xunit;
@@ -26,6 +29,47 @@ namespace MelnoRia.Tests
             var locator = new RecordLocator(owningSystemCode: "YY", recordCode: "0001k7l3", interactionPurpose: "QUOTE");
 
             Assert.Null(Record.Exception(() => new DivideRequest(crsRecordLocators: new[] { locator }).Validate()));
+        }
+    }
+
+    /// <summary>
+    /// The guard a reservation service holds while one of its calls waits on the server.
+    /// </summary>
+    [Collection("app")]
+    public class ServiceGuardTests
+    {
+        readonly InProcessApp app;
+
+        public ServiceGuardTests(InProcessApp app) => this.app = app;
+
+        static (NetworkService, Func<Task>) Service(string call)
+        {
+            switch (call)
+            {
+                case "payment methods": { var service = new PaymentService(); return (service, service.RetrievePaymentMethods); }
+                case "fee details": { var service = new ResourceService(); return (service, () => service.GetFeeDetails("CONV")); }
+                default: { var service = new TripService(); return (service, service.Post); }
+            }
+        }
+
+        [Theory]
+        [InlineData("payment methods")]
+        [InlineData("fee details")]
+        [InlineData("sell")]
+        public void ACallTurnedAwayWhileAnotherWaitsOnTheServerLeavesTheGuardToThatCallUntilItsAnswer(string call)
+        {
+            // both calls start on the main thread before the first one's answer can come back
+            var (service, first, held) = app.Run(() =>
+            {
+                var (service, start) = Service(call);
+                var first = start();
+                start();
+                return (service, first, service.IsRunning);
+            });
+            app.WaitFor(() => first.IsCompleted, "the first call's answer");
+
+            Assert.True(held);
+            Assert.False(app.Run(() => service.IsRunning));
         }
     }
 }

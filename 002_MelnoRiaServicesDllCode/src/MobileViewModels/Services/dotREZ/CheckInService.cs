@@ -108,12 +108,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         /// <returns>A Result for boarding pass</returns>
         public virtual async Task<Result> RetrieveBoardingPassesByJourney(string journeySellKey, bool shouldRetrieveAll = false)
         {
-            // Unlike the other methods, a call made while another is in flight also clears the
-            // flag, so the next call can proceed even though the earlier request may still be
-            // running.
+            // As in the other methods, a call made while another is in flight returns success
+            // without retrieving anything and leaves the flag to the running call.
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result { DidSucceed = true };
             }
             IsRunning = true;

@@ -116,9 +116,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
             }
             else
             {
-                IsRunning = false;
-                // Unlike the other calls, a concurrent call here is reported as failure, and it
-                // clears the flag that the running call set.
+                // Unlike the other calls, a concurrent call here is reported as failure; the flag
+                // stays with the running call.
                 return new Result { DidSucceed = false, ErrorMessage = AppResources.UnableToGetPaymentMethods };
             }
         }

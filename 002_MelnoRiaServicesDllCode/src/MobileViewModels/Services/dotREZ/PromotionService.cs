@@ -22,9 +22,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                // A concurrent call returns success and also clears the flag that the running call
-                // set.
-                IsRunning = false;
+                // A concurrent call returns success and leaves the flag to the running call.
                 return new Result { DidSucceed = true };
             }
 
@@ -59,7 +57,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result { DidSucceed = true };
             }
 

@@ -223,10 +223,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                // A concurrent call returns success with a null list and clears the other call's
-                // flag.
-                IsRunning = false;
-
+                // A concurrent call returns success with a null list and leaves the other call's
+                // flag set.
                 return new Result<IList<FeeDetail>> { DidSucceed = true };
             }
 

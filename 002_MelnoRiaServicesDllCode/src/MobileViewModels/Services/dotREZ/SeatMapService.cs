@@ -46,7 +46,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result
                 {
                     DidSucceed = true
@@ -108,7 +107,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result
                 {
                     DidSucceed = true
@@ -248,7 +246,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                 IsRunning = false;
                 return new Result { DidSucceed = true };
             }
-            IsRunning = false;
             return new Result { DidSucceed = true };
         }
 
@@ -339,7 +336,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
             }
             else
             {
-                IsRunning = false;
                 return new Result
                 {
                     DidSucceed = true
@@ -352,7 +348,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result
                 {
                     DidSucceed = true

@@ -94,7 +94,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 				}
 			}
 
-			IsRunning = false;
 			return new Result { DidSucceed = false };
 		}
         public virtual AvailabilitySellPayload BuildAvailabilitySellPayload()
