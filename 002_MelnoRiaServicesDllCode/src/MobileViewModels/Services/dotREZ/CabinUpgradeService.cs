@@ -182,12 +182,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
             }
 
             var response = await GetRequest(Urls.ReserveFlightSettings, true);
-            // This read happens outside the try block, so a failure here propagates to the caller
-            // instead of returning false.
-            var json = await response.ResponseObject.Content.ReadAsStringAsync();
 
             try
             {
+                // A network problem leaves no response to read; the catch below then answers false.
+                var json = await response.ResponseObject.Content.ReadAsStringAsync();
                 var reserveFlightSettings = DependencyService.Get<ICabinUpgradeServiceHelper>(DependencyFetchTarget.NewInstance).ParseReserveFlightSettings(JObject.Parse(json));
                 var hasDay = false;
                 var isUpgradePermissible = false;

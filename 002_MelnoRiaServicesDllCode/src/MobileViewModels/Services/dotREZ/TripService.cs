@@ -88,8 +88,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 				catch (Exception e)
 				{
                     GoAppCenter.Instance.SendException(e);
-					// An exception after a successful validation leaves IsRunning set to true, so
-					// later calls return failure until it is reset.
+					IsRunning = false;
 					return await GetFirstError(response.ResponseObject);
 				}
 			}
