@@ -231,11 +231,9 @@ namespace Quabevik.MelnoRia.Services.Services
 
         public override async Task<Result> RetrieveBoardingPassesByJourney(string journeySellKey, bool shouldRetrieveAll = false)
         {
-            // Unlike PostCheckIn, a concurrent call here also clears IsRunning, so the call
-            // already running loses its guard.
+            // As in PostCheckIn, a concurrent call leaves IsRunning to the call already running.
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result { DidSucceed = true };
             }
             IsRunning = true;            

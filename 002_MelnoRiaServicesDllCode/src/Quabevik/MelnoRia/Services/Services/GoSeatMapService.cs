@@ -38,10 +38,9 @@ namespace Quabevik.MelnoRia.Services.Services
             try
             {
                 // A call made while another sell or delete is marked running sends no request,
-                // clears the flag and reports success with no seat list.
+                // leaves the flag to that call and reports success with no seat list.
                 if (IsRunning)
                 {
-                    IsRunning = false;
                     return new Result { DidSucceed = true };
                 }
 
@@ -110,7 +109,6 @@ namespace Quabevik.MelnoRia.Services.Services
                 // delete started during a sell takes this path.
                 if (IsRunning)
                 {
-                    IsRunning = false;
                     return new Result {DidSucceed = true};
                 }
 
