@@ -26,6 +26,8 @@ namespace MelnoRia.Tests
         // a picked bag is added, charged and sold, and its type can't be picked again
         [InlineData("add:XB15", "XB15=1", 500, "XB15", "", false)]
         [InlineData("add:XB15 add:XB20", "XB15=1 XB20=1", 1300, "XB15 XB20", "", false)]
+        // a bag picked with the stepper raised to two is added and charged twice
+        [InlineData("add:XB20:2", "XB20=2", 1600, "XB20", "", false)]
         // a picked bag taken off again is neither charged nor sold, and can be picked again
         [InlineData("add:XB15 remove:XB15", "", 0, "", "", true)]
         // a bag added earlier in the session is charged; taken off, it is removed from the booking
@@ -51,6 +53,8 @@ namespace MelnoRia.Tests
                     {
                         case "add":
                             bags.SelectedBagType = offer;
+                            if (parts.Length > 2)
+                                bags.SelectedBagCount = int.Parse(parts[2]);
                             bags.AddSelectedBagCommand.Execute(null);
                             break;
                         case "remove":

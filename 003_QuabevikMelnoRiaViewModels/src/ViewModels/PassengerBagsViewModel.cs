@@ -216,10 +216,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels {
                     updateAddedSectionBags(SelectedBags, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, existingUncommittedBag, null));
                 }
                 else {
-                    // New bags start with a count of 1 whatever the stepper shows. Only the branch
-                    // above adds SelectedBagCount.
+                    // A new bag type starts with the count the stepper shows.
                     CrossVibrate.Current.Vibration(TimeSpan.FromMilliseconds(70));
-                    SelectedBags.Add(new BagSelectionViewModel(SelectedBagType) { SelectedCount = 1 });
+                    SelectedBags.Add(new BagSelectionViewModel(SelectedBagType) { SelectedCount = SelectedBagCount });
                 }
                 // Once the stepper has reached the allowance, the add button is locked until the
                 // type or the collections change.
