@@ -79,5 +79,23 @@ namespace MelnoRia.Tests
 
             Assert.Equal((shown, (decimal)charged, sold, removed, canPickAgain), result);
         }
+
+        [Fact]
+        public void ACancellationProtectionAddedAgainWithAnotherCountTakesNoMoreOfTheJourneysAvailabilityThanOnce()
+        {
+            var result = app.Run(() =>
+            {
+                var journey = new PassengerCancelProtectJourneyViewModel { DepartureStation = "BOM", ArrivalStation = "DEL", JourneyKey = "J1", AvailableCancelProtect = 3 };
+                var protect = new PassengerCancelProtectViewModel(journey, null) { PassengerKey = "P1" };
+                protect.AvailableCancelProtect = new List<CancelProtectSelectionViewModel> { new CancelProtectSelectionViewModel { SsrCode = "XPRO", SsrKey = "XPRO-P1", DisplayName = "XPRO", Cost = 499, MaximumCount = 3, CurrencyCode = "INR" } };
+                protect.AddSelectedCancelProtectCommand.Execute(null);
+                var afterFirst = journey.AvailableCancelProtect;
+                protect.SelectedCancelProtectCount = 2;
+                protect.AddSelectedCancelProtectCommand.Execute(null);
+                return (afterFirst, journey.AvailableCancelProtect, protect.TotalPrice.AmountDecimal);
+            });
+
+            Assert.Equal((2, 2, 998m), result);
+        }
     }
 }

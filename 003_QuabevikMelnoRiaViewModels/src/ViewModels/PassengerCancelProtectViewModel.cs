@@ -259,9 +259,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
 
         /// <summary>
         /// Keeps AddedCancelProtectSections as one entry per SsrCode. A new code adds a section and
-        /// takes one unit of availability. An existing code overwrites the count that matches the
-        /// sender and gives one unit back, so availability changes once per code, not once per
-        /// item.
+        /// takes one unit of availability. An existing code only overwrites the count that matches
+        /// the sender, so availability changes once per code, not once per item or count change.
         /// </summary>
         private void updateAddedCancelProtectSection(object sender, NotifyCollectionChangedEventArgs args)
         {
@@ -275,7 +274,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         var cancelProtectSection = AddedCancelProtectSections.FirstOrDefault(b => b.SsrCode == passengerCancelProtect.SsrCode);
                         if (cancelProtectSection != null)
                         {
-                            ParentJourney.AvailableCancelProtect++;
                             if (sender == SelectedCancelProtect)
                             {
                                 cancelProtectSection.SelectedCount = passengerCancelProtect.SelectedCount;
