@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
 using MelnoRia.Services.DllCode.MobileServices.Models;
+using MelnoRia.Services.DllCode.MobileServices.Models.Booking.nsk;
 using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
@@ -135,6 +136,31 @@ namespace MelnoRia.Tests
             });
 
             Assert.Equal(due, amount);
+        }
+
+        [Fact]
+        public void ACartWhoseFlightCarriesASeatFeeShowsTheFareLessTheSeatsAsItsBaseAndTheSeatsApart()
+        {
+            var cart = app.Run(() =>
+            {
+                var booking = BookingManager.Instance;
+                booking.Flow = BookingManager.Flows.NewBooking;
+                booking.BookingDetail.CheckInJourneys = Journeys((ChargeType.ServiceCharge, "SFEE", 300));
+                booking.PriceSummary.Journeys = booking.BookingDetail.CheckInJourneys.Select(j => j.Journey).ToList();
+                var first = booking.BookingDetail.CheckInJourneys[0].FirstSegment;
+                booking.FirstSectorInfo = System.Tuple.Create(first.STD, first.FlightDesignator.CarrierCode);
+                booking.PriceBreakdown.JourneyTotals = new JourneyTotals { TotalAmount = 5000 };
+                booking.PriceBreakdown.PassengerTotals = null;
+                return GoShoppingCartViewModelFactory.CreateShoppingCartViewModel();
+            });
+            app.WaitFor(() => cart.PricingDetails?.Any(r => r.Description == "SEAT") == true, "the cart's seat row");
+            var rows = app.Run(() =>
+            {
+                BookingManager.Instance.FirstSectorInfo = null;
+                return string.Join(" ", cart.PricingDetails.Select(r => r.Description + "=" + r.AmountDecimal.ToString("0")));
+            });
+
+            Assert.StartsWith("BASE=4700 SEAT=300", rows);
         }
 }
 }

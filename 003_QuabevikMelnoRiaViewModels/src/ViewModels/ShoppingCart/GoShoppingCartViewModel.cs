@@ -436,12 +436,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                         if (amount != null)
                         {
                             // The row whose amount equals the sum of all rows is taken to be the
-                            // total and removed. If no such row exists, IndexOf returns -1 and
-                            // RemoveAt throws.
+                            // total and removed, and BASE is that total less the seats. If no such
+                            // row exists, IndexOf returns -1 and RemoveAt throws.
+                            decimal pricingTotal = PricingDetails.Sum(pr => pr.AmountDecimal);
                             PricingDetails.RemoveAt(PricingDetails.IndexOf(PricingDetails.FirstOrDefault(item => item.AmountDecimal == PricingDetails.Sum(pr => pr.AmountDecimal))));
                             PricingDetails.Add(new PricingDetailItemViewModel
                             {
-                                AmountDecimal = PricingDetails.Sum(pr => pr.AmountDecimal) - (decimal)amount,
+                                AmountDecimal = pricingTotal - (decimal)amount,
                                 Description = "BASE"
                             });
                             PricingDetails.Add(new PricingDetailItemViewModel
