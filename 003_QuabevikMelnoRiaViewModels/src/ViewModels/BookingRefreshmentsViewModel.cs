@@ -502,9 +502,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 try
                 {
                     var Refreshment = refreshmentPicker.Items[refreshmentPicker.SelectedIndex].ToString();
-                    // The first passenger in GoPassengers is always the one used, whichever
-                    // passenger is selected in the picker.
-                    var passengerid = GoPassengers[0].PassengerId;                    
+                    // The passenger selected in the picker is used. The picker lists the
+                    // passengers with a full name in order; with none selected, the first passenger.
+                    var passengerid = (GoPassengers.Where(p => !string.IsNullOrEmpty(p.FullName)).ElementAtOrDefault(PassengerPicker.SelectedIndex) ?? GoPassengers[0]).PassengerId;
                     // The picker shows names, so the SSR code is recovered by matching the name
                     // without regard to case. Two catalogue entries with the same name would make
                     // SingleOrDefault throw, and a name with no match makes .ssrCode throw.
@@ -530,11 +530,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                             msg = "Refreshment is updated successfully";
                         }
                         // When an edit changes the meal to a different SSR, the new one has just
-                        // been posted, so the old one is deleted to avoid keeping both. If the
-                        // meal is unchanged, the POST alone updates the quantity.
+                        // been posted, so the old one is deleted from the same passenger to avoid
+                        // keeping both. If the meal is unchanged, the POST alone updates the
+                        // quantity.
                         if (!String.IsNullOrEmpty(editpreferredSSR) && PreferedSSr != editpreferredSSR)
                         {
-                            await _goResourceService.DeleteRefreshment(LoggedInPersonKey, PrefrenceTypeId, editpreferredSSR);
+                            await _goResourceService.DeleteRefreshment(passengerid > 0 ? passengerid.ToString() : LoggedInPersonKey, PrefrenceTypeId, editpreferredSSR);
                         }
                         // showForm clears editpreferredSSR. That is why the message and the
                         // old-SSR delete above have to run before this call.
