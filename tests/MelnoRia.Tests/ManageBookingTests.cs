@@ -22,6 +22,15 @@ namespace MelnoRia.Tests
 
         public ManageBookingTests(Hosts hosts) => this.hosts = hosts;
 
+        /// <summary>The security consent values the server stand-in's logs hold for the check-ins of a booking.</summary>
+        string[] SecurityConsent(string locator)
+        {
+            using var http = new System.Net.Http.HttpClient { BaseAddress = new Uri(hosts.ServerAddress) };
+            var logs = System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync("test/logs").Result)["data"].AsArray();
+            var ids = logs.Select((log, i) => (string)log["kind"] == "checkin" && (string)log["body"]["pnr"] == locator ? "?PNR_Id=" + (i + 1) + "&FieldName=IsSecurity&" : null).Where(id => id != null).ToList();
+            return logs.Select(log => (string)log["query"]).Where(query => query != null && ids.Any(query.StartsWith)).ToArray();
+        }
+
         [Fact]
         public void ManageBookingShowsTheAppsMessageForAWrongLocatorAndOpensTheHubForTheRightOne()
         {
@@ -75,11 +84,27 @@ namespace MelnoRia.Tests
             Assert.Contains("#checkInDetailsButton", shown("tap Check in", 2));
             Assert.Contains("== GoXtras ==", shown("tap Manage booking"));
             Assert.Contains("Ms Priya Verma", shown("tap Itinerary"));
+            // Proceeding without ticking the security agreement records no consent.
+            Assert.DoesNotContain(SecurityConsent(locator), query => query.Contains("Value=yes"));
 
             var launched = hosts.Launched($"checkin?pnr={locator}&email=asha@example.org", "tap swipe left");
             Assert.Contains("== BoardingPassPage ==", launched);
             Assert.Contains("Verma/Asha MS", launched);
             Assert.Contains("Verma/Priya MS", launched.Substring(launched.IndexOf("> tap swipe left")));
+        }
+
+        [Fact]
+        public void TickingTheSecurityAgreementRecordsTheConsentAndChecksBothPassengersIn()
+        {
+            var locator = hosts.Book("MS", "Asha", "Bose", "asha@example.org", paid: true, companion: "Priya");
+
+            var screen = hosts.Phone("menu", "tap Check in", "type LastNameEntry Bose", "type reservationNumberEntry " + locator, "tap Retrieve booking",
+                "tap off", "tap off", "tap Checkin", "tap insuranceSwitch", "tap Continue", "tap securityAgreementCheckBox", "tap Proceed", "tap swipe left");
+
+            Assert.Contains("I have read and agree to the security information", Hosts.Between(screen, "tap Continue", "tap securityAgreementCheckBox"));
+            Assert.Contains("Bose/Asha MS", Hosts.Between(screen, "tap Proceed", "tap swipe left"));
+            Assert.Contains("Bose/Priya MS", Hosts.Between(screen, "tap swipe left", "quit"));
+            Assert.Contains(SecurityConsent(locator), query => query.Contains("Value=yes"));
         }
 
         [Fact]

@@ -44,6 +44,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         async void checkInJourney()
         {
             var journey = CheckInManager.Instance.Journey;
+            // Security consent is recorded only when the passenger ticked the agreement.
+            if (SecurityInformationAgreementOK)
+                CheckinLogCalled("yes");
             // The results of the SSR sale, the save and the commit are not checked; every step
             // runs even when an earlier one reports failure.
             var result = await SellBPSSR(journey);
@@ -110,7 +113,6 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         public override void Appearing()
         {
             base.Appearing();
-            CheckinLogCalled("yes");
             // Removes payment pages from the stack so back navigation cannot return to payment
             // after this step.
             removePaymentPages();
