@@ -86,7 +86,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn {
         /// Any failure while loading, including a View not yet assigned, is swallowed, so the
         /// instance can be left half initialised.
         /// </summary>
-        public CheckInDetailsViewModel(Journey journey, int journeyIndex) : base(false, false) {
+        public CheckInDetailsViewModel(Journey journey, int journeyIndex) : this() {
             try {
                 loadJourney(journey);
             }
