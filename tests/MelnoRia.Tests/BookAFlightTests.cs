@@ -228,7 +228,8 @@ namespace MelnoRia.Tests
 
     /// <summary>
     /// The card check the booking's card payment runs before anything goes to the gateway: a Visa, MasterCard or
-    /// RuPay number that passes the Luhn check, a three-digit security code, an expiry not passed.
+    /// RuPay number that passes the Luhn check, a three-digit security code, an expiry not passed; and the payment
+    /// page's reading of the booking's payments.
     /// </summary>
     [Collection("app")]
     public class CardPaymentRulesTests
@@ -258,6 +259,14 @@ namespace MelnoRia.Tests
         public void ACardPaymentNeedsACheckedNumberAndAThreeDigitCode(string number, string cvv, bool accepted)
         {
             Assert.Equal(accepted, app.Run(() => new Card().Accepts(number, cvv)));
+        }
+
+        [Fact]
+        public void ThePaymentPageIsNoLongerBusyWhenTheBookingsPaymentsCannotBeRead()
+        {
+            // No booking is in this app's session, so the server stand-in refuses its payments list.
+            var payment = app.Run(() => new Card());
+            app.WaitFor(() => !payment.IsBusy, "the payment page done with the booking's payments");
         }
     }
 }

@@ -35,11 +35,19 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             // The session list is cleared before it is refilled, so it holds only the account
             // numbers found by this call. It is cleared even when no voucher or credit is found.
             GoPaymentManager.Instance.ListPNRCreditUsedInSession.Clear();
-            var value = (IEnumerable<global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Payment>)(await GoMobileApiService.Instance.ApiNskV1BookingPaymentsGetWithHttpMessagesAsync().ConfigureAwait(true)).Body;
+            IEnumerable<global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Payment> value = null;
+            try
+            {
+                value = (IEnumerable<global::MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models.Payment>)(await GoMobileApiService.Instance.ApiNskV1BookingPaymentsGetWithHttpMessagesAsync().ConfigureAwait(true)).Body;
+            }
+            catch (Exception e)
+            {
+                GoAppCenter.Instance.SendException(e);
+            }
             // Only payments whose Status is "2" are counted; payments with any other status are
-            // left out of both summary lines.
-            var voucherPayment = value.Where(p => p.Code == voucherPaymentMethod && p.Status == "2").ToList();
-            var pnrcreditPayment = value.Where(p => p.Code == creditFilePaymentMethodCode && p.Status == "2").ToList();
+            // left out of both summary lines. A failed request or an empty body adds neither.
+            var voucherPayment = value?.Where(p => p.Code == voucherPaymentMethod && p.Status == "2").ToList();
+            var pnrcreditPayment = value?.Where(p => p.Code == creditFilePaymentMethodCode && p.Status == "2").ToList();
             if ((voucherPayment?.Count > 0) || (pnrcreditPayment?.Count > 0))
             {
                 // The dictionary indexer throws if the current flow has no entry, and that
