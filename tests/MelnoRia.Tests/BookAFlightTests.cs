@@ -1,6 +1,10 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities.Enumerations;
+using MelnoRia.Services.DllCode.MobileServices.Models;
+using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
+using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Xunit;
 
 namespace MelnoRia.Tests
@@ -267,6 +271,31 @@ namespace MelnoRia.Tests
             // No booking is in this app's session, so the server stand-in refuses its payments list.
             var payment = app.Run(() => new Card());
             app.WaitFor(() => !payment.IsBusy, "the payment page done with the booking's payments");
+        }
+    }
+
+    /// <summary>
+    /// The seat map's compartments: each is laid out from the units it draws.
+    /// </summary>
+    [Collection("app")]
+    public class SeatMapRulesTests
+    {
+        readonly InProcessApp app;
+
+        public SeatMapRulesTests(InProcessApp app) => this.app = app;
+
+        [Fact]
+        public void ACompartmentOfAnExitAndABulkheadAloneIsLaidOut()
+        {
+            var units = app.Run(() =>
+            {
+                var grid = new Quabevik.MelnoRia.Views.Components.SeatGridView { BindingContext = new CompartmentViewModel { Rows = 2, Columns = 8 } };
+                grid.ItemSource = new[] { (UnitType.Exit, 0, 1, 1), (UnitType.Bulkhead, 1, 0, 6) }
+                    .Select(u => (ISeatViewModel)new SeatViewModel { Unit = new Unit { type = u.Item1, x = u.Item2, y = u.Item3, width = u.Item4, height = 1 } }).ToList();
+                return grid.Children.Count;
+            });
+
+            Assert.Equal(2, units);
         }
     }
 }

@@ -259,10 +259,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
         private List<ISeatViewModel> FilterOnlyFirstRownUnits(List<ISeatViewModel> input)
         {
-            if (input == null)
-                return null;
+            // A compartment with no normal seats has no row to label.
+            if (input == null || input.Count == 0)
+                return input;
 
-            // Reads input[0], so an empty list throws here.
             var firstRow = ((SeatViewModel)input[0]).Unit.y;
             return input.Where(x => ((SeatViewModel)x).Unit.y == firstRow).ToList();
         }
