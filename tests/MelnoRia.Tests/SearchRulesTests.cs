@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using MelnoRia.Services.DllCode.MobileViewModels.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
+using MelnoRia.Services.DllCode.MobileViewModels.ViewModels;
+using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
 using Quabevik.MelnoRia.ViewModels.ViewModels;
 using MelnoRia.Services.DllCode.ViewAbstractions.Components;
 using Quabevik.MelnoRia.Views.Pages;
@@ -11,7 +15,7 @@ namespace MelnoRia.Tests
 {
     /// <summary>
     /// The search page's rules a flight search rests on: the passenger counts its popup allows, the order of the
-    /// multi-city legs' dates.
+    /// multi-city legs' dates; and the results' day pages that keep the fare chosen for each direction.
     /// </summary>
     [Collection("app")]
     public class SearchRulesTests
@@ -96,6 +100,28 @@ namespace MelnoRia.Tests
             });
 
             Assert.Equal(days, dates);
+        }
+
+        static IFlightViewModel FlightWithAFare()
+        {
+            var flight = DependencyService.Get<IFlightViewModel>(DependencyFetchTarget.NewInstance);
+            flight.Fares = new List<IFareViewModel> { DependencyService.Get<IFareViewModel>(DependencyFetchTarget.NewInstance) };
+            return flight;
+        }
+
+        [Fact]
+        public void AFareWithoutItsFlightIsNotTakenAsTheDaysChoice()
+        {
+            var taken = app.Run(() =>
+            {
+                var fares = BookingManager.Instance.Booking.FlightFares = new Dictionary<int, FlightFareSelection>();
+                var day = DependencyService.Get<IDayViewModel>(DependencyFetchTarget.NewInstance);
+                day.Setup(0);
+                day.SelectedFareCommand.Execute(new FlightFareSelectionViewModel { Fare = FlightWithAFare().Fares[0] });
+                return fares.ContainsKey(0);
+            });
+
+            Assert.False(taken);
         }
     }
 }

@@ -296,8 +296,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
         /// <summary>
         /// Stores the selection for this direction, replacing any earlier one, and copies the
-        /// flight's departure time into the booking's departure or return date. A null selection or
-        /// one of another type is ignored.
+        /// flight's departure time into the booking's departure or return date. A null selection,
+        /// one of another type or one without both a flight and a fare is ignored.
         /// </summary>
         async private void setSelectedFlightAndFare(object o)
         {
@@ -308,7 +308,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                     var selection = o as IFlightFareSelectionViewModel;
 
-                    if (selection.Fare != null || selection.Flight != null)
+                    if (selection.Fare != null && selection.Flight != null)
                     {
                         var flightFareSelection =
                             _dataMapper.Map<FlightFareSelection>(selection);
@@ -324,8 +324,6 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                         {
                             if (Direction == Constants.Direction.OUTBOUND)
                             {
-                                // This dereferences selection.Flight even when only the Fare was
-                                // set. The guard above lets that case through.
                                 BookingManager.Instance.Booking.DepartureDate = selection.Flight.StandardTimeOfDeparture;
                             }
                             else if (Direction == Constants.Direction.RETURN)
