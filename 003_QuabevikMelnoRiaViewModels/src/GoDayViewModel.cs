@@ -107,7 +107,7 @@ namespace Quabevik.MelnoRia.ViewModels
                         _flightDateViewModel = FlightFilterBasedOnJourneyType(_flightDateViewModel);
                     }
 
-                    if (BookingManager.Instance.Booking.Direction > Constants.Direction.OUTBOUND)
+                    if (_flightDateViewModel != null && BookingManager.Instance.Booking.Direction > Constants.Direction.OUTBOUND)
                     {
                         // FlightFares is keyed by direction as an int. If there is no outbound
                         // entry, FirstOrDefault gives a default pair whose Value is null, and then
@@ -142,7 +142,7 @@ namespace Quabevik.MelnoRia.ViewModels
                     // This runs after the journey-type filter and the connection-time filter. The
                     // title then reads like "Tue, Mar 5" followed by the no-flights text on a new
                     // line. LowFareCost "0" makes LowFareCostWholeNumber show "0" or "--".
-                    if (_flightDateViewModel.Flights.Count == 0)
+                    if (_flightDateViewModel?.Flights.Count == 0)
                     {
                         string monthName = TruncateLongString(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(_flightDateViewModel.DepartureDate.Month), 3);
                         string day = TruncateLongString(_flightDateViewModel.DepartureDate.DayOfWeek.ToString(), 3) + ", " + monthName + " " + _flightDateViewModel.DepartureDate.Day.ToString();

@@ -123,5 +123,19 @@ namespace MelnoRia.Tests
 
             Assert.False(taken);
         }
+
+        [Fact]
+        public void ADayPageWhoseFlightDateIsTakenAwayHasNoFlights()
+        {
+            var hasFlights = app.Run(() =>
+            {
+                var day = DependencyService.Get<IDayViewModel>(DependencyFetchTarget.NewInstance);
+                day.FlightDate = new FlightDateViewModel { DepartureDate = DateTime.Today, Flights = new List<IFlightViewModel> { FlightWithAFare() } };
+                day.FlightDate = null;
+                return day.HasFlightDate;
+            });
+
+            Assert.False(hasFlights);
+        }
     }
 }

@@ -84,6 +84,9 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 // title and a low fare of "0".
                 SetObservableProperty(ref _flightDateViewModel, value, "FlightDate", () =>
                 {
+                    if (_flightDateViewModel == null)
+                        return;
+
                     // Iterates over a copy, because items are removed from the live list inside
                     // the loop.
                     foreach (var flight in _flightDateViewModel.Flights.ToList())
