@@ -110,6 +110,22 @@ namespace MelnoRia.Tests
         }
 
         [Fact]
+        public void AReturnDayPageKeepsTheFareStoredForTheReturn()
+        {
+            var (stored, kept) = app.Run(() =>
+            {
+                var day = new DayViewModel { FlightDate = new FlightDateViewModel { Flights = new List<IFlightViewModel> { FlightWithAFare() } } };
+                day.Setup(1);
+                var fares = BookingManager.Instance.Booking.FlightFares = new Dictionary<int, FlightFareSelection> { { 1, new FlightFareSelection() } };
+                var selection = fares[1];
+                day.SelectFirstFareOrSelectedFare();
+                return (selection, fares[1]);
+            });
+
+            Assert.Same(stored, kept);
+        }
+
+        [Fact]
         public void AFareWithoutItsFlightIsNotTakenAsTheDaysChoice()
         {
             var taken = app.Run(() =>

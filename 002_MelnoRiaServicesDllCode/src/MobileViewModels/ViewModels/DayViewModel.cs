@@ -215,11 +215,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
                 }
                 else
                 {
-                    // The stored entry is looked up by position, not by key. This only returns the
-                    // entry for this direction when the dictionary order matches the direction
-                    // numbers.
-                    this.setSelectedFlightAndFare(
-                        BookingManager.Instance.Booking.FlightFares.ElementAt(Direction).Value);
+                    this.setSelectedFlightAndFare(flightFareSelection);
                 }
             }
         } 
