@@ -296,7 +296,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
         /// <summary>
         /// Stores the selection for this direction, replacing any earlier one, and copies the
         /// flight's departure time into the booking's departure or return date. A null selection,
-        /// one of another type or one without both a flight and a fare is ignored.
+        /// one of another type or one without a flight is ignored.
         /// </summary>
         async private void setSelectedFlightAndFare(object o)
         {
@@ -307,7 +307,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels
 
                     var selection = o as IFlightFareSelectionViewModel;
 
-                    if (selection.Fare != null && selection.Flight != null)
+                    if (selection.Flight != null)
                     {
                         var flightFareSelection =
                             _dataMapper.Map<FlightFareSelection>(selection);
