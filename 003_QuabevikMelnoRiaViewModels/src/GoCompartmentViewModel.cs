@@ -472,11 +472,12 @@ namespace Quabevik.MelnoRia.ViewModels
 
         List<ViewAbstractions.Interfaces.ViewModels.ISeatViewModel> FilterOnlyFirstRownUnits(List<ViewAbstractions.Interfaces.ViewModels.ISeatViewModel> input)
         {
-            if (input == null)
-                return null;
+            // A compartment with no normal seats has no row to label.
+            if (input == null || input.Count == 0)
+                return input;
 
             // Callers pass a list already ordered by y, so the first element holds the smallest
-            // row; an empty list throws here.
+            // row.
             var firstRow = ((MobileViewModels.ViewModels.SeatViewModel)input[0]).Unit.y;
 
             return input.Where(x => ((MobileViewModels.ViewModels.SeatViewModel)x).Unit.y == firstRow).ToList();
