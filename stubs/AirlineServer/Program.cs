@@ -1309,13 +1309,14 @@ Web("/api/custom/CustomSendOTP", (HttpRequest r) => { var to = Q(r, "Mobile"); l
 Web("/api/user/validateOTP", (HttpRequest r) => GoOk(TakeOtp(Q(r, "Mobile"), Q(r, "OTP"))));
 Web("/api/user/ForgotPasswordEmail", (HttpRequest r) => { Member m; lock (st.Gate) m = ByContact(Q(r, "emailId")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No account uses this email." }); SendOtp(m.Email, "forgot password"); return GoOk(new { IsSuccess = true, Message = "Code sent." }); });
 Web("/api/user/ValidatePasswordEmail", (HttpRequest r) => GoOk(TakeOtp(Q(r, "emailId"), Q(r, "uid"))));
-Web("/api/user/resetpassword", (HttpRequest r) =>
+Web("/api/user/resetpassword", async (HttpRequest r) =>
 {
+    var body = await Body(r);
     lock (st.Gate)
     {
         var m = ByContact(Q(r, "agentName")); if (m == null) return GoOk(new { IsSuccess = false, Message = "No such account." });
         if (!Verified(m)) return GoOk(new { IsSuccess = false, Message = "Verify the one-time code first." });
-        var next = Q(r, "newPassword"); if (string.IsNullOrEmpty(next) || next.Length < 8 || !next.Any(char.IsDigit) || !next.Any(char.IsLetter)) return GoOk(new { IsSuccess = false, Message = "At least 8 characters with a letter and a digit." });
+        var next = body.S("newPassword"); if (string.IsNullOrEmpty(next) || next.Length < 8 || !next.Any(char.IsDigit) || !next.Any(char.IsLetter)) return GoOk(new { IsSuccess = false, Message = "At least 8 characters with a letter and a digit." });
         m.Password = next; m.Locked = false; m.FailedLogons = 0; return GoOk(new { IsSuccess = true, Message = "Password changed.", newPassword = next });
     }
 });

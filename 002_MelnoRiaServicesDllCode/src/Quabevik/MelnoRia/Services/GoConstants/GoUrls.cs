@@ -262,9 +262,8 @@ namespace Quabevik.MelnoRia.Services.GoConstants
         {
             get
             {
-                // The new password goes in the query string, so it must be escaped. Characters
-                // such as '&' or '+' would otherwise change how it is read.
-                return BaseUrl + "user/resetpassword?agentName={0}&newPassword={1}";
+                // The new password goes in the request body, not the query string.
+                return BaseUrl + "user/resetpassword?agentName={0}";
             }
         }
 

@@ -590,7 +590,7 @@ namespace Quabevik.MelnoRia.Services.Services
         public async Task<Result> ResetPassword(string agentName,string password)
         {
             MelnoRiaResponseObject otpDetails = new MelnoRiaResponseObject();
-            var userResponse = await PostRequest(string.Format(GoUrls.ResetUserPassword, EscapeQueryValue(agentName), EscapeQueryValue(password)), true, null, false, false);
+            var userResponse = await PostRequest(string.Format(GoUrls.ResetUserPassword, EscapeQueryValue(agentName)), true, new { newPassword = password }, false, false);
             try
             {
                 if (userResponse.ResponseObject.StatusCode == HttpStatusCode.NotFound)
