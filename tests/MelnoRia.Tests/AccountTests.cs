@@ -125,6 +125,7 @@ namespace MelnoRia.Tests
 
 namespace MelnoRia.Tests
 {
+    using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
     using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
     using Quabevik.MelnoRia.ViewModels.ViewModels;
 
@@ -169,6 +170,16 @@ namespace MelnoRia.Tests
             });
 
             Assert.Equal(valid, result);
+        }
+
+        [Fact]
+        public void AnAccountCallMadeWhileAnotherIsUnderWayIsRefusedAndSoIsTheOneAfterIt()
+        {
+            var calls = app.Run(() => new[] { "a@example.com", "b@example.com", "c@example.com" }.Select(UserManagerService.Instance.GetAgentStatus).ToArray());
+
+            Assert.False(calls[1].Result.DidSucceed);
+            Assert.False(calls[2].Result.DidSucceed);
+            Assert.True(calls[0].Result.DidSucceed);
         }
     }
 }

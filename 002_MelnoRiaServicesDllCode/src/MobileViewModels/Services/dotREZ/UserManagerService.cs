@@ -61,12 +61,11 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         public virtual async Task<Result> RegisterUser(RegisterUserPayload payload)
         {
             // Every guarded method below follows the same pattern. If IsRunning is already set,
-            // the method returns success without sending anything and clears the flag. Callers
-            // therefore cannot tell a skipped call from a real success.
+            // the method returns a failure without sending anything and leaves the flag to the
+            // call that set it.
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
             var responseResult = await PostRequest(Urls.User, true, payload, true);
@@ -116,8 +115,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             // With no payload, this signs in again with stored data: the username from the cached
             // profile and the password from the profile or, failing that, from secure storage.
@@ -222,8 +220,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
             var username = UserManager.Instance.Profile?.User?.Username ?? string.Empty;
@@ -247,8 +244,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
 
@@ -270,8 +266,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
 
@@ -296,8 +291,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
 
@@ -323,8 +317,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
             var responseResult = await PostRequest(Urls.ChangePassword, true, payload, true);
@@ -354,8 +347,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
             var response = await PostRequest(Urls.ForgotPassword, true, payload, true);
@@ -472,8 +464,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
             // The person and the user are fetched one after the other and are parsed together. If
@@ -518,8 +509,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 		{
 			if (IsRunning)
 			{
-				IsRunning = false;
-				return new Result { DidSucceed = true };
+				return new Result { DidSucceed = false };
 			}
 			IsRunning = true;
 			var response = await GetRequest(Urls.PersonStoredPayments, true);
@@ -559,8 +549,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 		{
 			if (IsRunning)
 			{
-				IsRunning = false;
-				return new Result { DidSucceed = true };
+				return new Result { DidSucceed = false };
 			}
 			IsRunning = true;
 			var response = await GetRequest(Urls.PersonTravelDocuments, true);
@@ -597,8 +586,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
             IsRunning = true;
             // If this check fails, IsRunning is cleared before the method returns.
@@ -678,8 +666,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
 			if (IsRunning)
 			{
-				IsRunning = false;
-				return new Result { DidSucceed = true };
+				return new Result { DidSucceed = false };
 			}
 			IsRunning = true;
 			var payload = buildTravelDocumentPayload();
@@ -718,8 +705,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
 			if (IsRunning)
 			{
-				IsRunning = false;
-				return new Result { DidSucceed = true };
+				return new Result { DidSucceed = false };
 			}
 			IsRunning = true;
             // TravelDocumentUpdateItem must be set before the call; its Key selects the document
@@ -759,8 +745,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
         {
 			if (IsRunning)
 			{
-				IsRunning = false;
-				return new Result { DidSucceed = true };
+				return new Result { DidSucceed = false };
 			}
 			IsRunning = true;
 
@@ -799,8 +784,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 		{
 			if (IsRunning)
 			{
-				IsRunning = false;
-				return new Result { DidSucceed = true };
+				return new Result { DidSucceed = false };
 			}
 			IsRunning = true;
 			var payload = buildStoredPaymentPayload();
@@ -839,8 +823,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 		{
 			if (IsRunning)
 			{
-				IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
 			}
 			IsRunning = true;
 
@@ -885,8 +868,8 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
 
         public virtual async Task<Result> GetBookingStateless(string recordLocator, string firstName, string lastName)
         {
-            // If a fetch is already running, this returns success with no ResponseObject and
-            // clears the flag. FetchBookings then adds null to its list.
+            // If a fetch is already running, this returns a failure and leaves the flag to the
+            // fetch that set it.
             if (IsBookingFetchRunning == false)
             {
                 IsBookingFetchRunning = true;
@@ -931,8 +914,7 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ
                     return await GetFirstError(response.ResponseObject);
                 }
             }
-            IsBookingFetchRunning = false;
-            return new Result { DidSucceed = true};
+            return new Result { DidSucceed = false };
         }
 
         #endregion
