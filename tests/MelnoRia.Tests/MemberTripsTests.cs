@@ -333,4 +333,33 @@ namespace MelnoRia.Tests
             }));
         }
     }
+
+    /// <summary>
+    /// The rule a member's bookings kept on the device rest on: the balance due kept with each.
+    /// </summary>
+    [Collection("app")]
+    public class MemberBookingRulesTests
+    {
+        readonly InProcessApp app;
+
+        public MemberBookingRulesTests(InProcessApp app) => this.app = app;
+
+        [Fact]
+        public void OnlyTheBookingLoadedWithABalanceDueIsKeptWithIt()
+        {
+            var kept = app.Run(() =>
+            {
+                BookingManager.Instance.BookingDetail = new MelnoRia.Services.DllCode.MobileViewModels.Models.Booking.BookingDetail { RecordLocator = "DUE111" };
+                BookingManager.Instance.PriceSummary = new MelnoRia.Services.DllCode.MobileViewModels.Models.PriceSummary { BalanceDue = 4500 };
+                foreach (var locator in new[] { "PAID22", "DUE111" })
+                    UserManager.Instance.SaveMemberBookingToDatabase(new MelnoRia.Services.DllCode.MobileViewModels.Models.Booking.BookingDetail { RecordLocator = locator,
+                        CheckInJourneys = new List<MelnoRia.Services.DllCode.MobileViewModels.Models.CheckInJourney>() });
+                BookingManager.Instance.Clear();
+                return DatabaseManager.Instance.GetMemberBookingData(UserManager.Instance.Profile.User.Username).ToDictionary(b => b.RecordLocator, b => b.BalanceDue);
+            });
+
+            Assert.Equal(4500, kept["DUE111"]);
+            Assert.Equal(0, kept["PAID22"]);
+        }
+    }
 }

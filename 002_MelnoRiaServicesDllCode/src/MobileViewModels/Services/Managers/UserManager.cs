@@ -86,12 +86,12 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.Services.Managers
         public virtual void SaveMemberBookingToDatabase(BookingDetail bookingDetail)
         {
             var helper = new UserManagerServiceHelper();
-            // BalanceDue comes from the booking manager's current price summary, not from
-            // bookingDetail.
+            // BalanceDue comes from the booking manager's current price summary, so only the
+            // booking loaded there gets it; bookingDetail carries none of its own.
             var memberBooking = new MemberBooking
             {
                 RecordLocator = bookingDetail.RecordLocator,
-                BalanceDue = BookingManager.Instance.PriceSummary.BalanceDue,
+                BalanceDue = bookingDetail.RecordLocator == BookingManager.Instance.BookingDetail?.RecordLocator ? BookingManager.Instance.PriceSummary.BalanceDue : 0,
                 BookingStatus = bookingDetail.Status,
                 PaymentStatus = bookingDetail.PaymentStatus.ToString(),
                 BookingDate = bookingDetail.BookingDate,
