@@ -125,9 +125,12 @@ namespace MelnoRia.Tests
 
 namespace MelnoRia.Tests
 {
+    using System.Collections.Generic;
     using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
+    using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
     using MelnoRia.Services.DllCode.ViewAbstractions.Behaviours;
     using Quabevik.MelnoRia.ViewModels.ViewModels;
+    using Xamarin.Forms;
 
     /// <summary>
     /// The rules the account screens rest on: the password policy (register, reset, change), the mobile number a
@@ -180,6 +183,24 @@ namespace MelnoRia.Tests
             Assert.False(calls[1].Result.DidSucceed);
             Assert.False(calls[2].Result.DidSucceed);
             Assert.True(calls[0].Result.DidSucceed);
+        }
+
+        [Fact]
+        public void ASignUpTellsOfTheNewMembersEmailAndARefusedOneOfNothing()
+        {
+            app.WaitFor(() => ResourcesManager.Instance.Titles?.Count > 0, "the titles loaded at start");
+            var number = "95" + new Random().Next(10000000, 99999999);
+            var told = new List<string>();
+            var form = app.Run(() =>
+            {
+                MessagingCenter.Subscribe<GoRegisterViewModel, string>(told, "OnSuccessfulSignup", (_, email) => told.Add(email));
+                return new GoRegisterViewModel { Titles = ResourcesManager.Instance.Titles, SelectedTitle = "Mr", FirstName = "Ravi", LastName = "Iyer",
+                    Username = number + "@example.com", ISD = "+91", MobileNumber = number, Password = "Secret123", Dob = new DateTime(1990, 1, 1) };
+            });
+
+            Assert.True(app.Run(form.RegisterUser).Result.DidSucceed);
+            Assert.False(app.Run(form.RegisterUser).Result.DidSucceed);
+            Assert.Equal(new[] { number + "@example.com" }, told);
         }
     }
 }

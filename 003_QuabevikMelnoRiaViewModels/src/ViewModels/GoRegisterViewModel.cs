@@ -472,7 +472,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             var saveUserResponse = await DependencyService.Get<IGoResourceService>().RegisterUser(BuildRegisterPayload());
 
             // Kick the login page if it's up.
-            MessagingCenter.Send<GoRegisterViewModel, string>(this, "OnSuccessfulSignup", "newuser@signup.example");
+            if (saveUserResponse.DidSucceed)
+                MessagingCenter.Send<GoRegisterViewModel, string>(this, "OnSuccessfulSignup", Username);
 
             return saveUserResponse;
         }
