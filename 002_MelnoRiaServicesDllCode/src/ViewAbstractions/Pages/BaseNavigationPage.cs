@@ -58,7 +58,7 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
         }
 
         /// <summary>
-        /// After a 2-second delay, tells every stacked page it was popped. On the main thread it
+        /// After a 2-second delay, on the main thread, tells every stacked page it was popped and
         /// then leaves a single blank page as the only entry.
         /// </summary>
         public virtual void DestoryNavigationStack()
@@ -66,18 +66,18 @@ namespace MelnoRia.Services.DllCode.ViewAbstractions.Pages
             Task.Run(async () =>
             {
                 await Task.Delay(2000);
-                if (Navigation.NavigationStack == null || Navigation.NavigationStack.Count == 0)
-                    return;
-                foreach (var page in Navigation.NavigationStack)
-                {
-                    if(page is IPageLifeCycle && page != null)
-                    {
-                        (page as IPageLifeCycle).OnPopped();
-                    }
-                }
-
                 Device.BeginInvokeOnMainThread(() =>
                 {
+                    if (Navigation.NavigationStack == null || Navigation.NavigationStack.Count == 0)
+                        return;
+                    foreach (var page in Navigation.NavigationStack)
+                    {
+                        if(page is IPageLifeCycle && page != null)
+                        {
+                            (page as IPageLifeCycle).OnPopped();
+                        }
+                    }
+
                     // Inserting the blank page first keeps a page at the root while the old root
                     // is removed.
                     Navigation.InsertPageBefore(new Page(), Navigation.NavigationStack[0]);
