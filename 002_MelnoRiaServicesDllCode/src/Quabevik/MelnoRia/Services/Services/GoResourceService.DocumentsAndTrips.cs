@@ -426,19 +426,18 @@ namespace Quabevik.MelnoRia.Services.Services
         /// <returns></returns>
         public async Task<Result> RegisterUser(RegisterUserPayload payload)
         {
-            // A call made while IsRunning is set is treated as a duplicate: it clears the flag and
-            // reports success without posting, so the next call posts again.
+            // A call made while IsRunning is set is treated as a duplicate: it reports a failure
+            // without posting and leaves the flag to the running call.
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result
                 {
-                    DidSucceed = true
+                    DidSucceed = false
                 };
             }
 
             // The flag is set only around the post and cleared as soon as it returns; a post that
-            // throws leaves it set, and the next call then takes the duplicate branch above.
+            // throws leaves it set, and later calls then take the duplicate branch above.
             IsRunning = true;
             var response = await PostRequest(Urls.User, true, payload, true, false);
             IsRunning = false;
@@ -663,14 +662,13 @@ namespace Quabevik.MelnoRia.Services.Services
         /// <returns></returns>
         public async Task<Result> UpdatePersonStoredPayment(string StoredKey)
         {
-            // Same guard as RegisterUser: a call that finds IsRunning set clears it and reports
-            // success without sending the update.
+            // Same guard as RegisterUser: a call that finds IsRunning set reports a failure
+            // without sending the update.
             if (IsRunning)
             {
-                IsRunning = false;
                 return new Result
                 {
-                    DidSucceed = true
+                    DidSucceed = false
                 };
             }
 

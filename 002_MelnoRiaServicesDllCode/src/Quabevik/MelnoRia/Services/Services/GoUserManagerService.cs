@@ -48,12 +48,11 @@ namespace Quabevik.MelnoRia.Services.Services
         /// </summary>
         public async Task<Result> UpdatePersonStoredPayment(string StoredKey)
         {
-            // A call made while another is running clears the flag and reports success without
-            // sending anything, so a second call right after will go through.
+            // A call made while another is running reports a failure without sending anything
+            // and leaves the flag to the running call.
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
 
             IsRunning = true;
@@ -98,8 +97,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
 
             IsRunning = true;
@@ -159,8 +157,7 @@ namespace Quabevik.MelnoRia.Services.Services
 
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
 
             if (payload == null)
@@ -345,8 +342,7 @@ namespace Quabevik.MelnoRia.Services.Services
         {
             if (IsRunning)
             {
-                IsRunning = false;
-                return new Result { DidSucceed = true };
+                return new Result { DidSucceed = false };
             }
 
             IsRunning = true;
