@@ -439,7 +439,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                             // total and removed, and BASE is that total less the seats. If no such
                             // row exists, IndexOf returns -1 and RemoveAt throws.
                             decimal pricingTotal = PricingDetails.Sum(pr => pr.AmountDecimal);
-                            PricingDetails.RemoveAt(PricingDetails.IndexOf(PricingDetails.FirstOrDefault(item => item.AmountDecimal == PricingDetails.Sum(pr => pr.AmountDecimal))));
+                            PricingDetails.RemoveAt(PricingDetails.IndexOf(PricingDetails.FirstOrDefault(item => item.AmountDecimal == pricingTotal)));
                             PricingDetails.Add(new PricingDetailItemViewModel
                             {
                                 AmountDecimal = pricingTotal - (decimal)amount,
