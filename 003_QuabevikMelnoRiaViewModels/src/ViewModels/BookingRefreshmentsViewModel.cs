@@ -505,6 +505,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     // The passenger selected in the picker is used. The picker lists the
                     // passengers with a full name in order; with none selected, the first passenger.
                     var passengerid = (GoPassengers.Where(p => !string.IsNullOrEmpty(p.FullName)).ElementAtOrDefault(PassengerPicker.SelectedIndex) ?? GoPassengers[0]).PassengerId;
+                    // A positive PassengerId is sent when there is one; otherwise the signed-in
+                    // person key is sent.
+                    var personId = passengerid > 0 ? passengerid.ToString() : LoggedInPersonKey;
                     // The picker shows names, so the SSR code is recovered by matching the name
                     // without regard to case. Two catalogue entries with the same name would make
                     // SingleOrDefault throw, and a name with no match makes .ssrCode throw.
@@ -514,9 +517,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                     var Quantity = int.Parse(quantityPicker.SelectedIndex.ToString()) + 1;
                     string PrefrenceTypeId = "Meal";
 
-                    // The same POST is used for both add and edit. A positive PassengerId is sent
-                    // when there is one; otherwise the signed-in person key is sent.
-                    var response = await _goResourceService.PostRefreshment(passengerid > 0 ? passengerid.ToString() : LoggedInPersonKey,
+                    // The same POST is used for both add and edit.
+                    var response = await _goResourceService.PostRefreshment(personId,
                                                                                 PrefrenceTypeId,
                                                                                 PreferedSSr,
                                                                                 Quantity);
@@ -535,7 +537,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         // quantity.
                         if (!String.IsNullOrEmpty(editpreferredSSR) && PreferedSSr != editpreferredSSR)
                         {
-                            await _goResourceService.DeleteRefreshment(passengerid > 0 ? passengerid.ToString() : LoggedInPersonKey, PrefrenceTypeId, editpreferredSSR);
+                            await _goResourceService.DeleteRefreshment(personId, PrefrenceTypeId, editpreferredSSR);
                         }
                         // showForm clears editpreferredSSR. That is why the message and the
                         // old-SSR delete above have to run before this call.
