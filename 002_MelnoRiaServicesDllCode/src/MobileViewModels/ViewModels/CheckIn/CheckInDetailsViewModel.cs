@@ -246,10 +246,10 @@ namespace MelnoRia.Services.DllCode.MobileViewModels.ViewModels.CheckIn {
 
                     var securityPage = DependencyService.Get<ISecurityPage>(DependencyFetchTarget.NewInstance);
 
-                    // Only the last segment of the last journey decides SolConditionCheck, since
-                    // each iteration overwrites it; FirstOrDefault on fares throws if a segment
-                    // has none.
-                    foreach (var journey in BookingManager.Instance.BookingDetail.CheckInJourneys) {
+                    // Only the journey being checked in (at JourneyIndex) decides SolConditionCheck,
+                    // by its last segment, since each iteration overwrites it; FirstOrDefault on
+                    // fares throws if a segment has none.
+                    foreach (var journey in BookingManager.Instance.BookingDetail.CheckInJourneys.Where((j, i) => i == JourneyIndex)) {
                         foreach (var segment in journey.Journey.Segments.Items) {
                             SolConditionCheck = segment.Fares.Items.FirstOrDefault().ProductClass;
                         }
