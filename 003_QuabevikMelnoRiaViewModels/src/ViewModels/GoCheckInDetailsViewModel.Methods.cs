@@ -583,12 +583,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         }
 
         /// <summary>
-        /// Only the first fare of the last segment across all journeys decides SolConditionCheck,
-        /// because each iteration overwrites it. A segment with no fares throws here.
+        /// Only the first fare of the last segment of the journey being checked in (at
+        /// JourneyIndex) decides SolConditionCheck, because each iteration overwrites it. A
+        /// segment with no fares throws here.
         /// </summary>
         public void StaffCondition()
         {
-            foreach (CheckInJourney bJourney in BookingManager.Instance.BookingDetail.Journeys)
+            foreach (CheckInJourney bJourney in BookingManager.Instance.BookingDetail.Journeys.Where((j, i) => i == JourneyIndex))
             {
                 foreach (Segment Segment in bJourney.Journey.Segments.Items)
                 {
