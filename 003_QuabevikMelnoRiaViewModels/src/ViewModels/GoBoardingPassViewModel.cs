@@ -285,9 +285,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 PayloadRequest.EmailAddress = EmailID;
                 // DepartureDate must have a value here, or reading Value throws.
                 PayloadRequest.departureTime = CurrentBoardingPass.DepartureDate.Value;
-                // Only passengers whose origin equals the first stored pass's origin are named in
-                // the email; a list with no passes throws here.
-                PayloadRequest.Origin = _passengerSegmentBoardingPasses[0].Origin;
+                // Only passengers whose origin equals the origin of the pass on show are named in
+                // the email, so origin, names and date come from the same segment; the passes were
+                // stored in carousel order, so the shown pass's place finds its own entry.
+                PayloadRequest.Origin = _passengerSegmentBoardingPasses[PaxBoardingPassesCarousels.SelectMany(x => x).ToList().IndexOf(CurrentBoardingPass)].Origin;
 
                 List<Name> names = new List<Name>();
 
