@@ -340,10 +340,9 @@ namespace Quabevik.MelnoRia.ViewModels
             #endregion
 
             // The stored emergency number must be loaded before the dial-code picker defaults are
-            // set, because SetDefaultISDCodePickerValues reads EmergencyISDCode; the constructor
-            // blocks on that backend call until it finishes.
-            Task.Run(() => GetEmergencyNumber()).Wait();
-            SetDefaultISDCodePickerValues(EmergencyISDCode);
+            // set, because SetDefaultISDCodePickerValues reads EmergencyISDCode; they are set on the
+            // main thread once that backend call finishes, and the constructor does not wait for it.
+            GetEmergencyNumber().ContinueWith(_ => Device.BeginInvokeOnMainThread(() => SetDefaultISDCodePickerValues(EmergencyISDCode)));
         }
         #endregion
 

@@ -282,15 +282,14 @@ namespace MelnoRia.Tests
         public ProfileRulesTests(InProcessApp app) => this.app = app;
 
         /// <summary>
-        /// The edit profile form of a member whose required fields are filled. It is made off the app's main thread, as
-        /// the page's constructor blocks until the stored emergency number's request ends, which it does not while the
-        /// main thread waits.
+        /// The edit profile form of a member whose required fields are filled. It is made on the app's main thread, as
+        /// the page makes it, which its constructor does not hold while the stored emergency number's request runs.
         /// </summary>
         EditProfileViewModel Form()
         {
             app.WaitFor(() => ResourcesManager.Instance.PassengerTypes?.Any(t => t.TypeCode == "ADT") == true, "the passenger types loaded at start");
             GoResourceManager.GoInstance.UserDetails ??= new UserDetails { emailAddresses = new List<EmailAddress> { new EmailAddress { email = "ravi@example.com" } } };
-            return System.Threading.Tasks.Task.Run(() => new EditProfileViewModel { FirstName = "Ravi", LastName = "Iyer", PhoneNumber = "9876543210", StrAddress = "12 Park Street", City = "Pune", PostalCode = "411001", BillingCountry = "IN" }).Result;
+            return app.Run(() => new EditProfileViewModel { FirstName = "Ravi", LastName = "Iyer", PhoneNumber = "9876543210", StrAddress = "12 Park Street", City = "Pune", PostalCode = "411001", BillingCountry = "IN" });
         }
 
         [Theory]
