@@ -809,9 +809,17 @@ namespace Quabevik.MelnoRia.ViewModels
                     }
                     try
                     {
-                        // This call is not awaited, so the try only catches errors thrown before
-                        // its first await.
-                        _goResourceService.UpdateEmailInGoStarProfile(personEmailAddressKey, Email);
+                        // A failed update stops the save here and is told, as the checks above are.
+                        if (!(await _goResourceService.UpdateEmailInGoStarProfile(personEmailAddressKey, Email)).DidSucceed)
+                        {
+                            ToastManager.Instance.ShowToast(new Toast()
+                            {
+                                Type = ToastNotificationType.Error,
+                                Title = AppResources.Error,
+                                Description = AppResources.GenericRequestError
+                            });
+                            return;
+                        }
                     }
                     catch (Exception ex)
                     {
