@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi;
 using MelnoRia.Services.DllCode.MobileServices.DotRezApi.Models;
+using MelnoRia.Services.DllCode.MobileServices.Handler;
 using Microsoft.Rest;
 using Xunit;
 
@@ -79,6 +81,24 @@ namespace MelnoRia.Tests
                 Assert.Equal("/api/nsk/v1/booking/payments/M%20C/dcc?amount=100.0&quotedCurrencyCode=USD", server.Path);
                 Assert.Equal("k1", dcc.DccKey);
                 Assert.Equal(0.012, dcc.Rate);
+            }
+        }
+
+        // A successful answer with no JSON object in it, as the server stand-in gives them: the log post's empty
+        // body, the stored payments' bare array.
+        [Theory]
+        [InlineData("POST", "inputs/t/tag/http", "")]
+        [InlineData("GET", "api/nsk/v1/Test/storedPayments", "[{\"personStoredPaymentKey\":\"k1\"}]")]
+        public async Task TheErrorHandlerPassesASuccessfulAnswerWithoutAnObjectThroughUntouched(string method, string path, string answer)
+        {
+            using (var server = new Listener(200, answer))
+            {
+                var api = new ApiService(new Uri(server.Address), new SwaggerErrorHandler());
+
+                var response = await api.HttpClient.SendAsync(new HttpRequestMessage(new HttpMethod(method), server.Address + path));
+
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Equal(answer, await response.Content.ReadAsStringAsync());
             }
         }
 

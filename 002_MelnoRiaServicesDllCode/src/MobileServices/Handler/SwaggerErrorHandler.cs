@@ -19,8 +19,8 @@ namespace MelnoRia.Services.DllCode.MobileServices.Handler
 
                 // Code that processes response before returning it to calling procedure
                 var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                // The whole body is read and parsed as JSON; a body that is not a JSON object
-                // makes JObject.Parse throw.
+                // The whole body is read and parsed as JSON; an empty body or one that is not a JSON
+                // object (an array, say) is passed on as it came.
                 var newContent = parseData(content);
 
                 // The body is replaced with the unwrapped JSON, while the original status code and
@@ -46,7 +46,11 @@ namespace MelnoRia.Services.DllCode.MobileServices.Handler
         {
             // Only a top-level "data" key is unwrapped; anything at a deeper level is left as it
             // is.
-            var jObject = JObject.Parse(content);
+            var jObject = string.IsNullOrWhiteSpace(content) ? null : JToken.Parse(content) as JObject;
+            if (jObject == null)
+            {
+                return content;
+            }
             foreach (var child in jObject)
             {
                 if (child.Key == "data")
