@@ -829,9 +829,18 @@ namespace Quabevik.MelnoRia.ViewModels
                 }
 
                 // The emergency number is saved before the name, title and gender checks below, so
-                // it is stored even when those checks stop the profile save. The result of this
-                // call is ignored.
-                await setEmergencyNumber(new SavePhoneNumberModel(){@default = false,@type = "Work",number = compositversion});
+                // it is stored even when those checks stop the profile save. A number that is not
+                // stored stops the save here and is told.
+                if (!await setEmergencyNumber(new SavePhoneNumberModel(){@default = false,@type = "Work",number = compositversion}))
+                {
+                    ToastManager.Instance.ShowToast(new Toast()
+                    {
+                        Type = ToastNotificationType.Error,
+                        Title = AppResources.Error,
+                        Description = AppResources.GenericRequestError
+                    });
+                    return;
+                }
 
                 #endregion
 
