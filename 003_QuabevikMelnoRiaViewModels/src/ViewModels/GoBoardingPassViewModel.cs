@@ -253,10 +253,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             WalletPassRequest request = new WalletPassRequest();
 
-            // Matches by the slash-style name, which BuildPassengerBoardingPassViewModel copies
-            // into FullNameWithTitle, so the lookup depends on that assignment; with no match,
-            // pass is null and reading its barcode throws.
-            GoPassengerSegmentBoardingPass pass = _passengerSegmentBoardingPasses?.Where(x => x.FullNameSlashStyle.Equals(CurrentBoardingPass.FullNameWithTitle)).FirstOrDefault();
+            // The pass on show has its own stored entry at its place in the carousels (the passes
+            // were stored in carousel order), so a later segment's pass carries its own barcode,
+            // not that of the passenger's first segment.
+            GoPassengerSegmentBoardingPass pass = _passengerSegmentBoardingPasses?[PaxBoardingPassesCarousels.SelectMany(x => x).ToList().IndexOf(CurrentBoardingPass)];
             request.BarCode = pass.SignedBarcodeData;
 
             request.Origin = CurrentBoardingPass.Origin;
@@ -450,7 +450,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 viewModel.BoardingTime = viewModel.DepartureTime.Value.Subtract(new TimeSpan(0, BoardingTimeOffsetInMin, 0));
             }
 
-            // Each built pass is kept so that PrepareData can match the current pass by name and
+            // Each built pass is kept, in carousel order, so that PrepareData and
+            // SendEmailBoardingPass can find the shown pass's entry by its place and
             // SendEmailBoardingPass can list passengers; building the same segment again adds it a
             // second time.
             _passengerSegmentBoardingPasses.Add(paxSegmentBoardingPass);
