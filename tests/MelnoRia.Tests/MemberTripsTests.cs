@@ -283,13 +283,16 @@ namespace MelnoRia.Tests
 
         /// <summary>
         /// The edit profile form of a member whose required fields are filled. It is made on the app's main thread, as
-        /// the page makes it, which its constructor does not hold while the stored emergency number's request runs.
+        /// the page makes it, which its constructor does not hold while the stored emergency number's request runs; the
+        /// dial code it sets once that request ends is waited for, so it does not overwrite a value the test sets.
         /// </summary>
         EditProfileViewModel Form()
         {
             app.WaitFor(() => ResourcesManager.Instance.PassengerTypes?.Any(t => t.TypeCode == "ADT") == true, "the passenger types loaded at start");
             GoResourceManager.GoInstance.UserDetails ??= new UserDetails { emailAddresses = new List<EmailAddress> { new EmailAddress { email = "ravi@example.com" } } };
-            return app.Run(() => new EditProfileViewModel { FirstName = "Ravi", LastName = "Iyer", PhoneNumber = "9876543210", StrAddress = "12 Park Street", City = "Pune", PostalCode = "411001", BillingCountry = "IN" });
+            var form = app.Run(() => new EditProfileViewModel { FirstName = "Ravi", LastName = "Iyer", PhoneNumber = "9876543210", StrAddress = "12 Park Street", City = "Pune", PostalCode = "411001", BillingCountry = "IN" });
+            app.WaitFor(() => form.SelectedDialCode != null, "the form's dial code set once the stored emergency number is read");
+            return form;
         }
 
         [Theory]
