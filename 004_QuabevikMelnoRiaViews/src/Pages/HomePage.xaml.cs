@@ -215,8 +215,8 @@ namespace Quabevik.MelnoRia.Views.Pages
 
         async Task ShowBookingComponents()
         {
-            // The flag is guarded, but subscribing runs on every call. Repeat calls therefore
-            // repeat the subscription.
+            // Subscribing runs on every call; the view model's own flag keeps repeat calls from
+            // adding its handlers again.
             if (showingBookingComponents == false)
             {
                 showingBookingComponents = true;
