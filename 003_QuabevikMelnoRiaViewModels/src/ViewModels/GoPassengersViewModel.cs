@@ -530,7 +530,12 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             }
             if(BookingManager.Instance.Booking.DiscountCode == "UMNR")
             {
-                await SellAllUMNRSSRs();
+                Result UMNRDidSucceed = await SellAllUMNRSSRs();
+                if (!UMNRDidSucceed.DidSucceed)
+                {
+                    IsBusy = false;
+                    return UMNRDidSucceed;
+                }
             }
             //SELL Wheel chair
             Result SSRDidSucceed = await SellWheelChairAsync();
@@ -1482,8 +1487,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         /// Add all valid existing passenger as first sellssrpass then rest unmr pass.
         /// </summary>
         /// <returns></returns>
-        private async Task SellAllUMNRSSRs()
+        private async Task<Result> SellAllUMNRSSRs()
         {
+            Result result = new Result { DidSucceed = true };
             try
             {
                 IsBusy = true;
@@ -1491,15 +1497,16 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 var passengerSsrAvailability = AncillaryManager.Instance.SsrAvailability?.JourneySsrs?.SelectMany(x => x.Ssrs.Where(y => y.SsrCode == "UMNR").SelectMany(z => z.PassengersAvailability.Select(P => P.Value))).ToList();
                 if (passengerSsrAvailability != null && passengerSsrAvailability.Any())
                 {
-                    var result = await _goSsrService.SellBookingSsrs(passengerSsrAvailability.Select(x => x.SsrKey).ToList(), BookingManager.Instance.PaymentFee.CurrencyCode);
-                    var didSucceed = (result?.DidSucceed) ?? false;
+                    result = await _goSsrService.SellBookingSsrs(passengerSsrAvailability.Select(x => x.SsrKey).ToList(), BookingManager.Instance.PaymentFee.CurrencyCode);
                 }
             }
             catch (Exception ex) {
+                result = new Result { DidSucceed = false };
                 GoAppCenter.Instance.SendException(ex);
             }
 
             IsBusy = false;
+            return result;
         }
         #endregion
     }
