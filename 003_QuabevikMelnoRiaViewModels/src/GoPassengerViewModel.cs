@@ -259,12 +259,12 @@ namespace Quabevik.MelnoRia.ViewModels
                 nationalities = ResourcesManager.Instance.CountriesOrderedByName.Where(e => e.Code == "IN").ToList();
             else
                 nationalities = ResourcesManager.Instance.CountriesOrderedByName;
-            var countriesList = ResourcesManager.Instance.CountriesOrderedByName;
+            var countriesList = nationalities;
             var defaultNationality = "IN";
             // India is placed first and the remaining countries follow in name order. Both picker
             // indices therefore point at India, which is always added at position 0 when it
-            // exists; if "IN" is absent both indices stay -1. The list built in `nationalities` is
-            // not what fills Countries.
+            // exists; if "IN" is absent both indices stay -1. Countries is filled from
+            // `nationalities`, so a booking restricted to Indian nationals offers India alone.
             foreach (var country in countriesList.Where(x => x.Code == defaultNationality).Concat(countriesList.Where(y => y.Code != defaultNationality)))
             {
                 if (country.Code == defaultNationality)

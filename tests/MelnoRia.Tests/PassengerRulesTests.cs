@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using MelnoRia.Services.DllCode.MobileServices.Models;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
@@ -22,7 +23,15 @@ namespace MelnoRia.Tests
     {
         readonly InProcessApp app;
 
-        public PassengerRulesTests(InProcessApp app) => this.app = app;
+        /// <summary>
+        /// Waits for the countries loaded at start: a passenger form built before them keeps the empty list of
+        /// nationalities that ResourcesManager then holds, for every later form.
+        /// </summary>
+        public PassengerRulesTests(InProcessApp app)
+        {
+            this.app = app;
+            app.WaitFor(() => ResourcesManager.Instance.Countries?.Count > 1, "the countries loaded at start");
+        }
 
         static GoPassengerViewModel NewPassenger() =>
             (GoPassengerViewModel)DependencyService.Get<IPassengerViewModel>(DependencyFetchTarget.NewInstance);
@@ -56,6 +65,28 @@ namespace MelnoRia.Tests
             });
 
             Assert.Equal(forms, result);
+        }
+
+        [Theory]
+        // the nationalities offered are every country, India first, except on a route and day kept to Indian
+        // nationals (Jaisalmer to Mumbai on 17 January 2020), which offers India alone
+        [InlineData("2020-01-18", "IN OM AE GB US")]
+        [InlineData("2020-01-17", "IN")]
+        public void ThePassengersNationalitiesAreTheOnesTheFlightAllows(string departure, string nationalities)
+        {
+            var offered = app.Run(() =>
+            {
+                var booking = BookingManager.Instance.Booking;
+                var (origin, destination, date) = (booking.SelectedOriginStation, booking.SelectedDestinationStation, booking.DepartureDate);
+                booking.SelectedOriginStation = new Station { IATACode = "JSA" };
+                booking.SelectedDestinationStation = new Station { IATACode = "BOM" };
+                booking.DepartureDate = DateTime.Parse(departure);
+                var p = NewPassenger();
+                (booking.SelectedOriginStation, booking.SelectedDestinationStation, booking.DepartureDate) = (origin, destination, date);
+                return string.Join(" ", p.Countries.Select(c => c.Code));
+            });
+
+            Assert.Equal(nationalities, offered);
         }
 
         [Theory]
