@@ -1,6 +1,12 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using MelnoRia.Services.DllCode.MobileAbstractions.Utilities;
 using MelnoRia.Services.DllCode.MobileServices.Models;
+using MelnoRia.Services.DllCode.MobileServices.Models.Member;
+using MelnoRia.Services.DllCode.MobileViewModels.Services.dotREZ;
 using MelnoRia.Services.DllCode.MobileViewModels.Services.Managers;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.Resources;
 using MelnoRia.Services.DllCode.ViewAbstractions.Interfaces.ViewModels;
@@ -87,6 +93,41 @@ namespace MelnoRia.Tests
             });
 
             Assert.Equal(nationalities, offered);
+        }
+
+        [Fact]
+        public void AMembersStoredDetailsGiveTheLeadPassengerTheNationalityOfTheirProfile()
+        {
+            app.WaitFor(() => ResourcesManager.Instance.PassengerTypes?.Any(t => t.TypeCode == "ADT") == true, "the passenger types loaded at start");
+            var number = "98" + new Random().Next(10000000, 99999999);
+            using (var http = new HttpClient { BaseAddress = new Uri(Urls.ServerAddress) })
+            using (var answer = http.PostAsync("api/nsk/v1/user", new StringContent(
+                "{\"username\":\"91" + number + "\",\"password\":\"Secret123\",\"person\":{\"name\":{\"first\":\"Ravi\",\"last\":\"Iyer\",\"title\":\"MR\"},"
+                + "\"details\":{\"nationality\":\"OM\",\"dateOfBirth\":\"1980-03-04\"},\"emailAddresses\":[{\"email\":\"" + number + "@example.com\"}],\"phoneNumbers\":[{\"number\":\"91-" + number + "\"}]}}",
+                Encoding.UTF8, "application/json")).Result)
+                Assert.Equal(HttpStatusCode.Created, answer.StatusCode);
+            Assert.True(app.Run(() => UserManagerService.Instance.LoginUser(new LoginCredentials { Credentials = new CredentialsModel { Username = "91" + number, Password = "Secret123" } })).Result.DidSucceed);
+            try
+            {
+                var lead = app.Run(() =>
+                {
+                    BookingManager.Instance.Booking.AdultCount = 1;
+                    BookingManager.Instance.Booking.ChildCount = 0;
+                    BookingManager.Instance.Booking.InfantCount = 0;
+                    Application.Current.Properties["SelectedTrip"] = "OneTrip";
+                    BookingManager.Instance.Passengers = new[] { new NskPassenger { PassengerKey = "P1", TypeCode = "ADT" } }.ToDictionary(p => p.PassengerKey);
+                    var passengers = (GoPassengersViewModel)DependencyService.Get<IGoPassengersViewModel>(DependencyFetchTarget.NewInstance);
+                    passengers.StoredDetailsChecked(true);
+                    return (GoPassengerViewModel)passengers.PassengerViewModels[0];
+                });
+                app.WaitFor(() => lead.FirstName == "Ravi" && lead.Email != null, "the member's stored details on the lead passenger");
+
+                Assert.Equal("OM", app.Run(() => lead.Countries.ElementAtOrDefault(lead.SelectedNationalityIndex)?.Code));
+            }
+            finally
+            {
+                app.Run(() => UserManager.Instance.LogoutUser()).Wait();
+            }
         }
 
         [Theory]

@@ -1464,7 +1464,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {
                             if (item.Code == defaultNationality.ToString())
                             {
-                                selectedPassenger.SelectedNationalityIndex = selectedPassenger.Countries.Count;
+                                selectedPassenger.SelectedNationalityIndex = selectedPassenger.Countries.FindIndex(c => c.Code == item.Code);
                             }
                         }
                     }
