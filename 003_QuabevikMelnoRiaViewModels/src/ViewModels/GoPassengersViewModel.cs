@@ -1300,7 +1300,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                         {
                             if (item.Code == defaultNationality.ToString())
                             {
-                                firstPaxDetails.SelectedNationalityIndex = countryList.IndexOf(item) + 1;
+                                firstPaxDetails.SelectedNationalityIndex = firstPaxDetails.Countries.FindIndex(c => c.Code == item.Code);
                                 break;
                             }
                         }
