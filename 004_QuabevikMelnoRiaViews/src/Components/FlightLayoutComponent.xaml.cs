@@ -96,12 +96,12 @@ namespace Quabevik.MelnoRia.Views.Components
         /// <summary>
         /// An instance of Standard Fare Button.
         /// </summary>
-        public Button StandardFareButton => new Button();
+        public Button StandardFareButton { get; } = new Button();
 
         /// <summary>
         /// An instance of Business Fare Button.
         /// </summary>
-        public Button BusinessFareButton => new Button();
+        public Button BusinessFareButton { get; } = new Button();
 
         /// <summary>
         /// Legs is read from the view model on each access, with no copy held by the component.
