@@ -74,12 +74,12 @@ namespace Quabevik.MelnoRia.Views.Components
         }
 
         /// <summary>
-        /// Each read returns a new, unattached Button, so handlers or state set on it are not kept
-        /// and never show on screen.
+        /// Each read returns the component's own Button, so what the view model sets on it is kept;
+        /// the layout above lists the fares and shows neither button.
         /// </summary>
-        public Button StandardFareButton => new Button();
+        public Button StandardFareButton { get; } = new Button();
 
-        public Button BusinessFareButton => new Button();
+        public Button BusinessFareButton { get; } = new Button();
 
         /// <summary>
         /// Any read throws, so callers must not touch this member on this component.
