@@ -224,6 +224,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                 {
                     var timeLeft = timerTime - DateTime.Now;
+                    // Ticks can be missed while the app is in the background; once the deadline
+                    // has passed the time left is held at zero rather than going negative.
+                    if (timeLeft < TimeSpan.Zero) timeLeft = TimeSpan.Zero;
                     UPITimertxt = $"{timeLeft.Minutes}:{timeLeft.Seconds}";
 
                     // The timer stops, and the timed-out payment is marked failed, only on a tick
