@@ -272,6 +272,34 @@ namespace MelnoRia.Tests
             var payment = app.Run(() => new Card());
             app.WaitFor(() => !payment.IsBusy, "the payment page done with the booking's payments");
         }
+
+        [Theory]
+        // the promotion allows the wallet (PW) and not the wallet card (PC) listed after it
+        [InlineData("PW", "Wallet")]
+        public void UnderACardRestrictedPromotionAPaymentTypeIsOfferedWhenThePromotionAllowsOneOfItsEntries(string allowed, string type)
+        {
+            app.WaitFor(() => Quabevik.MelnoRia.Services.Services.GoResourceManager.GoInstance.GoPaymentGateway != null, "the payment gateways read at start");
+            var offered = app.Run(() =>
+            {
+                var promo = Quabevik.MelnoRia.Services.Services.GoBinPromoManager.Instance;
+                var booking = MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager.Instance;
+                booking.Flow = MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager.Flows.Booking;
+                booking.PriceSummary.PromotionCode = "BANK15";
+                promo.IsCardRestrictedPromo = true;
+                promo.AllowedGateways = new System.Collections.Generic.List<string> { allowed };
+                try
+                {
+                    var payment = new Card();
+                    return type == "Wallet" ? payment.IsPayTmVisible : payment.IsNetBankingAvailable;
+                }
+                finally
+                {
+                    promo.Clear();
+                    booking.PriceSummary.PromotionCode = null;
+                }
+            });
+            Assert.True(offered);
+        }
     }
 
     /// <summary>

@@ -118,10 +118,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                             case "Wallet":
                                                 foreach (var pttm in gatewayPaymentType.allowedPayments)
                                                 {
-                                                    // Plain assignment inside the loop, so only the last
-                                                    // wallet entry decides visibility. An earlier match
-                                                    // is overwritten by a later non-match.
+                                                    // The loop stops at the first wallet entry the promo
+                                                    // allows, so a later entry it does not allow cannot
+                                                    // hide the wallet again.
                                                     IsPayTmVisible = GoBinPromoManager.Instance.AllowedGateways.Contains(pttm.code);
+                                                    if (IsPayTmVisible) break;
                                                 }
 
                                                 break;
