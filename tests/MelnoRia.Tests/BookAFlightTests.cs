@@ -274,8 +274,10 @@ namespace MelnoRia.Tests
         }
 
         [Theory]
-        // the promotion allows the wallet (PW) and not the wallet card (PC) listed after it
+        // the promotion allows the wallet (PW) and not the wallet card (PC) listed after it; net banking (NB) and not
+        // a second bank's entry listed after it
         [InlineData("PW", "Wallet")]
+        [InlineData("NB", "NetBank")]
         public void UnderACardRestrictedPromotionAPaymentTypeIsOfferedWhenThePromotionAllowsOneOfItsEntries(string allowed, string type)
         {
             app.WaitFor(() => Quabevik.MelnoRia.Services.Services.GoResourceManager.GoInstance.GoPaymentGateway != null, "the payment gateways read at start");
@@ -287,6 +289,9 @@ namespace MelnoRia.Tests
                 booking.PriceSummary.PromotionCode = "BANK15";
                 promo.IsCardRestrictedPromo = true;
                 promo.AllowedGateways = new System.Collections.Generic.List<string> { allowed };
+                var netBanking = Quabevik.MelnoRia.Services.Services.GoResourceManager.GoInstance.GoPaymentGateway
+                    .SelectMany(g => g.paymentTypes).First(t => t.code == "NetBank").allowedPayments;
+                netBanking.Add(new Quabevik.MelnoRia.Services.Models.GoAllowedPaymentGateways { code = "SB", allowed = true });
                 try
                 {
                     var payment = new Card();
@@ -296,6 +301,7 @@ namespace MelnoRia.Tests
                 {
                     promo.Clear();
                     booking.PriceSummary.PromotionCode = null;
+                    netBanking.RemoveAt(netBanking.Count - 1);
                 }
             });
             Assert.True(offered);

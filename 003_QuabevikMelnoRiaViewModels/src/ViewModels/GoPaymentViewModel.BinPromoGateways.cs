@@ -146,7 +146,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                                             case "NetBank":
                                                 foreach (var netbank in gatewayPaymentType.allowedPayments)
                                                 {
+                                                    // As for the wallet: the first entry the promo allows decides.
                                                     IsNetBankingAvailable = GoBinPromoManager.Instance.AllowedGateways.Contains(netbank.code);
+                                                    if (IsNetBankingAvailable) break;
                                                 }
                                                 break;
                                             case "UPI":
