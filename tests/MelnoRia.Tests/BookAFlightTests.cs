@@ -232,8 +232,8 @@ namespace MelnoRia.Tests
 
     /// <summary>
     /// The card check the booking's card payment runs before anything goes to the gateway: a Visa, MasterCard or
-    /// RuPay number that passes the Luhn check, a three-digit security code, an expiry not passed; and the payment
-    /// page's reading of the booking's payments.
+    /// RuPay number that passes the Luhn check, a three-digit security code, an expiry not passed; the payment
+    /// page's reading of the booking's payments; and the payment types a card-restricted promotion leaves offered.
     /// </summary>
     [Collection("app")]
     public class CardPaymentRulesTests
@@ -275,10 +275,11 @@ namespace MelnoRia.Tests
 
         [Theory]
         // the promotion allows the wallet (PW) and not the wallet card (PC) listed after it; net banking (NB) and not
-        // a second bank's entry listed after it
+        // a second bank's entry listed after it; a promotion applied on the search page, whose allowed list is not read
         [InlineData("PW", "Wallet")]
         [InlineData("NB", "NetBank")]
-        public void UnderACardRestrictedPromotionAPaymentTypeIsOfferedWhenThePromotionAllowsOneOfItsEntries(string allowed, string type)
+        [InlineData(null, "Wallet")]
+        public void UnderACardRestrictedPromotionAPaymentTypeIsOfferedWhenThePromotionAllowsOneOfItsEntriesOrNamesNone(string allowed, string type)
         {
             app.WaitFor(() => Quabevik.MelnoRia.Services.Services.GoResourceManager.GoInstance.GoPaymentGateway != null, "the payment gateways read at start");
             var offered = app.Run(() =>
@@ -288,7 +289,7 @@ namespace MelnoRia.Tests
                 booking.Flow = MelnoRia.Services.DllCode.MobileViewModels.Services.Managers.BookingManager.Flows.Booking;
                 booking.PriceSummary.PromotionCode = "BANK15";
                 promo.IsCardRestrictedPromo = true;
-                promo.AllowedGateways = new System.Collections.Generic.List<string> { allowed };
+                promo.AllowedGateways = allowed == null ? null : new System.Collections.Generic.List<string> { allowed };
                 var netBanking = Quabevik.MelnoRia.Services.Services.GoResourceManager.GoInstance.GoPaymentGateway
                     .SelectMany(g => g.paymentTypes).First(t => t.code == "NetBank").allowedPayments;
                 netBanking.Add(new Quabevik.MelnoRia.Services.Models.GoAllowedPaymentGateways { code = "SB", allowed = true });

@@ -65,9 +65,10 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 BookingManager.Instance?.PriceSummary?.PromotionCode != null &&
                 BookingManager.Instance.Flow == BookingManager.Flows.Booking)
             {
-                // An empty allowed list means the promo names no gateways. The options are then
-                // decided by currency and route alone, as in the non-promo path.
-                if (GoBinPromoManager.Instance.AllowedGateways.Count > 0)
+                // An empty allowed list, or none read yet (a promo applied on the search page),
+                // means the promo names no gateways. The options are then decided by currency and
+                // route alone, as in the non-promo path.
+                if (GoBinPromoManager.Instance.AllowedGateways?.Count > 0)
                 {
                     foreach (var goPaymentGateway in GoResourceManager.GoInstance.GoPaymentGateway)
                     {

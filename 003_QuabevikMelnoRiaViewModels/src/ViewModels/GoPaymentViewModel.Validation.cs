@@ -395,7 +395,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 if (GoBinPromoManager.Instance.IsCardRestrictedPromo)
                 {
                     if (BookingManager.Instance?.PriceSummary?.PromotionCode != null
-                                        && GoBinPromoManager.Instance.AllowedGateways.Count > 0)
+                                        && GoBinPromoManager.Instance.AllowedGateways?.Count > 0)
                     {
                         // This rebuilds the list from the full gateway set rather than narrowing
                         // the earlier result. A gateway stays only if one of its allowed
