@@ -138,8 +138,11 @@ namespace MelnoRia.Tests
             Assert.Equal(due, amount);
         }
 
-        [Fact]
-        public void ACartWhoseFlightCarriesASeatFeeShowsTheFareLessTheSeatsAsItsBaseAndTheSeatsApart()
+        [Theory]
+        // the fare is the cart's only row, or a row beside the taxes
+        [InlineData(0, "BASE=4700 SEAT=300")]
+        [InlineData(900, "TAX=900 BASE=4700 SEAT=300")]
+        public void ACartWhoseFlightCarriesASeatFeeShowsTheFareLessTheSeatsAsItsBaseAndTheSeatsApart(int tax, string shown)
         {
             var cart = app.Run(() =>
             {
@@ -149,7 +152,7 @@ namespace MelnoRia.Tests
                 booking.PriceSummary.Journeys = booking.BookingDetail.CheckInJourneys.Select(j => j.Journey).ToList();
                 var first = booking.BookingDetail.CheckInJourneys[0].FirstSegment;
                 booking.FirstSectorInfo = System.Tuple.Create(first.STD, first.FlightDesignator.CarrierCode);
-                booking.PriceBreakdown.JourneyTotals = new JourneyTotals { TotalAmount = 5000 };
+                booking.PriceBreakdown.JourneyTotals = new JourneyTotals { TotalAmount = 5000, TotalTax = tax };
                 booking.PriceBreakdown.PassengerTotals = null;
                 return GoShoppingCartViewModelFactory.CreateShoppingCartViewModel();
             });
@@ -160,7 +163,7 @@ namespace MelnoRia.Tests
                 return string.Join(" ", cart.PricingDetails.Select(r => r.Description + "=" + r.AmountDecimal.ToString("0")));
             });
 
-            Assert.StartsWith("BASE=4700 SEAT=300", rows);
+            Assert.StartsWith(shown, rows);
         }
 }
 }

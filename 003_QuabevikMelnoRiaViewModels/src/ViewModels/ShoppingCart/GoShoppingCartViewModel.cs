@@ -435,14 +435,14 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
 
                         if (amount != null)
                         {
-                            // The row whose amount equals the sum of all rows is taken to be the
-                            // total and removed, and BASE is that total less the seats. If no such
-                            // row exists, IndexOf returns -1 and RemoveAt throws.
-                            decimal pricingTotal = PricingDetails.Sum(pr => pr.AmountDecimal);
-                            PricingDetails.RemoveAt(PricingDetails.IndexOf(PricingDetails.FirstOrDefault(item => item.AmountDecimal == pricingTotal)));
+                            // The fare row (PAX) holds the journeys' fares, the seat fee among
+                            // them, so it is removed and BASE is that fare less the seats; the
+                            // other rows, such as the taxes, stay as they are.
+                            PricingDetailItemViewModel fareRow = PricingDetails.FirstOrDefault(item => item.Key == "PAX");
+                            PricingDetails.RemoveAt(PricingDetails.IndexOf(fareRow));
                             PricingDetails.Add(new PricingDetailItemViewModel
                             {
-                                AmountDecimal = pricingTotal - (decimal)amount,
+                                AmountDecimal = fareRow.AmountDecimal - (decimal)amount,
                                 Description = "BASE"
                             });
                             PricingDetails.Add(new PricingDetailItemViewModel
