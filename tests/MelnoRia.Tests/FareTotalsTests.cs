@@ -47,7 +47,7 @@ namespace MelnoRia.Tests
                         new
                         {
                             passengerType = "ADT",
-                            serviceCharges = charges.Select(c => new { type = (int)c.type, code = c.code, amount = c.amount, currencyCode = "INR" }).ToArray()
+                            serviceCharges = charges.Select(c => new { type = (int)c.type, code = c.code, amount = c.amount, currencyCode = "INR", foreignAmount = c.amount, foreignCurrencyCode = "INR" }).ToArray()
                         }
                     }
                 }
@@ -164,6 +164,30 @@ namespace MelnoRia.Tests
             });
 
             Assert.StartsWith(shown, rows);
+        }
+
+        [Fact]
+        public void ACartsBaseFareLineTakesTheConvenienceFeeOutOfTheFaresTax()
+        {
+            // a fare that carries a convenience fee (CFEE) has it taken out of its tax without a code, as the fee is
+            // shown apart on the payment page
+            app.WaitFor(() => ResourcesManager.Instance.FeeTags != null, "the fee tags loaded at start");
+            var cart = app.Run(() =>
+            {
+                var booking = BookingManager.Instance;
+                booking.Flow = BookingManager.Flows.NewBooking;
+                booking.FirstSectorInfo = null;
+                booking.Passengers = new Dictionary<string, Passenger> { ["P1"] = new Passenger { TypeCode = "ADT" } };
+                booking.ShoppingCart.OutboundPassengerGroups = new List<PaxGroup>();
+                booking.BookingDetail.CheckInJourneys = Journeys((ChargeType.FarePrice, null, 5000), (ChargeType.Tax, null, 400), (ChargeType.TravelFee, "CFEE", 150));
+                booking.PriceSummary.Journeys = booking.BookingDetail.CheckInJourneys.Select(j => j.Journey).ToList();
+                return GoShoppingCartViewModelFactory.CreateShoppingCartViewModel();
+            });
+            app.WaitFor(() => cart.PricingDetails != null, "the cart's rows");
+            app.Run(() => cart.getPricingDetails()).GetAwaiter().GetResult();
+            var baseFare = app.Run(() => cart.PricingDetails.Single(l => l.Description == DependencyService.Get<IResources>().GetString("BaseFare")).AmountDecimal);
+
+            Assert.Equal(5250m, baseFare);
         }
 }
 }

@@ -134,9 +134,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                     // charge code is shown.
                     description = feeTags.FirstOrDefault(fee => fee.FeeCode.Equals(groupedCharges.Key))?.Description ?? groupedCharges.Key;
                 }
-                // The line shows the sum of foreign amounts, so for two adults each paying 50.00
-                // the base fare line reads 100.00.
-                var pricingDetailItemViewModel = new PricingDetailItemViewModel() { AmountDecimal = groupedCharges.Sum(group => group.ForeignAmount), Description = description };
+                // The line shows the sum of amounts, as adjusted above, so for two adults each
+                // paying 50.00 the base fare line reads 100.00.
+                var pricingDetailItemViewModel = new PricingDetailItemViewModel() { AmountDecimal = groupedCharges.Sum(group => group.Amount), Description = description };
                 if (groupedCharges.Key == null)
                 {
                     // The result is discarded here; only the call at the end of the method
