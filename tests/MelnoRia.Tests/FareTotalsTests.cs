@@ -189,5 +189,30 @@ namespace MelnoRia.Tests
 
             Assert.Equal(5250m, baseFare);
         }
+
+        [Fact]
+        public void AFeeOnAThroughJourneyIsCountedUnderThatJourney()
+        {
+            // a through journey's fee names the whole journey (date, flight, first and last station), not one of its legs
+            var fees = app.Run(() =>
+            {
+                var booking = BookingManager.Instance;
+                booking.Flow = BookingManager.Flows.NewBooking;
+                booking.FirstSectorInfo = null;
+                var journeys = Journeys((ChargeType.FarePrice, null, 5000));
+                var journey = journeys[0].Journey;
+                journey.JourneyType = "Through";
+                (journey.DepartureStation, journey.ArrivalStation, journey.STD) = ("BOM", "DEL", new System.DateTime(2026, 12, 20, 6, 0, 0));
+                booking.BookingDetail.CheckInJourneys = journeys;
+                booking.PriceSummary.Journeys = journeys.Select(j => j.Journey).ToList();
+                booking.Passengers = new Dictionary<string, Passenger>
+                {
+                    ["P1"] = new Passenger { TypeCode = "ADT", Fees = new[] { new MelnoRia.Services.DllCode.MobileServices.Models.Booking.PassengerFee { Code = "XBAG5", SsrCode = "XBAG5", Type = FeeType.SsrFee, FlightReference = "20261220 MR101 BOMDEL" } } }
+                };
+                return GoShoppingCartViewModelFactory.CreateShoppingCartViewModel().getFeesForJourney(0).Select(f => f.Code).ToList();
+            });
+
+            Assert.Equal(new[] { "XBAG5" }, fees);
+        }
 }
 }

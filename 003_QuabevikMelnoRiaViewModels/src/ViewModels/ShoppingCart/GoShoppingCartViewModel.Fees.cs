@@ -195,11 +195,11 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             }
 
 
-            // A through journey also gets one key for the whole journey. Its designators are used
-            // as they stand, so spaces are not removed there.
+            // A through journey also gets one key for the whole journey, its designators with
+            // spaces removed as for the segments.
             if (goJourney.JourneyType == "Through")
             {
-                listFlightReference.Add(goJourneyDepartureDate + goJourney.FlightDesignators +
+                listFlightReference.Add(goJourneyDepartureDate + goJourney.FlightDesignators.Replace(" ", "") +
                                         goJourney.DepartureStation + goJourney.ArrivalStation);
             }
 
