@@ -214,5 +214,32 @@ namespace MelnoRia.Tests
 
             Assert.Equal(new[] { "XBAG5" }, fees);
         }
+
+        [Fact]
+        public void AnExtraReadsTheSameEachTimeTheCartIsOpened()
+        {
+            app.WaitFor(() => ResourcesManager.Instance.FeeTags?.Any(f => f.FeeCode == "CONV") == true, "the fee tags loaded at start");
+            string extraShown()
+            {
+                var cart = app.Run(() =>
+                {
+                    var booking = BookingManager.Instance;
+                    booking.Flow = BookingManager.Flows.NewBooking;
+                    booking.BookingDetail.CheckInJourneys = Journeys((ChargeType.FarePrice, null, 5000));
+                    booking.PriceSummary.Journeys = booking.BookingDetail.CheckInJourneys.Select(j => j.Journey).ToList();
+                    var first = booking.BookingDetail.CheckInJourneys[0].FirstSegment;
+                    booking.FirstSectorInfo = System.Tuple.Create(first.STD, first.FlightDesignator.CarrierCode);
+                    return GoShoppingCartViewModelFactory.CreateShoppingCartViewModel();
+                });
+                app.WaitFor(() => cart.PricingDetails?.Any(r => r.Children.Any(c => c.IsExtraDetail)) == true, "the cart's extras row");
+                return app.Run(() => cart.PricingDetails.Single(r => r.Children.Any(c => c.IsExtraDetail)).Children.Single().Description);
+            }
+            app.Run(() => BookingManager.Instance.Extras = new List<BookingExtra> { new BookingExtra { UserNotes = "Veg sandwich, Contains nuts", ServiceCode = "VGML", Quantity = 1, Price = 300 } });
+
+            var (first, second) = (extraShown(), extraShown());
+            app.Run(() => { BookingManager.Instance.Extras = null; BookingManager.Instance.FirstSectorInfo = null; });
+
+            Assert.Equal(first, second);
+        }
 }
 }

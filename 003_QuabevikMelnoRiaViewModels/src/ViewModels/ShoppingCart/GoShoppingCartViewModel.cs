@@ -566,9 +566,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
             var allExtras = BookingManager.Instance.Extras;
             if (allExtras?.Any() ?? false)
             {
-                // This changes the UserNotes of the shared extras in place, so every later reader
-                // sees the replaced text.
-                allExtras.ForEach(v => v.UserNotes = v.UserNotes.Contains("Contain") ? v.UserNotes.Replace("Veg", "UVeg") : v.UserNotes);
+                // The replaced text goes into copies of the extras, so the booking's own extras
+                // keep their notes and the cart reads the same each time it is opened.
+                allExtras = allExtras.Select(v => new BookingExtra { UserNotes = v.UserNotes.Contains("Contain") ? v.UserNotes.Replace("Veg", "UVeg") : v.UserNotes, ServiceCode = v.ServiceCode, Quantity = v.Quantity, Price = v.Price }).ToList();
 
                 var tCount = allExtras.Count;
                 var tIndex = 0;
