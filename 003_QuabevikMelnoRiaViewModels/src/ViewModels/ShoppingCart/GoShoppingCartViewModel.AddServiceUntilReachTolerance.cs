@@ -197,7 +197,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                 // Exceptions it raises are not caught here.
                 this.GetSeatMapPaymentCache();
 #pragma warning restore 4014
-                var addPassengerAddOnsResult = ShoppingCartViewModelHelper.Instance.AddPassengerAddOns(
+                var addPassengerAddOnsResult = await ShoppingCartViewModelHelper.Instance.AddPassengerAddOns(
                     new List<ServiceCharge>(),
                     getServiceChargeList,
                     req.Passengers,
@@ -207,7 +207,7 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels.ShoppingCart
                 tempAddOnPricingDetailsCollection.Clear();
                 getServiceChargeList.Clear();
                 
-                return await Task.FromResult(true);
+                return addPassengerAddOnsResult;
             }
             catch (AggregateException aggregateException)
             {
