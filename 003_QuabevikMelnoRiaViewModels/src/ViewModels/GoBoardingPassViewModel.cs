@@ -50,6 +50,13 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
             set => base.CurrentBoardingPass = value;
         }
 
+        /// <summary>
+        /// The stored entry of the pass on show. The passes were stored in carousel order, so it
+        /// stands at the shown pass's place in the carousels, whichever segment is on show.
+        /// </summary>
+        private GoPassengerSegmentBoardingPass CurrentStoredBoardingPass =>
+            _passengerSegmentBoardingPasses[PaxBoardingPassesCarousels.SelectMany(x => x).ToList().IndexOf(CurrentBoardingPass)];
+
         public override List<PassengerBoardingPassViewModel> CurrentSegment
         {
             get => base.CurrentSegment;
@@ -253,10 +260,9 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
         {
             WalletPassRequest request = new WalletPassRequest();
 
-            // The pass on show has its own stored entry at its place in the carousels (the passes
-            // were stored in carousel order), so a later segment's pass carries its own barcode,
-            // not that of the passenger's first segment.
-            GoPassengerSegmentBoardingPass pass = _passengerSegmentBoardingPasses?[PaxBoardingPassesCarousels.SelectMany(x => x).ToList().IndexOf(CurrentBoardingPass)];
+            // The pass on show's own stored entry, so a later segment's pass carries its own
+            // barcode, not that of the passenger's first segment.
+            GoPassengerSegmentBoardingPass pass = CurrentStoredBoardingPass;
             request.BarCode = pass.SignedBarcodeData;
 
             request.Origin = CurrentBoardingPass.Origin;
@@ -286,9 +292,8 @@ namespace Quabevik.MelnoRia.ViewModels.ViewModels
                 // DepartureDate must have a value here, or reading Value throws.
                 PayloadRequest.departureTime = CurrentBoardingPass.DepartureDate.Value;
                 // Only passengers whose origin equals the origin of the pass on show are named in
-                // the email, so origin, names and date come from the same segment; the passes were
-                // stored in carousel order, so the shown pass's place finds its own entry.
-                PayloadRequest.Origin = _passengerSegmentBoardingPasses[PaxBoardingPassesCarousels.SelectMany(x => x).ToList().IndexOf(CurrentBoardingPass)].Origin;
+                // the email, so origin, names and date come from the same segment.
+                PayloadRequest.Origin = CurrentStoredBoardingPass.Origin;
 
                 List<Name> names = new List<Name>();
 
